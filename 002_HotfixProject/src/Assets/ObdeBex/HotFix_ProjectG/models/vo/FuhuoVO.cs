@@ -1,0 +1,44 @@
+using ILRuntime.CLR.Method;
+using ILRuntime.Runtime.Enviorment;
+using ILRuntime.Runtime.Intepreter;
+using UnityEngine;
+using SimpleJson;
+using DG.Tweening;
+using ProtoBuf;
+using HotFix_XXGame.unitls;
+using ILRuntimeMVCS;
+using HotFix_XXGame.globals;
+using HotFix_XXGame.GenerateProtoc;
+namespace HotFix_XXGame.models.vo
+{
+    /// <summary>
+    /// 孵化VO
+    /// </summary>
+    public class FuhuoVO
+    {
+        /// <summary>
+        /// Key
+        /// </summary>
+        public int Key;
+        /// <summary>
+        /// 战力加成
+        /// </summary>
+        public int jj;
+        /// <summary>
+        /// 孵化药的等级
+        /// </summary>
+        public int yaoLv;
+        /// <summary>
+        /// 孵化120时间除以1为120次
+        /// </summary>
+        public int time;
+        /// <summary>
+        /// 孵化药成功概率
+        /// </summary>
+        public int jy;
+        /// <summary>
+        /// 对应逸品宠物的概率
+        /// </summary>
+        public int tpGL;
+    }
+}

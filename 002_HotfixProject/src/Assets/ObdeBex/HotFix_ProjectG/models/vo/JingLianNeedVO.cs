@@ -1,0 +1,20 @@
+using ILRuntime.CLR.Method;
+using ILRuntime.Runtime.Enviorment;
+using ILRuntime.Runtime.Intepreter;
+using UnityEngine;
+using SimpleJson;
+using DG.Tweening;
+using ProtoBuf;
+using HotFix_XXGame.unitls;
+using ILRuntimeMVCS;
+using HotFix_XXGame.globals;
+using HotFix_XXGame.GenerateProtoc;
+namespace HotFix_XXGame.models.vo
+{
+    public class JingLianNeedVO
+    {
+        public int[] id;
+        public int[] haveNum;//传进来背包的值
+        public int[] needNum;//Tips里面的值
+    }
+}

@@ -1,0 +1,25 @@
+using ILRuntime.CLR.Method;
+using ILRuntime.Runtime.Enviorment;
+using ILRuntime.Runtime.Intepreter;
+using UnityEngine;
+using SimpleJson;
+using DG.Tweening;
+using ProtoBuf;
+using HotFix_XXGame.unitls;
+using ILRuntimeMVCS;
+using HotFix_XXGame.globals;
+using HotFix_XXGame.GenerateProtoc;
+namespace HotFix_XXGame.models.vo
+{
+    /// <summary>
+    /// 数据表JlzLvupVO
+    /// </summary>
+    public class JlzLvupVO
+    {
+        public int Key;
+        public int[] proIdArr;
+        public int[] proNumArr;
+        public int rmb;
+        public int expadd;
+    }
+}

@@ -1,0 +1,29 @@
+using ILRuntime.CLR.Method;
+using ILRuntime.Runtime.Enviorment;
+using ILRuntime.Runtime.Intepreter;
+using UnityEngine;
+using SimpleJson;
+using DG.Tweening;
+using ProtoBuf;
+using HotFix_XXGame.unitls;
+using ILRuntimeMVCS;
+using HotFix_XXGame.globals;
+using HotFix_XXGame.GenerateProtoc;
+namespace HotFix_XXGame.models.vo
+{
+    /// <summary>
+    /// 天赋表数据与VO tianfu.txt
+    /// </summary>
+    public class Tianfu
+    {
+        public int Key;
+        /// <summary>
+        /// 名称
+        /// </summary>
+        public string name;
+        /// <summary>
+        /// 描述
+        /// </summary>
+        public string msg;
+    }
+}

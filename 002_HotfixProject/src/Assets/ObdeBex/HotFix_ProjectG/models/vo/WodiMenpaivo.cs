@@ -1,0 +1,25 @@
+using ILRuntime.CLR.Method;
+using ILRuntime.Runtime.Enviorment;
+using ILRuntime.Runtime.Intepreter;
+using UnityEngine;
+using SimpleJson;
+using DG.Tweening;
+using ProtoBuf;
+using HotFix_XXGame.unitls;
+using ILRuntimeMVCS;
+using HotFix_XXGame.globals;
+using HotFix_XXGame.GenerateProtoc;
+namespace HotFix_XXGame.models.vo
+{
+    /// <summary>
+    /// 历练VO
+    /// </summary>
+    public class WodiMenpaiVO
+    {
+        public int Key;
+        public int actionType;
+        public int[] relationValue;
+        public int relationship;
+        public int GLAdd;
+    }
+}

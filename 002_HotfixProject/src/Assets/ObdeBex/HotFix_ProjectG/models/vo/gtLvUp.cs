@@ -1,0 +1,28 @@
+using ILRuntime.CLR.Method;
+using ILRuntime.Runtime.Enviorment;
+using ILRuntime.Runtime.Intepreter;
+using UnityEngine;
+using SimpleJson;
+using DG.Tweening;
+using ProtoBuf;
+using HotFix_XXGame.unitls;
+using ILRuntimeMVCS;
+using HotFix_XXGame.globals;
+using HotFix_XXGame.GenerateProtoc;
+namespace HotFix_XXGame.models.vo
+{
+    /// <summary>
+    /// 自己血统等级表
+    /// </summary>
+    public class gtLvUp
+    {
+        /// <summary>
+        /// key
+        /// </summary>
+        public int Key;
+        /// <summary>
+        /// 计算概率值
+        /// </summary>
+        public int[] mijiNum;
+    }
+}

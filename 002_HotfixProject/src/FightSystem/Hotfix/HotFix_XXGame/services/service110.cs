@@ -1,0 +1,25 @@
+namespace HotFix_XXGame.services
+{
+    using HotFix_XXGame;
+    using HotFix_XXGame.models.configVO;
+    using HotFix_XXGame.models.vo;
+    using HotFix_XXGame.models.xmlVO;
+
+
+    using UnityEngine;
+	public class GT110 : GTBase
+	{
+		override public void initType()
+		{
+            roleVO.roleFightVO.gtData.sb = 16;
+            sendSetMsg(atGetName(roleVO) + "发动" + setColorYellow("功体") + setColorBlue(mybdjnList[0].name) + "，增加" + setColorGreen("16%") + setColorYellow("闪避"));
+
+
+            if (nowGT.nowChong >= 5)
+            {
+                roleVO.roleFightVO.isNotSubSpeedAndFZ = true;
+                sendSetMsg(atGetName(roleVO) + "发动" + setColorYellow("功体") + setColorBlue(mybdjnList[1].name));
+            }
+        }
+	}
+}

@@ -1,0 +1,73 @@
+namespace HotFix_XXGame.services
+{
+    using HotFix_XXGame;
+    using HotFix_XXGame.models.configVO;
+    using HotFix_XXGame.models.vo;
+    using HotFix_XXGame.models.xmlVO;
+
+
+    using UnityEngine;
+	public class GT114 : GTBase
+	{
+
+
+        override public void mzHandler(AttRoleDataVO attRoleDataVO, DefRoleDataVO defRoleDataVO,HurtVO hurtVO)
+        {
+            if (roleVO.roleFightVO.fygt)
+            {
+                return;
+            }
+
+            int num = 100;
+
+            if (attRoleDataVO.skillVO != null)
+            {
+                if (attRoleDataVO.skillVO.useType == 2 || attRoleDataVO.skillVO.useType == 6)
+                {
+                    num = 40;
+                }
+            }
+
+            if (Random.Range(0, 100) < num)
+            {
+                debuf newBuf = (debuf)fightingRunService.creatDebuf(33, defRoleDataVO.roleVO, roleVO);
+
+                if (newBuf != null)
+                {
+                    defRoleDataVO.debufList.Add(newBuf);
+                    defRoleDataVO.roleVO.roleFightVO.debufList.Add(newBuf);
+                    defRoleDataVO.roleVO.roleFightVO.changeBufAndDebufData();
+
+                    getAtbdjnList().Add(mybdjnList[0]);
+
+                    sendSetMsg(atGetName(roleVO) + "发动" + setColorYellow("功体") + setColorBlue(mybdjnList[0].name) + "，对" + defGetName(defRoleDataVO.roleVO) + "造成" + setColorRed(newBuf.name) + setColorYellow("负面效果"));
+                }
+            }
+        }
+
+        override public void defHandler(AttRoleDataVO attRoleDataVO, DefRoleDataVO defRoleDataVO, HurtVO hurtVO)
+        {
+            if (roleVO.roleFightVO.fygt)
+            {
+                return;
+            }
+
+            if (nowGT.nowChong >= 5 && hurtVO.hurtNum > 0 )
+            {
+                float allNum = defRoleDataVO.roleVO.roleFightVO.allCDTime * 0.15f;
+
+                defRoleDataVO.roleVO.roleFightVO.nowCDTime += allNum;
+                if (defRoleDataVO.roleVO.roleFightVO.nowCDTime > defRoleDataVO.roleVO.roleFightVO.allCDTime)
+                {
+                    defRoleDataVO.roleVO.roleFightVO.nowCDTime = defRoleDataVO.roleVO.roleFightVO.allCDTime;
+                }
+
+                defRoleDataVO.jlzNum = -allNum;
+
+                getDefbdjnList().Add(mybdjnList[1]);
+
+                sendSetMsg(atGetName(roleVO) + "发动" + setColorYellow("功体") + setColorBlue(mybdjnList[1].name) + "，对" + defGetName(defRoleDataVO.roleVO) + "增加" + setColorRed("15%") + setColorYellow("聚灵值"));
+            }
+        }
+    }
+}

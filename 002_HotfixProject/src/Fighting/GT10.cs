@@ -1,0 +1,112 @@
+using HotFix_XXGame.globals;
+using HotFix_XXGame.models.vo;
+using HotFix_XXGame.views;
+using UnityEngine;
+namespace HotFix_XXGame.services
+{
+    /*
+     * 铁甲船
+     */
+    public class GT10 : GTBase
+    {
+        public override void initType()
+        {
+            roleVO.roleFightVO.gtData.rx = 20f;
+            sendSetMsg(atGetName(roleVO) + "发动" + setColorYellow("功体") + setColorBlue(mybdjnList[0].name) +
+                           "，增加" + setColorGreen("20%") + setColorYellow("韧性"));
+        }
+
+        public override void mzHandler(AttRoleDataVO attRoleDataVO, DefRoleDataVO defRoleDataVO, HurtVO hurtVO)
+        {
+            if (roleVO.roleFightVO.fygt)
+            {
+                return;
+            }
+            if (nowGT.nowChong >= 5)
+            {
+                if (attRoleDataVO.skillVO != null && attRoleDataVO.skillVO.gfType == 1)
+                {
+                    int strcpyNum = hurtVO.hurtNum;
+                    hurtVO.hurtNum = (int)(hurtVO.hurtNum * 1.8f + 0.5f);
+                    getAtbdjnList().Add(mybdjnList[1]);
+                    sendSetMsg(atGetName(roleVO) + "发动" + setColorYellow("功体") + setColorBlue(mybdjnList[1].name) +
+                               "，对" + defGetName(defRoleDataVO.roleVO) + "增加" + setColorRed((hurtVO.hurtNum - strcpyNum) + "") + "伤害");
+                }
+            }
+        }
+
+        public override int atAddHpHandler(AttRoleDataVO attRoleDataVO, DefRoleDataVO defRoleDataVO, int addNum)
+        {
+            if (roleVO.roleFightVO.fygt)
+            {
+                return addNum;
+            }
+            if (nowGT.nowChong >= 5)
+            {
+                if (attRoleDataVO.skillVO != null && attRoleDataVO.skillVO.gfType == 1)
+                {
+                    int strcpyNum = addNum;
+                    addNum = (int)(addNum * 1.8f + 0.5f);
+                    getAtbdjnList().Add(mybdjnList[1]);
+                    sendSetMsg(atGetName(roleVO) + "发动" + setColorYellow("功体") + setColorBlue(mybdjnList[1].name) +
+                               "，对" + defGetName(defRoleDataVO.roleVO) + "增加" + setColorGreen((addNum - strcpyNum) + "") + "生命回复");
+                }
+            }
+            return addNum;
+        }
+
+
+        /*
+     * 治疗类防御
+     */
+        public override int defAddHpHandler(AttRoleDataVO attRoleDataVO, DefRoleDataVO defRoleDataVO, int addNum)
+        {
+            if (roleVO.roleFightVO.fygt)
+            {
+                return addNum;
+            }
+            if (nowGT.nowChong >= 10)
+            {
+                sendSetMsg(atGetName(roleVO) + "发动" + setColorYellow("功体") + setColorBlue(mybdjnList[2].name) +
+                       "，" + setColorYellow("无法回复生命"));
+
+                return 0;
+            }
+            return addNum;
+        }
+        public override void timeHandler()
+        {
+            if (roleVO.roleFightVO.fygt)
+            {
+                return;
+            }
+            if (nowGT.nowChong >= 10)
+            {
+                if (roleVO.roleFightVO.showHp / roleVO.roleFightVO.hp < 0.5f)
+                {
+                    if (!roleVO.roleFightVO.gtsjgj)
+                    {
+                        sendSetMsg(atGetName(roleVO) + "发动" + setColorYellow("功体") + setColorBlue(mybdjnList[2].name) +
+                                       "，增加" + setColorGreen("30%") + setColorYellow("伤害") +
+                                       "与" + setColorGreen("80%") + setColorYellow("速度") + "，" + setColorYellow("攻击不分敌我"));
+                    }
+                    roleVO.roleFightVO.gtData.addSH = 30;
+                    roleVO.roleFightVO.gtData.speed = 30;
+                    roleVO.roleFightVO.gtsjgj = true;
+                }
+                else
+                {
+                    roleVO.roleFightVO.gtData.addSH = 0;
+                    roleVO.roleFightVO.gtData.speed = 0;
+                    roleVO.roleFightVO.gtsjgj = false;
+                }
+            }
+            else
+            {
+                roleVO.roleFightVO.gtData.addSH = 0;
+                roleVO.roleFightVO.gtData.speed = 0;
+                roleVO.roleFightVO.gtsjgj = false;
+            }
+        }
+    }
+}

@@ -1,0 +1,16 @@
+using UnityEngine;
+
+namespace HotFix_XXGame.services {
+    public class XSYDDataVO {
+        public int id;
+        public Transform transform;
+        public bool isUse;
+
+        public XSYDDataVO() { }
+
+        public XSYDDataVO(int id,Transform transform) {
+            this.id = id;
+            this.transform = transform;
+        }
+    }
+}

@@ -1,0 +1,14 @@
+using System;
+using UnityEngine;
+
+namespace HotFix_XXGame
+{
+	public class ArrSplitAttribute : System.Attribute
+	{
+		public char split;
+		public ArrSplitAttribute(char split)
+		{
+			this.split = split;
+		}
+	}
+}

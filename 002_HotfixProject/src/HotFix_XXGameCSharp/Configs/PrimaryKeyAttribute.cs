@@ -1,0 +1,7 @@
+using UnityEngine;
+namespace HotFix_XXGame
+{
+	public class PrimaryKeyAttribute : System.Attribute
+	{
+	}
+}

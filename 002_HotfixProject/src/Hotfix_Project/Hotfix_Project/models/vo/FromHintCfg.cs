@@ -1,0 +1,10 @@
+namespace HotFix_XXGame.models.vo
+{
+    public class FromHintCfg
+    {
+        public int Key;
+        public string fromMsg;
+        public int isShow;
+        public int type;
+    }
+}

@@ -1,0 +1,7 @@
+namespace ILRuntimeMVCS
+{
+    public interface ICommand
+    {
+        void execute(GEvent evt);
+    }
+}

@@ -1,0 +1,7 @@
+namespace ILRuntimeMVCS
+{
+    public interface IModel
+    {
+        void init();
+    }
+}

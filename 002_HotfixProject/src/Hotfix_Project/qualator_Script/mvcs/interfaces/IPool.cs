@@ -1,0 +1,9 @@
+namespace ILRuntimeMVCS
+{
+    public interface IPool
+    {
+        void removeComponent();
+
+        void clear();
+    }
+}

@@ -1,0 +1,6 @@
+namespace HotFix_XXGame.services
+{
+    public class TF13 : GTBase
+    {
+    }
+}

@@ -1,0 +1,10 @@
+namespace HotFix_XXGame.models.vo
+{
+    public class danyaoData
+    {
+        public int Key;
+        public int[] fyjj;
+        public int addNum;
+    }
+
+}

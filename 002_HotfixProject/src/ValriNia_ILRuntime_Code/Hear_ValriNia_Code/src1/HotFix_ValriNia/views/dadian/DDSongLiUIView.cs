@@ -1,0 +1,47 @@
+using HotFix_ValriNia.globals;
+using ILRuntimeMVCS;
+using UnityEngine;
+
+namespace HotFix_ValriNia.views.dadian
+{
+    public class DDSongLiUIView : MVCSView
+    {
+        public static string NAME = "DDSongLiUIView";
+
+        public override void addComponent(GameObject obj)
+        {
+            obj.AddComponent<DDSongLiUIView>();
+        }
+
+        public override void init()
+        {
+            
+        }
+
+        public override void OnRegister()
+        {
+            UIEventListener.Get(objDic["obj_btn_close"]).onClick = onClose;
+            UIEventListener.Get(objDic["obj_btn_sure"]).onClick = onSure;
+        }
+
+        public override void OnRemove()
+        {
+            
+        }
+
+        public override int depth()
+        {
+            return 40;
+        }
+
+        private void onClose(GameObject btn)
+        {
+            GameObject.Destroy(gameObject);
+        }
+
+        private void onSure(GameObject btn)
+        {
+            GameObject.Destroy(gameObject);
+        }
+    }
+}

@@ -1,0 +1,92 @@
+using System;
+using HotFix_XXGame.fight;
+using HotFix_XXGame.models.vo;
+using HotFix_XXGame.utils;
+using HotFix_XXGame.models;
+using UnityEngine;
+using MyArray;
+using HotFix_XXGame.services;
+using SLua;
+
+namespace HotFix_XXGame.services
+{
+    public class GT47 : GTBase
+    {
+        public override void initType()
+        {
+        }
+        public override void defHandler(AttRoleDataVO attRoleDataVO, DefRoleDataVO defRoleDataVO, HurtVO hurtVO)
+        {
+            if (roleVO.roleFightVO.fygt)
+            {
+                return;
+            }
+            debuf debufVO = fightingRunService.creatDebuf(14, defRoleDataVO.roleVO, roleVO);
+            if (debufVO != null)
+            {
+                debufVO.sfRoleVO = roleVO;
+                attRoleDataVO.roleVO.roleFightVO.debufList.Add(debufVO);
+                attRoleDataVO.debufList.Add(debufVO);
+                attRoleDataVO.roleVO.roleFightVO.changeBufAndDebufData();
+                getDefbdjnList().Add(mybdjnList[0]);
+                sendSetMsg(atGetName(roleVO) + "发动" + "功体".setColorYellow() + mybdjnList[0].name.setColorBlue() + "，对" + defGetName(defRoleDataVO.roleVO) + "造成" + debufVO.name.setColorRed() + "负面效果".setColorYellow());
+            }
+        }
+        public override void mzHandler(AttRoleDataVO attRoleDataVO, DefRoleDataVO defRoleDataVO, HurtVO hurtVO)
+        {
+            if (roleVO.roleFightVO.fygt)
+            {
+                return;
+            }
+            if (nowGT.nowChong >= 5)
+            {
+                int num = 100;
+                if (attRoleDataVO.skillVO != null)
+                {
+                    if (attRoleDataVO.skillVO.useType == 4 || attRoleDataVO.skillVO.useType == 5)
+                    {
+                        num = 40;
+                    }
+                }
+                int bfb = UnityEngine.Random.Range(0, 100);
+                if (bfb < num)
+                {
+                    debuf debufVO = fightingRunService.creatDebuf(14, defRoleDataVO.roleVO, roleVO);
+                    if (debufVO != null)
+                    {
+                        debufVO.sfRoleVO = roleVO;
+                        defRoleDataVO.roleVO.roleFightVO.debufList.Add(debufVO);
+                        defRoleDataVO.debufList.Add(debufVO);
+                        defRoleDataVO.roleVO.roleFightVO.changeBufAndDebufData();
+                        getDefbdjnList().Add(mybdjnList[1]);
+                        sendSetMsg(atGetName(roleVO) + "发动" + "功体".setColorYellow() + mybdjnList[1].name.setColorBlue() + "，对" + defGetName(defRoleDataVO.roleVO) + "造成" + debufVO.name.setColorRed() + "负面效果".setColorYellow());
+                    }
+                }
+            }
+            if (nowGT.nowChong >= 10)
+            {
+                if (attRoleDataVO.skillVO != null)
+                {
+                    if (attRoleDataVO.skillVO.useType == 2)
+                    {
+                        int bfb = UnityEngine.Random.Range(0, 100);
+                        if (bfb >= 60)
+                        {
+                            return;
+                        }
+                    }
+                }
+                debuf debufVO = fightingRunService.creatDebuf(61, defRoleDataVO.roleVO, roleVO);
+                if (debufVO != null)
+                {
+                    debufVO.sfRoleVO = roleVO;
+                    defRoleDataVO.roleVO.roleFightVO.debufList.Add(debufVO);
+                    defRoleDataVO.debufList.Add(debufVO);
+                    defRoleDataVO.roleVO.roleFightVO.changeBufAndDebufData();
+                    getDefbdjnList().Add(mybdjnList[2]);
+                    sendSetMsg(atGetName(roleVO) + "发动" + "功体".setColorYellow() + mybdjnList[2].name.setColorBlue() + "，对" + defGetName(defRoleDataVO.roleVO) + "造成" + debufVO.name.setColorRed() + "负面效果".setColorYellow());
+                }
+            }
+        }
+    }
+}

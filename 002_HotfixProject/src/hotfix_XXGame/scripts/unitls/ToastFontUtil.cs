@@ -1,0 +1,20 @@
+using UnityEngine;
+
+namespace HotFix_XXGame.unitls
+{
+    public class ToastFontUtil
+    {
+        public ToastFontUtil(string msg, int fontSize,Transform parent)
+        {
+            Msg = msg;
+            FontSize = fontSize;
+            Parent = parent;
+        }
+
+        public string Msg { get; set; }
+
+        public int FontSize { get; set; } = 40;
+
+        public Transform Parent { get; set; }
+    }
+}

@@ -1,0 +1,10 @@
+namespace HotFix_XXGame.views
+{
+    public enum CastSpineType
+    {
+        castBuild = 1,
+        cast,
+        chongzhu,
+        fumo
+    }
+}

@@ -1,0 +1,41 @@
+namespace HotFix_XXGame.globals
+{
+    public enum GlobalCJ
+    {
+        BuildLvUp = 1,
+        OpenFangyu,
+        JingLian,
+        Alchemy,
+        Casting,
+        ReCasting,
+        DrawFuLu,
+        FuMo,
+        InRole,
+        GetRole,
+        GetRoleUpdate,
+        JingJie,
+        TuPo,
+        Post,
+        CastSld,
+        AlchemySld,
+        Skill,
+        Gt,
+        Fight,
+        UseFulu,
+        EatDanYao,
+        YunYou,
+        WoDi,
+        WoDiAction,
+        WoDiPost,
+        Resurgence,
+        Death,
+        OutMenPai,
+        ChuanGong,
+        FeiChuXiuWei,
+        MenPaiHuDong,
+        TanSuo,
+        ShouJi,
+        Lock,
+        GameChuanBo = 34
+    }
+}

@@ -1,0 +1,17 @@
+namespace HotFix_XXGame.globals
+{
+    /**
+     * 键盘事件
+     * */
+	public enum GlobalFMKey
+	{
+		XX=1,
+		HF,
+		JS,
+		LJ,
+		FJ,
+		FS,
+		DZ,
+        XT
+	}
+}

@@ -1,0 +1,7 @@
+namespace HotFix_XXGame.services
+{
+    public interface IDialogNpcInfoHandler
+    {
+        void ShowNpcInfo(int npcId);
+    }
+}

@@ -1,0 +1,8 @@
+using HotFix_XXGame.models.vo;
+namespace HotFix_XXGame.services
+{
+    public interface IRedPointWXGUI
+    {
+        RedObj getSXBtn();
+    }
+}

@@ -1,0 +1,7 @@
+namespace HotFix_XXGame.services
+{
+    public interface IToastHandler
+    {
+        void CreateToastItem(ToastFontUtil toastFontUtil);
+    }
+}

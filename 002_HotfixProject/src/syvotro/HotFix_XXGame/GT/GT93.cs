@@ -1,0 +1,18 @@
+using HotFix_XXGame.globals;
+using HotFix_XXGame.models;
+using HotFix_XXGame.models.vo;
+using HotFix_XXGame.services;
+using UnityEngine;
+
+namespace HotFix_XXGame.services
+{
+	public class GT93 : GTBase
+	{
+		public override void initType()
+		{
+			this.roleVO.roleFightVO.gtData.gdwf = 350;
+			this.roleVO.roleFightVO.gtData.gdmf = 350;
+			this.sendSetMsg(base.atGetName(this.roleVO) + "发动" + GTBase.setColorYellow("功体") + GTBase.setColorBlue(this.mybdjnList[0].name) + "，增加" + GTBase.setColorGreen("350点") + GTBase.setColorYellow("防御"));
+		}
+	}
+}
