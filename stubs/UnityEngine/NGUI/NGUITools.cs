@@ -1,0 +1,25 @@
+// NGUI stand-in: NGUITools (the helpers the project calls) and UISpriteAnimation (holds its play state;
+// the missing atlases have no frames to step through).
+using UnityEngine;
+
+public static partial class NGUITools
+{
+    /// <summary>Takes every child off t and destroys it.</summary>
+    public static void DestroyChildren(this Transform t)
+    {
+        while (t.childCount != 0)
+        {
+            Transform child = t.GetChild(0);
+            child.SetParent(null);
+            Object.Destroy(child.gameObject);
+        }
+    }
+}
+
+public partial class UISpriteAnimation : MonoBehaviour
+{
+    bool mActive = true;
+    public bool isPlaying { get { return enabled && mActive; } }
+    public void Play() { mActive = true; enabled = true; }
+    public void Pause() { mActive = false; }
+}

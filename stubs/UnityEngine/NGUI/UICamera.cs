@@ -1,0 +1,50 @@
+// NGUI stand-in: UICamera, the event source. No screen input reaches this player: events come from
+// UICamera.Click (the player's `click`), sent as NGUI sends them, by message to the object's scripts.
+using UnityEngine;
+
+public partial class UICamera : MonoBehaviour
+{
+    public delegate void MoveDelegate(Vector2 delta);
+
+    public class MouseOrTouch
+    {
+        public Vector2 pos { get { return Input.mousePosition; } }
+    }
+
+    static Camera mCurrentCamera;
+    static readonly MouseOrTouch mMouse0 = new MouseOrTouch();
+
+    public static MoveDelegate onMouseMove;
+    public static GameObject currentObject;
+
+    /// <summary>The camera of the current event; outside events the main camera.</summary>
+    public static Camera currentCamera
+    {
+        get { return mCurrentCamera != null ? mCurrentCamera : Camera.main; }
+        set { mCurrentCamera = value; }
+    }
+
+    public static MouseOrTouch mouse0 { get { return mMouse0; } }
+
+    /// <summary>One tap on go: OnPress(true), OnPress(false), OnClick to its scripts, unless its
+    /// collider or a button on it is disabled (a disabled collider takes no touch).</summary>
+    public static void Click(GameObject go)
+    {
+        if (go == null || !go.activeInHierarchy) return;
+        var col = go.GetComponent<Collider>();
+        if (col != null && !col.enabled) return;
+        foreach (var b in go.GetComponents<UIButton>())
+            if (!b.takesTouch) return;
+        var prev = currentObject;
+        currentObject = go;
+        try
+        {
+            go.SendMessage("OnPress", true, SendMessageOptions.DontRequireReceiver);
+            if (go == null || !go.activeInHierarchy) return;
+            go.SendMessage("OnPress", false, SendMessageOptions.DontRequireReceiver);
+            if (go == null || !go.activeInHierarchy) return;
+            go.SendMessage("OnClick", null, SendMessageOptions.DontRequireReceiver);
+        }
+        finally { currentObject = prev; }
+    }
+}
