@@ -37,8 +37,8 @@ public partial class UIGrid : MonoBehaviour
                 if (cellWidth > 0) pos.x = Mathf.Round(pos.x / cellWidth) * cellWidth;
                 if (cellHeight > 0) pos.y = Mathf.Round(pos.y / cellHeight) * cellHeight;
             }
-            else if (arrangement == Arrangement.Horizontal) { pos.x = cellWidth * x; pos.y = -cellHeight * y; }
-            else { pos.x = cellWidth * y; pos.y = -cellHeight * x; }
+            else if (arrangement == Arrangement.Horizontal) { pos.x = cellWidth * x; pos.y = 0f - cellHeight * y; }
+            else { pos.x = cellWidth * y; pos.y = 0f - cellHeight * x; }
             t.localPosition = pos;
             if (++x >= maxPerLine && maxPerLine > 0) { x = 0; ++y; }
         }

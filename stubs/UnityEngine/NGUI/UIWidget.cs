@@ -29,6 +29,16 @@ public partial class UIWidget : UIRect
 
     public void SetDimensions(int w, int h) { width = w; height = h; }
     public virtual void MakePixelPerfect() { }
+
+    /// <summary>Fits the box collider on this object to the widget's rectangle.</summary>
+    public void ResizeCollider()
+    {
+        var box = GetComponent<BoxCollider>();
+        if (box == null) return;
+        float px = (int)mPivot % 3 * 0.5f, py = 1f - (int)mPivot / 3 * 0.5f;
+        box.center = new Vector3((0.5f - px) * mWidth, (0.5f - py) * mHeight, box.center.z);
+        box.size = new Vector3(mWidth, mHeight, 0f);
+    }
 }
 
 public abstract partial class UIBasicSprite : UIWidget
