@@ -60,6 +60,7 @@ namespace UnityEngine
                 PollOperations();
                 foreach (var c in snapshot) if (Runs(c) && c.m_started) c.Call("LateUpdate");
                 RunCoroutines(true);
+                RunBeforeRender();
                 RunDestroys();
             }
             finally { SynchronizationContext.SetSynchronizationContext(prevCtx); }
