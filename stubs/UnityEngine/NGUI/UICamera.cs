@@ -2,8 +2,14 @@
 // UICamera.Click (the player's `click`), sent as NGUI sends them, by message to the object's scripts.
 using UnityEngine;
 
+[RequireComponent(typeof(Camera))]
 public partial class UICamera : MonoBehaviour
 {
+    static readonly System.Collections.Generic.List<UICamera> list = new System.Collections.Generic.List<UICamera>();
+
+    void OnEnable() { list.Add(this); }
+    void OnDisable() { list.Remove(this); }
+
     public delegate void MoveDelegate(Vector2 delta);
 
     public class MouseOrTouch
@@ -17,10 +23,16 @@ public partial class UICamera : MonoBehaviour
     public static MoveDelegate onMouseMove;
     public static GameObject currentObject;
 
-    /// <summary>The camera of the current event; outside events the main camera.</summary>
+    /// <summary>The camera of the current event; else the first event camera's, else the main camera.</summary>
     public static Camera currentCamera
     {
-        get { return mCurrentCamera != null ? mCurrentCamera : Camera.main; }
+        get
+        {
+            if (mCurrentCamera != null) return mCurrentCamera;
+            foreach (var ui in list)
+                if (ui != null && ui.GetComponent<Camera>() != null) return ui.GetComponent<Camera>();
+            return Camera.main;
+        }
         set { mCurrentCamera = value; }
     }
 
