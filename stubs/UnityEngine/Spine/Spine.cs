@@ -47,6 +47,8 @@ namespace Spine
         readonly Dictionary<string, Animation> animations = new Dictionary<string, Animation>();
 
         public string Name { get; set; }
+        public float Width { get; set; }
+        public float Height { get; set; }
 
         /// <summary>The named animation; the blank data makes one of the default duration on first ask.</summary>
         public Animation FindAnimation(string animationName)
