@@ -30,6 +30,10 @@ namespace UnityEngine
         /// <summary>The synchronization context that runs async continuations on the frame loop, as Unity's does.</summary>
         public static SynchronizationContext SyncContext { get { return s_sync; } }
 
+        /// <summary>Makes the frame loop's context the current one of the calling thread for good (as Unity's main thread has it),
+        /// so async continuations started outside a frame also come back on the next frame.</summary>
+        public static void InstallSyncContext() { SynchronizationContext.SetSynchronizationContext(s_sync); }
+
         /// <summary>Turns on PlayerPrefs persistence to PersistentData/PlayerPrefs.txt (the player does; tests keep prefs in memory).</summary>
         public static bool PersistPlayerPrefs { get { return PlayerPrefs.s_persist; } set { PlayerPrefs.s_persist = value; PlayerPrefs.Reset(); } }
 
@@ -47,6 +51,7 @@ namespace UnityEngine
             SynchronizationContext.SetSynchronizationContext(s_sync);
             try
             {
+                RunSceneLoads();
                 Time.Advance(deltaTime);
                 s_sync.RunPending();
                 var snapshot = s_behaviours.ToArray();
@@ -210,7 +215,7 @@ namespace UnityEngine
         public static void Reset()
         {
             ClearScene(false);
-            s_behaviours.Clear(); s_coroutines.Clear(); s_invokes.Clear(); s_destroys.Clear();
+            s_behaviours.Clear(); s_coroutines.Clear(); s_sceneLoads.Clear(); s_invokes.Clear(); s_destroys.Clear();
             lock (s_operations) s_operations.Clear();
             s_sync.Clear();
             Time.Reset();
@@ -269,5 +274,18 @@ namespace UnityEngine
         /// <summary>Called after SceneManager.LoadScene emptied the scene; the player sets it to fill the scene again.</summary>
         public static Action<string> SceneLoader { get; set; }
         internal static void OnSceneLoaded(string sceneName) { SceneLoader?.Invoke(sceneName); }
+
+        static readonly List<(string name, SceneManagement.LoadSceneMode mode, AsyncOperation op)> s_sceneLoads = new List<(string, SceneManagement.LoadSceneMode, AsyncOperation)>();
+        internal static void QueueSceneLoad(string name, SceneManagement.LoadSceneMode mode, AsyncOperation op) { s_sceneLoads.Add((name, mode, op)); }
+        static void RunSceneLoads()
+        {
+            var loads = s_sceneLoads.ToArray();
+            s_sceneLoads.Clear();
+            foreach (var l in loads)
+            {
+                SceneManagement.SceneManager.DoLoad(l.name, l.mode);
+                l.op?.SetDone();
+            }
+        }
     }
 }

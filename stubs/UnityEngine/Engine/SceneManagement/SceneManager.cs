@@ -41,11 +41,21 @@ namespace UnityEngine.SceneManagement
         public static Scene GetSceneAt(int index) { return s_active; }
         public static Scene GetSceneByName(string name) { return s_active; }
 
-        /// <summary>The scene called by its name is the scene the player started (a scene file holds nothing else here):
-        /// loading it empties the scene but for DontDestroyOnLoad objects, and sends sceneLoaded.</summary>
+        /// <summary>Loads the scene at the start of the next frame, as Unity does: the scene empties but for DontDestroyOnLoad
+        /// objects (Single), PlayerLoop.SceneLoader fills it again (the player puts the scene's script in it), and sceneLoaded is sent.</summary>
         public static void LoadScene(string sceneName) { LoadScene(sceneName, LoadSceneMode.Single); }
         public static void LoadScene(int sceneBuildIndex) { LoadScene("Scene" + sceneBuildIndex, LoadSceneMode.Single); }
-        public static void LoadScene(string sceneName, LoadSceneMode mode)
+        public static void LoadScene(string sceneName, LoadSceneMode mode) { PlayerLoop.QueueSceneLoad(sceneName, mode, null); }
+        public static AsyncOperation LoadSceneAsync(string sceneName) { return LoadSceneAsync(sceneName, LoadSceneMode.Single); }
+        public static AsyncOperation LoadSceneAsync(int sceneBuildIndex) { return LoadSceneAsync("Scene" + sceneBuildIndex, LoadSceneMode.Single); }
+        public static AsyncOperation LoadSceneAsync(string sceneName, LoadSceneMode mode)
+        {
+            var op = new AsyncOperation();
+            PlayerLoop.QueueSceneLoad(sceneName, mode, op);
+            return op;
+        }
+
+        internal static void DoLoad(string sceneName, LoadSceneMode mode)
         {
             var old = s_active;
             if (mode == LoadSceneMode.Single)
@@ -58,13 +68,6 @@ namespace UnityEngine.SceneManagement
             }
             PlayerLoop.OnSceneLoaded(sceneName);
             sceneLoaded?.Invoke(s_active, mode);
-        }
-        public static AsyncOperation LoadSceneAsync(string sceneName) { return LoadSceneAsync(sceneName, LoadSceneMode.Single); }
-        public static AsyncOperation LoadSceneAsync(int sceneBuildIndex) { return LoadSceneAsync("Scene" + sceneBuildIndex, LoadSceneMode.Single); }
-        public static AsyncOperation LoadSceneAsync(string sceneName, LoadSceneMode mode)
-        {
-            LoadScene(sceneName, mode);
-            return AsyncOperation.Done();
         }
         public static AsyncOperation UnloadSceneAsync(string sceneName) { return AsyncOperation.Done(); }
         public static AsyncOperation UnloadSceneAsync(Scene scene) { return AsyncOperation.Done(); }
