@@ -170,28 +170,39 @@ namespace UnityEngine
                     foreach (var g in Match(c, parts, i + 1)) yield return g;
         }
 
-        /// <summary>A click as the game's UI gets it: UIEventListener.Click() (or its OnClick), the OnClick message NGUI
-        /// sends to the other scripts of the object, and the uGUI pointer click (Button, Toggle, ...).</summary>
+        /// <summary>A click as the game's UI gets it: the NGUI click (UIEventListener.Click(), or another script's public
+        /// Click(), which send OnPress/OnClick to the object's scripts; else the OnClick message itself), and the uGUI
+        /// pointer click (Button, Toggle, ...).</summary>
         public string Click(string path)
         {
             var go = Find(path);
             if (go == null) return "no object " + path;
             if (!go.activeInHierarchy) return "inactive " + path;
             bool any = false;
-            foreach (var c in go.GetComponents<MonoBehaviour>())
+            var scripts = go.GetComponents<MonoBehaviour>().Where(c => c && c.isActiveAndEnabled).ToList();
+            MethodInfo click = null;
+            MonoBehaviour target = null;
+            foreach (var c in scripts.OrderBy(c => c.GetType().Name == "UIEventListener" ? 0 : 1))
             {
-                if (!c || !c.isActiveAndEnabled) continue;
-                MethodInfo m = null;
-                if (c.GetType().Name == "UIEventListener")
-                    m = c.GetType().GetMethod("Click", BindingFlags.Instance | BindingFlags.Public, null, System.Type.EmptyTypes, null);
-                if (m == null) m = Component.FindMethod(c.GetType(), "OnClick");
-                if (m == null) continue;
+                click = c.GetType().GetMethod("Click", BindingFlags.Instance | BindingFlags.Public, null, System.Type.EmptyTypes, null);
+                if (click != null) { target = c; break; }
+            }
+            if (click != null)
+            {
                 any = true;
-                try { m.Invoke(c, null); }
+                try { click.Invoke(target, null); }
                 catch (TargetInvocationException e) { Debug.LogException(e.InnerException); }
             }
-            var data = new PointerEventData(EventSystem.current) { button = PointerEventData.InputButton.Left, clickCount = 1, clickTime = Time.unscaledTime, pointerPress = go };
-            any |= ExecuteEvents.Execute(go, data, ExecuteEvents.pointerClickHandler);
+            else if (scripts.Any(c => Component.FindMethod(c.GetType(), "OnClick") != null))
+            {
+                any = true;
+                go.SendMessage("OnClick", null, SendMessageOptions.DontRequireReceiver);
+            }
+            if (go)
+            {
+                var data = new PointerEventData(EventSystem.current) { button = PointerEventData.InputButton.Left, clickCount = 1, clickTime = Time.unscaledTime, pointerPress = go };
+                any |= ExecuteEvents.Execute(go, data, ExecuteEvents.pointerClickHandler);
+            }
             return any ? "" : "nothing to click on " + path;
         }
 
