@@ -1,5 +1,5 @@
-// Stands for UnityEngine animation: Animator holds its parameters and current state; Animation (legacy) plays
-// named clips for their length in game time. Nothing moves (the clips are missing art).
+// Stands for UnityEngine animation: Animator holds its parameters and current state. Nothing moves (the clips
+// are missing art). The legacy Animation/AnimationState are left out: the game's Spine code names Spine.AnimationState.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -8,7 +8,6 @@ using System.Linq;
 namespace UnityEngine
 {
     public enum WrapMode { Once = 1, Loop = 2, PingPong = 4, Default = 0, ClampForever = 8, Clamp = 1 }
-    public enum PlayMode { StopSameLayer = 0, StopAll = 4 }
     public enum AnimatorCullingMode { AlwaysAnimate = 0, CullUpdateTransforms = 1, CullCompletely = 2 }
     public enum AnimatorUpdateMode { Normal = 0, AnimatePhysics = 1, UnscaledTime = 2 }
 
@@ -141,62 +140,5 @@ namespace UnityEngine
         public float GetLayerWeight(int layerIndex) { return 1f; }
         public void SetLayerWeight(int layerIndex, float weight) { }
         public string GetLayerName(int layerIndex) { return "Base Layer"; }
-    }
-
-    public partial class AnimationState : TrackedReference
-    {
-        internal Animation m_owner;
-        internal float m_start;
-        public AnimationClip clip { get; internal set; }
-        public string name { get; set; }
-        public bool enabled { get; set; }
-        public float weight { get; set; } = 1f;
-        public WrapMode wrapMode { get; set; }
-        public float speed { get; set; } = 1f;
-        public float length { get { return clip != null ? clip.length : 0f; } }
-        public float time { get { return (Time.time - m_start) * speed; } set { m_start = Time.time - value / (speed == 0 ? 1 : speed); } }
-        public float normalizedTime { get { return length > 0 ? time / length : 1f; } set { time = value * length; } }
-        public int layer { get; set; }
-    }
-    public partial class TrackedReference { }
-
-    public sealed partial class Animation : Behaviour, IEnumerable
-    {
-        readonly List<AnimationState> m_states = new List<AnimationState>();
-        public AnimationClip clip { get; set; }
-        public bool playAutomatically { get; set; } = true;
-        public WrapMode wrapMode { get; set; }
-        public bool animatePhysics { get; set; }
-        public AnimationState this[string name] { get { return m_states.FirstOrDefault(s => s.name == name); } }
-        public void AddClip(AnimationClip clip, string newName) { RemoveClip(newName); m_states.Add(new AnimationState { m_owner = this, clip = clip, name = newName, wrapMode = clip != null ? clip.wrapMode : WrapMode.Default }); }
-        public void RemoveClip(string clipName) { m_states.RemoveAll(s => s.name == clipName); }
-        public void RemoveClip(AnimationClip clip) { m_states.RemoveAll(s => s.clip == clip); }
-        public int GetClipCount() { return m_states.Count; }
-        public AnimationClip GetClip(string name) { return this[name]?.clip; }
-        void Start() { if (playAutomatically && clip != null) Play(); }
-        public bool Play() { return clip != null && Play(clip.name); }
-        public bool Play(PlayMode mode) { return Play(); }
-        public bool Play(string animation) { return Play(animation, PlayMode.StopSameLayer); }
-        public bool Play(string animation, PlayMode mode)
-        {
-            var s = this[animation];
-            if (s == null && clip != null && clip.name == animation) { AddClip(clip, animation); s = this[animation]; }
-            if (s == null) return false;
-            foreach (var o in m_states) o.enabled = false;
-            s.enabled = true; s.time = 0f;
-            return true;
-        }
-        public void CrossFade(string animation) { Play(animation); }
-        public void CrossFade(string animation, float fadeLength) { Play(animation); }
-        public void CrossFade(string animation, float fadeLength, PlayMode mode) { Play(animation); }
-        public AnimationState PlayQueued(string animation) { Play(animation); return this[animation]; }
-        public void Stop() { foreach (var s in m_states) s.enabled = false; }
-        public void Stop(string name) { var s = this[name]; if (s != null) s.enabled = false; }
-        public void Rewind() { foreach (var s in m_states) s.time = 0f; }
-        public void Sample() { }
-        bool Playing(AnimationState s) { return s.enabled && (s.wrapMode == WrapMode.Loop || s.wrapMode == WrapMode.PingPong || s.time < s.length); }
-        public bool isPlaying { get { return m_states.Any(Playing); } }
-        public bool IsPlaying(string name) { var s = this[name]; return s != null && Playing(s); }
-        public IEnumerator GetEnumerator() { return m_states.ToList().GetEnumerator(); }
     }
 }
