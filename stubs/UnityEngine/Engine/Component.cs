@@ -75,7 +75,7 @@ namespace UnityEngine
             if (!m_awakened)
             {
                 m_awakened = true;
-                if (this is MonoBehaviour) PlayerLoop.Register(this);
+                if (this is MonoBehaviour || HasFrameMethods(GetType())) PlayerLoop.Register(this);
                 Call("Awake");
                 if (m_destroyed || !m_gameObject.activeInHierarchy) return;
             }
@@ -112,6 +112,12 @@ namespace UnityEngine
         {
             if (this is Transform) { m_gameObject.DestroyNow(); return; }
             DestroyComponentNow(false);
+        }
+
+        /// <summary>True for engine components that run in the frame loop themselves (VideoPlayer, ...).</summary>
+        static bool HasFrameMethods(Type t)
+        {
+            return FindMethod(t, "Start") != null || FindMethod(t, "Update") != null || FindMethod(t, "LateUpdate") != null || FindMethod(t, "FixedUpdate") != null;
         }
 
         static readonly Dictionary<(Type, string), MethodInfo> s_methods = new Dictionary<(Type, string), MethodInfo>();
