@@ -105,7 +105,7 @@ namespace UnityEngine
             m_destroyed = true;
             if (this is MonoBehaviour mb) { PlayerLoop.StopCoroutinesOf(mb); mb.CancelInvoke(); }
             PlayerLoop.Unregister(this);
-            if (!withGameObject) m_gameObject.m_components.Remove(this);
+            if (!withGameObject) m_gameObject.m_components.RemoveRef(this);
         }
 
         internal override void DestroyNow()

@@ -106,7 +106,7 @@ namespace UnityEngine
             var old = m_transform;
             var t = (Transform)Component.Create(type, this);
             t.CopyFrom(old);
-            m_components[m_components.IndexOf(old)] = t;
+            m_components[m_components.IndexOfRef(old)] = t;
             m_transform = t;
             return t;
         }
@@ -248,7 +248,7 @@ namespace UnityEngine
                 foreach (var c in go.m_components.ToArray()) c.DestroyComponentNow(true);
                 go.m_destroyed = true;
             }
-            if (m_transform.m_parent != null) m_transform.m_parent.m_children.Remove(m_transform);
+            if (m_transform.m_parent != null) m_transform.m_parent.m_children.RemoveRef(m_transform);
             m_transform.m_parent = null;
             PlayerLoop.RemoveRoot(this);
         }

@@ -33,7 +33,7 @@ namespace UnityEngine
         {
             if (other == null) return IsNull(this);
             var o = other as Object;
-            return o != null && Compare(this, o);
+            return (object)o != null && Compare(this, o);
         }
         public override string ToString() { return name + " (" + GetType().FullName + ")"; }
 
@@ -124,6 +124,14 @@ namespace UnityEngine
                 }
             return res.ToArray();
         }
+    }
+
+    /// <summary>List operations by reference: Unity's equality makes all destroyed objects equal to each other.</summary>
+    internal static class RefList
+    {
+        internal static int IndexOfRef<T>(this List<T> l, T item) where T : class { for (int i = 0; i < l.Count; i++) if (ReferenceEquals(l[i], item)) return i; return -1; }
+        internal static bool RemoveRef<T>(this List<T> l, T item) where T : class { int i = l.IndexOfRef(item); if (i >= 0) l.RemoveAt(i); return i >= 0; }
+        internal static bool ContainsRef<T>(this List<T> l, T item) where T : class { return l.IndexOfRef(item) >= 0; }
     }
 
     [Flags]

@@ -37,11 +37,11 @@ namespace UnityEngine
         /// <summary>Turns on PlayerPrefs persistence to PersistentData/PlayerPrefs.txt (the player does; tests keep prefs in memory).</summary>
         public static bool PersistPlayerPrefs { get { return PlayerPrefs.s_persist; } set { PlayerPrefs.s_persist = value; PlayerPrefs.Reset(); } }
 
-        internal static void AddRoot(GameObject go) { if (!s_roots.Contains(go)) s_roots.Add(go); }
-        internal static void RemoveRoot(GameObject go) { s_roots.Remove(go); }
-        internal static int RootIndex(GameObject go) { return s_roots.IndexOf(go); }
+        internal static void AddRoot(GameObject go) { if (!s_roots.ContainsRef(go)) s_roots.Add(go); }
+        internal static void RemoveRoot(GameObject go) { s_roots.RemoveRef(go); }
+        internal static int RootIndex(GameObject go) { return s_roots.IndexOfRef(go); }
         internal static void Register(Component c) { s_behaviours.Add(c); }
-        internal static void Unregister(Component c) { s_behaviours.Remove(c); }
+        internal static void Unregister(Component c) { s_behaviours.RemoveRef(c); }
 
         /// <summary>Runs one frame, advancing Time by deltaTime seconds.</summary>
         public static void RunFrame() { RunFrame(DefaultDeltaTime); }

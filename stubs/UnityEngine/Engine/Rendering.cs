@@ -58,7 +58,7 @@ namespace UnityEngine
         public static int allCamerasCount { get { return allCameras.Length; } }
 
         public Camera() { s_all.Add(this); }
-        void OnDestroy() { s_all.Remove(this); }
+        void OnDestroy() { s_all.RemoveRef(this); }
 
         public bool orthographic { get; set; } = true;
         public float orthographicSize { get; set; } = 1f;

@@ -20,7 +20,7 @@ namespace UnityEngine
         {
             m_localPosition = o.m_localPosition; m_localRotation = o.m_localRotation; m_localScale = o.m_localScale;
             m_parent = o.m_parent;
-            if (m_parent != null) m_parent.m_children[m_parent.m_children.IndexOf(o)] = this;
+            if (m_parent != null) m_parent.m_children[m_parent.m_children.IndexOfRef(o)] = this;
             m_children.AddRange(o.m_children);
             foreach (var c in m_children) c.m_parent = this;
         }
@@ -36,7 +36,7 @@ namespace UnityEngine
             var go = m_gameObject;
             bool wasActive = go.activeInHierarchy;
             Vector3 wp = position; Quaternion wr = rotation; Vector3 ws = lossyScale;
-            if (m_parent != null) m_parent.m_children.Remove(this);
+            if (m_parent != null) m_parent.m_children.RemoveRef(this);
             else PlayerLoop.RemoveRoot(go);
             m_parent = p;
             if (p != null) p.m_children.Add(this);
@@ -78,12 +78,12 @@ namespace UnityEngine
             return cur;
         }
         [Obsolete] public Transform FindChild(string n) { return Find(n); }
-        public int GetSiblingIndex() { return m_parent == null ? PlayerLoop.RootIndex(m_gameObject) : m_parent.m_children.IndexOf(this); }
+        public int GetSiblingIndex() { return m_parent == null ? PlayerLoop.RootIndex(m_gameObject) : m_parent.m_children.IndexOfRef(this); }
         public void SetSiblingIndex(int index)
         {
             if (m_parent == null) return;
             var l = m_parent.m_children;
-            l.Remove(this);
+            l.RemoveRef(this);
             l.Insert(Math.Max(0, Math.Min(index, l.Count)), this);
         }
         public void SetAsFirstSibling() { SetSiblingIndex(0); }

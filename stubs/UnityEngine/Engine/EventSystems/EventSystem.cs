@@ -94,7 +94,7 @@ namespace UnityEngine.EventSystems
     {
         static readonly List<EventSystem> s_systems = new List<EventSystem>();
         GameObject m_selected;
-        public static EventSystem current { get { return s_systems.FirstOrDefault(s => s); } set { if (value != null) { s_systems.Remove(value); s_systems.Insert(0, value); } } }
+        public static EventSystem current { get { return s_systems.FirstOrDefault(s => s); } set { if (value != null) { s_systems.RemoveRef(value); s_systems.Insert(0, value); } } }
         public GameObject firstSelectedGameObject { get; set; }
         public GameObject currentSelectedGameObject { get { return m_selected; } }
         public bool sendNavigationEvents { get; set; } = true;
@@ -102,7 +102,7 @@ namespace UnityEngine.EventSystems
         public bool alreadySelecting { get; private set; }
         public bool isFocused { get { return true; } }
         protected override void OnEnable() { s_systems.Add(this); }
-        protected override void OnDisable() { s_systems.Remove(this); }
+        protected override void OnDisable() { s_systems.RemoveRef(this); }
         public void SetSelectedGameObject(GameObject selected) { SetSelectedGameObject(selected, new BaseEventData(this)); }
         public void SetSelectedGameObject(GameObject selected, BaseEventData pointer)
         {

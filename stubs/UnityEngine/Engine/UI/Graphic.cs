@@ -324,8 +324,8 @@ namespace UnityEngine.UI
     {
         readonly List<Toggle> m_toggles = new List<Toggle>();
         public bool allowSwitchOff { get; set; }
-        internal void Register(Toggle t) { if (!m_toggles.Contains(t)) m_toggles.Add(t); }
-        internal void Unregister(Toggle t) { m_toggles.Remove(t); }
+        internal void Register(Toggle t) { if (!m_toggles.ContainsRef(t)) m_toggles.Add(t); }
+        internal void Unregister(Toggle t) { m_toggles.RemoveRef(t); }
         internal void NotifyOn(Toggle t) { foreach (var o in m_toggles.ToArray()) if (o != t) o.isOn = false; }
         public IEnumerable<Toggle> ActiveToggles() { return m_toggles.Where(t => t.isOn); }
         public bool AnyTogglesOn() { return m_toggles.Any(t => t.isOn); }
