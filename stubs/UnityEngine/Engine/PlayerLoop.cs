@@ -221,6 +221,8 @@ namespace UnityEngine
             Time.Reset();
             PlayerPrefs.Reset();
             Resources.ClearCache();
+            Input.ResetInputAxes();
+            SceneLoader = null;
             QuitRequested = false; ExitCode = 0;
         }
 

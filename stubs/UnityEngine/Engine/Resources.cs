@@ -21,6 +21,7 @@ namespace UnityEngine
     {
         static readonly Dictionary<string, Object> s_cache = new Dictionary<string, Object>();
         static readonly Dictionary<string, Type> s_types = new Dictionary<string, Type>();
+        static int s_typesAsmCount;
         static readonly string[] s_textExt = { ".txt", ".xml", ".json", ".bytes", ".csv", ".html", ".htm", ".yaml", ".fnt", ".md", ".proto" };
 
         /// <summary>The Resources folder: $XXGAME_RESOURCES, else "Resources" beside the running assembly.</summary>
@@ -190,10 +191,14 @@ namespace UnityEngine
         /// <summary>A Component type by full or simple name, from every loaded assembly.</summary>
         public static Type FindComponentType(string name)
         {
+            var asms = AppDomain.CurrentDomain.GetAssemblies();
             lock (s_types)
+            {
+                if (s_typesAsmCount != asms.Length) { foreach (var k in s_types.Where(kv => kv.Value == null).Select(kv => kv.Key).ToList()) s_types.Remove(k); s_typesAsmCount = asms.Length; }
                 if (s_types.TryGetValue(name, out var known)) return known;
+            }
             Type found = null;
-            foreach (var asm in AppDomain.CurrentDomain.GetAssemblies())
+            foreach (var asm in asms)
             {
                 Type[] types;
                 try { types = asm.GetTypes(); } catch (ReflectionTypeLoadException e) { types = e.Types.Where(x => x != null).ToArray(); }
@@ -205,7 +210,7 @@ namespace UnityEngine
                 }
                 if (found != null && found.FullName == name) break;
             }
-            if (found != null) lock (s_types) s_types[name] = found;
+            lock (s_types) s_types[name] = found;
             return found;
         }
 
