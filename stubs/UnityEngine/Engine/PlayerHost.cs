@@ -39,12 +39,14 @@ namespace UnityEngine
         }
 
         /// <summary>Builds the scene for the class; later SceneManager.LoadScene(name) builds the scene again with the class
-        /// named like the scene, or else this one.</summary>
+        /// named like the scene, or else this one. The calling thread becomes the main thread: its async continuations
+        /// come back in the frame loop.</summary>
         public void Start(string className)
         {
             var type = FindScript(className);
             if (type == null) throw new ArgumentException("No MonoBehaviour class named " + className);
             StartClass = className;
+            PlayerLoop.InstallSyncContext();
             PlayerLoop.SceneLoader = sceneName => BuildScene(FindScript(sceneName) ?? FindScript(StartClass));
             BuildScene(type);
         }
