@@ -1,4 +1,4 @@
-// Stands for UnityEngine.Color / Color32, Rect, RectInt, Bounds, RectOffset.
+// Stands for UnityEngine.Color / Color32, Rect, Bounds, RectOffset.
 using System;
 using System.Globalization;
 

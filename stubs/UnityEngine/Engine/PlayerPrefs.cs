@@ -1,4 +1,4 @@
-// Stands for UnityEngine.PlayerPrefs: key/value settings in memory; saved to PersistentData/PlayerPrefs.json when persistence is on.
+// Stands for UnityEngine.PlayerPrefs: key/value settings in memory; saved to PersistentData/PlayerPrefs.txt when persistence is on.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
