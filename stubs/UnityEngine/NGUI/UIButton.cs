@@ -14,9 +14,25 @@ public partial class UIButton : MonoBehaviour
     string mNormalSprite;
     string mPressedSprite;
 
-    /// <summary>Off, the button takes no touch at all (NGUI turns its collider off).</summary>
-    public bool isEnabled { get { return enabled && mIsEnabled; } set { mIsEnabled = value; } }
-    internal bool takesTouch { get { return mIsEnabled; } }
+    /// <summary>Off, the button takes no touch at all: NGUI turns its collider off.</summary>
+    public bool isEnabled
+    {
+        get { return enabled && takesTouch; }
+        set
+        {
+            mIsEnabled = value;
+            var col = GetComponent<Collider>();
+            if (col != null) col.enabled = value;
+        }
+    }
+    internal bool takesTouch
+    {
+        get
+        {
+            var col = GetComponent<Collider>();
+            return col != null ? col.enabled : mIsEnabled;
+        }
+    }
 
     public string normalSprite
     {
