@@ -1,7 +1,10 @@
 // Spine runtime stand-in (namespace Spine): the animation state of a skeleton. The skeleton art is missing,
 // so the data is blank: any animation name is found, lasting Animation.DefaultDuration seconds, with no
-// timeline events; bones are found by name at the origin. Tracks run in AnimationState.Update.
+// timeline events; bones are found by name at the origin. Where a skeleton JSON is given (Spine's own
+// export format; only its size, events and the times of its animations' keys are read), its animations
+// last what their keys say and fire their timeline events. Tracks run in AnimationState.Update.
 using System.Collections.Generic;
+using System.Text.Json;
 
 namespace Spine
 {
@@ -10,20 +13,30 @@ namespace Spine
         /// <summary>How long an animation of the blank data lasts.</summary>
         public const float DefaultDuration = 1f;
 
-        public Animation(string name, float duration) { Name = name; Duration = duration; }
+        public Animation(string name, float duration) { Name = name; Duration = duration; Events = new List<Event>(); }
         public string Name { get; private set; }
         public float Duration { get; set; }
+        /// <summary>The timeline's events, by time.</summary>
+        public List<Event> Events { get; private set; }
     }
 
     public partial class EventData
     {
         public EventData(string name) { Name = name; }
         public string Name { get; private set; }
+        public int Int { get; set; }
+        public float Float { get; set; }
+        public string String { get; set; }
     }
 
     public partial class Event
     {
-        public Event(float time, EventData data) { Time = time; Data = data; }
+        public Event(float time, EventData data)
+        {
+            Time = time;
+            Data = data;
+            if (data != null) { Int = data.Int; Float = data.Float; String = data.String; }
+        }
         public EventData Data { get; private set; }
         public float Time { get; private set; }
         public int Int { get; set; }
@@ -49,6 +62,74 @@ namespace Spine
         public string Name { get; set; }
         public float Width { get; set; }
         public float Height { get; set; }
+
+        /// <summary>Reads a skeleton JSON: its size, its events and each animation's duration (its last key's
+        /// time) and timeline events.</summary>
+        public static SkeletonData FromJson(string name, string json)
+        {
+            var data = new SkeletonData { Name = name };
+            using (var doc = JsonDocument.Parse(json))
+            {
+                var root = doc.RootElement;
+                JsonElement e;
+                if (root.TryGetProperty("skeleton", out e))
+                {
+                    data.Width = Number(e, "width", 0f);
+                    data.Height = Number(e, "height", 0f);
+                }
+                var events = new Dictionary<string, EventData>();
+                if (root.TryGetProperty("events", out e))
+                    foreach (var ev in e.EnumerateObject())
+                    {
+                        var ed = new EventData(ev.Name) { Int = (int)Number(ev.Value, "int", 0f), Float = Number(ev.Value, "float", 0f) };
+                        JsonElement str;
+                        if (ev.Value.TryGetProperty("string", out str) && str.ValueKind == JsonValueKind.String) ed.String = str.GetString();
+                        events[ev.Name] = ed;
+                    }
+                if (root.TryGetProperty("animations", out e))
+                    foreach (var an in e.EnumerateObject())
+                    {
+                        var animation = new Animation(an.Name, LastKeyTime(an.Value));
+                        JsonElement timeline;
+                        if (an.Value.TryGetProperty("events", out timeline))
+                            foreach (var key in timeline.EnumerateArray())
+                            {
+                                string evName = key.GetProperty("name").GetString();
+                                EventData ed;
+                                if (!events.TryGetValue(evName, out ed)) events[evName] = ed = new EventData(evName);
+                                var ev = new Event(Number(key, "time", 0f), ed);
+                                JsonElement v;
+                                if (key.TryGetProperty("int", out v)) ev.Int = v.GetInt32();
+                                if (key.TryGetProperty("float", out v)) ev.Float = v.GetSingle();
+                                if (key.TryGetProperty("string", out v)) ev.String = v.GetString();
+                                animation.Events.Add(ev);
+                            }
+                        animation.Events.Sort((a, b) => a.Time.CompareTo(b.Time));
+                        data.animations[an.Name] = animation;
+                    }
+            }
+            return data;
+        }
+
+        static float Number(JsonElement e, string name, float otherwise)
+        {
+            JsonElement v;
+            return e.ValueKind == JsonValueKind.Object && e.TryGetProperty(name, out v) && v.ValueKind == JsonValueKind.Number ? v.GetSingle() : otherwise;
+        }
+
+        static float LastKeyTime(JsonElement e)
+        {
+            float last = 0f;
+            if (e.ValueKind == JsonValueKind.Object)
+                foreach (var p in e.EnumerateObject())
+                {
+                    if (p.Name == "time" && p.Value.ValueKind == JsonValueKind.Number) last = System.Math.Max(last, p.Value.GetSingle());
+                    else last = System.Math.Max(last, LastKeyTime(p.Value));
+                }
+            else if (e.ValueKind == JsonValueKind.Array)
+                foreach (var item in e.EnumerateArray()) last = System.Math.Max(last, LastKeyTime(item));
+            return last;
+        }
 
         /// <summary>The named animation; the blank data makes one of the default duration on first ask.</summary>
         public Animation FindAnimation(string animationName)
@@ -209,7 +290,8 @@ namespace Spine
             if (Dispose != null) Dispose(entry);
         }
 
-        /// <summary>Moves every track on by delta seconds (times the time scales) and fires what happened.</summary>
+        /// <summary>Moves every track on by delta seconds (times the time scales) and fires what happened:
+        /// the timeline events passed, then Complete at each end of the animation.</summary>
         public void Update(float delta)
         {
             delta *= TimeScale;
@@ -219,16 +301,28 @@ namespace Spine
                 if (entry == null) continue;
                 float before = entry.TrackTime;
                 entry.TrackTime += delta * entry.TimeScale;
-                float end = entry.AnimationEnd;
+                float after = entry.TrackTime, end = entry.AnimationEnd;
                 if (entry.Loop && end > 0f)
                 {
-                    int loops = (int)(entry.TrackTime / end) - (int)(before / end);
-                    for (int k = 0; k < loops && tracks[i] == entry; k++) FireComplete(entry);
+                    float from = before;
+                    while (tracks[i] == entry)
+                    {
+                        float loopEnd = ((int)(from / end) + 1) * end;
+                        if (loopEnd <= from) loopEnd += end;
+                        if (after < loopEnd) { FireEvents(entry, from % end, after - (loopEnd - end)); break; }
+                        FireEvents(entry, from % end, float.MaxValue);
+                        if (tracks[i] == entry) FireComplete(entry);
+                        from = loopEnd;
+                    }
                 }
-                else if (!entry.completed && entry.TrackTime >= end)
+                else if (!entry.completed)
                 {
-                    entry.completed = true;
-                    FireComplete(entry);
+                    FireEvents(entry, before, after >= end ? float.MaxValue : after);
+                    if (tracks[i] == entry && after >= end)
+                    {
+                        entry.completed = true;
+                        FireComplete(entry);
+                    }
                 }
                 if (tracks[i] != entry) continue;
                 var next = entry.Next;
@@ -237,6 +331,19 @@ namespace Spine
                     next.TrackTime = entry.TrackTime - next.Delay;
                     SetCurrent(i, next, false);
                 }
+            }
+        }
+
+        /// <summary>Fires the entry's timeline events with from &lt;= time &lt; to, while the entry stays current.</summary>
+        void FireEvents(TrackEntry entry, float from, float to)
+        {
+            if (entry.Animation == null) return;
+            foreach (var e in entry.Animation.Events.ToArray())
+            {
+                if (e.Time < from || e.Time >= to) continue;
+                if (tracks[entry.TrackIndex] != entry) return;
+                entry.OnEvent(e);
+                if (Event != null) Event(entry, e);
             }
         }
 

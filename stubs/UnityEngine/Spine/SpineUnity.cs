@@ -1,6 +1,7 @@
 // Spine runtime stand-in (namespace Spine.Unity): the Unity components around a skeleton.
 // SkeletonAnimation moves its AnimationState on in the frame loop (Update), which fires the tracks'
-// Complete/End; the skeleton data asset is blank (the art is missing).
+// events and Complete. The skeleton data asset is blank (the art is missing) unless it holds a skeleton
+// JSON; a text layout, which can't hold an asset, names that JSON's Resources path in skeletonJSONPath.
 using System;
 using UnityEngine;
 
@@ -8,11 +9,13 @@ namespace Spine.Unity
 {
     public partial class SkeletonDataAsset : ScriptableObject
     {
+        public TextAsset skeletonJSON;
         [NonSerialized] SkeletonData skeletonData;
 
         public SkeletonData GetSkeletonData(bool quiet)
         {
-            if (skeletonData == null) skeletonData = new SkeletonData { Name = name };
+            if (skeletonData == null)
+                skeletonData = skeletonJSON != null ? SkeletonData.FromJson(name, skeletonJSON.text) : new SkeletonData { Name = name };
             return skeletonData;
         }
     }
@@ -20,6 +23,8 @@ namespace Spine.Unity
     public partial class SkeletonRenderer : MonoBehaviour
     {
         public SkeletonDataAsset skeletonDataAsset;
+        /// <summary>Stand-in only: the Resources path of the skeleton JSON, for a text layout (see the top).</summary>
+        public string skeletonJSONPath;
         [NonSerialized] internal Skeleton mSkeleton;
 
         public bool valid { get { return mSkeleton != null; } }
@@ -30,6 +35,12 @@ namespace Spine.Unity
         public virtual void Initialize(bool overwrite)
         {
             if (mSkeleton != null && !overwrite) return;
+            if (skeletonDataAsset == null && !string.IsNullOrEmpty(skeletonJSONPath))
+            {
+                skeletonDataAsset = ScriptableObject.CreateInstance<SkeletonDataAsset>();
+                skeletonDataAsset.name = skeletonJSONPath;
+                skeletonDataAsset.skeletonJSON = Resources.Load<TextAsset>(skeletonJSONPath);
+            }
             SkeletonData data = skeletonDataAsset != null ? skeletonDataAsset.GetSkeletonData(false) : new SkeletonData { Name = name };
             mSkeleton = new Skeleton(data);
         }
