@@ -12,7 +12,7 @@ public partial class UICamera : MonoBehaviour
 
     public delegate void MoveDelegate(Vector2 delta);
 
-    public class MouseOrTouch
+    public partial class MouseOrTouch
     {
         public Vector2 pos { get { return Input.mousePosition; } }
     }
