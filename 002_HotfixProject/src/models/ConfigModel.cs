@@ -2,11 +2,8 @@ using ILRuntimeMVCS;
 using LitJson;
 using UnityEngine;
 using UnityEngine.Networking;
-using HotFix_XXGame.load;
-using HotFix_XXGame.manager;
 using HotFix_XXGame.unitls;
 using HotFix_XXGame.models.vo;
-using HotFix_XXGame.interfaceMvc.vo;
 
 namespace HotFix_XXGame.models
 {

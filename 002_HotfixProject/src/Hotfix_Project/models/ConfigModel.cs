@@ -1,7 +1,5 @@
 using HotFix_XXGame.globals;
-using HotFix_XXGame.manager;
 using HotFix_XXGame.models.vo;
-using HotFixSystem;
 using ILRuntimeMVCS;
 using System.Collections.Generic;
 using UnityEngine;

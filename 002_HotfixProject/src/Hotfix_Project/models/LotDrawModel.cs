@@ -3,7 +3,6 @@ using HotFix_XXGame.services;
 using ILRuntimeMVCS;
 using LitJson;
 using System.Linq;
-using HotFix_XXGame.pro.vos;
 using HotFix_XXGame.unitls;
 
 namespace HotFix_XXGame.models

@@ -1,9 +1,7 @@
-using strange.extensions.context.impl;
 using UnityEngine;
 
 
 using HotFix_XXGame.models.vo;
-using HotFix_XXGame.views.ui;
 using HotFix_XXGame.unitls;
 using ILRuntimeMVCS;
 

@@ -1,13 +1,9 @@
-using HotFix_XXGame.enums;
 using HotFix_XXGame.models.vo;
 using ILRuntimeMVCS;
 using UnityEngine;
 using HotFix_XXGame.unitls;
-using ILRuntime.CLR.Method;
 
-using ILRuntime.Reflection;
 
-using ILRuntime.CLR.TypeSystem;
 
 namespace HotFix_XXGame.models
 {

@@ -6,8 +6,6 @@ using HotFix_XXGame.models.vo;
 using HotFix_XXGame.unitls;
 using System.Collections;
 using System;
-using HotFix_XXGame.models.enums;
-using HotFix_XXGame.enums;
 
 namespace HotFix_XXGame.models
 {

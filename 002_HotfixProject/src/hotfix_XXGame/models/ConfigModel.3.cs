@@ -1,11 +1,6 @@
 using ILRuntimeMVCS;
-using XXGame.dataCenter;
-using XXGame.dataCenter.data;
 using HotFix_XXGame.unitls;
-using HotFix_XXGame.models.data;
 using HotFix_XXGame.models.vo;
-using FairyGUI;
-using HotFix_XXGame.models.data.task;
 
 namespace HotFix_XXGame.models
 {

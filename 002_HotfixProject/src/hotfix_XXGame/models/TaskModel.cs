@@ -9,7 +9,6 @@ using HotFix_XXGame.models.vo;
 using HotFix_XXGame.services;
 using HotFix_XXGame.unitls;
 using ILRuntimeMVCS;
-using LANMENEX_ECF;
 using UnityEngine;
 using Xiuxian.Zhangmen.Road;
 

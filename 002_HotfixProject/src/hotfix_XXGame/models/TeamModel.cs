@@ -6,7 +6,6 @@ using Google.Protobuf;
 using HotFix_XXGame.models.vo;
 using HotFix_XXGame.services;
 using ILRuntimeMVCS;
-using LANMENEX_ECF;
 using Xiuxian.Zhangmen.Road;
 
 namespace HotFix_XXGame.models

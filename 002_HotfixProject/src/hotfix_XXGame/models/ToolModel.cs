@@ -1,6 +1,5 @@
 using HotFix_XXGame.models.vo;
 using ILRuntimeMVCS;
-using LANMENEX_ECF;
 
 namespace HotFix_XXGame.models
 {

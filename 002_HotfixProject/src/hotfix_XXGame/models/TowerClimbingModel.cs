@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using ILRuntimeMVCS;
 using HotFix_XXGame.models.vo;
 using HotFix_XXGame.services;
-using LANMENEX_ECF;
 
 namespace HotFix_XXGame.models
 {

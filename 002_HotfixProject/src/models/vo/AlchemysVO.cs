@@ -1,9 +1,5 @@
-using SimpleJson;
 using UnityEngine;
-using DG.Tweening;
-using ProtoBuf;
 using HotFix_XXGame.globals;
-using HotFix_XXGame.GenerateProtoc;
 
 namespace HotFix_XXGame.models.vo
 {

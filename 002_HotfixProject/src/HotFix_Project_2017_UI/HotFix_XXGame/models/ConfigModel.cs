@@ -1,17 +1,10 @@
-using HotFixInterface.database;
 using HotFix_XXGame.models.vo;
 using ILRuntimeMVCS;
-using HotFix_XXGame.HotOut;
 using HotFix_XXGame.unitls;
-using HotFixInterface.enums;
 using LitJson;
 using UnityEngine;
-using HotFix_XXGame.business;
 using System.Security.Cryptography;
 using static HotFix_XXGame.unitls.ZoneImageMethod;
-using ILRuntimeMVCS.uiframe.mediator;
-using HotFixInterface.businessLogic;
-using ILRuntime.Runtime.Intepreter;
 /// <summary>
            /// 数据存储
           /// </summary>

@@ -2,11 +2,9 @@ using ILRuntimeMVCS;
 using System;
 using System.Collections.Generic;
 using UnityEngine;
-using HotFix_XXGame.events;
 using HotFix_XXGame.globals;
 using HotFix_XXGame.models.vo;
 using HotFix_XXGame.unitls;
-using HotFix_XXGame.utils;
 using Random = UnityEngine.Random;
 namespace HotFix_XXGame.models
 {

@@ -1,6 +1,5 @@
 using HotFix_XXGame.models.vo;
 using HotFix_XXGame.unitls;
-using HotFix_XXGame.view;
 using ILRuntimeMVCS; 
 
 namespace HotFix_XXGame.models

@@ -1,8 +1,4 @@
-using ILRuntime.Runtime.Intepreter;
-using ILRuntime.CLR.Method;
 using ILRuntimeMVCS;
-using ILRuntime.Runtime.Enviorment;
-using ILRuntime.Runtime.Stack;
 namespace HotFix_XXGame.models
 {
     public partial class ConfigModel : MVCSModel

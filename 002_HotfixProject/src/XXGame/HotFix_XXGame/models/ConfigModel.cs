@@ -2,7 +2,6 @@ using global::UnityEngine;
 using ILRuntimeMVCS;
 using HotFix_XXGame.models.vo;
 using UnityEngine.Networking;
-using ILRuntime.Other;
 using HotFix_XXGame.unitls;
 namespace HotFix_XXGame.models
 {

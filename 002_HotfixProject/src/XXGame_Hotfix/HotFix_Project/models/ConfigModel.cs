@@ -1,4 +1,3 @@
-using HotFix_XXGame.mediator;
 using HotFix_XXGame.models.vo;
 using HotFix_XXGame.unitls;
 using ILRuntimeMVCS;

@@ -6,8 +6,6 @@ using HotFix_XXGame.services;
 using UnityEngine;
 using pb = global::Google.Protobuf;
 using PT = global::Xiuxian.Zhangmen.Road;
-using HotFix_XXGame.top.sdk_extends;
-using HotFix_XXGame.utils;
 using LitJson;
 
 namespace HotFix_XXGame.models

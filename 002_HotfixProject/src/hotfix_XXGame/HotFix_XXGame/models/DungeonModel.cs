@@ -1,7 +1,5 @@
 using System.Collections.Generic;
 using System.Linq;
-using Cross;
-using HotFix_XXGame.configs.xml;
 using HotFix_XXGame.services;
 using HotFix_XXGame.unitls;
 using ILRuntimeMVCS;

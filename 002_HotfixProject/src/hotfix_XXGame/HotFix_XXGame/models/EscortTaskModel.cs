@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using HotFix_XXGame.configs.xml;
 using HotFix_XXGame.models.vo;
 using HotFix_XXGame.services;
 using HotFix_XXGame.unitls;

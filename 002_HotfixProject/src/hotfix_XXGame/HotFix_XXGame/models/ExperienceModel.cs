@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using HotFix_XXGame.configs.xml;
 using HotFix_XXGame.globals;
 using HotFix_XXGame.models.vo;
 using HotFix_XXGame.services;

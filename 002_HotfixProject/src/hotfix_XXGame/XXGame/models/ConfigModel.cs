@@ -1,13 +1,7 @@
 using ILRuntimeMVCS;
-using HotFix_XXGame.mvcs.commands;
 using HotFix_XXGame.models.vo;
 using UnityEngine;
-using ILRuntimeMVCS.AOP;
 using HotFix_XXGame.unitls;
-using HotFix_XXGame.mvcs.events;
-using HotFix_XXGame.core.base_;
-using HotFix_XXGame.unitls.constant;
-using HotFix_XXGame.data;
 
 namespace HotFix_XXGame.models
 {

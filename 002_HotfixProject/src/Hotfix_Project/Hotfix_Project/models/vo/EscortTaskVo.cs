@@ -1,7 +1,6 @@
 using System;
 using System.Text;
 using System.Reflection;
-using HotFix_XXGame.configs;
 
 namespace HotFix_XXGame.models.vo
 {

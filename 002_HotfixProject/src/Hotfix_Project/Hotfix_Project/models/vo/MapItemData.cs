@@ -1,7 +1,6 @@
 using System;
 using HotFix_XXGame.models;
 using UnityEngine;
-using XNode;
 
 namespace HotFix_XXGame.models.vo
 {

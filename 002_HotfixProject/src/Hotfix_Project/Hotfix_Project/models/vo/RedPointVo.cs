@@ -1,6 +1,4 @@
 using UnityEngine;
-using XNode;
-using GALNORO.GameCommon.Data;
 
 namespace HotFix_XXGame.models.vo
 {

@@ -1,6 +1,5 @@
 using HotFix_XXGame.models.vo;
 using HotFix_XXGame.unitls;
-using ILRuntime.CLR.TypeSystem;
 using ILRuntimeMVCS;
 
 namespace HotFix_XXGame.models

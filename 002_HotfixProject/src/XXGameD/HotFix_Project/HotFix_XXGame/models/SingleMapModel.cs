@@ -1,4 +1,3 @@
-using ILRuntimeClass;
 using System.Collections.Generic;
 using UnityEngine;
 using HotFix_XXGame.unitls.map;

@@ -1,13 +1,7 @@
-using HotFix_XXGame.models.proxy;
 using HotFix_XXGame.models.vo;
 
-using ILRuntime.Runtime.Generated;
 using ILRuntimeMVCS;
-using ILRuntimeMVCS.notification;
 using HotFix_XXGame.unitls;
-using HotFix_XXGame.view;
-using XEngineActor.ILRuntimeScript.models;
-using HotFix_XXGame.control.notification;
 
 namespace HotFix_XXGame.models
 {

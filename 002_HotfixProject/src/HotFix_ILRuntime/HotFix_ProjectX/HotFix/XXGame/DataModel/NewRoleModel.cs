@@ -4,10 +4,7 @@ using System.Linq;
 using HotFix_XXGame.models.vo;
 using HotFix_XXGame.services;
 using HotFix_XXGame.unitls;
-using ILRuntime.Runtime;
-using ILRuntimeAppPro;
 using ILRuntimeMVCS;
-using ILRuntimeMsgPro;
 using LitJson;
 using UnityEngine;
 

@@ -1,8 +1,6 @@
-using AppBone.extension;
 using System.Diagnostics.Tracing;
 using System.Runtime.CompilerServices;
 using ILRuntimeMVCS;
-using HotFix_XXGame.extension;
 
 namespace HotFix_XXGame.models.vo
 {

@@ -1,4 +1,3 @@
-using HotFix_XXGame.extension;
 
 namespace HotFix_XXGame.models.vo
 {

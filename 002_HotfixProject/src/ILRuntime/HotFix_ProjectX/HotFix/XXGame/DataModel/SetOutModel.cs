@@ -4,9 +4,7 @@ using System.Linq;
 using ILRuntimeMVCS;
 using HotFix_XXGame.models.vo;
 using HotFix_XXGame.services;
-using ILRuntimeAppPro;
 using LitJson;
-using ILRuntimeMsgPro;
 using UnityEngine;
 using Xiuxian.Zhangmen.Road;
 

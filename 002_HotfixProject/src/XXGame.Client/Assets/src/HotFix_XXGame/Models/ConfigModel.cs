@@ -1,8 +1,6 @@
 using ILRuntimeMVCS;
 using HotFix_XXGame.models.vo;
 using HotFix_XXGame.unitls;
-using LuaInterface;
-using SimpleJson;
 using UnityEngine;
 
 namespace HotFix_XXGame.models

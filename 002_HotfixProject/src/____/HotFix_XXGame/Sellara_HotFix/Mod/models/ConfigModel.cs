@@ -1,7 +1,6 @@
 using ILRuntimeMVCS;
 using HotFix_XXGame.models.vo;
 using HotFix_XXGame.unitls;
-using HotFix_XXGame.models.vo.Uniquekey;
 
 
 namespace HotFix_XXGame.models

@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using System.Linq;
 using HotFix_XXGame.services;
-using HotFix_XXGame.services.ClientBag;
 using ILRuntimeMVCS;
 using UnityEngine;
 

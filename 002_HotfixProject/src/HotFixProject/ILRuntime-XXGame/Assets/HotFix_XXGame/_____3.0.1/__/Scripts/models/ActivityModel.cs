@@ -1,10 +1,7 @@
 using System.Collections.Generic;
 using System.Linq;
-using ConfigData;
-using ConfigData.Common;
 using HotFix_XXGame.models.vo;
 using ILRuntimeMVCS;
-using Common;
 using UnityEngine;
 
 namespace HotFix_XXGame.models
