@@ -12,12 +12,12 @@ namespace HotFix_XXGame.models
         /// <summary>
 		/// 1   角色表
 		/// </summary>
-		public Dictionary<int, RoleVO> RoleVoDic;
+		public Dictionary<int, RoleVO> RoleVoDic = new Dictionary<int, RoleVO>();
 
         /// <summary>
         /// 7   道具表
         /// </summary>
-        public Dictionary<int, ItemVO> ItemVODic;
+        public Dictionary<int, ItemVO> ItemVODic = new Dictionary<int, ItemVO>();
 
         /// <summary>
         /// 百家姓字典
@@ -35,7 +35,7 @@ namespace HotFix_XXGame.models
         /// <summary>
         /// 16   经验表
         /// </summary>
-        public Dictionary<int, ExpVO> ExpVODic;
+        public Dictionary<int, ExpVO> ExpVODic = new Dictionary<int, ExpVO>();
 
         public int roleMaxLv;
 
@@ -48,20 +48,20 @@ namespace HotFix_XXGame.models
         /// <summary>
 		/// 2   公棘岗可生产字典
 		/// </summary>
-		public Dictionary<int, GJGProductsVO> GJGProductsVODic;
+		public Dictionary<int, GJGProductsVO> GJGProductsVODic = new Dictionary<int, GJGProductsVO>();
 
         /// <summary>
         /// 3   公棘岗升级字典
         /// </summary>
-        public Dictionary<int, GJGLvupVO> GJGLvupVODic;
+        public Dictionary<int, GJGLvupVO> GJGLvupVODic = new Dictionary<int, GJGLvupVO>();
 
         /// <summary>
         /// 3   公棘岗仓库升级字典
         /// </summary>
-        public Dictionary<int, Dictionary<int, GJGWhLvupVO>> GJGWhLvupVODicDic;
-        public Dictionary<int, GJGWhLvupVO> GJGWhLvupVODic;
+        public Dictionary<int, Dictionary<int, GJGWhLvupVO>> GJGWhLvupVODicDic = new Dictionary<int, Dictionary<int, GJGWhLvupVO>>();
+        public Dictionary<int, GJGWhLvupVO> GJGWhLvupVODic = new Dictionary<int, GJGWhLvupVO>();
 
-        public List<int> gjgNumList;
+        public List<int> gjgNumList = new List<int>();
         public int gjgNextTime;
         public int gjgMaxLine;
         public int gjgMaxLv;
@@ -74,20 +74,20 @@ namespace HotFix_XXGame.models
         /// <summary>
 		/// 2   妖源窝可生产字典
 		/// </summary>
-		public Dictionary<int, YaoyuanProductsVO> YaoyuanProductsVODic;
+		public Dictionary<int, YaoyuanProductsVO> YaoyuanProductsVODic = new Dictionary<int, YaoyuanProductsVO>();
 
         /// <summary>
         /// 3   妖源窝升级字典
         /// </summary>
-        public Dictionary<int, YaoyuanLvupVO> YaoyuanLvupVODic;
+        public Dictionary<int, YaoyuanLvupVO> YaoyuanLvupVODic = new Dictionary<int, YaoyuanLvupVO>();
 
         /// <summary>
         /// 3   妖源窝仓库升级字典
         /// </summary>
-        public Dictionary<int, Dictionary<int, YaoyuanWhLvupVO>> YaoyuanWhLvupVODicDic;
-        public Dictionary<int, YaoyuanWhLvupVO> YaoyuanWhLvupVODic;
+        public Dictionary<int, Dictionary<int, YaoyuanWhLvupVO>> YaoyuanWhLvupVODicDic = new Dictionary<int, Dictionary<int, YaoyuanWhLvupVO>>();
+        public Dictionary<int, YaoyuanWhLvupVO> YaoyuanWhLvupVODic = new Dictionary<int, YaoyuanWhLvupVO>();
 
-        public List<int> yaoyuanNumList;
+        public List<int> yaoyuanNumList = new List<int>();
         public int yaoyuanNextTime;
         public int yaoyuanMaxLine;
         public int yaoyuanMaxRoleIn;
@@ -101,12 +101,12 @@ namespace HotFix_XXGame.models
         /// <summary>
         /// 生产设定库
         /// </summary>
-        public Dictionary<int, shengchanSLD> shengchanSLDDic;
+        public Dictionary<int, shengchanSLD> shengchanSLDDic = new Dictionary<int, shengchanSLD>();
 
-        public List<List<int>> jyNumList;
-        public List<int> ldNumList;
-        public List<int> lqNumList;
-        public List<int> mlNumList;
+        public List<List<int>> jyNumList = new List<List<int>>();
+        public List<int> ldNumList = new List<int>();
+        public List<int> lqNumList = new List<int>();
+        public List<int> mlNumList = new List<int>();
         #endregion
 
         #region 基地相关
@@ -116,7 +116,7 @@ namespace HotFix_XXGame.models
         /// <summary>
 		/// 2   精炼词条库
 		/// </summary>
-		public Dictionary<int, jinglian> jinglianDic;
+		public Dictionary<int, jinglian> jinglianDic = new Dictionary<int, jinglian>();
 
         /// <summary>
         /// 词条名称
@@ -128,24 +128,24 @@ namespace HotFix_XXGame.models
         /// <summary>
         /// 2   炼金功能表
         /// </summary>
-        public Dictionary<int, AlchemysVO> AlchemysVODic;
+        public Dictionary<int, AlchemysVO> AlchemysVODic = new Dictionary<int, AlchemysVO>();
 
         /// <summary>
         /// 2   炼金升级表
         /// </summary>
-        public Dictionary<int, AlchemyLvupVO> AlchemyLvupVODic;
+        public Dictionary<int, AlchemyLvupVO> AlchemyLvupVODic = new Dictionary<int, AlchemyLvupVO>();
         /// <summary>
         /// 2   炼金设定库
         /// </summary>
-        public Dictionary<int, alchemySLD> alchemySLDDic;
+        public Dictionary<int, alchemySLD> alchemySLDDic = new Dictionary<int, alchemySLD>();
         /// <summary>
         /// 2   炼金设定附加表
         /// </summary>
-        public Dictionary<int, alchemyADD> alchemyADDDic;
+        public Dictionary<int, alchemyADD> alchemyADDDic = new Dictionary<int, alchemyADD>();
         /// <summary>
         /// 2   炼金设定库
         /// </summary>
-        public Dictionary<int, alchemySLDzhi> alchemySLDzhiDic;
+        public Dictionary<int, alchemySLDzhi> alchemySLDzhiDic = new Dictionary<int, alchemySLDzhi>();
 
         public int alchemyMaxLv;
         #endregion
@@ -154,44 +154,44 @@ namespace HotFix_XXGame.models
         /// <summary>
         /// 2   铸丹地图表
         /// </summary>
-        public Dictionary<int, CastingMapVO> CastingMapVODic;
+        public Dictionary<int, CastingMapVO> CastingMapVODic = new Dictionary<int, CastingMapVO>();
 
         /// <summary>
 		/// 2   法宝功能表
 		/// </summary>
-		public Dictionary<int, FabaoVO> FabaoVODic;
+		public Dictionary<int, FabaoVO> FabaoVODic = new Dictionary<int, FabaoVO>();
 
         /// <summary>
 		/// 2   符箓功能表
 		/// </summary>
-		public Dictionary<int, FuluVO> FuluVODic;
+		public Dictionary<int, FuluVO> FuluVODic = new Dictionary<int, FuluVO>();
         /// <summary>
         /// 铸造仓库升级
         /// </summary>
-        public Dictionary<int, CastingLvupVO> CastingLvupVODic;
+        public Dictionary<int, CastingLvupVO> CastingLvupVODic = new Dictionary<int, CastingLvupVO>();
         /// <summary>
         /// 洗脉升级
         /// </summary>
-        public Dictionary<int, ReCastingVO> ReCastingVODic;
+        public Dictionary<int, ReCastingVO> ReCastingVODic = new Dictionary<int, ReCastingVO>();
 
         /// <summary>
         /// 铸造设定库
         /// </summary>
-        public Dictionary<int, CastVO> CastVODic;
-        public Dictionary<int, castSLD> castSLDDic;
-        public Dictionary<int, castAdd> castAddDic;
+        public Dictionary<int, CastVO> CastVODic = new Dictionary<int, CastVO>();
+        public Dictionary<int, castSLD> castSLDDic = new Dictionary<int, castSLD>();
+        public Dictionary<int, castAdd> castAddDic = new Dictionary<int, castAdd>();
         /// <summary>
         /// 符箓设定
         /// </summary>
-        public Dictionary<int, FuluADD> FuluADDDic;
+        public Dictionary<int, FuluADD> FuluADDDic = new Dictionary<int, FuluADD>();
         /// <summary>
         /// 法宝设定
         /// </summary>
-        public Dictionary<int, FabaoSucc> FabaoSuccDic;
+        public Dictionary<int, FabaoSucc> FabaoSuccDic = new Dictionary<int, FabaoSucc>();
         /// <summary>
         /// 符箓设定
         /// </summary>
-        public Dictionary<int, fuluSLD> fuluSLDDic;
+        public Dictionary<int, fuluSLD> fuluSLDDic = new Dictionary<int, fuluSLD>();
 
         public int castingMaxLv;
         public int castingMaxNum;
@@ -209,7 +209,7 @@ namespace HotFix_XXGame.models
         /// <summary>
 		/// 2   角色管理升级表
 		/// </summary>
-		public Dictionary<int, GetRoleLvupVO> GetRoleLvupVODic;
+		public Dictionary<int, GetRoleLvupVO> GetRoleLvupVODic = new Dictionary<int, GetRoleLvupVO>();
 
         public float getRoleRefreshTime;
 
@@ -221,7 +221,7 @@ namespace HotFix_XXGame.models
         #endregion
 
         #region 包袱
-        public Dictionary<int, BackpackLvupVO> BackpackLvupVODic;
+        public Dictionary<int, BackpackLvupVO> BackpackLvupVODic = new Dictionary<int, BackpackLvupVO>();
 
         public int gjgMaxRoleIn;
         public int backpackMaxLv;
@@ -229,7 +229,7 @@ namespace HotFix_XXGame.models
         #endregion
 
         #region 焦灼
-        public Dictionary<int, JlzLvupVO> JlzLvupVODic;
+        public Dictionary<int, JlzLvupVO> JlzLvupVODic = new Dictionary<int, JlzLvupVO>();
         public int jzhMaxLv;
         public int jlzMaxLv;
         public int jlzMaxKengwei;
@@ -239,19 +239,19 @@ namespace HotFix_XXGame.models
         #endregion
 
         #region 虎胁
-        public Dictionary<int, HuShanLvupVO> HuShanLvupVODic;
+        public Dictionary<int, HuShanLvupVO> HuShanLvupVODic = new Dictionary<int, HuShanLvupVO>();
         public int hushanMaxLv;
         #endregion
 
         #region 地点增加
-        public Dictionary<int, DaDianLvupVO> DaDianLvupVODic;
+        public Dictionary<int, DaDianLvupVO> DaDianLvupVODic = new Dictionary<int, DaDianLvupVO>();
         public int DaDianMaxLv;
         #endregion
 
         #region 运营
-        public Dictionary<int, YunyouVO> YunyouVODic;
-        public Dictionary<int, YunyouJLVO> YunyouJLVODic;
-        public Dictionary<int, List<int>> YunyouCailiaoKu;
+        public Dictionary<int, YunyouVO> YunyouVODic = new Dictionary<int, YunyouVO>();
+        public Dictionary<int, YunyouJLVO> YunyouJLVODic = new Dictionary<int, YunyouJLVO>();
+        public Dictionary<int, List<int>> YunyouCailiaoKu = new Dictionary<int, List<int>>();
         public int[] YunyouEndEarly;
         public int yunYouCountdown;
         public int[] yunyouJJXS;
@@ -259,31 +259,31 @@ namespace HotFix_XXGame.models
         #endregion
 
         #region 无底洞
-        public Dictionary<int, WodiZhiweiVO> WodiZhiweiVODic;
+        public Dictionary<int, WodiZhiweiVO> WodiZhiweiVODic = new Dictionary<int, WodiZhiweiVO>();
 
-        public Dictionary<int, WodiMenpaiVO> WodiMenpaiVODic;
-        public Dictionary<int, WodiActionVO> WodiActionVODic;
-        public Dictionary<int, WodiShuhuiVO> WodiShuhuiVODic;
+        public Dictionary<int, WodiMenpaiVO> WodiMenpaiVODic = new Dictionary<int, WodiMenpaiVO>();
+        public Dictionary<int, WodiActionVO> WodiActionVODic = new Dictionary<int, WodiActionVO>();
+        public Dictionary<int, WodiShuhuiVO> WodiShuhuiVODic = new Dictionary<int, WodiShuhuiVO>();
         /// <summary>
         /// 无底洞潜力配置
         /// </summary>
-        public Dictionary<int, WodiQianli> WodiQianliDic;
+        public Dictionary<int, WodiQianli> WodiQianliDic = new Dictionary<int, WodiQianli>();
         /// <summary>
         /// 门派通用配置
         /// </summary>
-        public Dictionary<int, MenPaiVO> MenPaiVODic;
+        public Dictionary<int, MenPaiVO> MenPaiVODic = new Dictionary<int, MenPaiVO>();
         /// <summary>
         /// 门派每个角色资质配置
         /// </summary>
-        public Dictionary<int, MPRoles> MPRolesDic;
+        public Dictionary<int, MPRoles> MPRolesDic = new Dictionary<int, MPRoles>();
         /// <summary>
         /// 凤凰涅槃
         /// </summary>
-        public Dictionary<int, FuhuoVO> FuhuoVODic;
+        public Dictionary<int, FuhuoVO> FuhuoVODic = new Dictionary<int, FuhuoVO>();
         /// <summary>
         /// 角色突破
         /// </summary>
-        public Dictionary<int, TupoVO> TupoVODic;
+        public Dictionary<int, TupoVO> TupoVODic = new Dictionary<int, TupoVO>();
 
 
         public int dieForeverCDTime;
@@ -311,24 +311,24 @@ namespace HotFix_XXGame.models
 
         #region 词条
 
-        public Dictionary<int, gtLvUp> gtLvUpDic;
-        public Dictionary<int, newskillLvUp> newskillLvUpDic;
-        public Dictionary<int, skillEffect> skillEffectDic;
-        public Dictionary<int, skillMsg> skillMsgDic;
+        public Dictionary<int, gtLvUp> gtLvUpDic = new Dictionary<int, gtLvUp>();
+        public Dictionary<int, newskillLvUp> newskillLvUpDic = new Dictionary<int, newskillLvUp>();
+        public Dictionary<int, skillEffect> skillEffectDic = new Dictionary<int, skillEffect>();
+        public Dictionary<int, skillMsg> skillMsgDic = new Dictionary<int, skillMsg>();
         public int[] gtLvBattle;
 
-        public Dictionary<int, skillLvUp> skillLvUpDic;
-        public Dictionary<int, gongfaAdd> gongfaAddDic;
-        public Dictionary<int, Tianfu> TianfuDic;
-        public Dictionary<int, TianfuCollectVO> TianfuCollectVODic;
-        public Dictionary<int, danyaoData> danyaoDataDic;
-        public Dictionary<int, buf> bufDic;
-        public Dictionary<int, debuf> debufDic;
-        public Dictionary<int, bdjn> bdjnDic;
-        public Dictionary<int, gt> gtDic;
-        public Dictionary<int, skill> skillDic;
-        public Dictionary<int, Dictionary<int, List<int>>> gtVOClassifiedDict;
-        public Dictionary<int, Dictionary<int, List<int>>> gfVOClassifiedDict;
+        public Dictionary<int, skillLvUp> skillLvUpDic = new Dictionary<int, skillLvUp>();
+        public Dictionary<int, gongfaAdd> gongfaAddDic = new Dictionary<int, gongfaAdd>();
+        public Dictionary<int, Tianfu> TianfuDic = new Dictionary<int, Tianfu>();
+        public Dictionary<int, TianfuCollectVO> TianfuCollectVODic = new Dictionary<int, TianfuCollectVO>();
+        public Dictionary<int, danyaoData> danyaoDataDic = new Dictionary<int, danyaoData>();
+        public Dictionary<int, buf> bufDic = new Dictionary<int, buf>();
+        public Dictionary<int, debuf> debufDic = new Dictionary<int, debuf>();
+        public Dictionary<int, bdjn> bdjnDic = new Dictionary<int, bdjn>();
+        public Dictionary<int, gt> gtDic = new Dictionary<int, gt>();
+        public Dictionary<int, skill> skillDic = new Dictionary<int, skill>();
+        public Dictionary<int, Dictionary<int, List<int>>> gtVOClassifiedDict = new Dictionary<int, Dictionary<int, List<int>>>();
+        public Dictionary<int, Dictionary<int, List<int>>> gfVOClassifiedDict = new Dictionary<int, Dictionary<int, List<int>>>();
 
         public int[] skillNeedPoints;
         public int[] skillPoints;
@@ -351,27 +351,27 @@ namespace HotFix_XXGame.models
         /// <summary>
         /// 2   境界系数
         /// </summary>
-        public Dictionary<int, Dictionary<int, float>> jjxsDic;
+        public Dictionary<int, Dictionary<int, float>> jjxsDic = new Dictionary<int, Dictionary<int, float>>();
         /// <summary>
         /// 2   jiesuo权重
         /// </summary>
-        public Dictionary<int, Dictionary<int, SkillNumDataVO>> skillDataNum;
+        public Dictionary<int, Dictionary<int, SkillNumDataVO>> skillDataNum = new Dictionary<int, Dictionary<int, SkillNumDataVO>>();
         /// <summary>
         /// 2   攻击指令技能Vo类
         /// </summary>
-        public Dictionary<int, List<SkillGLVO>> gjzlSkillGLVODic;
+        public Dictionary<int, List<SkillGLVO>> gjzlSkillGLVODic = new Dictionary<int, List<SkillGLVO>>();
         /// <summary>
         /// 2   防守技能Vo类
         /// </summary>
-        public Dictionary<int, List<SkillGLVO>> fzSkillGLVODic;
+        public Dictionary<int, List<SkillGLVO>> fzSkillGLVODic = new Dictionary<int, List<SkillGLVO>>();
         /// <summary>
         /// 2   攻击技能最大等级
         /// </summary>
-        public Dictionary<int, int> gjzlSkillMaxLv;
+        public Dictionary<int, int> gjzlSkillMaxLv = new Dictionary<int, int>();
         /// <summary>
         /// 2   防守技能最大等级
         /// </summary>
-        public Dictionary<int, int> fzSkillMaxLv;
+        public Dictionary<int, int> fzSkillMaxLv = new Dictionary<int, int>();
 
         #endregion
 
@@ -392,7 +392,7 @@ namespace HotFix_XXGame.models
         /// <summary>
         /// 2   小历练刷新概率
         /// </summary>
-        public List<List<int>> ExperienceRefreshData;
+        public List<List<int>> ExperienceRefreshData = new List<List<int>>();
         #endregion
 
         #region 面板设置
@@ -445,24 +445,24 @@ namespace HotFix_XXGame.models
         /// 功法或天赋对应符箓信息 
         /// 功法或天赋id  索引  符箓图鉴Prop
         /// </summary>
-        public Dictionary<int, Dictionary<GlobalFMKey, FuMoDataVO>> fuMoDataDic;
+        public Dictionary<int, Dictionary<GlobalFMKey, FuMoDataVO>> fuMoDataDic = new Dictionary<int, Dictionary<GlobalFMKey, FuMoDataVO>>();
         /// <summary>
         /// 符对应功法技能类库(使用)
         /// 物品id  物品等级 技能库id
         /// </summary>
-        public Dictionary<int, Dictionary<int, int>> itemLvGLDic;
+        public Dictionary<int, Dictionary<int, int>> itemLvGLDic = new Dictionary<int, Dictionary<int, int>>();
 
         /// <summary>
         /// 符对应功法技能类库（存储）
         /// 物品id  物品等级 技能库id
         /// </summary>
-        public Dictionary<int, Dictionary<int, int>> itemLvGLCLDic;
+        public Dictionary<int, Dictionary<int, int>> itemLvGLCLDic = new Dictionary<int, Dictionary<int, int>>();
 
         #endregion
         /// <summary>
         /// 战斗数据表
         /// </summary>
-        public Dictionary<int, Dictionary<int, FightDataVO>> itemDataDic;
+        public Dictionary<int, Dictionary<int, FightDataVO>> itemDataDic = new Dictionary<int, Dictionary<int, FightDataVO>>();
 
         public int[] xsDan;
 
@@ -484,70 +484,70 @@ namespace HotFix_XXGame.models
         /// <summary>
         /// 动态战斗数据
         /// </summary>
-        public Dictionary<int, Dictionary<int, FightDataGTVO>> gtFightDataDic;
+        public Dictionary<int, Dictionary<int, FightDataGTVO>> gtFightDataDic = new Dictionary<int, Dictionary<int, FightDataGTVO>>();
         #endregion
 
         #region 副本掉落
         /// <summary>
 		/// 27  敌人掉落
 		/// </summary>
-		public Dictionary<int, EnemyDrop> EnemyDropDic;
-        public Dictionary<int, FightDrop> FightDropDic;
-        public Dictionary<int, FightTaskDrop> FightTaskDropDic;
-        public Dictionary<int, FightDrop> DungeonDropDic;
-        public Dictionary<int, DungeonExtraDropVO> DungeonExtraDropVODic;
+		public Dictionary<int, EnemyDrop> EnemyDropDic = new Dictionary<int, EnemyDrop>();
+        public Dictionary<int, FightDrop> FightDropDic = new Dictionary<int, FightDrop>();
+        public Dictionary<int, FightTaskDrop> FightTaskDropDic = new Dictionary<int, FightTaskDrop>();
+        public Dictionary<int, FightDrop> DungeonDropDic = new Dictionary<int, FightDrop>();
+        public Dictionary<int, DungeonExtraDropVO> DungeonExtraDropVODic = new Dictionary<int, DungeonExtraDropVO>();
         /// <summary>
         /// 敌人预设表
         /// </summary>
-        public Dictionary<int, NPC> NPCDic;
+        public Dictionary<int, NPC> NPCDic = new Dictionary<int, NPC>();
         /// <summary>
         /// 任务表
         /// </summary>
-        public Dictionary<int, HotFix_XXGame.models.vo.Task> TaskDic;
+        public Dictionary<int, HotFix_XXGame.models.vo.Task> TaskDic = new Dictionary<int, HotFix_XXGame.models.vo.Task>();
         /// <summary>
         /// 成就表
         /// </summary>
-        public Dictionary<int, Achievement> AchievementDic;
+        public Dictionary<int, Achievement> AchievementDic = new Dictionary<int, Achievement>();
         /// <summary>
         /// 任务表
         /// </summary>
-        public Dictionary<int, DailyTask> DailyTaskDic;
+        public Dictionary<int, DailyTask> DailyTaskDic = new Dictionary<int, DailyTask>();
         /// <summary>
         /// 奖励表
         /// </summary>
-        public Dictionary<int, Activity> ActivityDic;
+        public Dictionary<int, Activity> ActivityDic = new Dictionary<int, Activity>();
         /// <summary>
 		/// 每日活跃度奖励
 		/// </summary>
-		public Dictionary<int, DayActivityAward> DayActivityAwardDic;
+		public Dictionary<int, DayActivityAward> DayActivityAwardDic = new Dictionary<int, DayActivityAward>();
 
-        public Dictionary<int, WeekTaskAward> WeekTaskAwardDic;
-        public Dictionary<int, WeekActivityAward> WeekActivityAwardDic;
+        public Dictionary<int, WeekTaskAward> WeekTaskAwardDic = new Dictionary<int, WeekTaskAward>();
+        public Dictionary<int, WeekActivityAward> WeekActivityAwardDic = new Dictionary<int, WeekActivityAward>();
         #endregion
 
         #region 乾坤塔
-        public readonly Dictionary<int, TowerVO> SingleTowerDic;
-        public readonly Dictionary<int, TowerVO> MultiTowerDic;
-        public readonly Dictionary<int, ExperienceVO> ExperienceVODic;
+        public readonly Dictionary<int, TowerVO> SingleTowerDic = new Dictionary<int, TowerVO>();
+        public readonly Dictionary<int, TowerVO> MultiTowerDic = new Dictionary<int, TowerVO>();
+        public readonly Dictionary<int, ExperienceVO> ExperienceVODic = new Dictionary<int, ExperienceVO>();
         #endregion
 
         #region 大地图
         /// <summary>
         /// 配置
         /// </summary>
-        public Dictionary<int, MapRes> MapResDic;
-        public Dictionary<int, MapMonster> MapMonsterDic;
-        public Dictionary<int, MapConfig> MapConfigDic;
-        public Dictionary<int, MapTransfer> MapTransferDic;
-        public Dictionary<int, MapHide> MapHideDic;
-        public Dictionary<int, DungeonVO> DungeonVODic;
-        public Dictionary<int, DungeonBox> DungeonBoxDic;
-        public Dictionary<int, DungeonBoxDetail> DungeonBoxDetailDic;
-        public Dictionary<int, LotDrawVo> LotDrawVoDic;
-        public Dictionary<int, MapItemVo> MapItemVoDic;
-        public Dictionary<string, MapEventVo> MapEventVoDic;
-        public Dictionary<int, AdventureVo> AdventureVoDic;
-        public Dictionary<string, RedPointVo> RedPointVoDic;
+        public Dictionary<int, MapRes> MapResDic = new Dictionary<int, MapRes>();
+        public Dictionary<int, MapMonster> MapMonsterDic = new Dictionary<int, MapMonster>();
+        public Dictionary<int, MapConfig> MapConfigDic = new Dictionary<int, MapConfig>();
+        public Dictionary<int, MapTransfer> MapTransferDic = new Dictionary<int, MapTransfer>();
+        public Dictionary<int, MapHide> MapHideDic = new Dictionary<int, MapHide>();
+        public Dictionary<int, DungeonVO> DungeonVODic = new Dictionary<int, DungeonVO>();
+        public Dictionary<int, DungeonBox> DungeonBoxDic = new Dictionary<int, DungeonBox>();
+        public Dictionary<int, DungeonBoxDetail> DungeonBoxDetailDic = new Dictionary<int, DungeonBoxDetail>();
+        public Dictionary<int, LotDrawVo> LotDrawVoDic = new Dictionary<int, LotDrawVo>();
+        public Dictionary<int, MapItemVo> MapItemVoDic = new Dictionary<int, MapItemVo>();
+        public Dictionary<string, MapEventVo> MapEventVoDic = new Dictionary<string, MapEventVo>();
+        public Dictionary<int, AdventureVo> AdventureVoDic = new Dictionary<int, AdventureVo>();
+        public Dictionary<string, RedPointVo> RedPointVoDic = new Dictionary<string, RedPointVo>();
 
         #region Public KeyValue
         public int drawNextFreeCD;
@@ -573,24 +573,24 @@ namespace HotFix_XXGame.models
         #endregion
 
         #region 奇遇
-        public readonly Dictionary<int, AdventureAward> AdventureAwardDic;
-        public readonly Dictionary<int, AdvFightDrop> AdvFightDropDic;
-        public readonly Dictionary<int, AdvEnemyCfg> AdvEnemyCfgDic;
+        public readonly Dictionary<int, AdventureAward> AdventureAwardDic = new Dictionary<int, AdventureAward>();
+        public readonly Dictionary<int, AdvFightDrop> AdvFightDropDic = new Dictionary<int, AdvFightDrop>();
+        public readonly Dictionary<int, AdvEnemyCfg> AdvEnemyCfgDic = new Dictionary<int, AdvEnemyCfg>();
         #endregion
 
         #region 前往提示
-        public readonly Dictionary<int, FromHintCfg> FromHintCfgDic;
-        public readonly Dictionary<int, ItemFromCfg> ItemFromCfgDic;
+        public readonly Dictionary<int, FromHintCfg> FromHintCfgDic = new Dictionary<int, FromHintCfg>();
+        public readonly Dictionary<int, ItemFromCfg> ItemFromCfgDic = new Dictionary<int, ItemFromCfg>();
         #endregion
 
         #region 活动
-        public readonly Dictionary<int, XSLoginAward> XSLoginAwardDic;
-        public readonly Dictionary<int, ActiveAward> ActiveAwardDic;
-        public readonly Dictionary<int, LevelAward> LevelAwardDic;
+        public readonly Dictionary<int, XSLoginAward> XSLoginAwardDic = new Dictionary<int, XSLoginAward>();
+        public readonly Dictionary<int, ActiveAward> ActiveAwardDic = new Dictionary<int, ActiveAward>();
+        public readonly Dictionary<int, LevelAward> LevelAwardDic = new Dictionary<int, LevelAward>();
         #endregion
 
         #region 跑马灯
-        public readonly Dictionary<int, ledMsg> ledMsgDic;
+        public readonly Dictionary<int, ledMsg> ledMsgDic = new Dictionary<int, ledMsg>();
         #endregion
 
         #region 商店
@@ -605,11 +605,11 @@ namespace HotFix_XXGame.models
         #endregion
 
         #region 宗门事务任务
-        public readonly Dictionary<string, AffairTaskVo> AffairTaskVoDic;
+        public readonly Dictionary<string, AffairTaskVo> AffairTaskVoDic = new Dictionary<string, AffairTaskVo>();
         #endregion
 
         #region 护送妖王
-        public readonly Dictionary<int, EscortTaskVo> EscortTaskVoDic;
+        public readonly Dictionary<int, EscortTaskVo> EscortTaskVoDic = new Dictionary<int, EscortTaskVo>();
         #endregion 
 
         #region 修时修道
@@ -617,7 +617,7 @@ namespace HotFix_XXGame.models
 
         public int[] shopZbPinzhi;
 
-        public Dictionary<int, List<int>> zbPriceDic;
+        public Dictionary<int, List<int>> zbPriceDic = new Dictionary<int, List<int>>();
 
 
         public int[] gfBaseExp;
@@ -627,8 +627,8 @@ namespace HotFix_XXGame.models
         #endregion
 
         #region 新手引导
-        public Dictionary<int, XsydVO> XsydVODic;
-        public Dictionary<int, XsydNodeVO> XsydNodeVODic;
+        public Dictionary<int, XsydVO> XsydVODic = new Dictionary<int, XsydVO>();
+        public Dictionary<int, XsydNodeVO> XsydNodeVODic = new Dictionary<int, XsydNodeVO>();
         #endregion
 
         /// <summary>
@@ -645,8 +645,8 @@ namespace HotFix_XXGame.models
         public int maxManPicNum;
         public int maxWomanPicNum;
 
-        private Dictionary<int, List<int>> rolePicForZizhi;
-        public Dictionary<int, int> roleAtTypeDic;
+        private Dictionary<int, List<int>> rolePicForZizhi = new Dictionary<int, List<int>>();
+        public Dictionary<int, int> roleAtTypeDic = new Dictionary<int, int>();
 
         public float expUpTime;
         public float OffLineExpPer;
@@ -664,7 +664,7 @@ namespace HotFix_XXGame.models
         /// charge
         /// doubleCountDist  用于计算充值系数的配置项 key 1234 value 充值系数因素
         /// </summary>
-        public Dictionary<int, float> rechargeConfig;
+        public Dictionary<int, float> rechargeConfig = new Dictionary<int, float>();
 
 
         #endregion
