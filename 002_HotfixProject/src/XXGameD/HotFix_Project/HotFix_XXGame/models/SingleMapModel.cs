@@ -502,7 +502,7 @@ namespace HotFix_XXGame.models
                 //遍历 分离 存储
                 foreach (string str in regionRefreshStr)
                 {
-                    int[] numArr = XmlToArr.xmlToIntArr1(str, '_');
+                    int[] numArr = XmlHelp.XmlToIntArr1(str, '_');
                     typeId.Add(numArr[0]);
                     prob.Add(numArr[1]);
                 }
