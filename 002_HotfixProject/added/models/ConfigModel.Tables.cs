@@ -135,7 +135,8 @@ namespace HotFix_XXGame.models
             FieldInfo field = target.GetType().GetField(name, BindingFlags.Instance | BindingFlags.Public);
             if (field != null)
             {
-                object v = ParseValue(value, field.FieldType);
+                ArrSplitAttribute arrSplit = field.GetCustomAttribute<ArrSplitAttribute>();
+                object v = ParseValue(value, field.FieldType, arrSplit != null ? arrSplit.split : '_');
                 if (v != null)
                 {
                     field.SetValue(target, v);
@@ -145,7 +146,7 @@ namespace HotFix_XXGame.models
             PropertyInfo property = target.GetType().GetProperty(name, BindingFlags.Instance | BindingFlags.Public);
             if (property != null && property.CanWrite)
             {
-                object v = ParseValue(value, property.PropertyType);
+                object v = ParseValue(value, property.PropertyType, '_');
                 if (v != null)
                 {
                     property.SetValue(target, v);
@@ -153,17 +154,17 @@ namespace HotFix_XXGame.models
             }
         }
 
-        private static object ParseValue(string value, Type type)
+        private static object ParseValue(string value, Type type, char split)
         {
             if (type == typeof(string)) return value;
             if (type == typeof(int)) return value == "" ? 0 : int.Parse(value);
             if (type == typeof(float)) return value == "" ? 0f : float.Parse(value, CultureInfo.InvariantCulture);
             if (type == typeof(bool)) return value == "1" || value.ToLower() == "true";
-            if (type == typeof(int[])) return value.XmlToIntArr1();
-            if (type == typeof(float[])) return Array.ConvertAll(value == "" ? new string[0] : value.Split('_'), s => float.Parse(s, CultureInfo.InvariantCulture));
-            if (type == typeof(string[])) return value.XmlToStringArr1();
+            if (type == typeof(int[])) return value.XmlToIntArr1(split);
+            if (type == typeof(float[])) return Array.ConvertAll(value == "" ? new string[0] : value.Split(split), s => float.Parse(s, CultureInfo.InvariantCulture));
+            if (type == typeof(string[])) return value.XmlToStringArr1(split);
             if (type == typeof(int[][])) return value.XmlToIntArr2();
-            if (type == typeof(List<int>)) return new List<int>(value.XmlToIntArr1());
+            if (type == typeof(List<int>)) return new List<int>(value.XmlToIntArr1(split));
             return null;
         }
     }

@@ -4,7 +4,6 @@ using HotFix_XXGame.unitls;
 using LitJson;
 using UnityEngine;
 using System.Security.Cryptography;
-using static HotFix_XXGame.unitls.ZoneImageMethod;
 /// <summary>
            /// 数据存储
           /// </summary>

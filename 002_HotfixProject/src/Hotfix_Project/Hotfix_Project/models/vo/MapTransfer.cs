@@ -9,7 +9,7 @@ namespace HotFix_XXGame.models.vo
         public string condition;
         [DefaultIntValueAttribute(6)]
         public int direction;
-        [HotFix_XXGame.models.ArrSplitAttribute(',')]
+        [HotFix_XXGame.ArrSplitAttribute(',')]
         public string[] transferPlot;
         public int toId;
         public int posX;
