@@ -1,6 +1,5 @@
 using System;
 using CoolFramework;
-using DefaultNamespace;
 using UnityEngine;
 using ZEGO;
 
