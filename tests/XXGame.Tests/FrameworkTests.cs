@@ -53,9 +53,10 @@ namespace XXGame.Tests
         public void BoundCommandRunsForItsEventAndBoundModelIsInitialised()
         {
             TestCommand.received.Clear();
+            int initsBefore = TestModel.initCount;
             TestContext context = new TestContext();
 
-            Assert.Equal(1, TestModel.initCount);
+            Assert.Equal(initsBefore + 1, TestModel.initCount);
             Assert.IsType<TestModel>(MVCSBaseData.modelDic["FrameworkTests.TestModel"]);
 
             context.Dispatch(TEST_EVENT, "payload");
