@@ -1,5 +1,4 @@
 using HotFix_XXGame.models.vo;
-using HotFix_XXGame.scene;
 using System.Collections.Generic;
 
 namespace HotFix_XXGame.services

@@ -2,7 +2,6 @@ using HotFix_XXGame.models;
 using HotFix_XXGame.unitls;
 using HotFix_XXGame.models.vo;
 using HotFix_XXGame.views;
-using PureMVC.Patterns;
 using System.Collections.Generic;
 using UnityEngine;
 using System.Linq;

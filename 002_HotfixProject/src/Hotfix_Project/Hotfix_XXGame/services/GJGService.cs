@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using HotFix_XXGame.models.vo;
 using HotFix_XXGame.unitls;
 using ILRuntimeMVCS;
-using XMainClient;
 using Google.Protobuf;
 using Xiuxian.Zhangmen.Road;
 using HotFix_XXGame.models;

@@ -6,13 +6,10 @@ using System;
 using HotFix_XXGame.models.vo;
 using HotFix_XXGame.unitls;
 using HotFix_XXGame.models;
-using HotFix_XXGame.root;
 using HotFix_XXGame.views;
 using Google.Protobuf;
-using HotFix_XXGame.actions;
 using System.Threading;
 using System.Net.WebSockets;
-using XMainClient;
 using HotFix_XXGame.globals;
 
 namespace HotFix_XXGame.services

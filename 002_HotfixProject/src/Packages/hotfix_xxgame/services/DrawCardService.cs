@@ -1,7 +1,5 @@
 using System.Collections.Generic;
 using System;
-using HotFix_XXGame.controllers.drawCard;
-using HotFix_XXGame.managers;
 using HotFix_XXGame.models.vo;
 using ILRuntimeMVCS;
 using LitJson;

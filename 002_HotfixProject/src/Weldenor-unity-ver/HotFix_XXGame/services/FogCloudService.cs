@@ -10,7 +10,6 @@ using Spine.Unity.Modules;
 using UnityEngine;
 #region
 using CoolFramework;
-using HotFix_XXGame.events;
 using HotFix_XXGame.unitls;
 
 #endregion

@@ -1,6 +1,4 @@
-using Game.Commons.UrlLoader;
 using Google.Protobuf;
-using HotFix_XXGame.controllers;
 using HotFix_XXGame.globals;
 using HotFix_XXGame.models;
 using HotFix_XXGame.models.vo;

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using cambrian.fightingengine;
 using HotFix_XXGame.globals;
 using HotFix_XXGame.models;
 using HotFix_XXGame.models.vo;
