@@ -66,7 +66,7 @@ namespace HotFix_XXGame.services
         /// 设置第一个角色，设置为空表示删除
         /// </summary>
         /// <param name="roleVO"></param>
-        public void setFirstRole(RoleVO roleVO)
+        public void setFirstRole(RoleVO roleVO = null)
         {
             if(model.firstRole!=null)
             {
@@ -92,7 +92,7 @@ namespace HotFix_XXGame.services
         /// </summary>
         /// <param name="pos">位置从0开始，1~4</param>
         /// <param name="roleVO"></param>
-        public void setRoleIn(int pos,RoleVO roleVO)
+        public void setRoleIn(int pos,RoleVO roleVO = null)
         {
             if (model.inRoleDic.ContainsKey(pos) && model.inRoleDic[pos] !=null)
             {

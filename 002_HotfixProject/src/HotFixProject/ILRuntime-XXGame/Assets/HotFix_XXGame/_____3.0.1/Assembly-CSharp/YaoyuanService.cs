@@ -47,7 +47,7 @@ namespace HotFix_XXGame.services {
             this.iListLen = this.iList.Count;
         }
 
-        public void setFirstRole(RoleVO roleVO) {
+        public void setFirstRole(RoleVO roleVO = null) {
             if (model.firstRole != null) {
                 RoleVO firstRole = model.firstRole;
                 firstRole.workType = 0;
@@ -66,7 +66,7 @@ namespace HotFix_XXGame.services {
             SetNextTimeLess();
         }
 
-        public void setRoleIn(int pos, RoleVO roleVO) {
+        public void setRoleIn(int pos, RoleVO roleVO = null) {
             //设置老的
             if (model.inRoleDic.ContainsKey(pos) && model.inRoleDic[pos] != null) {
                 RoleVO role = model.inRoleDic[pos];
@@ -272,7 +272,7 @@ namespace HotFix_XXGame.services {
                     (this.iList[i] as IYaoyuanBackHandlerToUI).firstRoleHandler(model.firstRole, model.add);
                 }
             }
-            AchievementService _achievementService = serviceDic[AchievementService.NAME] as AchievementService;
+            AchievementService _achievementService = MVCSBaseData.serviceDic[AchievementService.NAME] as AchievementService;
             _achievementService.SetRoleWorkeTypeAchievement();
         }
 
@@ -282,7 +282,7 @@ namespace HotFix_XXGame.services {
                     (this.iList[i] as IYaoyuanBackHandlerToUI).inRoleHandler(model.inRoleDic, model.add);
                 }
             }
-            AchievementService _achievementService = serviceDic[AchievementService.NAME] as AchievementService;
+            AchievementService _achievementService = MVCSBaseData.serviceDic[AchievementService.NAME] as AchievementService;
             _achievementService.SetRoleWorkeTypeAchievement();
         }
 
