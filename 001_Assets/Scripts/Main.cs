@@ -1,6 +1,5 @@
 using System;
 using System.Collections;
-using System.Collections.Concurrent;
 using System.IO;
 using System.Reflection;
 using UnityEngine;
@@ -44,9 +43,6 @@ public class Main : MonoBehaviour
     public Action<bool> onApplicationPause;
 
     private Type hotFixMain;
-    private Action<byte[]> hotFixRecMsgHandler;
-    // 网络线程上收到的回调，放到主线程的帧里执行
-    private readonly ConcurrentQueue<Action> mainThreadActions = new ConcurrentQueue<Action>();
 
     void Awake()
     {
@@ -55,21 +51,11 @@ public class Main : MonoBehaviour
         {
             gameWebSocket = gameObject.AddComponent<GameWebSocket>();
         }
-        gameWebSocket.recMsgHandler = recMsgHandler;
     }
 
     void Start()
     {
         startHotFix();
-    }
-
-    void Update()
-    {
-        Action action;
-        while (mainThreadActions.TryDequeue(out action))
-        {
-            action();
-        }
     }
 
     void OnApplicationPause(bool pause)
@@ -88,7 +74,8 @@ public class Main : MonoBehaviour
             Assembly hotFix = loadHotFixAssembly();
             step = "finding HotFix_XXGame.HotFix_Main";
             hotFixMain = hotFix.GetType("HotFix_XXGame.HotFix_Main", true);
-            hotFixRecMsgHandler = (Action<byte[]>)Delegate.CreateDelegate(typeof(Action<byte[]>), hotFixMain.GetMethod("recMsgHandler"));
+            // 网络收到的数据交给热更层
+            gameWebSocket.recMsgHandler = (Action<byte[]>)Delegate.CreateDelegate(typeof(Action<byte[]>), hotFixMain.GetMethod("recMsgHandler"));
             Debug.Log("hotfix loaded");
             step = "HotFix_Main.init";
             MethodInfo init = hotFixMain.GetMethod("init");
@@ -119,11 +106,6 @@ public class Main : MonoBehaviour
         return Assembly.LoadFrom(path);
     }
 
-    private void recMsgHandler(byte[] msg)
-    {
-        mainThreadActions.Enqueue(() => hotFixRecMsgHandler?.Invoke(msg));
-    }
-
     private void callHotFix(string method)
     {
         if (hotFixMain != null)
@@ -143,9 +125,7 @@ public class Main : MonoBehaviour
         {
             url = DEFAULT_SERVER;
         }
-        gameWebSocket.WebSocketInit(url,
-            () => mainThreadActions.Enqueue(connectCompleteAction),
-            () => mainThreadActions.Enqueue(cutupAction));
+        gameWebSocket.WebSocketInit(url, connectCompleteAction, cutupAction);
     }
 
     public void sendMsg(byte[] databytes)
