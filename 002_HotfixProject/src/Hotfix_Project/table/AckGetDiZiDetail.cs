@@ -7,12 +7,45 @@ namespace Xiuxian.Zhangmen.Road {
 	/// <summary>
 	  /// S->C AckGetDiZiDetail 获取弟子详情
 	/// </summary>
-	public sealed class AckGetDiZiDetail : pb::IMessage
+	public sealed class AckGetDiZiDetail : pb::IMessage<AckGetDiZiDetail>
 	{
 	  [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
 	  public static pb::MessageParser<AckGetDiZiDetail> Parser { get { return _parser; } }
 
 	  public AckGetDiZiDetail() {
+	  }
+
+	  /// <summary>
+	  /// The members Google.Protobuf asks of an IMessage&lt;T&gt;; this message has no descriptor.
+	  /// </summary>
+	  pbr::MessageDescriptor pb::IMessage.Descriptor {
+	    get { return null; }
+	  }
+
+	  public AckGetDiZiDetail(AckGetDiZiDetail other) : this() {
+	    diziList_ = other.diziList_.Clone();
+	  }
+
+	  public AckGetDiZiDetail Clone() {
+	    return new AckGetDiZiDetail(this);
+	  }
+
+	  public bool Equals(AckGetDiZiDetail other) {
+	    if (ReferenceEquals(other, null)) {
+	      return false;
+	    }
+	    if (ReferenceEquals(other, this)) {
+	      return true;
+	    }
+	    if(!diziList_.Equals(other.diziList_)) return false;
+	    return true;
+	  }
+
+	  public void MergeFrom(AckGetDiZiDetail other) {
+	    if (other == null) {
+	      return;
+	    }
+	    diziList_.Add(other.diziList_);
 	  }
 
 	  /// <summary>

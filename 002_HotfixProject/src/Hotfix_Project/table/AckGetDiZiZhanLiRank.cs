@@ -7,12 +7,75 @@ namespace Xiuxian.Zhangmen.Road {
 	/// <summary>
 	  /// S->C AckGetDiZiZhanLiRank 获取弟子战力榜
 	/// </summary>
-	public sealed class AckGetDiZiZhanLiRank : pb::IMessage
+	public sealed class AckGetDiZiZhanLiRank : pb::IMessage<AckGetDiZiZhanLiRank>
 	{
 	  [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
 	  public static pb::MessageParser<AckGetDiZiZhanLiRank> Parser { get { return _parser; } }
 
 	  public AckGetDiZiZhanLiRank() {
+	  }
+
+	  /// <summary>
+	  /// The members Google.Protobuf asks of an IMessage&lt;T&gt;; this message has no descriptor.
+	  /// </summary>
+	  pbr::MessageDescriptor pb::IMessage.Descriptor {
+	    get { return null; }
+	  }
+
+	  public AckGetDiZiZhanLiRank(AckGetDiZiZhanLiRank other) : this() {
+	    rankId_ = other.rankId_;
+	    zhanli_ = other.zhanli_;
+	    diziId_ = other.diziId_;
+	    diziName_ = other.diziName_;
+	    roleId_ = other.roleId_;
+	    todayLiked_ = other.todayLiked_;
+	    rankList_ = other.rankList_.Clone();
+	  }
+
+	  public AckGetDiZiZhanLiRank Clone() {
+	    return new AckGetDiZiZhanLiRank(this);
+	  }
+
+	  public bool Equals(AckGetDiZiZhanLiRank other) {
+	    if (ReferenceEquals(other, null)) {
+	      return false;
+	    }
+	    if (ReferenceEquals(other, this)) {
+	      return true;
+	    }
+	    if (RankId != other.RankId) return false;
+	    if (Zhanli != other.Zhanli) return false;
+	    if (DiziId != other.DiziId) return false;
+	    if (DiziName != other.DiziName) return false;
+	    if (RoleId != other.RoleId) return false;
+	    if (TodayLiked != other.TodayLiked) return false;
+	    if(!rankList_.Equals(other.rankList_)) return false;
+	    return true;
+	  }
+
+	  public void MergeFrom(AckGetDiZiZhanLiRank other) {
+	    if (other == null) {
+	      return;
+	    }
+	    if (other.RankId != 0) {
+	      RankId = other.RankId;
+	    }
+	    if (other.Zhanli != 0) {
+	      Zhanli = other.Zhanli;
+	    }
+	    if (other.DiziId.Length != 0) {
+	      DiziId = other.DiziId;
+	    }
+	    if (other.DiziName.Length != 0) {
+	      DiziName = other.DiziName;
+	    }
+	    if (other.RoleId != 0) {
+	      RoleId = other.RoleId;
+	    }
+	    if (other.TodayLiked != 0) {
+	      TodayLiked = other.TodayLiked;
+	    }
+	    rankList_.Add(other.rankList_);
 	  }
 
 	  /// <summary>

@@ -7,12 +7,45 @@ namespace Xiuxian.Zhangmen.Road {
 	/// <summary>
 	  /// C->S ReqGetDiZiDetail 获取弟子详情
 	/// </summary>
-	public sealed class ReqGetDiZiDetail : pb::IMessage
+	public sealed class ReqGetDiZiDetail : pb::IMessage<ReqGetDiZiDetail>
 	{
 	  [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
 	  public static pb::MessageParser<ReqGetDiZiDetail> Parser { get { return _parser; } }
 
 	  public ReqGetDiZiDetail() {
+	  }
+
+	  /// <summary>
+	  /// The members Google.Protobuf asks of an IMessage&lt;T&gt;; this message has no descriptor.
+	  /// </summary>
+	  pbr::MessageDescriptor pb::IMessage.Descriptor {
+	    get { return null; }
+	  }
+
+	  public ReqGetDiZiDetail(ReqGetDiZiDetail other) : this() {
+	    diziIds_ = other.diziIds_.Clone();
+	  }
+
+	  public ReqGetDiZiDetail Clone() {
+	    return new ReqGetDiZiDetail(this);
+	  }
+
+	  public bool Equals(ReqGetDiZiDetail other) {
+	    if (ReferenceEquals(other, null)) {
+	      return false;
+	    }
+	    if (ReferenceEquals(other, this)) {
+	      return true;
+	    }
+	    if(!diziIds_.Equals(other.diziIds_)) return false;
+	    return true;
+	  }
+
+	  public void MergeFrom(ReqGetDiZiDetail other) {
+	    if (other == null) {
+	      return;
+	    }
+	    diziIds_.Add(other.diziIds_);
 	  }
 
 	  /// <summary>
