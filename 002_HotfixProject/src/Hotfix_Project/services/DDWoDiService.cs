@@ -6,8 +6,8 @@ using System.Collections.Generic;
 using UnityEngine;
 using System.Linq;
 using System;
-using ILRuntime.Runtime;
 using HotFix_XXGame.globals;
+using HotFix_XXGame.wordwide.woditoufang;
 using ILRuntimeMVCS;
 
 namespace HotFix_XXGame.services

@@ -1,3 +1,4 @@
+using HotFix_XXGame.unitls;
 namespace HotFix_XXGame.services
 {
     public interface IToastHandler

@@ -1,4 +1,5 @@
 using HotFix_XXGame.models.vo;
+using HotFix_XXGame.wordwide.woditoufang;
 namespace HotFix_XXGame.services
 {
     public interface IWoDiBackHandlerToUI

@@ -4,9 +4,7 @@ using System.Linq;
 using HotFix_XXGame.globals;
 using HotFix_XXGame.models;
 using HotFix_XXGame.views;
-using ILRuntime.Runtime;
 using ILRuntimeMVCS;
-using Spine.Unity.Modules;
 using UnityEngine;
 #region
 using CoolFramework;

@@ -6,7 +6,6 @@ using HotFix_XXGame.models;
 using HotFix_XXGame.models.vo;
 using HotFix_XXGame.views;
 using ILRuntimeMVCS;
-using ILRuntime.Runtime;
 using LitJson;
 using UnityEngine;
 using Random = UnityEngine.Random;

@@ -4,7 +4,6 @@ using HotFix_XXGame.models;
 using HotFix_XXGame.models.vo;
 using HotFix_XXGame.unitls;
 using HotFix_XXGame.views;
-using ILRuntime.Runtime;
 using ILRuntimeMVCS;
 using LitJson;
 using System.Collections.Generic;

@@ -220,8 +220,8 @@ namespace HotFix_XXGame.services
                 var itmeVoArray = getAwardItem(curYYVo.time, roleVo.jj);
                 var itemVO = _newItemModel.InitItemVo(itmeVoArray[0], itmeVoArray[1], false);//随机道具
                 Debug.Log("添加云游背囊");
-                var itemVo = _newItemService.AddItem(800017, 1, bagUpdate: false, uniqueid: "-10000")[0];
-                _newItemService.AddItem(itemVO.itemId, itemVO.num, bagUpdate: false, uniqueid: itemVo.DBId);
+                var itemVo = _newItemService.AddItem(800017, 1, false, "-10000")[0];
+                _newItemService.AddItem(itemVO.itemId, itemVO.num, false, itemVo.DBId);
                 Debug.Log(string.Format("创建云游奖励道具{0}数量{1}", itemVO.name, itemVO.num));
                 yunYouEndData.exAward = itemVo;
                 #endregion

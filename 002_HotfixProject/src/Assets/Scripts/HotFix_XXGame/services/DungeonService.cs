@@ -162,7 +162,7 @@ namespace HotFix_XXGame.services
             int randIndex = GLRand.Rand(detail.gl);
             int itemId = detail.items[randIndex];
             int randCount = UnityEngine.Random.Range(detail.min, detail.max);
-            _newItemService.AddItem(itemId, randCount, bagUpdate: false, uniqueid: "-10000");
+            _newItemService.AddItem(itemId, randCount, false, "-10000");
             dispatchEvent(GlobalEvent.SHOW_TOAST_MSG, $"{_configModel.ItemVODic[itemId].name}x{randCount}");
         }
         /// <summary>

@@ -1,4 +1,3 @@
-using ILRuntime.Runtime;
 using UnityEngine;
 
 

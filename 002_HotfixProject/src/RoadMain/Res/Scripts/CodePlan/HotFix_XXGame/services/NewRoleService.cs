@@ -11,7 +11,6 @@ using HotFix_XXGame.unitls.TimerTask;
 using HotFix_XXGame.views;
 using LitJson;
 using UnityEngine;
-using ILRuntime.Runtime;
 using System.Text.RegularExpressions;
 using HotFix_XXGame.globals;
 using Random = UnityEngine.Random;
