@@ -48,6 +48,7 @@ namespace XXGame.Server
             public readonly HashSet<int> Applies = new HashSet<int>();
             public readonly HashSet<int> Blacklist = new HashSet<int>();
             public int LogonTime;
+            public int OfflineTime;
         }
 
         // Save command -> the Get command that returns what it saved
@@ -88,7 +89,7 @@ namespace XXGame.Server
             lock (_lock)
             {
                 if (session.User != null)
-                    session.User.Info.HeartbeatTime = Now;
+                    session.User.Info.HeartbeatTime = session.User.OfflineTime = Now;
             }
         }
 
@@ -138,7 +139,7 @@ namespace XXGame.Server
                 case Command.CmdLogin:
                     return Login(session, ReqLogin.Parser.ParseFrom(body), answer, online, pushes);
                 case Command.CmdLogout:
-                    user.Info.HeartbeatTime = Now;
+                    user.Info.HeartbeatTime = user.OfflineTime = Now;
                     session.User = null;
                     return null;
                 case Command.CmdRegisterAccount:
@@ -611,7 +612,7 @@ namespace XXGame.Server
             {
                 User u;
                 if (_byUid.TryGetValue(uid, out u))
-                    yield return new FriendInfo { Uid = u.Uid, Menpai = u.Info.Menpai, Sex = u.Info.Sex, LogonTime = u.LogonTime, OfflineTime = u.Info.HeartbeatTime };
+                    yield return new FriendInfo { Uid = u.Uid, Menpai = u.Info.Menpai, Sex = u.Info.Sex, LogonTime = u.LogonTime, OfflineTime = u.OfflineTime };
             }
         }
 
