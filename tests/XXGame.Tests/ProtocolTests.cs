@@ -32,9 +32,9 @@ namespace XXGame.Tests
             Server.Start(port);
             Environment.SetEnvironmentVariable(Main.SERVER_SETTING, "ws://127.0.0.1:" + port);
 
-            GameObject go = new GameObject("Main");
-            Main = go.AddComponent<Main>();
-            Main.uiCanvas = new GameObject("uiCanvas");
+            PlayerHost player = new PlayerHost { Realtime = true };
+            player.Start("Main");
+            Main = (Main)player.Script;
             RunUntil(() => Main.gameWebSocket.isConnect);
         }
 
