@@ -105,6 +105,8 @@ namespace HotFix_XXGame
             bindingCommand(GlobalEvent.PLAY_UIAUDIO, typeof(PlayAudioCommand));
             bindingCommand(GlobalEvent.GS_JUDGE_COMMAND, typeof(GameStartJudgeCommand));
             bindingCommand(GlobalEvent.CREAT_OPEN_UI, typeof(CreatOpenUICommand));
+            bindingCommand(GlobalEvent.CREAT_GO_FOR_VIEW, typeof(CreatObjCommand));
+            bindingCommand(GlobalEvent.CREAT_GO_FOR_VIEW1, typeof(CreatOpenUICommand));
             bindingCommand(GlobalEvent.SHOW_LED, typeof(LEDHintCommand));
             bindingCommand(GlobalEvent.TEST_FIGHT_MSG, typeof(TestFightCommand));
         }

@@ -21,6 +21,8 @@ namespace HotFix_XXGame.globals
 
 		//打开或关闭单个界面
 		CREAT_OPEN_UI,//使用创建，加载到UI上，使用布局
+		CREAT_GO_FOR_VIEW,//界面切换（关闭其他界面后）创建界面
+		CREAT_GO_FOR_VIEW1,//界面切换（关闭其他界面后）创建界面，使用openUI布局
 		OPEN_WAIT_LOADING,//打开内容上方的加载
 		CLOSE_WAIT_LOADING,//关闭内容上方的加载
 

@@ -1,0 +1,43 @@
+using System.Collections.Generic;
+using UnityEngine;
+
+/// <summary>
+/// 游戏内日志面板：场景中有它时，热更层的调试输出也记到这里
+/// </summary>
+public class DebugMessage : MonoBehaviour
+{
+    public static DebugMessage Instance;
+
+    // 打开日志的按钮（出错时变色提示）
+    public GameObject logBtn;
+    public readonly List<string> lines = new List<string>();
+    public Color color = Color.white;
+
+    void Awake()
+    {
+        Instance = this;
+    }
+
+    void OnDestroy()
+    {
+        if (Instance == this)
+        {
+            Instance = null;
+        }
+    }
+
+    public void Print(string msg)
+    {
+        lines.Add(msg);
+    }
+
+    public void Error(string msg)
+    {
+        lines.Add("[error] " + msg);
+    }
+
+    public void SetColor(Color c)
+    {
+        color = c;
+    }
+}
