@@ -1,7 +1,7 @@
 using HotFix_XXGame.models.vo;
 using System.Collections.Generic;
 
-namespace HotFix_XXGame.wordwide.woditoufang
+namespace HotFix_XXGame.services
 {
     public class WoDiEndData
     {
