@@ -1,7 +1,7 @@
 using System;
 using UnityEngine;
 
-namespace HotFix_XXGame
+namespace HotFix_XXGame.models
 {
 	public class ArrSplitAttribute : System.Attribute
 	{

@@ -1,10 +1,10 @@
 using UnityEngine;
 
-namespace HotFix_XXGame.unitls
+namespace HotFix_XXGame.services
 {
     public class ToastFontUtil
     {
-        public ToastFontUtil(string msg, int fontSize,Transform parent)
+        public ToastFontUtil(string msg, int fontSize,Transform parent = null)
         {
             Msg = msg;
             FontSize = fontSize;
