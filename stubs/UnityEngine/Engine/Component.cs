@@ -75,7 +75,7 @@ namespace UnityEngine
             if (!m_awakened)
             {
                 m_awakened = true;
-                if (this is MonoBehaviour) PlayerLoop.Register(this);
+                if (this is MonoBehaviour || HasFrameMethods(GetType())) PlayerLoop.Register(this);
                 Call("Awake");
                 if (m_destroyed || !m_gameObject.activeInHierarchy) return;
             }
@@ -105,13 +105,19 @@ namespace UnityEngine
             m_destroyed = true;
             if (this is MonoBehaviour mb) { PlayerLoop.StopCoroutinesOf(mb); mb.CancelInvoke(); }
             PlayerLoop.Unregister(this);
-            if (!withGameObject) m_gameObject.m_components.Remove(this);
+            if (!withGameObject) m_gameObject.m_components.RemoveRef(this);
         }
 
         internal override void DestroyNow()
         {
             if (this is Transform) { m_gameObject.DestroyNow(); return; }
             DestroyComponentNow(false);
+        }
+
+        /// <summary>True for engine components that run in the frame loop themselves (VideoPlayer, ...).</summary>
+        static bool HasFrameMethods(Type t)
+        {
+            return FindMethod(t, "Start") != null || FindMethod(t, "Update") != null || FindMethod(t, "LateUpdate") != null || FindMethod(t, "FixedUpdate") != null;
         }
 
         static readonly Dictionary<(Type, string), MethodInfo> s_methods = new Dictionary<(Type, string), MethodInfo>();
