@@ -1,7 +1,6 @@
 using ILRuntimeMVCS;
 using LitJson;
 using UnityEngine;
-using UnityEngine.Networking;
 using HotFix_XXGame.unitls;
 using HotFix_XXGame.models.vo;
 

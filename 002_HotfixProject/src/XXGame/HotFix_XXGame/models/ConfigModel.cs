@@ -1,7 +1,6 @@
 using global::UnityEngine;
 using ILRuntimeMVCS;
 using HotFix_XXGame.models.vo;
-using UnityEngine.Networking;
 using HotFix_XXGame.unitls;
 namespace HotFix_XXGame.models
 {

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using UnityEngine;
-using HotFix_XXGame.unitls.map;
 using System.Linq;
 using HotFix_XXGame.services;
 using Xiuxian.Zhangmen.Road;
