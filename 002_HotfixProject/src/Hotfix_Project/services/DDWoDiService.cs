@@ -7,7 +7,6 @@ using UnityEngine;
 using System.Linq;
 using System;
 using HotFix_XXGame.globals;
-using HotFix_XXGame.wordwide.woditoufang;
 using ILRuntimeMVCS;
 
 namespace HotFix_XXGame.services

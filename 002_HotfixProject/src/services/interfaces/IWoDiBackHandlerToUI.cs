@@ -1,5 +1,4 @@
 using HotFix_XXGame.models.vo;
-using HotFix_XXGame.wordwide.woditoufang;
 namespace HotFix_XXGame.services
 {
     public interface IWoDiBackHandlerToUI
