@@ -89,6 +89,7 @@ namespace HotFix_XXGame
             bindingModel(KeyValueSaveLoadModel.NAME, typeof(KeyValueSaveLoadModel));
             bindingModel(DungeonModel.NAME, typeof(DungeonModel));
             bindingModel("EscortTaskModel", typeof(EscortTaskModel));
+            bindingModel(DialogModel.NAME, typeof(DialogModel));
         }
 
 
@@ -105,6 +106,8 @@ namespace HotFix_XXGame
             bindingCommand(GlobalEvent.PLAY_UIAUDIO, typeof(PlayAudioCommand));
             bindingCommand(GlobalEvent.GS_JUDGE_COMMAND, typeof(GameStartJudgeCommand));
             bindingCommand(GlobalEvent.CREAT_OPEN_UI, typeof(CreatOpenUICommand));
+            bindingCommand(GlobalEvent.CREAT_GO_FOR_VIEW, typeof(CreatObjCommand));
+            bindingCommand(GlobalEvent.CREAT_GO_FOR_VIEW1, typeof(CreatOpenUICommand));
             bindingCommand(GlobalEvent.SHOW_LED, typeof(LEDHintCommand));
             bindingCommand(GlobalEvent.TEST_FIGHT_MSG, typeof(TestFightCommand));
         }

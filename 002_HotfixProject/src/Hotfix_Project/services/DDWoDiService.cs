@@ -2,12 +2,10 @@ using HotFix_XXGame.models;
 using HotFix_XXGame.unitls;
 using HotFix_XXGame.models.vo;
 using HotFix_XXGame.views;
-using PureMVC.Patterns;
 using System.Collections.Generic;
 using UnityEngine;
 using System.Linq;
 using System;
-using ILRuntime.Runtime;
 using HotFix_XXGame.globals;
 using ILRuntimeMVCS;
 
