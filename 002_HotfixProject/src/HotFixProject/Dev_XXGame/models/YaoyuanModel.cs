@@ -12,7 +12,7 @@ namespace HotFix_XXGame.models
     {
         public static string NAME = "YaoyuanModel";
 
-        private     NewItemService _newItemService { get { return (NewItemService)serviceDic[NewItemService.NAME]; } }
+        private     NewItemService _newItemService { get { return (NewItemService)MVCSBaseData.serviceDic[NewItemService.NAME]; } }
         public int lv = 1;
         public Dictionary<int, int> whLvDic = new Dictionary<int, int>();
         public Dictionary<int, bool> openLineDic = new Dictionary<int, bool>();
@@ -549,7 +549,7 @@ namespace HotFix_XXGame.models
                 }
                 
             }
-            (serviceDic[YaoyuanService.NAME] as YaoyuanService).sendBuildMsg();
+            (MVCSBaseData.serviceDic[YaoyuanService.NAME] as YaoyuanService).sendBuildMsg();
             JudgeOverflow();
         }
 
@@ -559,7 +559,7 @@ namespace HotFix_XXGame.models
         private void JudgeOverflow()
         {
             ConfigModel configModel = (ConfigModel)getModel(ConfigModel.NAME);
-            RedPointService  redPointService = (RedPointService)serviceDic[RedPointService.NAME]; ;
+            RedPointService  redPointService = (RedPointService)MVCSBaseData.serviceDic[RedPointService.NAME]; ;
 
             Dictionary<int, bool> proMaxDic = new Dictionary<int, bool>();
 

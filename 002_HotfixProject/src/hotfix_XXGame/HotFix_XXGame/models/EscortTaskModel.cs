@@ -50,7 +50,7 @@ namespace HotFix_XXGame.models
         {
             foreach (Lv lv in Enum.GetValues(typeof(Lv)))
             {
-                if(lv==Lv.Empty) continue;
+                if(lv==Lv.Default) continue;
                 CompleteCount.Add(lv,0);
             }
             ((EscortTaskService)MVCSBaseData.serviceDic["EscortTaskService"]).RefreshEscortTask();
@@ -77,7 +77,7 @@ namespace HotFix_XXGame.models
             _gameModel = (GameModel) getModel(GameModel.NAME);
             foreach (Lv lv in Enum.GetValues(typeof(Lv)))
             {
-                if(lv==Lv.Empty) continue;
+                if(lv==Lv.Default) continue;
                 EscortTaskVoDicByLv.Add(lv,new List<EscortTaskVo>());
             }
             EscortTaskUtils.Add(Lv.Fan,new EscortTaskUtil(Lv.Tian,5,10));
@@ -103,7 +103,7 @@ namespace HotFix_XXGame.models
             JsonData jd2 = jd["Counter"];
             foreach (Lv lv in Enum.GetValues(typeof(Lv)))
             {
-                if(lv==Lv.Empty) continue;
+                if(lv==Lv.Default) continue;
                 CompleteCount.Add(lv,MyString.GetValueInt(jd2,lv.ToString()));
             }
             CurrentBattleCount = MyString.GetValueInt(jd, "CurrentBattleCount");

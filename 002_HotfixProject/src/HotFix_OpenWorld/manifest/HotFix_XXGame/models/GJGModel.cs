@@ -47,7 +47,7 @@ namespace HotFix_XXGame.models{
 		public float add = 1;
 		public RoleVO firstRole{
 			get{   
-				Dictionary<int,RoleVO> roleDic = ((NewRoleModel)getModel(NewRoleModel.NAME)).DDRoles;	
+				Dictionary<string,RoleVO> roleDic = ((NewRoleModel)getModel(NewRoleModel.NAME)).DDRoles;	
 				foreach (var temp in roleDic.Values) {
 					if (temp.workType==1&&temp.workChildType==0) {
 						return temp;

@@ -13,6 +13,12 @@ namespace Map
         public int WordPosY;
         public string Extra = "";
 
+        // 热更地图运行时: 当前元素类型(-1 为无)、元素 id、附加信息、可否交互
+        public int Type = -1;
+        public int TypeId;
+        public string ExtraInfo = "";
+        public bool CanInteractive = true;
+
         public GridData()
         {
         }
@@ -36,6 +42,30 @@ namespace Map
 
                 Extra = Extra.Substring(0, Extra.Length - 1);
             }
+        }
+
+        public string GetKey()
+        {
+            return WordPosX + "_" + WordPosY;
+        }
+
+        /// <summary>墙壁(2)和水面(3)无法寻路</summary>
+        public bool CanPass()
+        {
+            return Land != 2 && Land != 3;
+        }
+
+        public void ResetTouch()
+        {
+            Touch = 0;
+            TouchId = 0;
+        }
+
+        public void ResetType()
+        {
+            Type = -1;
+            TypeId = 0;
+            ExtraInfo = "";
         }
 
         public override string ToString()

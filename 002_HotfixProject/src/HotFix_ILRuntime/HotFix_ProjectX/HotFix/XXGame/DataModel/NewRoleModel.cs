@@ -16,7 +16,7 @@ namespace HotFix_XXGame.models
 
         //快速访问
         private NewItemService NewItemService =>
-            serviceDic[NewItemService.NAME] as NewItemService;
+            MVCSBaseData.serviceDic[NewItemService.NAME] as NewItemService;
 
         //门派（大殿）弟子
         public Dictionary<string, RoleVO> DDRoles { get; } = new Dictionary<string, RoleVO>();
@@ -64,7 +64,7 @@ namespace HotFix_XXGame.models
             }
 
 
-            NewRoleService _newRoleService = serviceDic[NewRoleService.NAME] as NewRoleService;
+            NewRoleService _newRoleService = MVCSBaseData.serviceDic[NewRoleService.NAME] as NewRoleService;
             for (int i = 0; i < roleCount; i++)
             {
                 Xiuxian.Zhangmen.Road.DiZiDetail DiZiDetail = ackGetDiZi.DiziList[i];
@@ -75,7 +75,7 @@ namespace HotFix_XXGame.models
 
                 //第一块数据
                 tempRoleVO.lv = DiZiDetail.BriefInfo.Lv;
-                tempRoleVO.exp = DiZiDetail.BriefInfo.Exp.ToFloat();
+                tempRoleVO.exp = (float)DiZiDetail.BriefInfo.Exp;
                 tempRoleVO.menPaiId = DiZiDetail.BriefInfo.MenpaiId;
                 tempRoleVO.gjgSLD = DiZiDetail.BriefInfo.SldGjg / 1000f;
                 tempRoleVO.yaoyuanSLD = DiZiDetail.BriefInfo.SldYy / 1000f;

@@ -2,6 +2,12 @@ namespace HotFix_XXGame.models.vo
 {
     public class AdvFightDrop
     {
+		// 敌人类型 eType (0 为没有敌人)
+		public const int eT_Normal = 1;
+		public const int eT_BaoWei = 2;
+		public const int eT_BaoJ1 = 3;
+		// 奖励类型 aType: 1 灵石
+		public const int eT_SpiritStonesLing = 1;
 
 		public int Key;
 		public int eventId;

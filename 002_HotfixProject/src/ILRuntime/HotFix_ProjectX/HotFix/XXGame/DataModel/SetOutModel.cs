@@ -19,9 +19,9 @@ namespace HotFix_XXGame.models
         private NewRoleModel _newRoleModel;
 
         private NewItemService NewItemService =>
-            serviceDic[NewItemService.NAME] as NewItemService;
+            MVCSBaseData.serviceDic[NewItemService.NAME] as NewItemService;
 
-        private NewRoleService _newRoleService => serviceDic[NewRoleService.NAME] as NewRoleService;
+        private NewRoleService _newRoleService => MVCSBaseData.serviceDic[NewRoleService.NAME] as NewRoleService;
 
         public int teamIndex;
 

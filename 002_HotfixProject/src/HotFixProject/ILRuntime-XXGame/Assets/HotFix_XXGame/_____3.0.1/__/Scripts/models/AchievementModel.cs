@@ -77,7 +77,7 @@ namespace HotFix_XXGame.models
         //生成成就小红点
         public  void cjRedPoint() {
 
-            RedPointService redPointService =(RedPointService)serviceDic[RedPointService.NAME];
+            RedPointService redPointService =(RedPointService)MVCSBaseData.serviceDic[RedPointService.NAME];
             foreach (var vo in GetNoToYes(achievementVos))
             {
                 
