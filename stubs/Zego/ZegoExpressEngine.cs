@@ -60,21 +60,14 @@ namespace ZEGO
         public OnPlayerMediaEvent onPlayerMediaEvent;
         public OnPlayerQualityUpdate onPlayerQualityUpdate;
 
-        public uint appID { get; private set; }
-        public ZegoScenario scenario { get; private set; }
         private readonly HashSet<string> playing = new HashSet<string>();
 
         public static ZegoExpressEngine CreateEngine(uint appID, string appSign, bool isTestEnv, ZegoScenario scenario)
         {
             if (instance == null)
             {
-                instance = new ZegoExpressEngine { appID = appID, scenario = scenario };
+                instance = new ZegoExpressEngine();
             }
-            return instance;
-        }
-
-        public static ZegoExpressEngine GetEngine()
-        {
             return instance;
         }
 
@@ -148,11 +141,6 @@ namespace ZEGO
             {
                 onPlayerStateUpdate?.Invoke(streamID, ZegoPlayerState.NoPlay, 0, "{}");
             }
-        }
-
-        public bool IsPlaying(string streamID)
-        {
-            return playing.Contains(streamID);
         }
     }
 }
