@@ -24,7 +24,6 @@ namespace ZEGO
     {
         public ZegoUser user;
         public string streamID;
-        public string extraInfo = "";
     }
 
     public class ZegoPlayStreamQuality
