@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using HotFix_XXGame.configs;
 using HotFix_XXGame.globals;
 using UnityEngine;
 using HotFix_XXGame.models.vo;

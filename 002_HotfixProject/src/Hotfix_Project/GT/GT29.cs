@@ -1,4 +1,3 @@
-using HotFix_XXGame.configs;
 using HotFix_XXGame.globals;
 using UnityEngine;
 using HotFix_XXGame.models.vo;

@@ -1,10 +1,6 @@
-using HotFix_XXGame.configs;
 using UnityEngine;
 using HotFix_XXGame.models.vo;
-using HotFix_XXGame.controllers;
 using HotFix_XXGame.views;
-using LocalModels.bean;
-using LocalModels;
 using HotFix_XXGame.services;
 using HotFix_XXGame.models;
 using HotFix_XXGame.globals;

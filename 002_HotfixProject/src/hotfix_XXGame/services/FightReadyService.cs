@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using HotFix_XXGame.globals;
-using ILRuntime.Runtime;
 using ILRuntimeMVCS;
 using HotFix_XXGame.models;
 using HotFix_XXGame.models.vo;

@@ -6,7 +6,6 @@ using Spine;
 using Spine.Unity;
 using HotFix_XXGame.models.vo;
 using HotFix_XXGame.globals;
-using Assets.script.game.def;
 using System.Collections.Generic;
 
 namespace HotFix_XXGame.views

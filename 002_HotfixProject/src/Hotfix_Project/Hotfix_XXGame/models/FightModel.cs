@@ -1,4 +1,3 @@
-using strSpace;
 using System;
 using System.Collections.Generic;
 
@@ -56,7 +55,7 @@ namespace HotFix_XXGame.models
             { 28, typeof(GT28) },
             { 29, typeof(GT29) },
             { 30, typeof(GT30) },
-            { 31, typeof(GT31) },
+            { 31, typeof(GT30) },
             { 32, typeof(GT32) },
             { 33, typeof(GT33) },
             { 34, typeof(GT34) },
@@ -102,9 +101,9 @@ namespace HotFix_XXGame.models
             { 74, typeof(GT74) },
             { 75, typeof(GT75) },
             { 76, typeof(GT76) },
-            { 77, typeof(GT77) },
+            { 77, typeof(GT65) },
             { 78, typeof(GT78) },
-            { 79, typeof(GT79) },
+            { 79, typeof(GT78) },
             { 80, typeof(GT80) },
             { 81, typeof(GT81) },
             { 82, typeof(GT82) },
@@ -167,12 +166,12 @@ namespace HotFix_XXGame.models
         };
 
         public Dictionary<int, Type> iTFFightDic = new Dictionary<int, Type> {
-            { 0, typeof(TF0) },
+            { 0, typeof(GT0) },
             { 1, typeof(TF1) },
-            { 2, typeof(TF2) },
-            { 3, typeof(TF3) },
-            { 4, typeof(TF4) },
-            { 5, typeof(TF5) },
+            { 2, typeof(GT0) },
+            { 3, typeof(GT0) },
+            { 4, typeof(GT0) },
+            { 5, typeof(GT0) },
             { 6, typeof(TF6) },
             { 7, typeof(TF7) },
             { 8, typeof(TF8) },
@@ -180,12 +179,12 @@ namespace HotFix_XXGame.models
             { 10, typeof(TF10) },
             { 11, typeof(TF11) },
             { 12, typeof(TF12) },
-            { 13, typeof(TF13) },
-            { 14, typeof(TF14) },
+            { 13, typeof(GT0) },
+            { 14, typeof(GT0) },
             { 15, typeof(TF15) },
-            { 16, typeof(TF16) },
+            { 16, typeof(GT0) },
             { 17, typeof(TF17) },
-            { 18, typeof(TF18) },
+            { 18, typeof(GT0) },
             { 19, typeof(TF19) },
             { 20, typeof(TF20) },
             { 21, typeof(TF21) },
@@ -197,7 +196,7 @@ namespace HotFix_XXGame.models
             { 27, typeof(TF27) },
         };
         public Dictionary<int, Type> iFBFightDic= new Dictionary<int, Type> { 
-            { 0, typeof(FB0) },
+            { 0, typeof(GT0) },
             { 1, typeof(FB1) },
             { 2, typeof(FB2) },
             { 3, typeof(FB3) },
@@ -216,8 +215,8 @@ namespace HotFix_XXGame.models
             { 16, typeof(FB16) },
             { 17, typeof(FB17) },
             { 18, typeof(FB18) },
-            { 19, typeof(FB19) },
-            { 20, typeof(FB20) },
+            { 19, typeof(FB17) },
+            { 20, typeof(FB18) },
             { 21, typeof(FB21) },
             { 22, typeof(FB22) },
             { 23, typeof(FB23) },

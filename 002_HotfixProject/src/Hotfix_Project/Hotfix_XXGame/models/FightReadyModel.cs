@@ -1,7 +1,5 @@
-using strSpace;
 using UnityEngine;
 using System.Collections.Generic;
-using proto;
 
 using HotFix_XXGame.globals;
 using HotFix_XXGame.unitls.map;

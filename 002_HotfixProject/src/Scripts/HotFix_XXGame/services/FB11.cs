@@ -1,7 +1,6 @@
 using HotFix_XXGame.globals;
 using HotFix_XXGame.models;
 using HotFix_XXGame.models.vo;
-using HotFix_XXGame.utils;
 using HotFix_XXGame.views;
 using ILRuntimeMVCS;
 

@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using HotFix_XXGame.globals;
 using HotFix_XXGame.models;
 using HotFix_XXGame.models.vo;
-using HotFix_XXGame.utils;
 using HotFix_XXGame.views;
 using ILRuntimeMVCS;
 

@@ -2,9 +2,7 @@ namespace HotFix_XXGame.services
 {
     using HotFix_XXGame;
     using HotFix_XXGame.globals;
-    using HotFix_XXGame.models.configVO;
     using HotFix_XXGame.models.vo;
-    using HotFix_XXGame.models.xmlVO;
     using HotFix_XXGame.views;
 
 

@@ -1,9 +1,7 @@
 namespace HotFix_XXGame.services
 {
     using HotFix_XXGame;
-    using HotFix_XXGame.models.configVO;
     using HotFix_XXGame.models.vo;
-    using HotFix_XXGame.models.xmlVO;
 
 
     using UnityEngine;

@@ -2,7 +2,6 @@ namespace HotFix_XXGame.services
 {
     using HotFix_XXGame;
     using HotFix_XXGame.models.vo;
-    using HotFix_XXGame.models.xmlVO;
 
 
     using UnityEngine;

@@ -2,10 +2,7 @@ using System;
 using ILRuntimeMVCS;
 using UnityEngine;
 using HotFix_XXGame.globals;
-using HotFix_XXGame.consts;
 using HotFix_XXGame.models;
-using GameMain;
-using GameData;
 using HotFix_XXGame.models.vo;
 
 

@@ -1,10 +1,7 @@
 using ILRuntimeMVCS;
 using UnityEngine;
 using HotFix_XXGame.globals;
-using HotFix_XXGame.consts;
 using HotFix_XXGame.models;
-using GameMain;
-using GameData;
 using HotFix_XXGame.models.vo;
 using HotFix_XXGame.unitls;
 

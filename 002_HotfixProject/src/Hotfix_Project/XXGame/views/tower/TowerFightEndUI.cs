@@ -4,7 +4,6 @@ using HotFix_XXGame.globals;
 using HotFix_XXGame.services;
 using HotFix_XXGame.models;
 using HotFix_XXGame.models.vo;
-using HotFix_XXGame.models.resVo;
 using HotFix_XXGame.unitls;
 
 namespace HotFix_XXGame.views

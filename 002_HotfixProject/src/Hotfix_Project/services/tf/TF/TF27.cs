@@ -1,5 +1,4 @@
 using HotFix_XXGame.models;
-using HotFix_XXGame.sample;
 using System;
 using UnityEngine;
 

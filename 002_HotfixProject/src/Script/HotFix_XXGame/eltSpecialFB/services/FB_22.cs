@@ -5,8 +5,6 @@ using UnityEngine.EventSystems;
 using HotFix_XXGame.models;
 using HotFix_XXGame.models.vo;
 using HotFix_XXGame.globals;
-using HotFix_XXGame.models.templates;
-using HotFix_XXGame.utils;
 
 namespace HotFix_XXGame.services
 {

@@ -11,7 +11,6 @@ using Spine.Unity;
 using UnityEngine;
 using Debug = UnityEngine.Debug;
 using Object = UnityEngine.Object;
-using ILRuntime.Runtime;
 using Random = UnityEngine.Random;
 
 namespace HotFix_XXGame.views

@@ -1,4 +1,3 @@
-using HotFix_XXGame.mgrs;
 using HotFix_XXGame.globals;
 using ILRuntimeMVCS;
 using UnityEngine;

@@ -1,11 +1,7 @@
-using HotFix_XXGame.fight;
 using HotFix_XXGame.models.vo;
-using HotFix_XXGame.utils;
 using HotFix_XXGame.models;
 using UnityEngine;
-using MyArray;
 using HotFix_XXGame.services;
-using SLua;
 
 namespace HotFix_XXGame.services
 {

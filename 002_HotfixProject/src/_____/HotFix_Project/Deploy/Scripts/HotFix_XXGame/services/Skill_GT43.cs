@@ -1,13 +1,9 @@
 using System.Collections.Generic;
-using HotFix_XXGame.fight;
 using HotFix_XXGame.globals;
 using HotFix_XXGame.models.vo;
-using HotFix_XXGame.utils;
 using HotFix_XXGame.models;
-using MyArray;
 using UnityEngine;
 using HotFix_XXGame.services;
-using SLua;
 
 namespace HotFix_XXGame.services
 {

@@ -1,6 +1,5 @@
 using ILRuntimeMVCS;
 using UnityEngine;
-using HotFix_XXGame.view.baseview;
 using HotFix_XXGame.models;
 using HotFix_XXGame.models.vo;
 using HotFix_XXGame.globals;
