@@ -7,6 +7,7 @@ using HotFix_XXGame.models;
 using HotFix_XXGame.models.vo;
 using HotFix_XXGame.unitls;
 using HotFix_XXGame.unitls.map;
+using Map;
 using HotFix_XXGame.views;
 using UnityEngine;
 

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 
 using HotFix_XXGame.globals;
 using HotFix_XXGame.unitls.map;
+using Map;
 using HotFix_XXGame.models.vo;
 
 using ILRuntimeMVCS;

@@ -11,11 +11,11 @@ namespace HotFix_XXGame.services
 		public override void initType()
 		{
 			this.roleVO.roleFightVO.gtData.speed = 40;
-			this.sendSetMsg(base.atGetName(this.roleVO) + "发动" + GTBase.setColorYellow("功体") + GTBase.setColorBlue(this.mybdjnList[0].name) + "，增加" + GTBase.setColorGreen("40%") + GTBase.setColorYellow("速度"));
+			this.sendSetMsg(base.atGetName(this.roleVO) + "发动" + base.setColorYellow("功体") + base.setColorBlue(this.mybdjnList[0].name) + "，增加" + base.setColorGreen("40%") + base.setColorYellow("速度"));
 			if (this.nowGT.nowChong >= 5)
 			{
 				this.roleVO.roleFightVO.gtData.hf = 80f;
-				this.sendSetMsg(base.atGetName(this.roleVO) + "发动" + GTBase.setColorYellow("功体") + GTBase.setColorBlue(this.mybdjnList[1].name) + "，增加" + GTBase.setColorGreen("40%") + GTBase.setColorYellow("回复增益"));
+				this.sendSetMsg(base.atGetName(this.roleVO) + "发动" + base.setColorYellow("功体") + base.setColorBlue(this.mybdjnList[1].name) + "，增加" + base.setColorGreen("40%") + base.setColorYellow("回复增益"));
 			}
 		}
 

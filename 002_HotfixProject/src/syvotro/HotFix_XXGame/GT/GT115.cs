@@ -13,7 +13,7 @@ namespace HotFix_XXGame.services
 			if (this.nowGT.nowChong >= 5)
 			{
 				this.roleVO.roleFightVO.gtData.rx = 11f;
-				this.sendSetMsg(base.atGetName(this.roleVO) + "发动" + GTBase.setColorYellow("功体") + GTBase.setColorBlue(this.mybdjnList[1].name) + "，增加" + GTBase.setColorGreen("11%") + GTBase.setColorYellow("韧性"));
+				this.sendSetMsg(base.atGetName(this.roleVO) + "发动" + base.setColorYellow("功体") + base.setColorBlue(this.mybdjnList[1].name) + "，增加" + base.setColorGreen("11%") + base.setColorYellow("韧性"));
 			}
 		}
 
@@ -35,12 +35,12 @@ namespace HotFix_XXGame.services
 				{
 					base.atGetName(this.roleVO),
 					"发动",
-					GTBase.setColorYellow("功体"),
-					GTBase.setColorBlue(this.mybdjnList[1].name),
+					base.setColorYellow("功体"),
+					base.setColorBlue(this.mybdjnList[1].name),
 					"，对",
-					GTBase.defGetName(defRoleDataVO.roleVO),
+					base.defGetName(defRoleDataVO.roleVO),
 					"造成",
-					GTBase.setColorGreen(num.ToString()),
+					base.setColorGreen(num.ToString()),
 					"生命回复"
 				}));
 			}

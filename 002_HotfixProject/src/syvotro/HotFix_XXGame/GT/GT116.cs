@@ -18,7 +18,7 @@ namespace HotFix_XXGame.services
 			{
 				this.roleVO.roleFightVO.godSeeds.isBJ = true;
 				this.roleVO.roleFightVO.godSeedsNum++;
-				this.sendSetMsg(base.atGetName(this.roleVO) + "发动" + GTBase.setColorYellow("功体") + GTBase.setColorBlue(this.mybdjnList[0].name) + "，" + GTBase.setColorYellow("增加一个神之种"));
+				this.sendSetMsg(base.atGetName(this.roleVO) + "发动" + base.setColorYellow("功体") + base.setColorBlue(this.mybdjnList[0].name) + "，" + base.setColorYellow("增加一个神之种"));
 			}
 		}
 
@@ -32,7 +32,7 @@ namespace HotFix_XXGame.services
 			{
 				this.roleVO.roleFightVO.godSeeds.isLJ = true;
 				this.roleVO.roleFightVO.godSeedsNum++;
-				this.sendSetMsg(base.atGetName(this.roleVO) + "发动" + GTBase.setColorYellow("功体") + GTBase.setColorBlue(this.mybdjnList[0].name) + "，" + GTBase.setColorYellow("增加一个神之种"));
+				this.sendSetMsg(base.atGetName(this.roleVO) + "发动" + base.setColorYellow("功体") + base.setColorBlue(this.mybdjnList[0].name) + "，" + base.setColorYellow("增加一个神之种"));
 			}
 		}
 
@@ -46,7 +46,7 @@ namespace HotFix_XXGame.services
 			{
 				this.roleVO.roleFightVO.godSeeds.debufList.Add(this.configModel.copyDebuf(_debuf));
 				this.roleVO.roleFightVO.godSeedsNum++;
-				this.sendSetMsg(base.atGetName(this.roleVO) + "发动" + GTBase.setColorYellow("功体") + GTBase.setColorBlue(this.mybdjnList[0].name) + "，" + GTBase.setColorYellow("增加一个神之种"));
+				this.sendSetMsg(base.atGetName(this.roleVO) + "发动" + base.setColorYellow("功体") + base.setColorBlue(this.mybdjnList[0].name) + "，" + base.setColorYellow("增加一个神之种"));
 			}
 		}
 	}

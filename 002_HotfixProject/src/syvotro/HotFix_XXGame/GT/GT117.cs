@@ -11,7 +11,7 @@ namespace HotFix_XXGame.services
 		public override void initType()
 		{
 			this.roleVO.roleFightVO.gtData.fj = 20f;
-			this.sendSetMsg(base.atGetName(this.roleVO) + "发动" + GTBase.setColorYellow("功体") + GTBase.setColorBlue(this.mybdjnList[0].name) + "，增加" + GTBase.setColorGreen("20%") + GTBase.setColorYellow("反击"));
+			this.sendSetMsg(base.atGetName(this.roleVO) + "发动" + base.setColorYellow("功体") + base.setColorBlue(this.mybdjnList[0].name) + "，增加" + base.setColorGreen("20%") + base.setColorYellow("反击"));
 		}
 
 		public override void fjHandler(DefRoleDataVO fjDefRoleDataVO)
@@ -32,13 +32,13 @@ namespace HotFix_XXGame.services
 				{
 					base.atGetName(this.roleVO),
 					"发动",
-					GTBase.setColorYellow("功体"),
-					GTBase.setColorBlue(this.mybdjnList[1].name),
+					base.setColorYellow("功体"),
+					base.setColorBlue(this.mybdjnList[1].name),
 					"，对",
-					GTBase.defGetName(this.roleVO),
+					base.defGetName(this.roleVO),
 					"造成",
-					GTBase.setColorGreen(buf.name),
-					GTBase.setColorYellow("增益效果")
+					base.setColorGreen(buf.name),
+					base.setColorYellow("增益效果")
 				}));
 			}
 		}

@@ -28,11 +28,11 @@ namespace HotFix_XXGame.services
 			{
 				base.atGetName(this.roleVO),
 				"发动",
-				GTBase.setColorYellow("功体"),
-				GTBase.setColorBlue(this.mybdjnList[0].name),
+				base.setColorYellow("功体"),
+				base.setColorBlue(this.mybdjnList[0].name),
 				"，增加",
-				GTBase.setColorGreen(this.roleVO.roleFightVO.gtData.bjHurt + "%"),
-				GTBase.setColorYellow("暴击伤害")
+				base.setColorGreen(this.roleVO.roleFightVO.gtData.bjHurt + "%"),
+				base.setColorYellow("暴击伤害")
 			}));
 		}
 
@@ -61,11 +61,11 @@ namespace HotFix_XXGame.services
 					{
 						base.atGetName(this.roleVO),
 						"发动",
-						GTBase.setColorYellow("功体"),
-						GTBase.setColorBlue(this.mybdjnList[1].name),
+						base.setColorYellow("功体"),
+						base.setColorBlue(this.mybdjnList[1].name),
 						"，增加",
-						GTBase.setColorGreen(this.roleVO.roleFightVO.gtData.at + "%"),
-						GTBase.setColorYellow("攻击")
+						base.setColorGreen(this.roleVO.roleFightVO.gtData.at + "%"),
+						base.setColorYellow("攻击")
 					}));
 				}
 			}

@@ -12,7 +12,7 @@ namespace HotFix_XXGame.services
 		public override void initType()
 		{
 			this.roleVO.roleFightVO.gtData.mf = 28;
-			this.sendSetMsg(base.atGetName(this.roleVO) + "发动" + GTBase.setColorYellow("功体") + GTBase.setColorBlue(this.mybdjnList[0].name) + "，增加" + GTBase.setColorGreen("28%") + GTBase.setColorYellow("魔防"));
+			this.sendSetMsg(base.atGetName(this.roleVO) + "发动" + base.setColorYellow("功体") + base.setColorBlue(this.mybdjnList[0].name) + "，增加" + base.setColorGreen("28%") + base.setColorYellow("魔防"));
 		}
 
 		public override void defHandler(AttRoleDataVO attRoleDataVO, DefRoleDataVO defRoleDataVO, HurtVO hurtVO)
@@ -41,12 +41,12 @@ namespace HotFix_XXGame.services
 						{
 							base.atGetName(this.roleVO),
 							"发动",
-							GTBase.setColorYellow("功体"),
-							GTBase.setColorBlue(this.mybdjnList[1].name),
+							base.setColorYellow("功体"),
+							base.setColorBlue(this.mybdjnList[1].name),
 							"，减少",
-							GTBase.defGetName(defRoleDataVO.roleVO),
-							GTBase.setColorRed("30%"),
-							GTBase.setColorYellow("聚灵值")
+							base.defGetName(defRoleDataVO.roleVO),
+							base.setColorRed("30%"),
+							base.setColorYellow("聚灵值")
 						}));
 					}
 				}

@@ -16,14 +16,14 @@ namespace HotFix_XXGame.services
 			{
 				base.atGetName(this.roleVO),
 				"发动",
-				GTBase.setColorYellow("功体"),
-				GTBase.setColorBlue(this.mybdjnList[0].name),
+				base.setColorYellow("功体"),
+				base.setColorBlue(this.mybdjnList[0].name),
 				"，增加",
-				GTBase.setColorGreen("80%"),
-				GTBase.setColorYellow("物防"),
+				base.setColorGreen("80%"),
+				base.setColorYellow("物防"),
 				"，减少",
-				GTBase.setColorRed("50%"),
-				GTBase.setColorYellow("魔防")
+				base.setColorRed("50%"),
+				base.setColorYellow("魔防")
 			}));
 			if (this.nowGT.nowChong >= 5)
 			{
@@ -32,8 +32,8 @@ namespace HotFix_XXGame.services
 				{
 					base.atGetName(this.roleVO),
 					"发动",
-					GTBase.setColorYellow("功体"),
-					GTBase.setColorBlue(this.mybdjnList[1].name)
+					base.setColorYellow("功体"),
+					base.setColorBlue(this.mybdjnList[1].name)
 				}));
 			}
 		}

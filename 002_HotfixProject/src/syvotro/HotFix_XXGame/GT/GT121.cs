@@ -12,7 +12,7 @@ namespace HotFix_XXGame.services
 		{
 			this.itemVO = this.roleVO.getEquipByType(201);
 			this.roleVO.roleFightVO.gtData.at = 16;
-			this.sendSetMsg(base.atGetName(this.roleVO) + "发动" + GTBase.setColorYellow("功体") + GTBase.setColorBlue(this.mybdjnList[0].name) + "，增加" + GTBase.setColorGreen("16%") + GTBase.setColorYellow("攻击"));
+			this.sendSetMsg(base.atGetName(this.roleVO) + "发动" + base.setColorYellow("功体") + base.setColorBlue(this.mybdjnList[0].name) + "，增加" + base.setColorGreen("16%") + base.setColorYellow("攻击"));
 		}
 
 		public override void mzHandler(AttRoleDataVO attRoleDataVO, DefRoleDataVO defRoleDataVO, HurtVO hurtVO)
@@ -37,11 +37,11 @@ namespace HotFix_XXGame.services
 					{
 						base.atGetName(this.roleVO),
 						"发动",
-						GTBase.setColorYellow("功体"),
-						GTBase.setColorBlue(this.mybdjnList[1].name),
+						base.setColorYellow("功体"),
+						base.setColorBlue(this.mybdjnList[1].name),
 						"，增加",
-						GTBase.setColorGreen("18%"),
-						GTBase.setColorYellow("聚灵值")
+						base.setColorGreen("18%"),
+						base.setColorYellow("聚灵值")
 					}));
 				}
 			}

@@ -12,7 +12,7 @@ namespace HotFix_XXGame.services
 		public override void initType()
 		{
 			this.roleVO.roleFightVO.isNotZMAndDH = true;
-			this.sendSetMsg(base.atGetName(this.roleVO) + "发动" + GTBase.setColorYellow("功体") + GTBase.setColorBlue(this.mybdjnList[0].name));
+			this.sendSetMsg(base.atGetName(this.roleVO) + "发动" + base.setColorYellow("功体") + base.setColorBlue(this.mybdjnList[0].name));
 		}
 
 		public override void mzHandler(AttRoleDataVO attRoleDataVO, DefRoleDataVO defRoleDataVO, HurtVO hurtVO)
@@ -45,13 +45,13 @@ namespace HotFix_XXGame.services
 						{
 							base.atGetName(this.roleVO),
 							"发动",
-							GTBase.setColorYellow("功体"),
-							GTBase.setColorBlue(this.mybdjnList[1].name),
+							base.setColorYellow("功体"),
+							base.setColorBlue(this.mybdjnList[1].name),
 							"，对",
-							GTBase.defGetName(defRoleDataVO.roleVO),
+							base.defGetName(defRoleDataVO.roleVO),
 							"造成",
-							GTBase.setColorRed(debuf.name),
-							GTBase.setColorYellow("负面效果")
+							base.setColorRed(debuf.name),
+							base.setColorYellow("负面效果")
 						}));
 					}
 				}

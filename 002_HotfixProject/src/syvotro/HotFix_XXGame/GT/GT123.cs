@@ -33,16 +33,16 @@ namespace HotFix_XXGame.services
 				{
 					base.atGetName(this.roleVO),
 					"发动",
-					GTBase.setColorYellow("功体"),
-					GTBase.setColorBlue(this.mybdjnList[0].name),
+					base.setColorYellow("功体"),
+					base.setColorBlue(this.mybdjnList[0].name),
 					"，对",
-					GTBase.defGetName(this.firend),
+					base.defGetName(this.firend),
 					"增加",
-					GTBase.setColorGreen("30%"),
-					GTBase.setColorYellow("攻击"),
+					base.setColorGreen("30%"),
+					base.setColorYellow("攻击"),
 					"，降低",
-					GTBase.setColorRed("20%"),
-					GTBase.setColorYellow("韧性")
+					base.setColorRed("20%"),
+					base.setColorYellow("韧性")
 				}));
 			}
 		}
@@ -88,13 +88,13 @@ namespace HotFix_XXGame.services
 						{
 							base.atGetName(this.roleVO),
 							"发动",
-							GTBase.setColorYellow("功体"),
-							GTBase.setColorBlue(this.mybdjnList[1].name),
+							base.setColorYellow("功体"),
+							base.setColorBlue(this.mybdjnList[1].name),
 							"，对",
-							GTBase.defGetName(defRoleDataVO.roleVO),
+							base.defGetName(defRoleDataVO.roleVO),
 							"造成",
-							GTBase.setColorRed(debuf.name),
-							GTBase.setColorYellow("负面效果")
+							base.setColorRed(debuf.name),
+							base.setColorYellow("负面效果")
 						}));
 					}
 				}

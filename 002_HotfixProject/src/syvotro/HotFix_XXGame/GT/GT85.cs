@@ -37,13 +37,13 @@ namespace HotFix_XXGame.services
 					{
 						base.atGetName(this.roleVO),
 						"发动",
-						GTBase.setColorYellow("功体"),
-						GTBase.setColorBlue(this.mybdjnList[0].name),
+						base.setColorYellow("功体"),
+						base.setColorBlue(this.mybdjnList[0].name),
 						"，对",
-						GTBase.defGetName(defRoleDataVO.roleVO),
+						base.defGetName(defRoleDataVO.roleVO),
 						"造成",
-						GTBase.setColorRed(debuf.name),
-						GTBase.setColorYellow("负面效果")
+						base.setColorRed(debuf.name),
+						base.setColorYellow("负面效果")
 					}));
 				}
 			}

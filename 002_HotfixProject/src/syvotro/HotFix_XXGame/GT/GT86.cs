@@ -11,7 +11,7 @@ namespace HotFix_XXGame.services
 		public override void initType()
 		{
 			this.roleVO.roleFightVO.gtData.sb = 12;
-			this.sendSetMsg(base.atGetName(this.roleVO) + "发动" + GTBase.setColorYellow("功体") + GTBase.setColorBlue(this.mybdjnList[0].name) + "，增加" + GTBase.setColorGreen("12%") + GTBase.setColorYellow("闪避"));
+			this.sendSetMsg(base.atGetName(this.roleVO) + "发动" + base.setColorYellow("功体") + base.setColorBlue(this.mybdjnList[0].name) + "，增加" + base.setColorGreen("12%") + base.setColorYellow("闪避"));
 		}
 	}
 }

@@ -11,7 +11,7 @@ namespace HotFix_XXGame.services
 		public override void initType()
 		{
 			this.roleVO.roleFightVO.gtData.acc = 15;
-			this.sendSetMsg(base.atGetName(this.roleVO) + "发动" + GTBase.setColorYellow("功体") + GTBase.setColorBlue(this.mybdjnList[0].name) + "，增加" + GTBase.setColorGreen("15%") + GTBase.setColorYellow("命中"));
+			this.sendSetMsg(base.atGetName(this.roleVO) + "发动" + base.setColorYellow("功体") + base.setColorBlue(this.mybdjnList[0].name) + "，增加" + base.setColorGreen("15%") + base.setColorYellow("命中"));
 		}
 	}
 }

@@ -13,7 +13,7 @@ namespace HotFix_XXGame.services
 			this.roleVO.roleFightVO.gtData.speed = 30;
 			this.roleVO.roleFightVO.gtData.wf = -30;
 			this.roleVO.roleFightVO.gtData.mf = -30;
-			this.sendSetMsg(base.atGetName(this.roleVO) + "发动" + GTBase.setColorYellow("功体") + GTBase.setColorBlue(this.mybdjnList[0].name) + "，增加" + GTBase.setColorGreen("30%") + GTBase.setColorYellow("速度") + "，减少" + GTBase.setColorRed("30%") + GTBase.setColorYellow("防御"));
+			this.sendSetMsg(base.atGetName(this.roleVO) + "发动" + base.setColorYellow("功体") + base.setColorBlue(this.mybdjnList[0].name) + "，增加" + base.setColorGreen("30%") + base.setColorYellow("速度") + "，减少" + base.setColorRed("30%") + base.setColorYellow("防御"));
 		}
 	}
 }

@@ -38,13 +38,13 @@ namespace HotFix_XXGame.services
 				{
 					base.atGetName(this.roleVO),
 					"发动",
-					GTBase.setColorYellow("功体"),
-					GTBase.setColorBlue(this.mybdjnList[0].name),
+					base.setColorYellow("功体"),
+					base.setColorBlue(this.mybdjnList[0].name),
 					"，对",
-					GTBase.defGetName(list[i]),
+					base.defGetName(list[i]),
 					"造成",
-					GTBase.setColorRed("20%"),
-					GTBase.setColorYellow("最大生命值"),
+					base.setColorRed("20%"),
+					base.setColorYellow("最大生命值"),
 					"伤害"
 				}));
 			}

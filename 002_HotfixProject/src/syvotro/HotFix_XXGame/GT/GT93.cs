@@ -12,7 +12,7 @@ namespace HotFix_XXGame.services
 		{
 			this.roleVO.roleFightVO.gtData.gdwf = 350;
 			this.roleVO.roleFightVO.gtData.gdmf = 350;
-			this.sendSetMsg(base.atGetName(this.roleVO) + "发动" + GTBase.setColorYellow("功体") + GTBase.setColorBlue(this.mybdjnList[0].name) + "，增加" + GTBase.setColorGreen("350点") + GTBase.setColorYellow("防御"));
+			this.sendSetMsg(base.atGetName(this.roleVO) + "发动" + base.setColorYellow("功体") + base.setColorBlue(this.mybdjnList[0].name) + "，增加" + base.setColorGreen("350点") + base.setColorYellow("防御"));
 		}
 	}
 }

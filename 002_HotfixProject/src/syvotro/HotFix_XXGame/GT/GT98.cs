@@ -11,7 +11,7 @@ namespace HotFix_XXGame.services
 		public override void initType()
 		{
 			this.roleVO.roleFightVO.gtData.hf = 50f;
-			this.sendSetMsg(base.atGetName(this.roleVO) + "发动" + GTBase.setColorYellow("功体") + GTBase.setColorBlue(this.mybdjnList[0].name) + "，增加" + GTBase.setColorGreen("50%") + GTBase.setColorYellow("回复增益"));
+			this.sendSetMsg(base.atGetName(this.roleVO) + "发动" + base.setColorYellow("功体") + base.setColorBlue(this.mybdjnList[0].name) + "，增加" + base.setColorGreen("50%") + base.setColorYellow("回复增益"));
 		}
 
 		public override void jlOverHandler()
@@ -47,12 +47,12 @@ namespace HotFix_XXGame.services
 					{
 						base.atGetName(this.roleVO),
 						"发动",
-						GTBase.setColorYellow("功体"),
-						GTBase.setColorBlue(this.mybdjnList[1].name),
+						base.setColorYellow("功体"),
+						base.setColorBlue(this.mybdjnList[1].name),
 						"，对",
-						GTBase.defGetName(roleVO),
+						base.defGetName(roleVO),
 						"造成",
-						GTBase.setColorGreen(num + string.Empty),
+						base.setColorGreen(num + string.Empty),
 						"生命回复"
 					}));
 				}

@@ -11,7 +11,7 @@ namespace HotFix_XXGame.services
 		public override void initType()
 		{
 			this.roleVO.roleFightVO.gtData.js = 16f;
-			this.sendSetMsg(base.atGetName(this.roleVO) + "发动" + GTBase.setColorYellow("功体") + GTBase.setColorBlue(this.mybdjnList[0].name) + "，增加" + GTBase.setColorGreen("16%") + GTBase.setColorYellow("溅射"));
+			this.sendSetMsg(base.atGetName(this.roleVO) + "发动" + base.setColorYellow("功体") + base.setColorBlue(this.mybdjnList[0].name) + "，增加" + base.setColorGreen("16%") + base.setColorYellow("溅射"));
 		}
 
 		public override void jsHandler(DefRoleDataVO defRoleDataVO, JSDataVO jsDataVO)
@@ -32,13 +32,13 @@ namespace HotFix_XXGame.services
 					{
 						base.atGetName(this.roleVO),
 						"发动",
-						GTBase.setColorYellow("功体"),
-						GTBase.setColorBlue(this.mybdjnList[1].name),
+						base.setColorYellow("功体"),
+						base.setColorBlue(this.mybdjnList[1].name),
 						"，对",
-						GTBase.defGetName(jsDataVO.roleVO),
+						base.defGetName(jsDataVO.roleVO),
 						"造成",
-						GTBase.setColorRed(debuf.name),
-						GTBase.setColorYellow("负面效果")
+						base.setColorRed(debuf.name),
+						base.setColorYellow("负面效果")
 					}));
 				}
 			}

@@ -19,7 +19,7 @@ namespace HotFix_XXGame.models.vo
     {
         public int Key;
         public string taskC;
-        [HotFix_XXGame.models.ArrSplitAttribute(',')]
+        [ArrSplitAttribute(',')]
         public string[] glDrop;
     }
 }

@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using HotFix_XXGame.models.vo;
 using HotFix_XXGame.unitls.map;
+using Map;
 
 namespace HotFix_XXGame.views
 {
