@@ -1,18 +1,18 @@
 using System;
 using System.Collections.Generic;
-using HotFix_ValriNia.models.vo;
+using HotFix_XXGame.models.vo;
 using ILRuntimeMVCS;
 using UnityEngine;
-using HotFix_ValriNia.models;
-using HotFix_ValriNia.globals;
-using HotFix_ValriNia.unitls;
-using HotFix_ValriNia.services;
+using HotFix_XXGame.models;
+using HotFix_XXGame.globals;
+using HotFix_XXGame.unitls;
+using HotFix_XXGame.services;
 
 /// <summary>
 /// 制作界面
 /// </summary>
 /// 
-namespace HotFix_ValriNia.views
+namespace HotFix_XXGame.views
 {
     public class YYshengchanUIView : MVCSView, IYaoyuanBackHandlerToUI
     {

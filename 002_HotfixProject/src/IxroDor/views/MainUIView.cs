@@ -3,20 +3,17 @@ using System.Collections.Generic;
 using System.Linq;
 using ILRuntimeMVCS;
 using UnityEngine;
-using IxroDor.globals;
-using IxroDor.models;
-using IxroDor.models.vo;
-using IxroDor.services;
-using IxroDor.unitls;
-using IxroDor.unitls.TimerTask;
-using IxroDor.views.BiGuan;
-using IxroDor.views.LotDraw;
-using IxroDor.views.MyCard;
-using IxroDor.views.task;
-using IxroDor.views.FriendSystem;
-using IxroDor.views.equip;
+using HotFix_XXGame.globals;
+using HotFix_XXGame.models;
+using HotFix_XXGame.models.vo;
+using HotFix_XXGame.services;
+using HotFix_XXGame.unitls;
+using HotFix_XXGame.unitls.TimerTask;
+using HotFix_XXGame.views.LotDraw;
+using HotFix_XXGame.views.task;
+using HotFix_XXGame.views.FriendSystem;
 
-namespace IxroDor.views
+namespace HotFix_XXGame.views
 {
     /// <summary>
     /// 主界面

@@ -1,5 +1,3 @@
-using datas;
-using globals;
 using HotFix_XXGame.globals;
 using HotFix_XXGame.models;
 using HotFix_XXGame.models.vo;

@@ -1,10 +1,7 @@
-using PureMVC.interfaces;
-using PureMVC.patterns;
 using UnityEngine;
 using HotFix_XXGame.services;
 using ILRuntimeMVCS;
 using HotFix_XXGame.globals;
-using HotFix_XXGame.mediators;
 using System.Linq;
 using HotFix_XXGame.unitls;
 using System.Collections.Generic;
@@ -12,16 +9,7 @@ using UnityEngine.UI;
 using HotFix_XXGame.models;
 using HotFix_XXGame.models.vo;
 using System;
-using HotFix_XXGame.models.dic;
 using UnityEngine.Video;
-using DG.Tweening;
-using cfg.localData;
-using cfg.capter;
-using cfg.localDes;
-using cfg.battle;
-using HotFix_XXGame.try2;
-using Ninjutsu.AER.Serialization.Utils;
-using HotFix_XXGame.models.vo.role;
 using EnumTypeList = HotFix_XXGame.models.vo.role.EnumTypeList;
 
 namespace HotFix_XXGame.views

@@ -1,9 +1,6 @@
-using PureMVC.interfaces;
-using PureMVC.patterns;
 using System.Collections.Generic;
 using UnityEngine;
 using HotFix_XXGame.globals;
-using HotFix_XXGame.global;
 using HotFix_XXGame.unitls;
 using HotFix_XXGame.models;
 using HotFix_XXGame.models.vo;

@@ -1,12 +1,9 @@
-using PureMVC.interfaces;
-using PureMVC.patterns;
 using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
 using HotFix_XXGame.globals;
-using HotFix_XXGame.global;
 using HotFix_XXGame.unitls;
 using HotFix_XXGame.models;
 using HotFix_XXGame.models.vo;

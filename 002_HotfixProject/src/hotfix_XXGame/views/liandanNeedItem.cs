@@ -1,8 +1,5 @@
-using PureMVC.interfaces;
-using PureMVC.patterns;
 using UnityEngine;
 using HotFix_XXGame.globals;
-using HotFix_XXGame.global;
 using HotFix_XXGame.models;
 using HotFix_XXGame.models.vo;
 using ILRuntimeMVCS;

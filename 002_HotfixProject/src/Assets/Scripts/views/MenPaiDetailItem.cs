@@ -2,7 +2,6 @@ using UnityEngine;
 using HotFix_XXGame.models.vo;
 using HotFix_XXGame.models;
 using HotFix_XXGame.unitls;
-using HotFix_XXGame.sender;
 using ILRuntimeMVCS;
 using HotFix_XXGame.globals;
 using HotFix_XXGame.services;

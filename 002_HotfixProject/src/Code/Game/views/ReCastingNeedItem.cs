@@ -1,12 +1,9 @@
 using ILRuntimeMVCS;
 using UnityEngine;
-using HotFix_XXGame.controller;
 using HotFix_XXGame.globals;
 using HotFix_XXGame.models;
 using HotFix_XXGame.models.vo;
 using HotFix_XXGame.services;
-using HotFix_XXGame.scritps.language;
-using HotFix.globals;
 using HotFix_XXGame.unitls;
 
 namespace HotFix_XXGame.views

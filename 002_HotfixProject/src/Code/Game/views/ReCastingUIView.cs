@@ -2,15 +2,12 @@ using System;
 using System.Linq;
 using ILRuntimeMVCS;
 using UnityEngine;
-using HotFix_XXGame.controller;
 using HotFix_XXGame.globals;
 using HotFix_XXGame.models;
 using HotFix_XXGame.models.vo;
 using HotFix_XXGame.services;
 using System.Collections.Generic;
-using HotFix_XXGame.scritps.language;
 using HotFix_XXGame.unitls;
-using HotFix.globals;
 
 namespace HotFix_XXGame.views
 {

@@ -2,7 +2,6 @@ using ILRuntimeMVCS;
 using UnityEngine;
 using HotFix_XXGame.globals;
 using HotFix_XXGame.models.vo;
-using unitls;
 
 namespace HotFix_XXGame.views
 {

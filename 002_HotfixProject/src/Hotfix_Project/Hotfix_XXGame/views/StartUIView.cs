@@ -5,8 +5,6 @@ using HotFix_XXGame.globals;
 using HotFix_XXGame.models;
 using HotFix_XXGame.models.vo;
 using HotFix_XXGame.services;
-using HotFix_XXGame.resMgr;
-using HotFix_XXGame.network.client;
 using HotFix_XXGame.unitls;
 
 namespace HotFix_XXGame.views

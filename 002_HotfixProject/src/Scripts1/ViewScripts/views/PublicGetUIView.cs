@@ -1,26 +1,13 @@
-using PureMVC.interfaces;
-using PureMVC.patterns;
 using UnityEngine;
 using HotFix_XXGame.services;
 using ILRuntimeMVCS;
 using HotFix_XXGame.globals;
-using HotFix_XXGame.mediators;
 using HotFix_XXGame.unitls;
 using System.Collections.Generic;
 using UnityEngine.UI;
 using HotFix_XXGame.models;
 using HotFix_XXGame.models.vo;
-using HotFix_XXGame.models.dic;
 using UnityEngine.Video;
-using DG.Tweening;
-using cfg.localData;
-using cfg.capter;
-using cfg.localDes;
-using HotFix_XXGame.try2;
-using Ninjutsu.AER.Serialization.Utils;
-using uTools;
-using cfg;
-using HotFix_XXGame.services.city;
 
 namespace HotFix_XXGame.views
 {

@@ -1,20 +1,12 @@
-using PureMVC.interfaces;
-using PureMVC.patterns;
 using UnityEngine;
 using HotFix_XXGame.services;
 using ILRuntimeMVCS;
 using HotFix_XXGame.globals;
-using HotFix_XXGame.mediators;
 using HotFix_XXGame.unitls;
 using UnityEngine.UI;
 using HotFix_XXGame.models;
 using HotFix_XXGame.models.vo;
-using HotFix_XXGame.models.dic;
 using UnityEngine.Video;
-using DG.Tweening;
-using cfg.localData;
-using cfg.capter;
-using HotFix_XXGame.models.vo.city;
 
 namespace HotFix_XXGame.views
 {

@@ -1,17 +1,12 @@
-using PureMVC.interfaces;
-using PureMVC.patterns;
 using UnityEngine;
 using HotFix_XXGame.services;
 using ILRuntimeMVCS;
 using HotFix_XXGame.globals;
-using HotFix_XXGame.mediators;
 using HotFix_XXGame.unitls;
 using System.Collections.Generic;
 using UnityEngine.UI;
 using HotFix_XXGame.models;
 using HotFix_XXGame.models.vo;
-using cfg.localData;
-using HotFix_XXGame.services.city;
 
 namespace HotFix_XXGame.views
 {

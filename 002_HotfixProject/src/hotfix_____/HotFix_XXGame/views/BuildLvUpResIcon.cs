@@ -1,5 +1,3 @@
-using HotFix_XXGame.controllers;
-using HotFix_XXGame.mediators;
 using HotFix_XXGame.unitls;
 using ILRuntimeMVCS;
 using UnityEngine;

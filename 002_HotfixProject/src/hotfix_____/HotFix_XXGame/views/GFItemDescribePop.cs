@@ -1,5 +1,3 @@
-using HotFix_XXGame.controllers;
-using HotFix_XXGame.mediators;
 using HotFix_XXGame.models.vo;
 using HotFix_XXGame.models;
 using HotFix_XXGame.unitls;

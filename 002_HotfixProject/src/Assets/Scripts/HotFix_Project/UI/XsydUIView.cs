@@ -1,12 +1,9 @@
 using HotFix_XXGame.globals;
 using HotFix_XXGame.services;
-using HotFix_XXGame.equipment;
-using HotFix_XXGame.managers;
 using HotFix_XXGame.models;
 using HotFix_XXGame.models.vo;
 using ILRuntimeMVCS;
 using System;
-using unitls;
 using UnityEngine;
 
 namespace HotFix_XXGame.views

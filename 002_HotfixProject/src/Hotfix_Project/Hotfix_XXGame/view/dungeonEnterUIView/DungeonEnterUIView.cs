@@ -1,4 +1,3 @@
-using ILRuntime.Runtime;
 using ILRuntimeMVCS;
 using UnityEngine;
 using HotFix_XXGame.models;

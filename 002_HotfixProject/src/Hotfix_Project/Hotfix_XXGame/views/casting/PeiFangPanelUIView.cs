@@ -1,6 +1,5 @@
 using System;
 using ILRuntimeMVCS;
-using HotFix_XXGame.global;
 using HotFix_XXGame.globals;
 using HotFix_XXGame.models;
 using HotFix_XXGame.models.vo;

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using HotFix_XXGame.global;
 using HotFix_XXGame.globals;
 using HotFix_XXGame.models;
 using HotFix_XXGame.models.vo;

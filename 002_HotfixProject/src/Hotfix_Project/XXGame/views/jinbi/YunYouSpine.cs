@@ -1,4 +1,3 @@
-using cfg.map;
 using HotFix_XXGame.globals;
 using ILRuntimeMVCS;
 using UnityEngine;

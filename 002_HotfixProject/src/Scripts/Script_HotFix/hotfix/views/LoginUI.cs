@@ -3,11 +3,7 @@ using HotFix_XXGame.globals;
 using HotFix_XXGame.services;
 using ILRuntimeMVCS; 
 using HotFix_XXGame.unitls;
-using HotFix_XXGame.net;
-using HotFix_XXGame.game.jsonData;
-using ILRuntime.Other; 
 using UnityEngine; 
-using proto; 
 
 namespace HotFix_XXGame.views
 {

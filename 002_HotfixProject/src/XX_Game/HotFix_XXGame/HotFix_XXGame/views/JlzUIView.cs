@@ -10,7 +10,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
-using XMainClient;
 
 namespace HotFix_XXGame.views
 {

@@ -3,11 +3,8 @@ using ILRuntimeMVCS;
 using HotFix_XXGame.globals;
 using HotFix_XXGame.models;
 using HotFix_XXGame.services;
-using HotFix_XXGame.services.apis;
 using HotFix_XXGame.unitls;
-using HotFix_XXGame.models.orcsgame;
 using HotFix_XXGame.models.vo;
-using HotFix_XXGame.config;
 
 namespace HotFix_XXGame.views
 {

@@ -5,7 +5,6 @@ using ILRuntimeMVCS;
 using HotFix_XXGame.globals;
 using HotFix_XXGame.models;
 using HotFix_XXGame.services;
-using HotFix_XXGame.services.apis;
 using HotFix_XXGame.unitls;
 using HotFix_XXGame.models.vo;
 

@@ -1,11 +1,9 @@
-using HotFix_XXGame.ctrls.commands;
 using HotFix_XXGame.globals;
 using HotFix_XXGame.models;
 using HotFix_XXGame.models.vo;
 using HotFix_XXGame.services;
 using HotFix_XXGame.unitls;
 using ILRuntimeMVCS;
-using LuaFramework;
 using Spine.Unity;
 using System;
 using UnityEngine;

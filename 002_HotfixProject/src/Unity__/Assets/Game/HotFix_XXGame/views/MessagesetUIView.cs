@@ -1,11 +1,9 @@
 using UnityEngine;
 using ILRuntimeMVCS;
 using HotFix_XXGame.globals;
-using LuaFramework;
 using System;
 using HotFix_XXGame.models;
 using HotFix_XXGame.models.vo;
-using HotFix_XXGame.ctrls.commands;
 using HotFix_XXGame.services;
 using System.Linq;
 

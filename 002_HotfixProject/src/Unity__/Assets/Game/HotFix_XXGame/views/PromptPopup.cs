@@ -2,7 +2,6 @@ using HotFix_XXGame.globals;
 using HotFix_XXGame.models;
 using HotFix_XXGame.unitls;
 using ILRuntimeMVCS;
-using LuaFramework;
 using System;
 using UnityEngine;
 

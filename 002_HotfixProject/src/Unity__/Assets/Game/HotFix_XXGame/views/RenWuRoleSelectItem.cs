@@ -5,7 +5,6 @@ using HotFix_XXGame.models.vo;
 using HotFix_XXGame.services;
 using HotFix_XXGame.unitls;
 using ILRuntimeMVCS;
-using LuaFramework;
 using UnityEngine;
 
 namespace HotFix_XXGame.views

@@ -6,9 +6,7 @@ using HotFix_XXGame.models;
 using HotFix_XXGame.globals;
 using HotFix_XXGame.services;
 using HotFix_XXGame.views;
-using PureMVC.core;
 using HotFix_XXGame.models.vo;
-using PureMVC.interfaces;
 
 namespace HotFix_XXGame
 {

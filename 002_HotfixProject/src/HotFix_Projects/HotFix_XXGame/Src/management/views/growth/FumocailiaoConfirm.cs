@@ -2,18 +2,12 @@ using System;
 using ILRuntimeMVCS;
 
 using UnityEngine;
-using HotFix_XXGame.cfgdatas;
-using HotFix_XXGame.controllers;
-using HotFix_XXGame.events;
 using HotFix_XXGame.globals;
 using HotFix_XXGame.models;
 using HotFix_XXGame.models.vo;
 using HotFix_XXGame.unitls;
 using System.Collections.Generic;
-using HotFix_XXGame.controllers.cmds;
-using HotFix_XXGame.controllers.events;
 using System.Linq;
-using HotFix_XXGame.views.management;
 
 namespace HotFix_XXGame.views
 {

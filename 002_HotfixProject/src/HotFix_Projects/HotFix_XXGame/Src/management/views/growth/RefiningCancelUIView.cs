@@ -3,7 +3,6 @@ using ILRuntimeMVCS;
 
 using UnityEngine;
 using HotFix_XXGame.models;
-using HotFix_XXGame.cfgdatas;
 using HotFix_XXGame.globals;
 using HotFix_XXGame.services;
 using HotFix_XXGame.unitls;

@@ -1,9 +1,6 @@
 using ILRuntimeMVCS;
 
 using UnityEngine;
-using HotFix_XXGame.cfgdatas;
-using HotFix_XXGame.events;
-using HotFix_XXGame.controllers;
 using HotFix_XXGame.models;
 using HotFix_XXGame.models.vo;
 

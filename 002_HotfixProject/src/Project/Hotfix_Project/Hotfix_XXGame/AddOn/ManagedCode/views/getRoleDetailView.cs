@@ -1,11 +1,9 @@
 using System;
-using HotFix_XXGame.log;
 using HotFix_XXGame.models;
 using HotFix_XXGame.models.vo;
 using HotFix_XXGame.services;
 using ILRuntimeMVCS;
 using UnityEngine;
-using Xiuxian.Protocol.Msg;
 using Xiuxian.Zhangmen.Road;
 using HotFix_XXGame.globals;
 

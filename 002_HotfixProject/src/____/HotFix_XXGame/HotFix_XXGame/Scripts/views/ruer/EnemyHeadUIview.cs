@@ -3,9 +3,7 @@ using HotFix_XXGame.globals;
 using HotFix_XXGame.unitls;
 using HotFix_XXGame.models;
 using HotFix_XXGame.services;
-using HotFix_XXGame.mediators;
 using HotFix_XXGame.models.vo;
-using HotFix_XXGame.services.events;
 namespace HotFix_XXGame.views
 {
     public class EnemyHeadUIview : MVCSView

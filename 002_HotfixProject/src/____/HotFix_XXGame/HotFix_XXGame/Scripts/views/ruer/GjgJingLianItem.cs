@@ -6,7 +6,6 @@ using HotFix_XXGame.models;
 using HotFix_XXGame.models.vo;
 using UnityEngine;
 using HotFix_XXGame.unitls;
-using HotFix_XXGame.services.events;
 
 namespace HotFix_XXGame.views
 {

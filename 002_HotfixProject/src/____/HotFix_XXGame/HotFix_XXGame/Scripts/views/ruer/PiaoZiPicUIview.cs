@@ -3,10 +3,8 @@ using HotFix_XXGame.globals;
 using HotFix_XXGame.unitls;
 using HotFix_XXGame.models;
 using HotFix_XXGame.services;
-using HotFix_XXGame.mediators;
 using HotFix_XXGame.models.vo;
 using UnityEngine;
-using HotFix_XXGame.services.events;
 
 namespace HotFix_XXGame.views
 {

@@ -1,10 +1,8 @@
 using System;
-using HotFix_XXGame.controller;
 using HotFix_XXGame.globals;
 using HotFix_XXGame.models;
 using HotFix_XXGame.models.vo;
 using HotFix_XXGame.services;
-using HotFix.globals;
 using HotFix_XXGame.unitls;
 
 namespace HotFix_XXGame.views

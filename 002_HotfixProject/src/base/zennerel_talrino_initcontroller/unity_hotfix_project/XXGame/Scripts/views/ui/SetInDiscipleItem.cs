@@ -1,5 +1,4 @@
 using HotFix_XXGame.globals;
-using HotFix_XXGame.launcher;
 using HotFix_XXGame.models;
 using HotFix_XXGame.models.vo;
 using HotFix_XXGame.services;

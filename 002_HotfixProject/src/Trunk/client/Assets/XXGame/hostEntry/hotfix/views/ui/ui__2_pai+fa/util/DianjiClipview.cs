@@ -1,7 +1,5 @@
 using UnityEngine;
 using ILRuntimeMVCS;
-using ILRuntimeFramework;
-using ILRuntimeCommon;
 using HotFix_XXGame.models.vo;
 using global::unitls;
 using HotFix_XXGame.models;
