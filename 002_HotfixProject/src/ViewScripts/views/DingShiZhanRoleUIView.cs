@@ -10,7 +10,6 @@ using HotFix_XXGame.models;
 using HotFix_XXGame.models.vo;
 using System;
 using UnityEngine.Video;
-using EnumTypeList = HotFix_XXGame.models.vo.role.EnumTypeList;
 
 namespace HotFix_XXGame.views
 {

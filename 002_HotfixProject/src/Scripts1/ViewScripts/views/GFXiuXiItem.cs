@@ -7,7 +7,6 @@ using UnityEngine.UI;
 using HotFix_XXGame.models;
 using HotFix_XXGame.models.vo;
 using UnityEngine.Video;
-using AER = Ninjutsu.AER;
 
 namespace HotFix_XXGame.views
 {

@@ -182,11 +182,11 @@ namespace HotFix_XXGame.views
 
 
 
-		public void startByPeifangCasting(int castingMapId, castVO castingVO, Dictionary<int, int> proDic)
+		public void startByPeifangCasting(CastVO castingVO, Dictionary<int, int> proDic)
 		{
 		}
 
-		public void castingCompleteHandler(bool isSucc, int castingMapId, ItemVO itemVO)
+		public void castingCompleteHandler(bool isSucc, ItemVO itemVO)
 		{
 			if (isSucc)
 			{
@@ -195,7 +195,7 @@ namespace HotFix_XXGame.views
 			}
 			else
 			{
-				Debug.Log("炼制不成功:id = " + castingMapId);
+				Debug.Log("炼制不成功:id = " + itemVO?.itemId);
 			}
 
 			updataEquip();

@@ -1,6 +1,7 @@
 using HotFix_XXGame.globals;
 using HotFix_XXGame.models.vo;
 using HotFix_XXGame.services;
+using HotFix_XXGame.unitls;
 using ILRuntimeMVCS;
 using UnityEngine;
 

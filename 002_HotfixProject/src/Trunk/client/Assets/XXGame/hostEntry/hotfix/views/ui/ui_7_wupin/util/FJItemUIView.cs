@@ -1,7 +1,6 @@
 using UnityEngine;
 using ILRuntimeMVCS;
 using HotFix_XXGame.models.vo;
-using global::unitls;
 using HotFix_XXGame.models;
 using HotFix_XXGame.globals;
 using HotFix_XXGame.unitls;

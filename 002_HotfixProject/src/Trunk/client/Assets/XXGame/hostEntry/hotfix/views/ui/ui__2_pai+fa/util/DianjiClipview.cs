@@ -1,7 +1,6 @@
 using UnityEngine;
 using ILRuntimeMVCS;
 using HotFix_XXGame.models.vo;
-using global::unitls;
 using HotFix_XXGame.models;
 using Spine.Unity;									// if we're using Spine
 using Spine;
