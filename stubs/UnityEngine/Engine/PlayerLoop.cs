@@ -30,14 +30,18 @@ namespace UnityEngine
         /// <summary>The synchronization context that runs async continuations on the frame loop, as Unity's does.</summary>
         public static SynchronizationContext SyncContext { get { return s_sync; } }
 
+        /// <summary>Makes the frame loop's context the current one of the calling thread for good (as Unity's main thread has it),
+        /// so async continuations started outside a frame also come back on the next frame.</summary>
+        public static void InstallSyncContext() { SynchronizationContext.SetSynchronizationContext(s_sync); }
+
         /// <summary>Turns on PlayerPrefs persistence to PersistentData/PlayerPrefs.txt (the player does; tests keep prefs in memory).</summary>
         public static bool PersistPlayerPrefs { get { return PlayerPrefs.s_persist; } set { PlayerPrefs.s_persist = value; PlayerPrefs.Reset(); } }
 
-        internal static void AddRoot(GameObject go) { if (!s_roots.Contains(go)) s_roots.Add(go); }
-        internal static void RemoveRoot(GameObject go) { s_roots.Remove(go); }
-        internal static int RootIndex(GameObject go) { return s_roots.IndexOf(go); }
+        internal static void AddRoot(GameObject go) { if (!s_roots.ContainsRef(go)) s_roots.Add(go); }
+        internal static void RemoveRoot(GameObject go) { s_roots.RemoveRef(go); }
+        internal static int RootIndex(GameObject go) { return s_roots.IndexOfRef(go); }
         internal static void Register(Component c) { s_behaviours.Add(c); }
-        internal static void Unregister(Component c) { s_behaviours.Remove(c); }
+        internal static void Unregister(Component c) { s_behaviours.RemoveRef(c); }
 
         /// <summary>Runs one frame, advancing Time by deltaTime seconds.</summary>
         public static void RunFrame() { RunFrame(DefaultDeltaTime); }
@@ -47,6 +51,7 @@ namespace UnityEngine
             SynchronizationContext.SetSynchronizationContext(s_sync);
             try
             {
+                RunSceneLoads();
                 Time.Advance(deltaTime);
                 s_sync.RunPending();
                 var snapshot = s_behaviours.ToArray();
@@ -60,6 +65,7 @@ namespace UnityEngine
                 PollOperations();
                 foreach (var c in snapshot) if (Runs(c) && c.m_started) c.Call("LateUpdate");
                 RunCoroutines(true);
+                RunBeforeRender();
                 RunDestroys();
             }
             finally { SynchronizationContext.SetSynchronizationContext(prevCtx); }
@@ -209,12 +215,14 @@ namespace UnityEngine
         public static void Reset()
         {
             ClearScene(false);
-            s_behaviours.Clear(); s_coroutines.Clear(); s_invokes.Clear(); s_destroys.Clear();
+            s_behaviours.Clear(); s_coroutines.Clear(); s_sceneLoads.Clear(); s_invokes.Clear(); s_destroys.Clear();
             lock (s_operations) s_operations.Clear();
             s_sync.Clear();
             Time.Reset();
             PlayerPrefs.Reset();
             Resources.ClearCache();
+            Input.ResetInputAxes();
+            SceneLoader = null;
             QuitRequested = false; ExitCode = 0;
         }
 
@@ -268,5 +276,18 @@ namespace UnityEngine
         /// <summary>Called after SceneManager.LoadScene emptied the scene; the player sets it to fill the scene again.</summary>
         public static Action<string> SceneLoader { get; set; }
         internal static void OnSceneLoaded(string sceneName) { SceneLoader?.Invoke(sceneName); }
+
+        static readonly List<(string name, SceneManagement.LoadSceneMode mode, AsyncOperation op)> s_sceneLoads = new List<(string, SceneManagement.LoadSceneMode, AsyncOperation)>();
+        internal static void QueueSceneLoad(string name, SceneManagement.LoadSceneMode mode, AsyncOperation op) { s_sceneLoads.Add((name, mode, op)); }
+        static void RunSceneLoads()
+        {
+            var loads = s_sceneLoads.ToArray();
+            s_sceneLoads.Clear();
+            foreach (var l in loads)
+            {
+                SceneManagement.SceneManager.DoLoad(l.name, l.mode);
+                l.op?.SetDone();
+            }
+        }
     }
 }

@@ -6,7 +6,6 @@ using System.Collections.Generic;
 using UnityEngine;
 using System.Linq;
 using System;
-using ILRuntime.Runtime;
 using HotFix_XXGame.globals;
 using ILRuntimeMVCS;
 
