@@ -9,7 +9,7 @@ namespace HotFix_XXGame.models.vo
         public string condition;
         [DefaultIntValueAttribute(6)]
         public int direction;
-        [HotFix_XXGame.ArrSplitAttribute(',')]
+        [HotFix_XXGame.models.ArrSplitAttribute(',')]
         public string[] transferPlot;
         public int toId;
         public int posX;
