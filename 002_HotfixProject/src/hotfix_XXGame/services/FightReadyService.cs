@@ -2,12 +2,12 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using HotFix_XXGame.globals;
-using ILRuntime.Runtime;
 using ILRuntimeMVCS;
 using HotFix_XXGame.models;
 using HotFix_XXGame.models.vo;
 using HotFix_XXGame.unitls;
 using HotFix_XXGame.unitls.map;
+using Map;
 using HotFix_XXGame.views;
 using UnityEngine;
 
