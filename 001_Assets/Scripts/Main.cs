@@ -47,13 +47,6 @@ public class Main : MonoBehaviour
     void Awake()
     {
         instance = this;
-        // 场景里 uiCanvas 在 UI Root/Camera 之下，回收到对象池的界面挂在 UI Root 下
-        if (uiCanvas != null && uiCanvas.transform.parent == null)
-        {
-            Transform uiCamera = new GameObject("Camera").transform;
-            uiCamera.parent = new GameObject("UI Root").transform;
-            uiCanvas.transform.parent = uiCamera;
-        }
         if (gameWebSocket == null)
         {
             gameWebSocket = gameObject.AddComponent<GameWebSocket>();
