@@ -71,7 +71,7 @@ namespace HotFix_XXGame.services
             if (seed == 0)//NPC
             {
                 List<RoleVO> zydRole = new List<RoleVO>();
-                foreach (RoleVO r in (modelDic[NewRoleModel.NAME] as NewRoleModel).DDRoles.Values)
+                foreach (RoleVO r in (MVCSBaseData.modelDic[NewRoleModel.NAME] as NewRoleModel).DDRoles.Values)
                 {
                     if (r.isFight == false && r.isDeath == -1)
                     {
@@ -94,7 +94,7 @@ namespace HotFix_XXGame.services
             {
                 int[] roleIDs = new int[3] { 1009, 1010, 1011 };
                 int roleIDSeed = UnityEngine.Random.Range(0, roleIDs.Length);
-                NewRoleService service = serviceDic[NewRoleService.NAME] as NewRoleService;
+                NewRoleService service = MVCSBaseData.serviceDic[NewRoleService.NAME] as NewRoleService;
                 fightingRunService.maxLvRoleVO = service.CreatNewRoleVo(roleIDs[roleIDSeed], roleIDs[roleIDSeed], -1);
 
                 if (fightingRunService.maxLvRoleVO != null)

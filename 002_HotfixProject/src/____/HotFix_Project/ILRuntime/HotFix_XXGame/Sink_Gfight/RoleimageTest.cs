@@ -5,6 +5,7 @@ using ILRuntimeMVCS;
 using System;
 using System.Collections.Generic;
 using UnityEngine;
+using Object = UnityEngine.Object;
 namespace HotFix_XXGame.views
 {
 /// <summary>

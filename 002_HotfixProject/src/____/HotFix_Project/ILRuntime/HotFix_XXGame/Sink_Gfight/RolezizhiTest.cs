@@ -4,6 +4,7 @@ using HotFix_XXGame.models.vo;
 using ILRuntimeMVCS;
 using System;
 using UnityEngine;
+using Object = UnityEngine.Object;
 namespace HotFix_XXGame.views
 {
 /// <summary>
