@@ -452,7 +452,6 @@ namespace HotFix_XXGame
             bindingView(FREnemyItem.NAME, typeof(FREnemyItem));  //敌方列表
             bindingView(FightEndUIVIew.NAME, typeof(FightEndUIVIew)); //战斗结算界面
             bindingView(FERoleItem.NAME, typeof(FERoleItem));  //战斗结算界面角色头像
-            bindingView(FEMapBagItem.NAME, typeof(FEMapBagItem));  //战斗结算界面背包
 
             bindingView(NewFightingHeadUIItemView.NAME,typeof(NewFightingHeadUIItemView));
 	        bindingView(NewFightingUIView.NAME,typeof(NewFightingUIView));

@@ -112,7 +112,7 @@ namespace HotFix_XXGame.views
                 for (; i < _battleResService.BaseBattleResItemDatas.Count; i++)
                 {
                     _battleResService.BaseBattleResItemDatas[i].backpackItemType = BackpackItemType.BattleRes;
-                    this.dispatchEvent(GlobalEvent.CREAT_GAME_OBJ, new CreatObjVO("ui_4/fighting/fightRelated/FEMapBagItem", this.objDic["obj_gridPick"].transform, FEMapBagItem.NAME, _battleResService.BaseBattleResItemDatas[i]));
+                    this.dispatchEvent(GlobalEvent.CREAT_GAME_OBJ, new CreatObjVO("ui_4/fighting/fightRelated/FEMapBagItem", this.objDic["obj_gridPick"].transform, BackpackItem.NAME, _battleResService.BaseBattleResItemDatas[i]));
                 }
                 this.objDic["obj_gridPick"].GetComponent<UIGrid>().Reposition();
             }
