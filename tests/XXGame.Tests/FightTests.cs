@@ -1,0 +1,247 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using HotFix_XXGame.globals;
+using HotFix_XXGame.models;
+using HotFix_XXGame.models.vo;
+using HotFix_XXGame.services;
+using ILRuntimeMVCS;
+using UnityEngine;
+using XXGame.Server;
+using Xunit;
+
+namespace XXGame.Tests
+{
+    /// <summary>
+    /// The game as the scene starts it (Main loads the hotfix and binds MainContext), its server on loopback.
+    /// </summary>
+    public class FightGame : IDisposable
+    {
+        public readonly GameServer Server = new GameServer();
+
+        public FightGame()
+        {
+            TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
+            probe.Start();
+            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
+            probe.Stop();
+            Server.Start(port);
+            Environment.SetEnvironmentVariable(Main.SERVER_SETTING, "ws://127.0.0.1:" + port);
+
+            // a scene started before keeps its bindings until this Main binds its own
+            MVCSBaseData.serviceDic.TryGetValue(FightingRunService.NAME, out object before);
+            new PlayerHost().Start("Main");
+            Assert.True(PlayerLoop.RunUntil(() => MVCSBaseData.serviceDic.TryGetValue(FightingRunService.NAME, out object now) && now != before, 600));
+        }
+
+        public void Dispose()
+        {
+            Server.Stop();
+        }
+    }
+
+    public class FightTests : IClassFixture<FightGame>, IDisposable
+    {
+        /// <summary>Hears and sends the game's events, as a view does.</summary>
+        private class Events : MVCSEvent
+        {
+            public void On(object type, Action<GEvent> listener)
+            {
+                addEventListener(type, listener);
+            }
+
+            public void Off(object type, Action<GEvent> listener)
+            {
+                removeEventListener(type, listener);
+            }
+
+            public void Dispatch(object type)
+            {
+                dispatchEvent(type);
+            }
+        }
+
+        private readonly FightingRunService _fight;
+        private readonly FightReadyModel _ready;
+        private readonly Events _events = new Events();
+        private readonly List<RoleVO> _attackers = new List<RoleVO>();
+        private int _overState = -1;
+
+        public FightTests(FightGame game)
+        {
+            _fight = (FightingRunService)MVCSBaseData.serviceDic[FightingRunService.NAME];
+            _ready = (FightReadyModel)MVCSBaseData.modelDic[FightReadyModel.NAME];
+            _events.On(GlobalEvent.FIGHT_TURN_DATA_MSG, TurnShown);
+            _events.On(GlobalEvent.FIGHT_OVER, Over);
+        }
+
+        public void Dispose()
+        {
+            _events.Off(GlobalEvent.FIGHT_TURN_DATA_MSG, TurnShown);
+            _events.Off(GlobalEvent.FIGHT_OVER, Over);
+            _fight.isOver = true;
+        }
+
+        // what the fight view does once a turn's animation has played: the shown hp catches up, the fight goes on
+        private void TurnShown(GEvent evt)
+        {
+            FightTurnDataVO turn = (FightTurnDataVO)evt.data;
+            _attackers.Add(turn.attRoleDataVOs[0].roleVO);
+            foreach (RoleVO role in _fight.roleList.Where(r => r != null))
+            {
+                role.roleFightVO.showHp = role.roleFightVO.nowHp;
+            }
+            _events.Dispatch(GlobalEvent.FIGHT_GOON);
+        }
+
+        private void Over(GEvent evt)
+        {
+            _overState = (int)evt.data;
+        }
+
+        private static RoleVO Role(int roleId, gt gongTi = null)
+        {
+            RoleVO role = new RoleVO();
+            role.roleId = roleId;
+            role.name = "r" + roleId;
+            role.mon_name = "m" + roleId;
+            role.tfid = 0;
+            role.gtArr[0] = gongTi;
+            return role;
+        }
+
+        /// <summary>Sets the two teams out as the fight-ready model holds them and lets the fight service take them in.</summary>
+        private void SetOut(RoleVO[] mine, RoleVO[] enemies)
+        {
+            _ready.FightType = FightType.Normal;
+            _ready.FightRoleDic.Clear();
+            _ready.EnemyDic.Clear();
+            for (int i = 0; i < 4; i++)
+            {
+                RoleVO role = i < mine.Length ? mine[i] : null;
+                if (role != null)
+                {
+                    role.fightPos = i;
+                }
+                _ready.FightRoleDic[i] = role;
+                _ready.EnemyDic[i] = i < enemies.Length ? enemies[i] : null;
+            }
+            _fight.initData();
+        }
+
+        private static void Stats(RoleVO role, int hp, int at, int speed)
+        {
+            RoleFightVO vo = role.roleFightVO;
+            vo.hp = hp;
+            vo.nowHp = hp;
+            vo.showHp = hp;
+            vo.at = at;
+            vo.acc = 100;
+            vo.sb = 0;
+            vo.wf = 0;
+            vo.mf = 0;
+            vo.speed = speed;
+        }
+
+        [Fact]
+        public void FightBetweenTwoTeamsRunsToTheStrongerSide()
+        {
+            RoleVO a = Role(1), b = Role(2), x = Role(1001), y = Role(1002);
+            SetOut(new[] { a, b }, new[] { x, y });
+            Stats(a, 500, 60, 100);
+            Stats(b, 500, 60, 100);
+            Stats(x, 100, 5, 100);
+            Stats(y, 100, 5, 100);
+
+            _fight.fightStart();
+            Assert.True(PlayerLoop.RunUntil(() => _overState >= 0, 20000));
+
+            Assert.Equal(2, _overState);
+            Assert.True(x.roleFightVO.nowHp <= 0 && y.roleFightVO.nowHp <= 0);
+            Assert.True(a.roleFightVO.nowHp > 0 || b.roleFightVO.nowHp > 0);
+            Assert.Contains(_attackers, r => r == a || r == b);
+        }
+
+        [Fact]
+        public void DeadRoleTakesNoTurn()
+        {
+            RoleVO a = Role(1), x = Role(1001), dead = Role(1002);
+            SetOut(new[] { a }, new[] { x, dead });
+            Stats(a, 100000, 1, 100);
+            Stats(x, 100000, 1, 100);
+            Stats(dead, 100, 1, 1000);
+            dead.roleFightVO.nowHp = 0;
+            dead.roleFightVO.showHp = 0;
+
+            _fight.fightStart();
+            float cd = dead.roleFightVO.nowCDTime;
+            Assert.True(PlayerLoop.RunUntil(() => _attackers.Count >= 6, 20000));
+
+            Assert.DoesNotContain(dead, _attackers);
+            Assert.Contains(a, _attackers);
+            Assert.Contains(x, _attackers);
+            Assert.Equal(cd, dead.roleFightVO.nowCDTime);
+        }
+
+        [Fact]
+        public void GongTi100AddsFortyPercentSpeedAndRecoveryFromFiveLayers()
+        {
+            // GT100: 40% speed; at five layers (nowChong) also 80 recovery
+            ConfigModel config = (ConfigModel)MVCSBaseData.modelDic[ConfigModel.NAME];
+            config.bdjnDic[9001] = new bdjn { Key = 9001, name = "疾行" };
+            config.bdjnDic[9005] = new bdjn { Key = 9005, name = "回春" };
+            RoleVO a = Role(1, new gt { Key = 100, lv = 1, bd1 = 9001, bd5 = 9005, nowChong = 5 });
+            RoleVO plain = Role(2);
+            SetOut(new[] { a, plain }, new[] { Role(1001) });
+            Stats(a, 1000, 1, 100);
+            Stats(plain, 1000, 1, 100);
+
+            _fight.fightStart();
+
+            Assert.IsType<GT100>(a.roleFightVO.iGTFight);
+            Assert.Equal(140, a.roleFightVO.speed);
+            Assert.Equal(100, plain.roleFightVO.speed);
+            Assert.Equal(plain.roleFightVO.hf + 80, a.roleFightVO.hf);
+        }
+
+        [Fact]
+        public void RecoveryBuffHealsItsShareOfHpEachSecond()
+        {
+            RoleVO a = Role(1);
+            SetOut(new[] { a }, new[] { Role(1001) });
+            foreach (RoleVO r in _fight.roleList.Where(r => r != null))
+            {
+                Stats(r, 1000, 1, 1);
+            }
+            a.roleFightVO.nowHp = 500;
+            a.roleFightVO.showHp = 500;
+            a.roleFightVO.bufList.Add(new buf { Key = 2, name = "恢复", hf = 2.5f, time = 5, remove = 0 });
+            a.roleFightVO.changeBufAndDebufData();
+
+            _fight.fightStart();
+            PlayerLoop.RunFor(1.05f);
+
+            Assert.Equal(500 + 25, a.roleFightVO.nowHp);
+        }
+
+        [Fact]
+        public void PoisonDebuffTakesItsShareOfHpEachSecond()
+        {
+            RoleVO a = Role(1);
+            SetOut(new[] { a }, new[] { Role(1001) });
+            foreach (RoleVO r in _fight.roleList.Where(r => r != null))
+            {
+                Stats(r, 1000, 1, 1);
+            }
+            a.roleFightVO.debufList.Add(new debuf { Key = 1, name = "毒", subHp = 10, subHpGd = 5, time = 5, remove = 0 });
+            a.roleFightVO.changeBufAndDebufData();
+
+            _fight.fightStart();
+            PlayerLoop.RunFor(1.05f);
+
+            Assert.Equal(1000 - (100 + 5), a.roleFightVO.nowHp);
+        }
+    }
+}
