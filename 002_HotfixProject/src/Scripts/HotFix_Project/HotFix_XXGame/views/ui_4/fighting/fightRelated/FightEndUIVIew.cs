@@ -69,7 +69,7 @@ namespace HotFix_XXGame.views
 
             BattleResOnClose();
 
-            _mapEventService.SetCurrentBattleResult(this.isWin ? BattleResult.Win : BattleResult.Fail);
+            _mapEventService.SetCurrentBattleResult(this.isWin ? BattleResult.Win : BattleResult.Lose);
 
             var vDestroySVR = (getService(DestroyService.NAME) as DestroyService);
             vDestroySVR.DestroyObj(this.gameObject);
