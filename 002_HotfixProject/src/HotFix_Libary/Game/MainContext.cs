@@ -139,6 +139,8 @@ namespace HotFix_XXGame
             bindingService(WealthService.NAME, typeof(WealthService));
             bindingService(ResPoolService.NAME, typeof(ResPoolService));
             bindingService(FightingRunService.NAME, typeof(FightingRunService));
+            bindingService(FightingService.NAME, typeof(FightingService));//旧版战斗：RoleView、HeadUIview 等视图取用
+            bindingService(FightingRunTypeService.NAME, typeof(FightingRunTypeService));
             bindingService(CameraService.NAME, typeof(CameraService));
             bindingService(DDYunYouService.NAME, typeof(DDYunYouService));
             bindingService(FuHuoService.NAME, typeof(FuHuoService));
