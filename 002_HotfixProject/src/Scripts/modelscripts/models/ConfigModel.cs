@@ -1,14 +1,11 @@
-using ILRuntime.Runtime.Intepreter;
-using ILRuntime.CLR.Method;
 using ILRuntimeMVCS;
-using ILRuntime.Runtime.Enviorment;
-using ILRuntime.Runtime.Stack;
 namespace HotFix_XXGame.models
 {
     public partial class ConfigModel : MVCSModel
     {
         public void InitDataEvent()
         {
+            this.InitData += InitData_global;
             this.InitData += InitData_AdvEnemyCfg;
             this.InitData += InitData_AdventureAward;
             this.InitData += InitData_AdventureVo;

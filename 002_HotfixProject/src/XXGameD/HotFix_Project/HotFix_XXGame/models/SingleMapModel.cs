@@ -1,7 +1,5 @@
-using ILRuntimeClass;
 using System.Collections.Generic;
 using UnityEngine;
-using HotFix_XXGame.unitls.map;
 using System.Linq;
 using HotFix_XXGame.services;
 using Xiuxian.Zhangmen.Road;
@@ -503,7 +501,7 @@ namespace HotFix_XXGame.models
                 //遍历 分离 存储
                 foreach (string str in regionRefreshStr)
                 {
-                    int[] numArr = XmlToArr.xmlToIntArr1(str, '_');
+                    int[] numArr = XmlHelp.XmlToIntArr1(str, '_');
                     typeId.Add(numArr[0]);
                     prob.Add(numArr[1]);
                 }
