@@ -2,6 +2,7 @@ using ILRuntimeMVCS;
 using UnityEngine;
 using HotFix_XXGame.globals;
 using HotFix_XXGame.models.vo;
+using unitls;
 
 namespace HotFix_XXGame.views
 {

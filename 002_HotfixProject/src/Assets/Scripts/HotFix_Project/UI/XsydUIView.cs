@@ -4,6 +4,7 @@ using HotFix_XXGame.models;
 using HotFix_XXGame.models.vo;
 using ILRuntimeMVCS;
 using System;
+using unitls;
 using UnityEngine;
 
 namespace HotFix_XXGame.views

@@ -122,7 +122,7 @@ namespace HotFix_XXGame.views
         private void buildEnoughLvupHandler(GEvent evt)
         {
             LvupNeedVO buildLvupVO = (LvupNeedVO)evt.data;
-            if (buildLvupVO.buildIndex == GlobaBuildIndex.GETROLE)
+            if (buildLvupVO.buildIndex == GlobalBuildIndex.GETROLE)
             {
                 int needIndex = (int)buildLvupVO.obj;
                 if (needIndex == 0)
@@ -173,7 +173,7 @@ namespace HotFix_XXGame.views
                 return;
             }
 
-            lvupNeedVO.buildIndex = GlobaBuildIndex.GETROLE;
+            lvupNeedVO.buildIndex = GlobalBuildIndex.GETROLE;
             var arr = new List<string>();
             arr.Add(getLanguage("ZMDZ_LVUPMSG"));
             lvupNeedVO.obj =arr;

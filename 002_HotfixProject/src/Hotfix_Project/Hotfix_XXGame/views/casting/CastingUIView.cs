@@ -309,7 +309,7 @@ namespace HotFix_XXGame.views
 		private void onSettleIn(GameObject btn)
 		{
 			SelectInfo selectInfo = new SelectInfo();
-			selectInfo.buildIndex = GlobaBuildIndex.CASTING;
+			selectInfo.buildIndex = GlobalBuildIndex.CASTING;
 			selectInfo.workType = 4;
 			selectInfo.workChildType = 100;
 

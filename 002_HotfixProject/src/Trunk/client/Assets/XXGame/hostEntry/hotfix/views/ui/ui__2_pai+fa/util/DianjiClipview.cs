@@ -1,6 +1,7 @@
 using UnityEngine;
 using ILRuntimeMVCS;
 using HotFix_XXGame.models.vo;
+using global::unitls;
 using HotFix_XXGame.models;
 using Spine.Unity;									// if we're using Spine
 using Spine;
