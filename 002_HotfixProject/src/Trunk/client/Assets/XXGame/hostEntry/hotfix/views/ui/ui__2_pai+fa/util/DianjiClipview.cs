@@ -1,9 +1,6 @@
 using UnityEngine;
 using ILRuntimeMVCS;
-using ILRuntimeFramework;
-using ILRuntimeCommon;
 using HotFix_XXGame.models.vo;
-using global::unitls;
 using HotFix_XXGame.models;
 using Spine.Unity;									// if we're using Spine
 using Spine;
