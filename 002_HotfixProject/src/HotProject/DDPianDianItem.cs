@@ -2,7 +2,6 @@ using ILRuntimeMVCS;
 using HotFix_XXGame.models;
 using HotFix_XXGame.views;
 using HotFix_XXGame.services;
-using HotFix_XXGame.net;
 using HotFix_XXGame.globals;
 using HotFix_XXGame.unitls;
 using UnityEngine;

@@ -5,7 +5,6 @@ using HotFix_XXGame.models;
 using HotFix_XXGame.views;
 using HotFix_XXGame.views.dadian;
 using HotFix_XXGame.services;
-using HotFix_XXGame.net;
 using HotFix_XXGame.globals;
 using HotFix_XXGame.unitls;
 using UnityEngine;

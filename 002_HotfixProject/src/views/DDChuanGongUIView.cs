@@ -3,12 +3,10 @@ using ILRuntimeMVCS;
 using HotFix_XXGame.globals;
 using HotFix_XXGame.models;
 using HotFix_XXGame.models.vo;
-using HotFix_XXGame.mvcs;
 using HotFix_XXGame.services;
 using HotFix_XXGame.unitls;
 using UnityEngine;
 using System.Linq;
-using UTF;
 
 namespace HotFix_XXGame.views
 {

@@ -4,7 +4,6 @@ using HotFix_XXGame.models;
 using HotFix_XXGame.models.vo;
 using HotFix_XXGame.services;
 using HotFix_XXGame.unitls;
-using HotFix_XXGame.views.popup;
 using ILRuntimeMVCS;
 using UnityEngine;
 

@@ -1,15 +1,11 @@
 using ILRuntimeMVCS;
 using System;
 using UnityEngine;
-using Assets.HotFix_XXGame;
 using HotFix_XXGame.globals;
 using HotFix_XXGame.models;
 using HotFix_XXGame.models.vo;
-using HotFix_XXGame.pack;
-using HotFix_XXGame.pros;
 using HotFix_XXGame.services;
 using HotFix_XXGame.unitls;
-using HotFix_XXGame.views.components;
 
 namespace HotFix_XXGame.views
 {

@@ -1,6 +1,5 @@
 using UnityEngine;
 
-using ILRuntime.Runtime;
 using ILRuntimeMVCS;
 using HotFix_XXGame.models.vo;
 using HotFix_XXGame.globals;

@@ -1,6 +1,5 @@
 using UnityEngine;
 
-using ILRuntime.Runtime;
 using Spine.Unity;
 using Spine;
 using ILRuntimeMVCS;

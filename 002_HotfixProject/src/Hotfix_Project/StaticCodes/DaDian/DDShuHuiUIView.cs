@@ -1,5 +1,4 @@
 using UnityEngine;
-using ILRuntime.Runtime;
 
 using HotFix_XXGame.models.vo;
 using HotFix_XXGame.globals;

@@ -1,6 +1,5 @@
 using ILRuntimeMVCS;
 using UnityEngine;
-using ILRuntime.Runtime;
 namespace HotFix_XXGame.views
 {
     public class DDTianFuDetailUIView : MVCSView

@@ -1,6 +1,5 @@
 using UnityEngine;
 
-using ILRuntime.Runtime;
 using HotFix_XXGame.models.vo;
 
 namespace HotFix_XXGame.views

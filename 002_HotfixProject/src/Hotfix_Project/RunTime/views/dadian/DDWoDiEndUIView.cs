@@ -1,6 +1,4 @@
 using System.Collections.Generic;
-using Cross;
-using Xiuxian.Protocol.Msg;
 using UnityEngine;
 
 namespace HotFix_XXGame.views.dadian

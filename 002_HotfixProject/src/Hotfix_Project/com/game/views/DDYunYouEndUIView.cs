@@ -3,7 +3,6 @@ using UnityEngine;
 using HotFix_XXGame.models;
 using HotFix_XXGame.unitls;
 using HotFix_XXGame.models.vo;
-using HotFix_XXGame.colorUtil;
 using HotFix_XXGame.services;
 
 namespace HotFix_XXGame.views

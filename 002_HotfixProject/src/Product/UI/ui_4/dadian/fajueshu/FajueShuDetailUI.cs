@@ -4,8 +4,6 @@ using UnityEngine;
 using ILRuntimeMVCS;
 using HotFix_XXGame.models;
 using HotFix_XXGame.unitls;
-using HotFix_XXGame.unity;
-using HotFix_XXGame.ui;
 using HotFix_XXGame.services;
 using HotFix_XXGame.globals;
 using HotFix_XXGame.views.setout;

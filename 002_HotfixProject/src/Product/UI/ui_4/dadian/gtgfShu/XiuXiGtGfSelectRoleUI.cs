@@ -4,7 +4,6 @@ using UnityEngine;
 using ILRuntimeMVCS;
 using HotFix_XXGame.models.vo;
 using HotFix_XXGame.models;
-using HotFix_XXGame.unity;
 using HotFix_XXGame.services;
 using HotFix_XXGame.globals;
 using HotFix_XXGame.unitls;

@@ -1,6 +1,5 @@
 namespace HotFix_XXGame.views
 {
-    using Game;
     using HotFix_XXGame.globals;
     using HotFix_XXGame.models;
     using HotFix_XXGame.models.vo;
@@ -8,7 +7,6 @@ namespace HotFix_XXGame.views
     using HotFix_XXGame.unitls;
     using ILRuntimeMVCS;
     using UnityEngine;
-    using XMqp.pd;
 
     public class DDFuHuoZhongUI : MVCSView, IFuHuoBackHandlerToUI
     {

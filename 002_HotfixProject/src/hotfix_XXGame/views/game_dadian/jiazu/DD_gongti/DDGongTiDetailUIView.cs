@@ -1,10 +1,6 @@
-using Battle;
-using Framework;
-using HotFix_XXGame.controllers.tasks.game_dadian.zhaomuDDRoleTask;
 using HotFix_XXGame.globals;
 using HotFix_XXGame.models;
 using HotFix_XXGame.models.vo;
-using HotFix_XXGame.netWorks.chooseNetwork;
 using HotFix_XXGame.services;
 using HotFix_XXGame.unitls;
 using ILRuntimeMVCS;

@@ -1,5 +1,4 @@
 using ILRuntimeMVCS;
-using HotFix_XXGame.controllers;
 using HotFix_XXGame.globals;
 using HotFix_XXGame.models;
 using HotFix_XXGame.models.vo;

@@ -1,10 +1,10 @@
-using HotFix_ValriNia.globals;
-using HotFix_ValriNia.models.vo;
-using HotFix_ValriNia.unitls;
+using HotFix_XXGame.globals;
+using HotFix_XXGame.models.vo;
+using HotFix_XXGame.unitls;
 using ILRuntimeMVCS;
 using UnityEngine;
 
-namespace HotFix_ValriNia.views.dadian
+namespace HotFix_XXGame.views.dadian
 {
     /// <summary>
     /// 丹药物品

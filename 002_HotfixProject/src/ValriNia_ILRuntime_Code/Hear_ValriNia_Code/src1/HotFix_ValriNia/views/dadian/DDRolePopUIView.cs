@@ -1,9 +1,9 @@
-using HotFix_ValriNia.globals;
-using HotFix_ValriNia.models.vo;
+using HotFix_XXGame.globals;
+using HotFix_XXGame.models.vo;
 using ILRuntimeMVCS;
 using UnityEngine;
 
-namespace HotFix_ValriNia.views.dadian
+namespace HotFix_XXGame.views.dadian
 {
     public class DDRolePopUIView : MVCSView
     {

@@ -1,8 +1,8 @@
-using HotFix_ValriNia.globals;
+using HotFix_XXGame.globals;
 using ILRuntimeMVCS;
 using UnityEngine;
 
-namespace HotFix_ValriNia.views.dadian
+namespace HotFix_XXGame.views.dadian
 {
     public class DDSongLiUIView : MVCSView
     {

@@ -1,8 +1,6 @@
 using System;
 using UnityEngine;
 using ILRuntimeMVCS;
-using ILRuntimeFramework;
-using ILRuntimeCommon;
 using HotFix_XXGame.models.vo;
 using HotFix_XXGame.models;
 using HotFix_XXGame.globals;

@@ -1,8 +1,6 @@
 using System.Collections.Generic;
 using UnityEngine;
 using ILRuntimeMVCS;
-using ILRuntimeFramework;
-using ILRuntimeCommon;
 using HotFix_XXGame.models.vo;
 using HotFix_XXGame.services;
 using HotFix_XXGame.models;

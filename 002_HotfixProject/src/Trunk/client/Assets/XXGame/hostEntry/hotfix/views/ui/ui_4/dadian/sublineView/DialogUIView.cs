@@ -1,11 +1,8 @@
 using System;
 using UnityEngine;
 using ILRuntimeMVCS;
-using ILRuntimeFramework;
-using ILRuntimeCommon;
 using HotFix_XXGame.models.vo;
 using HotFix_XXGame.services;
-using HotFix_XXGame.controllers;
 using HotFix_XXGame.models;
 using HotFix_XXGame.globals;
 using HotFix_XXGame.unitls;
