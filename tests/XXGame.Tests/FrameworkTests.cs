@@ -1,6 +1,10 @@
 using System.Collections.Generic;
+using HotFix_XXGame.commands;
+using HotFix_XXGame.globals;
+using HotFix_XXGame.models.vo;
 using ILRuntimeMVCS;
 using Map;
+using UnityEngine;
 using Xunit;
 
 namespace XXGame.Tests
@@ -30,12 +34,38 @@ namespace XXGame.Tests
             }
         }
 
+        private class TestView : MVCSView
+        {
+            public object initData;
+
+            public override void addComponent(GameObject obj)
+            {
+                obj.AddComponent<TestView>();
+            }
+
+            public override void init()
+            {
+                initData = data;
+            }
+
+            public void RunStart()
+            {
+                Start();
+            }
+        }
+
         private class TestContext : MVCSContext
         {
             public TestContext()
             {
                 bindingModel("FrameworkTests.TestModel", typeof(TestModel));
                 bindingCommand(TEST_EVENT, typeof(TestCommand));
+                bindingCommand(GlobalEvent.CREAT_GAME_OBJ, typeof(CreatObjCommand));
+                bindingView("FrameworkTests.TestView", typeof(TestView));
+                if (MVCSBaseData.UICanvas == null)
+                {
+                    setUICanvas(new GameObject("FrameworkTests.uiCanvas"));
+                }
             }
 
             public void Dispatch(object type, object data)
@@ -73,6 +103,25 @@ namespace XXGame.Tests
             context.Dispatch(LISTENED_EVENT, 42);
 
             Assert.Equal(42, got);
+        }
+
+        [Fact]
+        public void CreatGameObjBuildsThePrefabUnderItsParentWithTheBoundView()
+        {
+            TestContext context = new TestContext();
+            // an inactive parent: the frame loop leaves the view alone, the test starts it
+            GameObject parent = new GameObject("FrameworkTests.parent");
+            parent.SetActive(false);
+
+            context.Dispatch(GlobalEvent.CREAT_GAME_OBJ,
+                new CreatObjVO("ui/PromptMessage/ToastMessageItem", parent.transform, "FrameworkTests.TestView", "payload"));
+
+            Transform item = parent.transform.Find("ToastMessageItem(Clone)");
+            TestView view = item.GetComponent<TestView>();
+            view.RunStart();
+            Assert.Equal("payload", view.initData);
+            Assert.True(view.objDic.ContainsKey("obj_lab_MarkedWords"));
+            Object.DestroyImmediate(parent);
         }
 
         private static Dictionary<string, RoadNode> Grid(int size, params (int x, int y)[] walls)
