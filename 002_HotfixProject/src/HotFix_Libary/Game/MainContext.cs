@@ -139,6 +139,8 @@ namespace HotFix_XXGame
             bindingService(WealthService.NAME, typeof(WealthService));
             bindingService(ResPoolService.NAME, typeof(ResPoolService));
             bindingService(FightingRunService.NAME, typeof(FightingRunService));
+            bindingService(FightingService.NAME, typeof(FightingService));//旧版战斗：RoleView、HeadUIview 等视图取用
+            bindingService(FightingRunTypeService.NAME, typeof(FightingRunTypeService));
             bindingService(CameraService.NAME, typeof(CameraService));
             bindingService(DDYunYouService.NAME, typeof(DDYunYouService));
             bindingService(FuHuoService.NAME, typeof(FuHuoService));
@@ -452,7 +454,6 @@ namespace HotFix_XXGame
             bindingView(FREnemyItem.NAME, typeof(FREnemyItem));  //敌方列表
             bindingView(FightEndUIVIew.NAME, typeof(FightEndUIVIew)); //战斗结算界面
             bindingView(FERoleItem.NAME, typeof(FERoleItem));  //战斗结算界面角色头像
-            bindingView(FEMapBagItem.NAME, typeof(FEMapBagItem));  //战斗结算界面背包
 
             bindingView(NewFightingHeadUIItemView.NAME,typeof(NewFightingHeadUIItemView));
 	        bindingView(NewFightingUIView.NAME,typeof(NewFightingUIView));
