@@ -3,7 +3,6 @@ using HotFix_XXGame.models;
 using HotFix_XXGame.models.vo;
 using HotFix_XXGame.services;
 using ILRuntimeMVCS;
-using Sdk;
 using UnityEngine;
 using Xiuxian.Zhangmen.Road;
 

@@ -1,4 +1,3 @@
-using HotFix_XXGame.controllers.cmds;
 using HotFix_XXGame.globals;
 using HotFix_XXGame.models;
 using HotFix_XXGame.models.vo;

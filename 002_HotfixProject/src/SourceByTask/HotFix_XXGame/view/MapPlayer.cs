@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using HotFix_XXGame.constant.map;
 using HotFix_XXGame.globals;
 using HotFix_XXGame.models;
 using HotFix_XXGame.models.vo;
@@ -11,6 +10,7 @@ using ILRuntimeMVCS;
 using Spine.Unity;
 using UnityEngine;
 using UnityEngine.Serialization;
+using Map;
 using MapType = HotFix_XXGame.models.MapType;
 
 namespace HotFix_XXGame.views

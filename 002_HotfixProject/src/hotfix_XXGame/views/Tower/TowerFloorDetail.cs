@@ -3,7 +3,6 @@ using HotFix_XXGame.models;
 using HotFix_XXGame.models.vo;
 using HotFix_XXGame.services;
 using HotFix_XXGame.unitls;
-using ILRuntime.Runtime;
 using ILRuntimeMVCS;
 using UnityEngine;
 

@@ -1,11 +1,6 @@
 using System;
 using System.Collections.Generic;
-using SimpleFramework;
-using HotFix_XXGame.controllers;
-using HotFix_XXGame.enums;
 using HotFix_XXGame.globals;
-using HotFix_XXGame.managers;
-using HotFix_XXGame.mediators;
 using HotFix_XXGame.models;
 using HotFix_XXGame.models.vo;
 using HotFix_XXGame.services;

@@ -5,6 +5,7 @@ using HotFix_XXGame.models;
 using HotFix_XXGame.models.vo;
 using HotFix_XXGame.services;
 using HotFix_XXGame.globals;
+using Map;
 
 namespace HotFix_XXGame.views
 {

@@ -8,6 +8,7 @@ using HotFix_XXGame.unitls;
 using HotFix_XXGame.unitls.map;
 using ILRuntimeMVCS;
 using UnityEngine;
+using Map;
 
 namespace HotFix_XXGame.views
 {

@@ -1,4 +1,3 @@
-using cfg.map;
 using HotFix_XXGame.globals;
 using HotFix_XXGame.unitls;
 using ILRuntimeMVCS;

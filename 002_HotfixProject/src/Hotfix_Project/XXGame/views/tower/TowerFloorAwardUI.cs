@@ -3,8 +3,6 @@ using UnityEngine;
 using HotFix_XXGame.globals;
 using HotFix_XXGame.services;
 using HotFix_XXGame.unitls;
-using cfg;
-using cfg.enums;
 
 namespace HotFix_XXGame.views
 {

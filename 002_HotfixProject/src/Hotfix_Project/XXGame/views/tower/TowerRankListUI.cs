@@ -3,7 +3,6 @@ using System.Linq;
 using UnityEngine;
 using ILRuntimeMVCS;
 using HotFix_XXGame.models;
-using HotFix_XXGame.models.resVo;
 using HotFix_XXGame.globals;
 using HotFix_XXGame.services;
 using HotFix_XXGame.models.vo;

@@ -5,8 +5,6 @@ using HotFix_XXGame.globals;
 using HotFix_XXGame.unitls;
 using HotFix_XXGame.services;
 using HotFix_XXGame.models;
-using cfg;
-using cfg.enums;
 namespace HotFix_XXGame.views
 {
     public class TowerRoleItem : MVCSView

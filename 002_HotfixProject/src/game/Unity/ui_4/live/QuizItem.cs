@@ -1,15 +1,10 @@
 using System;
 using ILRuntimeMVCS;
-using Logic;
-using ScriptBinding;
 using UnityEngine;
-using DataStruct;
 using HotFix_XXGame.services;
 using HotFix_XXGame.models;
 using HotFix_XXGame.globals;
 using HotFix_XXGame.models.vo;
-using HotFix_XXGame.protos;
-using HotFix_XXGame.consts;
 using Google.Protobuf.Collections;
 using LitJson;
 using Newtonsoft.Json.Serialization;

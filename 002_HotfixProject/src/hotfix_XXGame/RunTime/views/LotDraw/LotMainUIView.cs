@@ -1,4 +1,3 @@
-using Cross;
 using UnityEngine;
 using HotFix_XXGame.unitls.TimerTask;
 namespace HotFix_XXGame.views.LotDraw

@@ -3,7 +3,6 @@ using HotFix_XXGame.models.vo;
 using HotFix_XXGame.services;
 using HotFix_XXGame.unitls.map;
 using ILRuntimeMVCS;
-using reqCharactor;
 using Spine;
 using Spine.Unity;
 using System;

@@ -1,12 +1,10 @@
 using ILRuntimeMVCS;
 using HotFix_XXGame.services;
-using HotFix_XXGame.mediators;
 using HotFix_XXGame.models;
 using HotFix_XXGame.globals;
 using HotFix_XXGame.models.vo;
 using HotFix_XXGame.unitls.map;
 using UnityEngine;
-using HotFix_XXGame.models.vo.BackPack;
 using System.Collections.Generic;
 using System.Linq;
 using unitls;

@@ -3,9 +3,7 @@ using ILRuntimeMVCS;
 using System.Text;
 using HotFix_XXGame.models;
 using HotFix_XXGame.services;
-using PureMVC.interfaces;
 using HotFix_XXGame.globals;
-using PureMVC.core;
 using HotFix_XXGame.models.vo;
 using Xiuxian.Zhangmen.Road;
 

@@ -2,7 +2,6 @@ using HotFix_XXGame.commands;
 using HotFix_XXGame.globals;
 using HotFix_XXGame.models;
 using HotFix_XXGame.models.vo;
-using HotFix_XXGame.net;
 using HotFix_XXGame.services;
 using HotFix_XXGame.unitls;
 using ILRuntimeMVCS;

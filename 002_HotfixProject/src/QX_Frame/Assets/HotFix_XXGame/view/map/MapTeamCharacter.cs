@@ -1,6 +1,5 @@
 using HotFix_XXGame.globals;
 using HotFix_XXGame.models.vo;
-using ILRuntime.Runtime;
 using ILRuntimeMVCS;
 using UnityEngine;
 

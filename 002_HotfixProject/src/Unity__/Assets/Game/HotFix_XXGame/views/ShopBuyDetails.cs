@@ -4,7 +4,6 @@ using HotFix_XXGame.models;
 using HotFix_XXGame.models.vo;
 using HotFix_XXGame.services;
 using ILRuntimeMVCS;
-using LuaFramework;
 using UnityEngine;
 
 namespace HotFix_XXGame.views

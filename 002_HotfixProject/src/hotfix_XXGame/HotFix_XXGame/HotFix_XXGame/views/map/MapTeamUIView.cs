@@ -5,7 +5,6 @@ using HotFix_XXGame.globals;
 using HotFix_XXGame.models;
 using HotFix_XXGame.models.vo;
 using HotFix_XXGame.services;
-using HotFix_XXGame.services.netMsg;
 using HotFix_XXGame.unitls;
 using ILRuntimeMVCS;
 using UnityEngine;

@@ -1,15 +1,15 @@
-using HotFix_ValriNia.globals;
-using HotFix_ValriNia.models;
-using HotFix_ValriNia.models.vo;
-using HotFix_ValriNia.services;
-using HotFix_ValriNia.unitls;
+using HotFix_XXGame.globals;
+using HotFix_XXGame.models;
+using HotFix_XXGame.models.vo;
+using HotFix_XXGame.services;
+using HotFix_XXGame.unitls;
 using ILRuntimeMVCS;
 using System;
 using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
 
-namespace HotFix_ValriNia.views.task
+namespace HotFix_XXGame.views.task
 {
     public class TaskMainUIView : MVCSView
     {

@@ -1,15 +1,10 @@
 using System;
 using UnityEngine;
 using ILRuntimeMVCS;
-using ILRuntimeFramework;
-using ILRuntimeCommon;
 using HotFix_XXGame.services;
-using HotFix_XXGame.common;
 using HotFix_XXGame.models.vo;
 using global::unitls;
-using cpclaw;
 using HotFix_XXGame.models;
-using HotFix_XXGame.controllers;
 using HotFix_XXGame.globals;
 using HotFix_XXGame.unitls;
 
