@@ -4,6 +4,7 @@ using HotFix_XXGame.models.vo;
 using HotFix_XXGame.unitls.map;
 using HotFix_XXGame.views;
 using ILRuntimeMVCS;
+using Map;
 using UnityEngine;
 using Xiuxian.Zhangmen.Road;
 using Object = UnityEngine.Object;

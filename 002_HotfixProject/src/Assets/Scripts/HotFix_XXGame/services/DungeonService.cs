@@ -4,6 +4,7 @@ using HotFix_XXGame.models.vo;
 using HotFix_XXGame.unitls;
 using HotFix_XXGame.unitls.map;
 using ILRuntimeMVCS;
+using Map;
 using System.Linq;
 using UnityEngine;
 

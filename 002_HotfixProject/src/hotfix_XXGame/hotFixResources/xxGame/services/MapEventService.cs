@@ -6,6 +6,7 @@ using HotFix_XXGame.unitls;
 using HotFix_XXGame.unitls.map;
 using HotFix_XXGame.views;
 using ILRuntimeMVCS;
+using Map;
 using System;
 using System.Collections.Generic;
 using System.Linq;

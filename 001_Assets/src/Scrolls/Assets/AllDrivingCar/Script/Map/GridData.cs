@@ -55,6 +55,45 @@ namespace Map
             return Land != 2 && Land != 3;
         }
 
+        /// <summary>
+        /// 地图事件的元素类型: 0战斗 1采摘 2NPC 3传送点 4剧情 5物品交互 6门派弟子 7副本宝箱 100奇遇 -1无;
+        /// 运行时刷出的元素(Type)在前，地图固定的交互点(Touch)在后
+        /// </summary>
+        public int GetElementType()
+        {
+            if (Type != -1)
+            {
+                switch (Type)
+                {
+                    case 3: return 5;   // 隐藏物体
+                    case 4: return 6;   // 门派弟子
+                    case 5: return 4;   // 剧情点
+                    case 100:
+                    case 101: return 100; // 奇遇
+                    default: return Type; // 0怪物 1资源 2NPC
+                }
+            }
+            switch (Touch)
+            {
+                case 1: return 0;   // 怪物
+                case 2: return 1;   // 资源
+                case 3: return 2;   // NPC
+                case 5:
+                case 9: return 3;   // 传送点
+                case 6:
+                case 8: return 5;   // 隐藏物体、物品交互
+                case 7: return 4;   // 剧情触发
+                case 10: return 7;  // 副本宝箱
+                default: return -1;
+            }
+        }
+
+        /// <summary>元素的 id: 运行时刷出的元素为 TypeId，固定交互点为 TouchId</summary>
+        public int GetElementID()
+        {
+            return Type != -1 ? TypeId : TouchId;
+        }
+
         public void ResetTouch()
         {
             Touch = 0;
