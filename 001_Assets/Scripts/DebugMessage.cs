@@ -36,6 +36,12 @@ public class DebugMessage : MonoBehaviour
         lines.Add("[error] " + msg);
     }
 
+    // 清空按钮：清掉已记下的日志
+    public void OnClear(GameObject btn)
+    {
+        lines.Clear();
+    }
+
     public void SetColor(Color c)
     {
         color = c;

@@ -10,7 +10,7 @@ namespace HotFix_XXGame.unitls
         /// <summary>
         /// 截取 start 起 len 个字, 超出时接上 more (如 "...")
         /// </summary>
-        public static string subString(string str, int start, int len, string more = "")
+        public static string subString(this string str, int start, int len, string more = "")
         {
             if (string.IsNullOrEmpty(str) || str.Length - start <= len)
             {
@@ -52,7 +52,7 @@ namespace HotFix_XXGame.unitls
         /// <summary>
         /// 逐字显示的文本转为可显示的 BBCode: 去掉末尾尚未写完的 [..] 标记
         /// </summary>
-        public static string ToBB(string str)
+        public static string ToBB(this string str)
         {
             if (string.IsNullOrEmpty(str))
             {

@@ -282,6 +282,7 @@ namespace HotFix_XXGame
             bindingView(GFItemDescribePop.NAME, typeof(GFItemDescribePop));
             bindingView(CompoundUI.NAME, typeof(CompoundUI));
             bindingView(SellItemUI.NAME, typeof(SellItemUI));
+            bindingView(WuPinDiZiPickUIView.NAME, typeof(WuPinDiZiPickUIView));//背包物品选择弟子装备
             //出战
             bindingView(SetOutUIView.NAME, typeof(SetOutUIView));
             bindingView(SetOutMapUIView.NAME, typeof(SetOutMapUIView));
@@ -423,7 +424,6 @@ namespace HotFix_XXGame
             bindingView(MapLoadingUIView.NAME, typeof(MapLoadingUIView)); //藏宝谷loading界面
             //藏宝谷背包
             bindingView(MapBagUIView.NAME, typeof(MapBagUIView));
-            bindingView(MapBagItem.NAME, typeof(MapBagItem));
             bindingView(PickUpProgressUIView.NAME, typeof(PickUpProgressUIView));//拾取、采集、研究、点火界面
             //属性变化UI
             bindingView(MoneyItem.NAME, typeof(MoneyItem));

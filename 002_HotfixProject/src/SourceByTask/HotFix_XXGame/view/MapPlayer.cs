@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using HotFix_XXGame.constant.map;
 using HotFix_XXGame.globals;
 using HotFix_XXGame.models;
 using HotFix_XXGame.models.vo;
@@ -615,7 +616,7 @@ namespace HotFix_XXGame.views
         /// <param name="gridData">当前格子</param>
         private void SetLandEffect(GridData gridData)
         {
-	        float speed = _lotDrawModel.GetLotDrawDataDefaultOne(4, 50000);
+	        float speed = _lotDrawModel.GetLotDrawDataDefaultOne(4, new int[] { 50000 });
 	        if (_mapModel.IsFlyModel)
 	        {
 		        MoveSpeed = speed * 85 * 2f;

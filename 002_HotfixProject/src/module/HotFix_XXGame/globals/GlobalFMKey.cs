@@ -5,6 +5,7 @@ namespace HotFix_XXGame.globals
      * */
 	public enum GlobalFMKey
 	{
+		NONE=0,
 		XX=1,
 		HF,
 		JS,

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using HotFix_XXGame.models;
 using HotFix_XXGame.models.vo;
 using HotFix_XXGame.globals;
+using HotFix_XXGame.services;
 using HotFix_XXGame.unitls;
 using HotFix_XXGame.views.ActivityUI;
 using ILRuntimeMVCS;
@@ -22,7 +23,9 @@ namespace HotFix_XXGame.views.setout
         SetOutModel setOutModel;
         public BackpackDetaicLComeType iData;   //传入的物品信息
         GameModel gameModel;
-        private int _owner;
+        NewItemModel newItemModel;
+        NewRoleService newRoleService;
+        private string _owner;
 
         public override void addComponent(GameObject view)
         {
@@ -33,9 +36,11 @@ namespace HotFix_XXGame.views.setout
         {
             setOutModel = getModel(SetOutModel.NAME) as SetOutModel;
             gameModel = getModel(GameModel.NAME) as GameModel;
+            newItemModel = getModel(NewItemModel.NAME) as NewItemModel;
+            newRoleService = getService(NewRoleService.NAME) as NewRoleService;
             roleVOs = setOutModel.GetRoleVOs();
             iData = data as BackpackDetaicLComeType;
-            _owner = iData.itemVO.owner;
+            _owner = iData.itemVO.Owner;
             updateUI();
             sxChang();
         }
@@ -74,7 +79,7 @@ namespace HotFix_XXGame.views.setout
             {
                 return;
             }
-            if (!gameModel.judgeRoleCanDoOthers(roleVO))
+            if (!newRoleService.judgeRoleCanDoOthers(roleVO))
             {
                 dispatchEvent(GlobalEvent.SHOW_TOAST_MSG, "弟子状态无法穿戴装备");
                 return;
@@ -82,16 +87,16 @@ namespace HotFix_XXGame.views.setout
             switch (iData.type)
             {
                 case 2:
-                    foreach (KeyValuePair<int, ItemVO> pair in gameModel.itemVODic)
+                    foreach (KeyValuePair<string, ItemVO> pair in newItemModel.AllItemVos)
                     {
-                        if (pair.Value != null && roleVO != null && pair.Value.owner == roleVO.dbId && gameModel.getEquipType(pair.Value) == gameModel.getEquipType(iData.itemVO))
+                        if (pair.Value != null && roleVO != null && pair.Value.Owner == roleVO.DBId && newRoleService.ItemTypeToEquipType(pair.Value) == newRoleService.ItemTypeToEquipType(iData.itemVO))
                         {
-                            pair.Value.owner = _owner;
+                            pair.Value.Owner = _owner;
                             dispatchEvent(GlobalEvent.BACKPACK_ADD_ITEM, pair.Value);
                             break;
                         }
                     }
-                    iData.itemVO.owner = roleVO.dbId;
+                    iData.itemVO.Owner = roleVO.DBId;
                     break;
                 default:
                     return;
@@ -132,9 +137,9 @@ namespace HotFix_XXGame.views.setout
             string s = "";
             string s1 = "";
             string s2 = "";
-            foreach ( KeyValuePair<int,ItemVO> pair in gameModel.itemVODic )
+            foreach ( KeyValuePair<string,ItemVO> pair in newItemModel.AllItemVos )
             {
-                if ( pair.Value != null && roleVO != null &&  pair.Value.owner == roleVO.dbId && gameModel.getEquipType(pair.Value)  == gameModel.getEquipType(iData.itemVO))
+                if ( pair.Value != null && roleVO != null &&  pair.Value.Owner == roleVO.DBId && newRoleService.ItemTypeToEquipType(pair.Value)  == newRoleService.ItemTypeToEquipType(iData.itemVO))
                 {
                     foreach ( KeyValuePair<object,object> pair1 in pair.Value.fightData.getAttrDic() )
                     {

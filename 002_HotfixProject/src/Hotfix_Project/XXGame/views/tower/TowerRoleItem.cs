@@ -91,7 +91,7 @@ namespace HotFix_XXGame.views
                 dispatchEvent(GlobalEvent.SHOW_TOAST_MSG, "门票数量不足");
                 return;
             }
-            _newItemService.ReduceItemByItemId(800029);
+            _newItemService.ReduceItemByItemId(800029, 1);
             dispatchEvent(GlobalEvent.SHOW_TOAST_MSG, _newItemService.GetNameByItemId(800029) + " -1");
             _towerClimbingModel.CurTowerVo = _vo;
             dispatchEvent(GlobalEvent.CREAT_GAME_OBJ, new CreatObjVO("ui_4/tower/TowerFloorDetail", uiCanvas.transform, HotFix_XXGame.views.Tower.TowerFloorDetail.NAME, _vo));

@@ -1,5 +1,6 @@
 using System;
 using ILRuntimeMVCS;
+using CoolFramework;
 using UnityEngine;
 using HotFix_XXGame.services;
 using HotFix_XXGame.models;

@@ -1,3 +1,4 @@
+using HotFix_XXGame.globals;
 using HotFix_XXGame.models;
 using HotFix_XXGame.models.vo;
 using HotFix_XXGame.services;
@@ -7,6 +8,7 @@ using Spine;
 using Spine.Unity;
 using System;
 using UnityEngine;
+using Map;
 using unitls;
 
 namespace HotFix_XXGame.views

@@ -119,7 +119,7 @@ namespace HotFix_XXGame.views
             {
                 _baseItemDatas[_index].backpackItemType = BackpackItemType.JieZiDai; ;
                 _baseItemDatas[_index].inParentTag = _index;
-                dispatchEvent(GlobalEvent.CREAT_GAME_OBJ, new CreatObjVO("ui_4/jiezidai/MapBagItem", grid.transform, MapBagItem.NAME, _baseItemDatas[_index++]));
+                dispatchEvent(GlobalEvent.CREAT_GAME_OBJ, new CreatObjVO("ui_4/jiezidai/MapBagItem", grid.transform, BackpackItem.NAME, _baseItemDatas[_index++]));
                 grid.GetComponent<UIGrid>().Reposition();
                 return;
             }

@@ -404,7 +404,7 @@ namespace HotFix_XXGame.views.task
             {
                 item.TaskState = -1;
                 item.IsMark = false;
-                _taskService.sendTaskMsg(item.Task.Key, item.TaskState);
+                _taskService.sendTaskMsg(item.Task.Key, item.TaskState, "");
             }
             ((MapItemModel)getModel(MapItemModel.NAME)).ClearData();
             Debug.Log("清除所有任务成功!");
