@@ -1,28 +1,6 @@
 namespace HotFix_XXGame
 {
     /// <summary>
-    /// 弟子的工作状态 (RoleVO.workType)
-    /// </summary>
-    public enum RoleWorkType
-    {
-        CAIKUANG = 1,   //庚金谷采矿
-        CAIYAO = 2,     //药园采药
-        DANYAO = 3,     //炼丹
-        Alchemy = 3,
-        QIJU = 4,       //炼器
-        Casting = 4,
-        MEIHUI = 5,     //闭关
-        GONGBO = 100,   //卧底
-        LILIAN = 200,   //历练
-        YUNYOU = 300,   //云游
-        KONGXIU = 400,  //扣押
-        ZMDZ = 500,     //在他派(归入大殿/叛变)
-        DKY = 600,      //委派
-        MJGTZ = 700,
-        FYBZ = 800,
-    }
-
-    /// <summary>
     /// 武器种类 (ItemVO.kind)
     /// </summary>
     public enum WeaponSubType

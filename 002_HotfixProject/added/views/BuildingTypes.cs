@@ -64,6 +64,16 @@ namespace HotFix_XXGame
         KONGXIU = 400,
         /// <summary>委派历练</summary>
         LILIAN = 600,
+        /// <summary>炼丹 (同 DANYAO)</summary>
+        Alchemy = 3,
+        /// <summary>炼器 (同 QIJU)</summary>
+        Casting = 4,
+        /// <summary>大佬考验</summary>
+        DKY = 200,
+        /// <summary>归入他派大殿</summary>
+        ZMDZ = 500,
+        MJGTZ = 700,
+        FYBZ = 800,
     }
 
     /// <summary>
