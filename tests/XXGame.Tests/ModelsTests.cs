@@ -1,0 +1,120 @@
+using System;
+using System.Net;
+using System.Net.Sockets;
+using HotFix_XXGame.models;
+using HotFix_XXGame.models.vo;
+using HotFix_XXGame.services;
+using ILRuntimeMVCS;
+using UnityEngine;
+using Xiuxian.Zhangmen.Road;
+using XXGame.Server;
+using Xunit;
+
+namespace XXGame.Tests
+{
+    /// <summary>
+    /// The game as the scene starts it (Main loads the hotfix and binds MainContext), its server on loopback;
+    /// its start loads the config tables shipped under Resources/config.
+    /// </summary>
+    public class ModelsGame : IDisposable
+    {
+        public readonly GameServer Server = new GameServer();
+
+        public ModelsGame()
+        {
+            TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
+            probe.Start();
+            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
+            probe.Stop();
+            Server.Start(port);
+            Environment.SetEnvironmentVariable(Main.SERVER_SETTING, "ws://127.0.0.1:" + port);
+
+            // a scene started before keeps its bindings until this Main binds its own
+            MVCSBaseData.modelDic.TryGetValue(ConfigModel.NAME, out object before);
+            new PlayerHost().Start("Main");
+            Assert.True(PlayerLoop.RunUntil(() => MVCSBaseData.modelDic.TryGetValue(ConfigModel.NAME, out object now) && now != before
+                && ((ConfigModel)now).ItemVODic.Count > 0 && ((ConfigModel)now).surnameArr != null, 600));
+        }
+
+        public T Model<T>(string name)
+        {
+            return (T)MVCSBaseData.modelDic[name];
+        }
+
+        public void Dispose()
+        {
+            Server.Stop();
+        }
+    }
+
+    public class ModelsTests : IClassFixture<ModelsGame>
+    {
+        private readonly ModelsGame _game;
+        private readonly ConfigModel _config;
+
+        public ModelsTests(ModelsGame game)
+        {
+            _game = game;
+            _config = game.Model<ConfigModel>(ConfigModel.NAME);
+        }
+
+        [Fact]
+        public void StartFillsTheModelsFromTheShippedTables()
+        {
+            XMLDataModel xml = _game.Model<XMLDataModel>(XMLDataModel.NAME);
+            // the table as ConfigService reads it, and where the load puts it
+            Assert.StartsWith("surname#", ConfigService.GetStringByString(xml.xmlDataDic["surname"]));
+            Assert.Contains("赵", _config.surnameArr);
+            // rows of the tables ConfigModel reads, by their keys
+            Assert.Equal("木材", _config.ItemVODic[101001].name);
+            Assert.Equal("icon_101001", _config.ItemVODic[101001].pic);
+            Assert.Equal(36, _config.RoleVoDic[2].minBaseRoleDataVO.tipo); // _tipo 40 at the low end of base_random (90%)
+            Assert.Contains(1001, _config.gtVOClassifiedDict[4][1]);
+            Assert.Equal(50, _config.gjgMaxLv);
+            // the tables written in code, in the same pass, and what OnInitData builds from them
+            Assert.Equal(new[] { 1000 }, _config.GJGLvupVODic[2].proNumArr);
+            Assert.Same(_config.GJGWhLvupVODic[2], _config.GJGWhLvupVODicDic[1][2]);
+        }
+
+        [Fact]
+        public void GjgLevelUpNeedsTheNextLevelsRowAndPricesWhatIsShort()
+        {
+            GJGModel gjg = _game.Model<GJGModel>(GJGModel.NAME);
+            gjg.initFirstData(new BuildingProductInfo { Lv = 1 });
+            gjg.proDic()[1].num = 500; // wood
+
+            LvupNeedVO need = gjg.needBuildLvup();
+            Assert.Equal(new[] { 1000 }, need.proNumArr);
+            Assert.Equal(new[] { 500 }, need.hasProNumArr);
+            Assert.Equal(2, need.rmb);
+            Assert.Equal(1, need.bq_rmb); // half of the wood is short: half of the price
+
+            gjg.lv = 2;
+            need = gjg.needBuildLvup();
+            Assert.Equal(new[] { 3000 }, need.proNumArr);
+            Assert.Equal(4, need.bq_rmb); // (1 - 500 / 3000) * 5
+
+            gjg.lv = _config.gjgMaxLv;
+            Assert.Null(gjg.needBuildLvup());
+        }
+
+        [Fact]
+        public void GjgLinesProduceByTheirPowerUpToTheirStore()
+        {
+            GJGModel gjg = _game.Model<GJGModel>(GJGModel.NAME);
+            gjg.initFirstData(new BuildingProductInfo { Lv = 1 });
+            gjg.proPowDic[1] = 2;
+            gjg.proPowDic[2] = 0;
+            gjg.proDic()[1].num = 0;
+            gjg.proDic()[2].num = 0;
+
+            gjg.timeUpGetPro();
+            Assert.Equal((int)Math.Round(2 * _config.gigChanchuNum[0] * gjg.add), gjg.proDic()[1].num);
+            Assert.Equal(0, gjg.proDic()[2].num); // no power, nothing made
+
+            gjg.proDic()[1].num = gjg.proFullDic[1];
+            gjg.timeUpGetPro();
+            Assert.Equal(gjg.proFullDic[1], gjg.proDic()[1].num); // a full store takes no more
+        }
+    }
+}
