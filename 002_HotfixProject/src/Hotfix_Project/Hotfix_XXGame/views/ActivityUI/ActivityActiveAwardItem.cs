@@ -5,8 +5,6 @@ using HotFix_XXGame.services;
 using ILRuntimeMVCS;
 using UnityEngine;
 using Xiuxian;
-using Xiuxian.Protocol.Msg;
-using Xiuxian.Protocol.Proto;
 using Xiuxian.Zhangmen.Road;
 
 namespace HotFix_XXGame.views.ActivityUI

@@ -5,7 +5,6 @@ using HotFix_XXGame.services;
 using HotFix_XXGame.unitls;
 using ILRuntimeMVCS;
 using UnityEngine;
-using Xiuxian.Protocol.Proto;
 
 namespace HotFix_XXGame.views.ActivityUI
 {

@@ -8,7 +8,6 @@ using HotFix_XXGame.services;
 using HotFix_XXGame.models;
 using HotFix_XXGame.globals;
 using HotFix_XXGame.models.vo;
-using HotFix_XXGame.protos;
 using HotFix_XXGame.consts;
 using Google.Protobuf.Collections;
 using LitJson;

@@ -1,11 +1,8 @@
 using Cross;
-using Hotfix_RPC.Packet;
 using ILRuntimeMVCS;
 using HotFix_XXGame.services;
-using HotFix_XXGame.protos;
 using HotFix_XXGame.unitls;
 using Xiuxian.Zhangmen.Road;
-using Msgs = HotFix_XXGame.protos.Msgs;
 using Debug = HotFix_XXGame.unitls.Debug;
 using Log = HotFix_XXGame.unitls.Log;
 using Time = HotFix_XXGame.unitls.Time;

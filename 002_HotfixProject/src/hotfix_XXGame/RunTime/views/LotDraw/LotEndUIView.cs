@@ -1,8 +1,6 @@
 using Cross;
 using System.Collections;
 using System.Collections.Generic;
-using Xiuxian.Protocol.Msg;
-using Hotfix_RPC.Packet;
 using UnityEngine;
 using HotFix_XXGame.unitls.TimerTask;
 using HotFix_XXGame.globals;
