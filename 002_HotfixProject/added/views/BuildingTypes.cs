@@ -1,5 +1,3 @@
-using System;
-using UnityEngine;
 
 // 建筑与通用界面用到的类型与常量。数值取自调用处（物品类型、工作类型、死亡状态等在各处写成的数字）。
 namespace HotFix_XXGame
@@ -40,30 +38,6 @@ namespace HotFix_XXGame
         TemporaryGt = 1001,
         Gf = 1100,
         TemporaryGf = 1102,
-    }
-
-    /// <summary>
-    /// 弟子工作类型（RoleVO.workType）
-    /// </summary>
-    public enum RoleWorkType
-    {
-        /// <summary>庚金谷采矿</summary>
-        CAIKUANG = 1,
-        /// <summary>药园采药</summary>
-        CAIYAO = 2,
-        /// <summary>炼丹</summary>
-        DANYAO = 3,
-        /// <summary>炼器</summary>
-        QIJU = 4,
-        /// <summary>卧底</summary>
-        GONGBO = 100,
-        MEIHUI = 200,
-        /// <summary>云游</summary>
-        YUNYOU = 300,
-        /// <summary>扣押</summary>
-        KONGXIU = 400,
-        /// <summary>委派历练</summary>
-        LILIAN = 600,
     }
 
     /// <summary>
@@ -207,14 +181,6 @@ namespace HotFix_XXGame
         guidestory_main_chapter_1_stop_order = 100023,
         guidestory_main_sign_in = 100029,
     }
-
-    /// <summary>
-    /// 回调：界面生成后调用 action
-    /// </summary>
-    public class BackFunHandler
-    {
-        public Action<GameObject> action;
-    }
 }
 
 namespace HotFix_XXGame.views
@@ -274,5 +240,32 @@ namespace HotFix_XXGame.services
     public static partial class XSYDbuilding
     {
         public const int XSYD_THIRTY_SIX = 36;
+    }
+}
+
+namespace HotFix_XXGame.models.enums
+{
+    /// <summary>
+    /// 战斗飘字类型（RoleTop.type，与 PiaoziUIView 的分支一致）
+    /// </summary>
+    public enum FightHurtType
+    {
+        /// <summary>受到伤害</summary>
+        SH_HP = 0,
+        /// <summary>受到其他效果（减益）</summary>
+        GZ_DEBUF = 1,
+        /// <summary>治疗</summary>
+        HF_HP = 2,
+        /// <summary>闪避</summary>
+        WZ_SHANBI = 5,
+    }
+
+    /// <summary>
+    /// 攻击事件类型（gjType）
+    /// </summary>
+    public enum FIGHT_EVENTTYPE
+    {
+        /// <summary>普通攻击</summary>
+        NORMAL = 0,
     }
 }

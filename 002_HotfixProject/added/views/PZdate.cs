@@ -8,5 +8,6 @@ namespace HotFix_XXGame
         public int id;
         public string showname;
         public string textcent;
+        public int lvtype;
     }
 }

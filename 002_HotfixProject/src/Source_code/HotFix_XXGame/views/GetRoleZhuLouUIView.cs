@@ -276,7 +276,7 @@ namespace HotFix_XXGame.views
             if (vo != null)
             {
                 int[] proid = configModel.DaDianLvupVODic[getRoleModel.lv + 1].proIdArr;
-                long[] pronum = vo.proNumArr;
+                int[] pronum = vo.proNumArr;
                 for (int i = 0; i < proid.Length; i++)
                 {
                     if (pronum[i] > vo.hasProNumArr[i])

@@ -171,7 +171,7 @@ namespace HotFix_XXGame.views
 
             obj.MAXFumoCount = maxFumoCount;
 
-            base.dispatchEvent(GlobalEvent.CREAT_GAME_OBJ, new CreatObjVO("ui_4/cast/FuMoInfoUI", this.uiCanvas.transform, FuMoInfoUI.NAME, obj, isTransparency: false, fadeTo: 1));
+            base.dispatchEvent(GlobalEvent.CREAT_GAME_OBJ, new CreatObjVO("ui_4/cast/FuMoInfoUI", this.uiCanvas.transform, FuMoInfoUI.NAME, obj, isPool: false, skeletonA: 1));
         }
 
         protected override void gameUpdate()

@@ -75,8 +75,8 @@ namespace HotFix_XXGame.views {
 				objDic["obj_name"].GetComponent<UILabel>().text = "";
 				objDic["obj_name1"].GetComponent<UILabel>().text = "";
 			} else {
-				if (_configModel.NpcVoArr.ContainsKey(npcId)) {
-					NPC tmpNPC = _configModel.NpcVoArr[npcId];
+				if (_configModel.NPCDic.ContainsKey(npcId)) {
+					NPC tmpNPC = _configModel.NPCDic[npcId];
 					objDic["obj_name"].GetComponent<UILabel>().text = tmpNPC.name1;
 					objDic["obj_name1"].GetComponent<UILabel>().text = tmpNPC.name2;
 					objDic["obj_nameBg"].SetActive(true);

@@ -8,7 +8,7 @@ namespace HotFix_XXGame.services {
 
         public XSYDDataVO() { }
 
-        public XSYDDataVO(int id,Transform transform) {
+        public XSYDDataVO(int id,Transform transform = null) {
             this.id = id;
             this.transform = transform;
         }

@@ -4,6 +4,7 @@ using HotFix_XXGame.models.vo;
 using HotFix_XXGame.services;
 using ILRuntimeMVCS;
 using UnityEngine;
+using Spine.Unity;
 using Xiuxian.Zhangmen.Road;
 using HotFix_XXGame.globals;
 

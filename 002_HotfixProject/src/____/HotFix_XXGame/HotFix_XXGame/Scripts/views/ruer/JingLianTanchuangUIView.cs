@@ -307,11 +307,11 @@ namespace HotFix_XXGame.views
             JingLianNeedVO jingLianNeedVO;
             if (comeType.type == 2)
             {
-                jingLianNeedVO = yaoyuanModel.needJingLian(jinglian.Key);
+                jingLianNeedVO = yaoyuanModel.needJingLian(jinglian.Key, 0);
             }
             else
             {
-                jingLianNeedVO = gjgModel.needJingLian(jinglian.Key);
+                jingLianNeedVO = gjgModel.needJingLian(jinglian.Key, 0);
             }
             for (int i = 0; i < jingLianNeedVO.id.Length; i++)
             {

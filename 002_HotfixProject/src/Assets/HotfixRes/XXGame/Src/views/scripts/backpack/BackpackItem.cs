@@ -144,14 +144,14 @@ namespace HotFix_XXGame.views {
                     equipDetail.itemVO = this.ItemVo;
                     equipDetail.backpackItemType = this._backpackItemType;
                     this.dispatchEvent(GlobalEvent.PLAY_UIAUDIO, GlobaRes.AUDIOPOPOPEN);
-                    this.dispatchEvent(GlobalEvent.CREAT_GAME_OBJ, new CreatObjVO(path: "ui_4/backpack/ZhuangBeiDetailUI", parent: this.uiCanvas.transform, viewName: EquipDetailUI.NAME, data: equipDetail));
+                    this.dispatchEvent(GlobalEvent.CREAT_GAME_OBJ, new CreatObjVO(url: "ui_4/backpack/ZhuangBeiDetailUI", parent: this.uiCanvas.transform, viewClassName: EquipDetailUI.NAME, data: equipDetail));
                     break;
                 case 3://丹药弹窗
                     BackpackDetailComeType danyaoDetail = new BackpackDetailComeType();
                     danyaoDetail.itemVO = this.ItemVo;
                     danyaoDetail.backpackItemType = this._backpackItemType;
                     this.dispatchEvent(GlobalEvent.PLAY_UIAUDIO, GlobaRes.AUDIOPOPOPEN);
-                    this.dispatchEvent(GlobalEvent.CREAT_GAME_OBJ, new CreatObjVO(path: "ui_4/backpack/DanYaoDetailUI", parent: this.uiCanvas.transform, viewName: DanYaoDetailUI.NAME, data: danyaoDetail));
+                    this.dispatchEvent(GlobalEvent.CREAT_GAME_OBJ, new CreatObjVO(url: "ui_4/backpack/DanYaoDetailUI", parent: this.uiCanvas.transform, viewClassName: DanYaoDetailUI.NAME, data: danyaoDetail));
 
                     break;
                 default:
@@ -164,7 +164,7 @@ namespace HotFix_XXGame.views {
                         data0.gt = this._configModel.gtDic[this.ItemVo.gtId];
                         data0.comeType = this._backpackItemType;
                         this.dispatchEvent(GlobalEvent.PLAY_UIAUDIO, GlobaRes.AUDIOPOPOPEN);
-                        this.dispatchEvent(GlobalEvent.CREAT_GAME_OBJ, new CreatObjVO(path: "ui_4/dadian/gtgfShu/GongTiShuDetailUI", parent: this.uiCanvas.transform, viewName: GongTiShuDetailUI.NAME, data: data0));
+                        this.dispatchEvent(GlobalEvent.CREAT_GAME_OBJ, new CreatObjVO(url: "ui_4/dadian/gtgfShu/GongTiShuDetailUI", parent: this.uiCanvas.transform, viewClassName: GongTiShuDetailUI.NAME, data: data0));
                       
                     }else if(this.ItemVo.type == 1100) {
                         FajueShuDetailData data1 = new FajueShuDetailData();
@@ -175,14 +175,14 @@ namespace HotFix_XXGame.views {
                         data1.skill = this._configModel.skillDic[this.ItemVo.gfId];
                         data1.comeType = this._backpackItemType;
                         this.dispatchEvent(GlobalEvent.PLAY_UIAUDIO, GlobaRes.AUDIOPOPOPEN);
-                        this.dispatchEvent(GlobalEvent.CREAT_GAME_OBJ, new CreatObjVO(path: "ui_4/dadian/gtgfShu/FajueShuDetailUI", parent: this.uiCanvas.transform, viewName: FajueShuDetailUI.NAME, data: data1));
+                        this.dispatchEvent(GlobalEvent.CREAT_GAME_OBJ, new CreatObjVO(url: "ui_4/dadian/gtgfShu/FajueShuDetailUI", parent: this.uiCanvas.transform, viewClassName: FajueShuDetailUI.NAME, data: data1));
                        
                     } else if( this.ItemVo.type == 1200) {
                         BackpackDetailComeType data2 = new BackpackDetailComeType();
                         data2.itemVO = this.ItemVo;
                         data2.backpackItemType = this._backpackItemType;
                         this.dispatchEvent(GlobalEvent.PLAY_UIAUDIO, GlobaRes.AUDIOPOPOPEN);
-                        this.dispatchEvent(GlobalEvent.CREAT_GAME_OBJ, new CreatObjVO(path: "ui_4/dadian/gtgf/newgf/DDfajueCZlUI", parent: this.uiCanvas.transform, viewName: GFItemDescribePop.NAME, data: data2));
+                        this.dispatchEvent(GlobalEvent.CREAT_GAME_OBJ, new CreatObjVO(url: "ui_4/dadian/gtgf/newgf/DDfajueCZlUI", parent: this.uiCanvas.transform, viewClassName: GFItemDescribePop.NAME, data: data2));
                     
                     }
                     else {
@@ -190,7 +190,7 @@ namespace HotFix_XXGame.views {
                         equipDetail1.itemVO = this.ItemVo;
                         equipDetail1.backpackItemType = this._backpackItemType;
                         this.dispatchEvent(GlobalEvent.PLAY_UIAUDIO, GlobaRes.AUDIOPOPOPEN);
-                        this.dispatchEvent(GlobalEvent.CREAT_GAME_OBJ, new CreatObjVO(path: "ui_4/backpack/ItemDescribePop", parent: this.uiCanvas.transform, viewName: ItemDescribePop.NAME, data: equipDetail1));
+                        this.dispatchEvent(GlobalEvent.CREAT_GAME_OBJ, new CreatObjVO(url: "ui_4/backpack/ItemDescribePop", parent: this.uiCanvas.transform, viewClassName: ItemDescribePop.NAME, data: equipDetail1));
                     }
                     
                     break;
