@@ -1,7 +1,7 @@
 namespace HotFix_XXGame
 {
     /// <summary>
-    /// 浮点转整数（舍去小数）：curHP.ToInt32() 这样调用（藏宝谷队伍的血量、经验显示）
+    /// 浮点转整数（舍去小数）：exp.ToInt32() 这样调用（战斗结算的经验显示）
     /// </summary>
     public static class FloatExtensions
     {

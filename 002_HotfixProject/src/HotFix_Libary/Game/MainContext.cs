@@ -282,7 +282,6 @@ namespace HotFix_XXGame
             bindingView(GFItemDescribePop.NAME, typeof(GFItemDescribePop));
             bindingView(CompoundUI.NAME, typeof(CompoundUI));
             bindingView(SellItemUI.NAME, typeof(SellItemUI));
-            bindingView(WuPinDiZiPickUIView.NAME, typeof(WuPinDiZiPickUIView));//背包物品选择弟子装备
             //出战
             bindingView(SetOutUIView.NAME, typeof(SetOutUIView));
             bindingView(SetOutMapUIView.NAME, typeof(SetOutMapUIView));

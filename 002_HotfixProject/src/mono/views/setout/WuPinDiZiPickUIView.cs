@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using HotFix_XXGame.models;
 using HotFix_XXGame.models.vo;
 using HotFix_XXGame.globals;
-using HotFix_XXGame.services;
 using HotFix_XXGame.unitls;
 using HotFix_XXGame.views.ActivityUI;
 using ILRuntimeMVCS;
@@ -23,9 +22,7 @@ namespace HotFix_XXGame.views.setout
         SetOutModel setOutModel;
         public BackpackDetaicLComeType iData;   //传入的物品信息
         GameModel gameModel;
-        NewItemModel newItemModel;
-        NewRoleService newRoleService;
-        private string _owner;
+        private int _owner;
 
         public override void addComponent(GameObject view)
         {
@@ -36,11 +33,9 @@ namespace HotFix_XXGame.views.setout
         {
             setOutModel = getModel(SetOutModel.NAME) as SetOutModel;
             gameModel = getModel(GameModel.NAME) as GameModel;
-            newItemModel = getModel(NewItemModel.NAME) as NewItemModel;
-            newRoleService = getService(NewRoleService.NAME) as NewRoleService;
             roleVOs = setOutModel.GetRoleVOs();
             iData = data as BackpackDetaicLComeType;
-            _owner = iData.itemVO.Owner;
+            _owner = iData.itemVO.owner;
             updateUI();
             sxChang();
         }
@@ -79,7 +74,7 @@ namespace HotFix_XXGame.views.setout
             {
                 return;
             }
-            if (!newRoleService.judgeRoleCanDoOthers(roleVO))
+            if (!gameModel.judgeRoleCanDoOthers(roleVO))
             {
                 dispatchEvent(GlobalEvent.SHOW_TOAST_MSG, "弟子状态无法穿戴装备");
                 return;
@@ -87,16 +82,16 @@ namespace HotFix_XXGame.views.setout
             switch (iData.type)
             {
                 case 2:
-                    foreach (KeyValuePair<string, ItemVO> pair in newItemModel.AllItemVos)
+                    foreach (KeyValuePair<int, ItemVO> pair in gameModel.itemVODic)
                     {
-                        if (pair.Value != null && roleVO != null && pair.Value.Owner == roleVO.DBId && newRoleService.ItemTypeToEquipType(pair.Value) == newRoleService.ItemTypeToEquipType(iData.itemVO))
+                        if (pair.Value != null && roleVO != null && pair.Value.owner == roleVO.dbId && gameModel.getEquipType(pair.Value) == gameModel.getEquipType(iData.itemVO))
                         {
-                            pair.Value.Owner = _owner;
+                            pair.Value.owner = _owner;
                             dispatchEvent(GlobalEvent.BACKPACK_ADD_ITEM, pair.Value);
                             break;
                         }
                     }
-                    iData.itemVO.Owner = roleVO.DBId;
+                    iData.itemVO.owner = roleVO.dbId;
                     break;
                 default:
                     return;
@@ -137,9 +132,9 @@ namespace HotFix_XXGame.views.setout
             string s = "";
             string s1 = "";
             string s2 = "";
-            foreach ( KeyValuePair<string,ItemVO> pair in newItemModel.AllItemVos )
+            foreach ( KeyValuePair<int,ItemVO> pair in gameModel.itemVODic )
             {
-                if ( pair.Value != null && roleVO != null &&  pair.Value.Owner == roleVO.DBId && newRoleService.ItemTypeToEquipType(pair.Value)  == newRoleService.ItemTypeToEquipType(iData.itemVO))
+                if ( pair.Value != null && roleVO != null &&  pair.Value.owner == roleVO.dbId && gameModel.getEquipType(pair.Value)  == gameModel.getEquipType(iData.itemVO))
                 {
                     foreach ( KeyValuePair<object,object> pair1 in pair.Value.fightData.getAttrDic() )
                     {

@@ -1,7 +1,7 @@
-namespace HotFix_XXGame.models.vo
+namespace HotFix_XXGame
 {
     /// <summary>
-    /// 附件物品（邮件附件、FJItemUIView 显示的一格）：物品 id 和数量
+    /// 附件物品（邮件附件 FJItemUIView 的数据）
     /// </summary>
     public class FJItemBaseDataVO
     {
