@@ -1,10 +1,9 @@
-using strSpace;
 using UnityEngine;
 using System.Collections.Generic;
-using proto;
 
 using HotFix_XXGame.globals;
 using HotFix_XXGame.unitls.map;
+using Map;
 using HotFix_XXGame.models.vo;
 
 using ILRuntimeMVCS;

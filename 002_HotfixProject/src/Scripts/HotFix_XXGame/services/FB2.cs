@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using HotFix_XXGame.globals;
 using HotFix_XXGame.models;
 using HotFix_XXGame.models.vo;
-using HotFix_XXGame.utils;
 using HotFix_XXGame.views;
 using ILRuntimeMVCS;
 
@@ -72,7 +71,7 @@ namespace HotFix_XXGame.services
             if (seed == 0)//NPC
             {
                 List<RoleVO> zydRole = new List<RoleVO>();
-                foreach (RoleVO r in (modelDic[NewRoleModel.NAME] as NewRoleModel).DDRoles.Values)
+                foreach (RoleVO r in (MVCSBaseData.modelDic[NewRoleModel.NAME] as NewRoleModel).DDRoles.Values)
                 {
                     if (r.isFight == false && r.isDeath == -1)
                     {
@@ -95,7 +94,7 @@ namespace HotFix_XXGame.services
             {
                 int[] roleIDs = new int[3] { 1009, 1010, 1011 };
                 int roleIDSeed = UnityEngine.Random.Range(0, roleIDs.Length);
-                NewRoleService service = serviceDic[NewRoleService.NAME] as NewRoleService;
+                NewRoleService service = MVCSBaseData.serviceDic[NewRoleService.NAME] as NewRoleService;
                 fightingRunService.maxLvRoleVO = service.CreatNewRoleVo(roleIDs[roleIDSeed], roleIDs[roleIDSeed], -1);
 
                 if (fightingRunService.maxLvRoleVO != null)

@@ -4,13 +4,10 @@ using System.Linq;
 using HotFix_XXGame.globals;
 using HotFix_XXGame.models;
 using HotFix_XXGame.views;
-using ILRuntime.Runtime;
 using ILRuntimeMVCS;
-using Spine.Unity.Modules;
 using UnityEngine;
 #region
 using CoolFramework;
-using HotFix_XXGame.events;
 using HotFix_XXGame.unitls;
 
 #endregion

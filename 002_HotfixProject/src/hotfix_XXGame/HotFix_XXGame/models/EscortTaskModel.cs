@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using HotFix_XXGame.configs.xml;
 using HotFix_XXGame.models.vo;
 using HotFix_XXGame.services;
 using HotFix_XXGame.unitls;
@@ -51,7 +50,7 @@ namespace HotFix_XXGame.models
         {
             foreach (Lv lv in Enum.GetValues(typeof(Lv)))
             {
-                if(lv==Lv.Empty) continue;
+                if(lv==Lv.Default) continue;
                 CompleteCount.Add(lv,0);
             }
             ((EscortTaskService)MVCSBaseData.serviceDic["EscortTaskService"]).RefreshEscortTask();
@@ -78,7 +77,7 @@ namespace HotFix_XXGame.models
             _gameModel = (GameModel) getModel(GameModel.NAME);
             foreach (Lv lv in Enum.GetValues(typeof(Lv)))
             {
-                if(lv==Lv.Empty) continue;
+                if(lv==Lv.Default) continue;
                 EscortTaskVoDicByLv.Add(lv,new List<EscortTaskVo>());
             }
             EscortTaskUtils.Add(Lv.Fan,new EscortTaskUtil(Lv.Tian,5,10));
@@ -104,7 +103,7 @@ namespace HotFix_XXGame.models
             JsonData jd2 = jd["Counter"];
             foreach (Lv lv in Enum.GetValues(typeof(Lv)))
             {
-                if(lv==Lv.Empty) continue;
+                if(lv==Lv.Default) continue;
                 CompleteCount.Add(lv,MyString.GetValueInt(jd2,lv.ToString()));
             }
             CurrentBattleCount = MyString.GetValueInt(jd, "CurrentBattleCount");

@@ -1,12 +1,9 @@
-using Game.Commons.UrlLoader;
 using Google.Protobuf;
-using HotFix_XXGame.controllers;
 using HotFix_XXGame.globals;
 using HotFix_XXGame.models;
 using HotFix_XXGame.models.vo;
 using HotFix_XXGame.unitls;
 using HotFix_XXGame.views;
-using ILRuntime.Runtime;
 using ILRuntimeMVCS;
 using LitJson;
 using System.Collections.Generic;

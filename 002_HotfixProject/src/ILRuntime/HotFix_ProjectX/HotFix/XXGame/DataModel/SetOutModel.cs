@@ -4,9 +4,7 @@ using System.Linq;
 using ILRuntimeMVCS;
 using HotFix_XXGame.models.vo;
 using HotFix_XXGame.services;
-using ILRuntimeAppPro;
 using LitJson;
-using ILRuntimeMsgPro;
 using UnityEngine;
 using Xiuxian.Zhangmen.Road;
 
@@ -21,9 +19,9 @@ namespace HotFix_XXGame.models
         private NewRoleModel _newRoleModel;
 
         private NewItemService NewItemService =>
-            serviceDic[NewItemService.NAME] as NewItemService;
+            MVCSBaseData.serviceDic[NewItemService.NAME] as NewItemService;
 
-        private NewRoleService _newRoleService => serviceDic[NewRoleService.NAME] as NewRoleService;
+        private NewRoleService _newRoleService => MVCSBaseData.serviceDic[NewRoleService.NAME] as NewRoleService;
 
         public int teamIndex;
 

@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using System.Linq;
 using HotFix_XXGame.services;
-using HotFix_XXGame.services.ClientBag;
 using ILRuntimeMVCS;
 using UnityEngine;
 
@@ -78,7 +77,7 @@ namespace HotFix_XXGame.models
         //生成成就小红点
         public  void cjRedPoint() {
 
-            RedPointService redPointService =(RedPointService)serviceDic[RedPointService.NAME];
+            RedPointService redPointService =(RedPointService)MVCSBaseData.serviceDic[RedPointService.NAME];
             foreach (var vo in GetNoToYes(achievementVos))
             {
                 
