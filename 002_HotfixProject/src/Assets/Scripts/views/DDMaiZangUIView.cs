@@ -67,7 +67,7 @@ namespace HotFix_XXGame.views
                 dispatchEvent(GlobalEvent.SHOW_TOAST_MSG, tempVO.name+" x1");
             }
             //删除角色
-            _newRoleService.DeleteRoles(new List<string>() { _roleVo.DBId });
+            _newRoleService.DeleteRoles(new List<string>() { _roleVo.DBId }, 0);
             //改变按钮状态，去掉删除人物
             dispatchEvent(GlobalEvent.DELETE_ONE_ROLE, _roleVo);
 

@@ -94,7 +94,7 @@ namespace HotFix_XXGame.views.dadian
 
             for (int i = 0; i < list.Count; i++)
             {
-                dispatchEvent(globals.GlobalEvent.CREAT_GAME_OBJ, new models.vo.CreatObjVO("ui/dadian/DDWodiEndItem", parent, views.dadian.DDMPResItem.NAME, 
+                dispatchEvent(globals.GlobalEvent.CREAT_GAME_OBJ, new models.vo.CreatObjVO("ui/dadian/DDWodiEndItem", parent, views.DDMPResItem.NAME, 
                     list[i], false, 1f));
             }
             parent.GetComponent<UIGrid>().Reposition();

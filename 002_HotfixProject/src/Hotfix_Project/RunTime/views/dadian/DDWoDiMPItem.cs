@@ -53,7 +53,7 @@ namespace HotFix_XXGame.views.dadian
             data.menPaiId = m_data._menPaiVo.Key;
             data.roleVo = m_data._roleVo;
             dispatchEvent(globals.GlobalEvent.CREAT_GAME_OBJ, 
-                new models.vo.CreatObjVO("ui_4/dadian/piandian/DDMenPaiDetailUI",uiCanvas.transform,dadian.DDMenPaiDetailUIView.NAME,data,false));
+                new models.vo.CreatObjVO("ui_4/dadian/piandian/DDMenPaiDetailUI",uiCanvas.transform,views.DDMenPaiDetailUIView.NAME,data,false));
         }
 
         private void updateUI()

@@ -438,7 +438,7 @@ namespace HotFix_XXGame.views
 
             objDic["obj_label_menpai"].GetComponent<UILabel>().text = "【" + m_ddModel.MPVODic[m_roleVO.wodiMenPaiId].mpName + "】";
 
-            objDic["obj_label_zhiwei"].GetComponent<UILabel>().text = Utils.GetRolePositionChName(m_roleVO.wodiZhiwei);
+            objDic["obj_label_zhiwei"].GetComponent<UILabel>().text = Utils.GetZhiweiChName(m_roleVO.wodiZhiwei);
 
             objDic["obj_label_mpGX"].GetComponent<UILabel>().text = m_configModel.GetRSCHName(m_ddModel.MPVODic[m_roleVO.wodiMenPaiId].curRs);
 

@@ -325,7 +325,7 @@ namespace HotFix_XXGame
                     int endTime = m_roleVO.yunYouEndTime + m_configModel.yunYouCountdown - (int) m_gameModel.serverTime;
                     if (endTime >= 0)
                     {
-                        objDic["obj_yycd_lab"].GetComponent<UILabel>().text = endTime.getTimeStr();
+                        objDic["obj_yycd_lab"].GetComponent<UILabel>().text = TimeNumToStr.getTimeStr(endTime);
                     }
                 }
 
