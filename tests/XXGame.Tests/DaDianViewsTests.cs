@@ -1,0 +1,131 @@
+using System;
+using System.Collections.Generic;
+using HotFix_XXGame.globals;
+using HotFix_XXGame.models;
+using HotFix_XXGame.models.vo;
+using HotFix_XXGame.views;
+using ILRuntimeMVCS;
+using UnityEngine;
+using Xunit;
+
+namespace XXGame.Tests
+{
+    /// <summary>
+    /// The hall (DaDian) screens, opened the way the program opens them (CREAT_GAME_OBJ with the prefab path and the
+    /// view's name) in the game the scene starts (BuildingGame), clicked through their buttons.
+    /// </summary>
+    public class DaDianViewsTests : IClassFixture<BuildingGame>, IDisposable
+    {
+        /// <summary>Hears and sends the game's events, as a view does.</summary>
+        private class Events : MVCSEvent
+        {
+            public void On(object type, Action<GEvent> listener) { addEventListener(type, listener); }
+            public void Off(object type, Action<GEvent> listener) { removeEventListener(type, listener); }
+            public void Dispatch(object type, object data) { dispatchEvent(type, data); }
+        }
+
+        private readonly Events _events = new Events();
+        private readonly List<string> _toasts = new List<string>();
+        private readonly HashSet<GameObject> _before = new HashSet<GameObject>();
+
+        public DaDianViewsTests(BuildingGame game)
+        {
+            _events.On(GlobalEvent.SHOW_TOAST_MSG, Toast);
+            for (int i = 0; i < Canvas.childCount; i++)
+            {
+                _before.Add(Canvas.GetChild(i).gameObject);
+            }
+        }
+
+        public void Dispose()
+        {
+            _events.Off(GlobalEvent.SHOW_TOAST_MSG, Toast);
+            for (int i = Canvas.childCount - 1; i >= 0; i--)
+            {
+                if (!_before.Contains(Canvas.GetChild(i).gameObject))
+                {
+                    GameObject.Destroy(Canvas.GetChild(i).gameObject);
+                }
+            }
+            PlayerLoop.RunFrames(2);
+        }
+
+        private void Toast(GEvent evt) { _toasts.Add(evt.data as string); }
+
+        private static Transform Canvas { get { return MVCSBaseData.UICanvas.transform; } }
+
+        private static T Model<T>(string name) { return (T)MVCSBaseData.modelDic[name]; }
+
+        private GameObject Open(string path, string viewName, object data = null)
+        {
+            _events.Dispatch(GlobalEvent.CREAT_GAME_OBJ, new CreatObjVO(path, Canvas, viewName, data));
+            return Started(Canvas, path);
+        }
+
+        /// <summary>The screen of this prefab path under parent once its view has started (init, OnRegister), else null.</summary>
+        private static GameObject Started(Transform parent, string path)
+        {
+            Func<GameObject> find = () =>
+            {
+                Transform t = parent.Find(path.Substring(path.LastIndexOf('/') + 1) + "(Clone)");
+                return t == null ? null : t.gameObject;
+            };
+            PlayerLoop.RunUntil(() => find() != null && find().GetComponent<MVCSView>()?.objDic != null, 120);
+            return find();
+        }
+
+        private static void Click(GameObject screen, string name)
+        {
+            UICamera.Click(screen.GetComponent<MVCSView>().objDic[name]);
+            PlayerLoop.RunFrames(3);
+        }
+
+        [Fact]
+        public void HallOpensOnTheMainHallAndItsSideHallTabWaitsForAFirstGongfa()
+        {
+            DaDianModel hall = Model<DaDianModel>(DaDianModel.NAME);
+            hall.gtGetList.Clear();
+            hall.gfGetList.Clear();
+            GameObject screen = Open("ui_4/dadian/DDMainUI", DDMainUIView.NAME);
+            Assert.NotNull(screen);
+            Transform content = screen.GetComponent<MVCSView>().objDic["obj_sp_contentBg"].transform;
+            Assert.NotNull(Started(content, "ui_4/dadian/DDZhengDianUI"));
+
+            Click(screen, "obj_nbtn_tit_1");
+            Assert.Contains("首次收集到功法解锁", _toasts);
+            Assert.Null(content.Find("DDFuDianSelectUI(Clone)"));
+
+            hall.gtGetList.Add(1);
+            Click(screen, "obj_nbtn_tit_1");
+            Assert.NotNull(Started(content, "ui_4/dadian/fudian/DDFuDianSelectUI"));
+        }
+
+        [Fact]
+        public void RetreatTakesAFreeDiscipleIntoTheFirstFreeSeatAndRefusesABusyOne()
+        {
+            JLZModel jlz = Model<JLZModel>(JLZModel.NAME);
+            for (int i = 1; i <= jlz.maxIndex; i++)
+            {
+                jlz.ClosedRoleDic[i] = null;
+            }
+            RoleVO busy = new RoleVO { name = "甲", jj = 1, workType = 100 };
+            GameObject screen = Open("ui_4/dadian/DDBiGuanUI", DDBiGuanUIView.NAME, busy);
+            Assert.NotNull(screen);
+
+            Click(screen, "obj_btn_tiaoxi");
+            GameObject popup = Started(Canvas, "ui_4/compop/ConfirmPopup");
+            Assert.Equal("弟子 卧底 中,无法闭关。", (popup.GetComponent<MVCSView>().data as ConfirmPopupData).popupDes);
+            Assert.Null(jlz.ClosedRoleDic[1]);
+            GameObject.Destroy(screen);
+            GameObject.Destroy(popup);
+            PlayerLoop.RunFrames(2);
+
+            RoleVO free = new RoleVO { name = "乙", jj = 1, workType = 0 };
+            screen = Open("ui_4/dadian/DDBiGuanUI", DDBiGuanUIView.NAME, free);
+            Click(screen, "obj_btn_tiaoxi");
+            Assert.Same(free, jlz.ClosedRoleDic[1]);
+            Assert.Equal(5, free.workType);
+            Assert.Contains("弟子已进入聚灵阵闭关调息中", _toasts);
+        }
+    }
+}
