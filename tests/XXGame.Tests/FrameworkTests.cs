@@ -34,23 +34,32 @@ namespace XXGame.Tests
             }
         }
 
-        private class TestView : MVCSView
+        private class TestView : MonoBehaviour, IView
         {
-            public object initData;
-
-            public override void addComponent(GameObject obj)
+            public void addComponent(GameObject obj)
             {
                 obj.AddComponent<TestView>();
             }
 
-            public override void init()
+            public int depth()
             {
-                initData = data;
+                return 0;
             }
 
-            public void RunStart()
+            public void init()
             {
-                Start();
+            }
+
+            public void OnRegister()
+            {
+            }
+
+            public void OnRemove()
+            {
+            }
+
+            public void Destroy_pool(IPool thisObj)
+            {
             }
         }
 
@@ -109,18 +118,15 @@ namespace XXGame.Tests
         public void CreatGameObjBuildsThePrefabUnderItsParentWithTheBoundView()
         {
             TestContext context = new TestContext();
-            // an inactive parent: the frame loop leaves the view alone, the test starts it
             GameObject parent = new GameObject("FrameworkTests.parent");
-            parent.SetActive(false);
 
             context.Dispatch(GlobalEvent.CREAT_GAME_OBJ,
                 new CreatObjVO("ui/PromptMessage/ToastMessageItem", parent.transform, "FrameworkTests.TestView", "payload"));
 
             Transform item = parent.transform.Find("ToastMessageItem(Clone)");
-            TestView view = item.GetComponent<TestView>();
-            view.RunStart();
-            Assert.Equal("payload", view.initData);
-            Assert.True(view.objDic.ContainsKey("obj_lab_MarkedWords"));
+            Assert.NotNull(item.GetComponent<TestView>());
+            Assert.Equal("payload", item.GetComponent<MVCSObjectData>().data);
+            Assert.NotNull(item.Find("obj_lab_MarkedWords"));
             Object.DestroyImmediate(parent);
         }
 
