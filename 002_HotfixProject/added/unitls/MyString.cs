@@ -10,7 +10,7 @@ namespace HotFix_XXGame.unitls
         /// <summary>
         /// 截取 start 起 len 个字, 超出时接上 more (如 "...")
         /// </summary>
-        public static string subString(string str, int start, int len, string more = "")
+        public static string subString(this string str, int start, int len, string more = "")
         {
             if (string.IsNullOrEmpty(str) || str.Length - start <= len)
             {

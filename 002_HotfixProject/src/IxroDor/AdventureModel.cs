@@ -199,7 +199,7 @@ namespace HotFix_XXGame.models
         /// <summary>
         /// 用于提示随机事件判定，目前用于 地点 时间 和 cd
         /// </summary>
-        public bool InformAdventureAll(int informStyle,int informStyleId)
+        public bool InformAdventureAll(int informStyle,int informStyleId = 0)
         {
             DebugTest.Print($"触发随机事件判定,判定方式{informStyle},判定id{informStyleId}");
             foreach (var variable in AdventureVoDic)

@@ -378,7 +378,7 @@ namespace HotFix_XXGame.services
         }
         public void AddGtToAllRole()
         {
-            DaDianService service = serviceDic[DaDianService.NAME] as DaDianService;
+            DaDianService service = MVCSBaseData.serviceDic[DaDianService.NAME] as DaDianService;
             int[] newGTIDS = new int[] {
                 4,6,7,9,15,20,
             };
@@ -408,7 +408,7 @@ namespace HotFix_XXGame.services
         }
         public void AddGfToAllRole()
         {
-            DaDianService service = serviceDic[DaDianService.NAME] as DaDianService;
+            DaDianService service = MVCSBaseData.serviceDic[DaDianService.NAME] as DaDianService;
             int[] newGFIDS = new int[] {
                 1,2,3,4,5,6,8,9,10
             };

@@ -13,6 +13,11 @@ namespace HotFix_XXGame.models
     public class ShopModel : MVCSModel
     {
         public new static string NAME = "ShopModel";
+        //商店Id：灵石、仙玉、积分、功法
+        public const int N_LIN = 1;
+        public const int N_XIAN = 2;
+        public const int N_JI = 3;
+        public const int N_GONG = 4;
 
         private GameModel gameModel;
         

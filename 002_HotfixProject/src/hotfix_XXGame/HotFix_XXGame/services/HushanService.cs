@@ -71,7 +71,7 @@ namespace HotFix_XXGame.services
                     for (int i = 0; i < num; ++i)
                     {
                         int proid = needVO.proIdArr[i];
-                        ProductVO proVO = gjgModel.proDic()[proid];
+                        ItemVO proVO = gjgModel.proDic()[proid];
                         proVO.num -= needVO.proNumArr[i];
                     }
                     break;

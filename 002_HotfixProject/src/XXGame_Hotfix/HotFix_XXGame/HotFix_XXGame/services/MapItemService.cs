@@ -791,7 +791,7 @@ namespace HotFix_XXGame.services
             }
 
             ActShowType actShowType = _taskService.ActItemShow(itemData.id);
-            if (actShowType != ActShowType.No)
+            if (actShowType != ActShowType.None)
             {
                 ShowActItemTip(itemGo, actShowType);
                 return;

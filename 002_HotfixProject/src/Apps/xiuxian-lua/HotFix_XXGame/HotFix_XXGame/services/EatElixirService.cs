@@ -72,7 +72,7 @@ namespace HotFix_XXGame.services
                     Debug.Log(
                         dyId + "之后有多少个" + _newItemService.GetCountByItemId(dyId));
 
-                (serviceDic[AchievementService.NAME] as  AchievementService).EatDanyaoAchievement(dyId,num);
+                (MVCSBaseData.serviceDic[AchievementService.NAME] as  AchievementService).EatDanyaoAchievement(dyId,num);
                 return true;
             }
         }
@@ -108,7 +108,7 @@ namespace HotFix_XXGame.services
                     Debug.Log(
                         dyId + "之后有多少个" + _newItemService.GetCountByItemId(dyId));
 
-                (serviceDic[AchievementService.NAME] as  AchievementService).EatDanyaoAchievement(dyId,num);
+                (MVCSBaseData.serviceDic[AchievementService.NAME] as  AchievementService).EatDanyaoAchievement(dyId,num);
 
                 if (dyId >= 303001 && dyId <= 303008)
                 {
@@ -165,7 +165,7 @@ namespace HotFix_XXGame.services
                 
                     Debug.Log(
                         dyId + "之后有多少个" + _newItemService.GetCountByItemId(dyId));
-                (serviceDic[AchievementService.NAME] as  AchievementService).EatDanyaoAchievement(dyId,num);
+                (MVCSBaseData.serviceDic[AchievementService.NAME] as  AchievementService).EatDanyaoAchievement(dyId,num);
 
                 if (dyId >= 303001 && dyId <= 303008)
                 {
@@ -211,7 +211,7 @@ namespace HotFix_XXGame.services
                 dispatchEvent(GlobalEvent.REFRESH_MAPBAG1,
                 _newItemService.GetFirstItemVoByItemId(dyId, "-10000"));
 
-            (serviceDic[AchievementService.NAME] as  AchievementService).EatDanyaoAchievement(dyId,num);
+            (MVCSBaseData.serviceDic[AchievementService.NAME] as  AchievementService).EatDanyaoAchievement(dyId,num);
         }
 
         /// <summary>
@@ -233,7 +233,7 @@ namespace HotFix_XXGame.services
 
                 _newItemService.ReduceItemByItemId(dyId, num);
 
-                (serviceDic[AchievementService.NAME] as  AchievementService).EatDanyaoAchievement(dyId,num);
+                (MVCSBaseData.serviceDic[AchievementService.NAME] as  AchievementService).EatDanyaoAchievement(dyId,num);
                 return true;
             }
             else
@@ -263,7 +263,7 @@ namespace HotFix_XXGame.services
                    
                     Debug.Log(
                         dyId + "之后有多少个" + _newItemService.GetCountByItemId(dyId));
-                (serviceDic[AchievementService.NAME] as  AchievementService).EatDanyaoAchievement(dyId,num);
+                (MVCSBaseData.serviceDic[AchievementService.NAME] as  AchievementService).EatDanyaoAchievement(dyId,num);
             }
 
             return true;

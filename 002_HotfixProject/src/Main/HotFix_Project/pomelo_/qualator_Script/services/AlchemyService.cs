@@ -170,7 +170,7 @@ namespace HotFix_XXGame.services
             if (model.nowAlchemyId == 0 || model.lessNum <= 0 || model.oneNeedTime <= 0) return;
             int alchemyId = model.nowAlchemyId;
             model.lixianName = configModel.ItemVODic[configModel.AlchemysVODic[alchemyId].item_id].name;
-            float passed = gameModel.serverTime - model.startTime;
+            float passed = (float)(gameModel.serverTime - model.startTime);
             int doneNum = Mathf.Min(model.nowAlchemyNum, (int)(passed / model.oneNeedTime));
             int finishNum = doneNum - (model.nowAlchemyNum - model.lessNum);
             for (int n = 0; n < finishNum; n++)
