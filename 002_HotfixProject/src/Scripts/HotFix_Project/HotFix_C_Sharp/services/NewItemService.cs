@@ -198,7 +198,7 @@ namespace HotFix_XXGame.services
             {
                 for (int i = 0; i < num; i++)
                 {
-                    ItemVO itemVo = _newItemModel.InitItemVoWithDbId(itemId, isCast, owner);
+                    ItemVO itemVo = _newItemModel.InitItemVoWithDbId(itemId, isCast, owner, 1);
                     if (itemVo == null)
                     {
                         DebugTest.Error("初始化道具失败");

@@ -913,7 +913,7 @@ namespace HotFix_XXGame
                 {
                     DoInvoke(MapTouch, 0.1f, true);
                 }
-                if (battleResult == BattleResult.Failure)
+                if (battleResult == BattleResult.Lose)
                 {
                     _fightReadyService.FightReadyQueue.Clear();
                     if (_mapService.MapModel.curMapType == MapType.Dungeon)
