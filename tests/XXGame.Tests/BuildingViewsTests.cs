@@ -1,0 +1,248 @@
+using System;
+using System.Collections.Generic;
+using System.Net;
+using System.Net.Sockets;
+using HotFix_XXGame.globals;
+using HotFix_XXGame.models;
+using HotFix_XXGame.models.vo;
+using HotFix_XXGame.services;
+using HotFix_XXGame.views;
+using ILRuntimeMVCS;
+using UnityEngine;
+using XXGame.Server;
+using Xunit;
+
+namespace XXGame.Tests
+{
+    /// <summary>
+    /// The game as the scene starts it (Main loads the hotfix and binds MainContext), its server on loopback.
+    /// </summary>
+    public class BuildingGame : IDisposable
+    {
+        public readonly GameServer Server = new GameServer();
+
+        public BuildingGame()
+        {
+            TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
+            probe.Start();
+            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
+            probe.Stop();
+            Server.Start(port);
+            Environment.SetEnvironmentVariable(Main.SERVER_SETTING, "ws://127.0.0.1:" + port);
+
+            // a scene started before keeps its bindings until this Main binds its own
+            MVCSBaseData.serviceDic.TryGetValue(GJGService.NAME, out object before);
+            new PlayerHost().Start("Main");
+            Assert.True(PlayerLoop.RunUntil(() => MVCSBaseData.serviceDic.TryGetValue(GJGService.NAME, out object now) && now != before, 600));
+        }
+
+        public void Dispose()
+        {
+            Server.Stop();
+        }
+    }
+
+    /// <summary>
+    /// The building screens and the common popups, opened the way the program opens them (CREAT_GAME_OBJ / CREAT_OPEN_UI
+    /// with the prefab path and the view's name), clicked through their buttons.
+    /// </summary>
+    public class BuildingViewsTests : IClassFixture<BuildingGame>, IDisposable
+    {
+        /// <summary>Hears and sends the game's events, as a view does.</summary>
+        private class Events : MVCSEvent
+        {
+            public void On(object type, Action<GEvent> listener)
+            {
+                addEventListener(type, listener);
+            }
+
+            public void Off(object type, Action<GEvent> listener)
+            {
+                removeEventListener(type, listener);
+            }
+
+            public void Dispatch(object type, object data)
+            {
+                dispatchEvent(type, data);
+            }
+        }
+
+        private readonly Events _events = new Events();
+        private readonly List<string> _toasts = new List<string>();
+        // the screens standing before the test (the start's global ones); the test closes the rest
+        private readonly HashSet<GameObject> _before = new HashSet<GameObject>();
+
+        public BuildingViewsTests(BuildingGame game)
+        {
+            _events.On(GlobalEvent.SHOW_TOAST_MSG, Toast);
+            for (int i = 0; i < Canvas.childCount; i++)
+            {
+                _before.Add(Canvas.GetChild(i).gameObject);
+            }
+        }
+
+        public void Dispose()
+        {
+            _events.Off(GlobalEvent.SHOW_TOAST_MSG, Toast);
+            for (int i = Canvas.childCount - 1; i >= 0; i--)
+            {
+                if (!_before.Contains(Canvas.GetChild(i).gameObject))
+                {
+                    GameObject.Destroy(Canvas.GetChild(i).gameObject);
+                }
+            }
+            PlayerLoop.RunFrames(2);
+        }
+
+        private void Toast(GEvent evt)
+        {
+            _toasts.Add(evt.data as string);
+        }
+
+        private static Transform Canvas
+        {
+            get { return MVCSBaseData.UICanvas.transform; }
+        }
+
+        private static T Model<T>(string name)
+        {
+            return (T)MVCSBaseData.modelDic[name];
+        }
+
+        /// <summary>Opens a screen as the program does and lets it start (init, OnRegister).</summary>
+        private GameObject Open(string path, string viewName, object data = null)
+        {
+            _events.Dispatch(GlobalEvent.CREAT_GAME_OBJ, new CreatObjVO(path, Canvas, viewName, data));
+            return Started(Canvas, path);
+        }
+
+        /// <summary>The screen of this prefab path under parent once its view has started, else null.</summary>
+        private static GameObject Started(Transform parent, string path)
+        {
+            PlayerLoop.RunUntil(() => Find(parent, path) != null && Find(parent, path).GetComponent<MVCSView>()?.objDic != null, 120);
+            return Find(parent, path);
+        }
+
+        private static GameObject Find(Transform parent, string path)
+        {
+            Transform found = parent.Find(path.Substring(path.LastIndexOf('/') + 1) + "(Clone)");
+            return found == null ? null : found.gameObject;
+        }
+
+        private static GameObject Node(GameObject screen, string name)
+        {
+            return screen.GetComponent<MVCSView>().objDic[name];
+        }
+
+        private static void Click(GameObject screen, string name)
+        {
+            UICamera.Click(Node(screen, name));
+            PlayerLoop.RunFrames(3);
+        }
+
+        [Fact]
+        public void MainScreenOpensAnUnlockedBuildingAndNamesTheHallLevelOfALockedOne()
+        {
+            DaDianModel hall = Model<DaDianModel>(DaDianModel.NAME);
+            hall.lv = 1;
+            _events.Dispatch(GlobalEvent.CREAT_OPEN_UI, new CreatObjVO("ui_4/mainui/mainUI", Canvas, MainUIView.NAME, null, true));
+            GameObject main = Started(Canvas, "ui_4/mainui/mainUI");
+            Assert.NotNull(main);
+
+            Click(main, "obj_btn_gjg");
+            Assert.Contains("大殿二级解锁", _toasts);
+            Assert.Null(Find(Canvas, "ui_4/gjg/GjgBuildUI"));
+
+            hall.lv = 2;
+            Click(main, "obj_btn_gjg");
+            Assert.NotNull(Started(Canvas, "ui_4/gjg/GjgBuildUI"));
+        }
+
+        [Fact]
+        public void GjgLevelUpOpensTheUpgradeScreenUntilTheHallCapsIt()
+        {
+            DaDianModel hall = Model<DaDianModel>(DaDianModel.NAME);
+            GJGModel gjg = Model<GJGModel>(GJGModel.NAME);
+            hall.lv = 3;
+            gjg.lv = 1;
+            GameObject screen = Open("ui_4/gjg/GjgBuildUI", GjgUIView.NAME);
+            Assert.NotNull(screen);
+            Assert.Equal("一级", Node(screen, "obj_text_lv2").GetComponent<UILabel>().text);
+
+            Click(screen, "obj_lvup");
+            GameObject upgrade = Started(Canvas, "ui_4/BuildLvUp/BuildLvUpUI");
+            Assert.NotNull(upgrade);
+            GameObject.Destroy(upgrade);
+            PlayerLoop.RunFrames(1);
+
+            gjg.lv = 3;
+            Click(screen, "obj_lvup");
+            Assert.Contains("建筑等级已达上限，请先提升大殿等级", _toasts);
+            Assert.Null(Find(Canvas, "ui_4/BuildLvUp/BuildLvUpUI"));
+        }
+
+        [Fact]
+        public void RefiningWithoutMaterialsSaysSoAndThePickButtonListsTheRecipes()
+        {
+            GameObject screen = Open("ui_4/Refining/RefiningUI", RefiningUIView.NAME);
+            Assert.NotNull(screen);
+
+            Click(screen, "obj_btn_immediate");
+            Assert.Contains(MVCSBaseData.uiTextDic["INSUFFICIENTRAWMATERIALS"], _toasts);
+
+            Click(screen, "obj_btn_pick");
+            Assert.NotNull(Started(Canvas, "ui_4/Refining/SelectDanfangUI"));
+        }
+
+        [Fact]
+        public void CastingRecastTabOpensAtLevelElevenAndNamesTheLevelBefore()
+        {
+            CastingModel casting = Model<CastingModel>(CastingModel.NAME);
+            casting.lv = 1;
+            GameObject screen = Open("ui_4/cast/CastingBuildUI", CastingBuildUIView.NAME);
+            Assert.NotNull(screen);
+            Transform content = Node(screen, "obj_sp_contentBg").transform;
+
+            Click(screen, "obj_nbtn_tit_1");
+            Assert.Contains("请提升渊火阁等级至十一级解锁重铸", _toasts);
+            Assert.Null(Find(content, "ui_4/cast/ReCastingUI"));
+
+            casting.lv = 11;
+            Click(screen, "obj_nbtn_tit_1");
+            Assert.NotNull(Started(content, "ui_4/cast/ReCastingUI"));
+        }
+
+        [Fact]
+        public void ConfirmPopupRunsTheChosenAnswerAndCloses()
+        {
+            int sure = 0;
+            int cancel = 0;
+            ConfirmPopupData data = new ConfirmPopupData
+            {
+                popupDes = "确定分解？",
+                sureCB = o => sure++,
+                cancelCB = o => cancel++
+            };
+            GameObject popup = Open("ui_4/compop/ConfirmPopup", ConfirmPopupView.NAME, data);
+            Assert.NotNull(popup);
+
+            Click(popup, "obj_btn_sure");
+
+            Assert.Equal(1, sure);
+            Assert.Equal(0, cancel);
+            Assert.Null(Find(Canvas, "ui_4/compop/ConfirmPopup"));
+        }
+
+        [Fact]
+        public void PromptPopupShowsItsTextAndTheMaskClosesIt()
+        {
+            GameObject popup = Open("ui/PromptMessage/PromptPopup", PromptPopup.NAME, "庚金谷为门派内生产材料的建筑。");
+            Assert.NotNull(popup);
+            Assert.Contains(popup.GetComponentsInChildren<UILabel>(true), l => l.text.Contains("庚金谷为门派内生产材料的建筑。"));
+
+            Click(popup, "obj_zsy_bl_mask");
+
+            Assert.Null(Find(Canvas, "ui/PromptMessage/PromptPopup"));
+        }
+    }
+}
