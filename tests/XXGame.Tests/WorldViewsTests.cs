@@ -1,0 +1,169 @@
+using System;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using HotFix_XXGame.globals;
+using HotFix_XXGame.models;
+using HotFix_XXGame.models.vo;
+using HotFix_XXGame.services;
+using ILRuntimeMVCS;
+using UnityEngine;
+using XXGame.Server;
+using Xunit;
+
+namespace XXGame.Tests
+{
+    /// <summary>
+    /// The game as the scene starts it, its server on loopback, a guest logged in:
+    /// the world and social screens open on top of it by CREAT_GAME_OBJ with their prefab paths, as the game opens them.
+    /// </summary>
+    public class WorldGame : IDisposable
+    {
+        public readonly GameServer Server = new GameServer();
+        private readonly Events _events = new Events();
+
+        private class Events : MVCSContext
+        {
+            public void Dispatch(object type, object data = null)
+            {
+                dispatchEvent(type, data);
+            }
+        }
+
+        public WorldGame()
+        {
+            TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
+            probe.Start();
+            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
+            probe.Stop();
+            Server.Start(port);
+            Environment.SetEnvironmentVariable(Main.SERVER_SETTING, "ws://127.0.0.1:" + port);
+
+            PlayerHost player = new PlayerHost { Realtime = true };
+            player.Start("Main");
+            Main main = (Main)player.Script;
+            RunUntil(() => main.gameWebSocket != null && main.gameWebSocket.isConnect);
+            _events.Dispatch(GlobalEvent.LOGIN_TEMP);
+            RunUntil(() => Model<GameModel>(GameModel.NAME).UID != 0 && Model<ConfigModel>(ConfigModel.NAME).ItemVODic.Count > 0);
+        }
+
+        public T Model<T>(string name)
+        {
+            return (T)MVCSBaseData.modelDic[name];
+        }
+
+        public T Service<T>(string name)
+        {
+            return (T)MVCSBaseData.serviceDic[name];
+        }
+
+        /// <summary>Opens a screen as the game does and lets it start.</summary>
+        public GameObject Open(string url, string viewName, object data = null, Transform parent = null)
+        {
+            _events.Dispatch(GlobalEvent.CREAT_GAME_OBJ, new CreatObjVO(url, parent ?? MVCSBaseData.UICanvas.transform, viewName, data));
+            PlayerLoop.RunFrames(3);
+            string name = url.Substring(url.LastIndexOf('/') + 1) + "(Clone)";
+            GameObject go = PlayerHost.Find(name);
+            Assert.NotNull(go);
+            return go;
+        }
+
+        public void Click(GameObject screen, string node)
+        {
+            GameObject go = screen.transform.Find(node).gameObject;
+            UIEventListener.Get(go).Click();
+            PlayerLoop.RunFrames(2);
+        }
+
+        public bool Shown(string text)
+        {
+            return PlayerLoop.Roots.SelectMany(r => r.GetComponentsInChildren<UILabel>(true)).Any(l => l.text != null && l.text.Contains(text));
+        }
+
+        public void RunUntil(Func<bool> condition)
+        {
+            Assert.True(PlayerLoop.RunUntil(condition, 1200, true));
+        }
+
+        public void Dispose()
+        {
+            Server.Stop();
+        }
+    }
+
+    public class WorldViewsTests : IClassFixture<WorldGame>
+    {
+        private readonly WorldGame _game;
+
+        public WorldViewsTests(WorldGame game)
+        {
+            _game = game;
+        }
+
+        [Fact]
+        public void ChatSendsToTheWorldChannelAndRefusesAnEmptyMessage()
+        {
+            GameObject chat = _game.Open("ui/chat/ChatMainUI", "ChatMainUIView");
+            ChatService chatService = _game.Service<ChatService>(ChatService.NAME);
+            _game.RunUntil(() => chatService.CurrentOpenChatUserId == ChatService.WORLD_CHANNEL_GROUP_ID);
+
+            _game.Click(chat, "obj_btn_send");
+            Assert.True(_game.Shown("请输入聊天内容"));
+
+            chat.transform.Find("obj_input").GetComponent<UIInput>().value = "道友好";
+            _game.Click(chat, "obj_btn_send");
+            _game.RunUntil(() => chat.transform.Find("obj_chatTable").GetComponentsInChildren<UILabel>(true).Any(l => l.text == "道友好"));
+            Assert.Equal("", chat.transform.Find("obj_input").GetComponent<UIInput>().value);
+            UnityEngine.Object.Destroy(chat);
+        }
+
+        [Fact]
+        public void FriendSearchListsPlayersAndRefusesAnIdThatIsNoNumber()
+        {
+            GameObject friends = _game.Open("ui/FriendSystem/FriendMainUI", "FriendMainUIView");
+
+            friends.transform.Find("obj_input").GetComponent<UIInput>().value = "道友";
+            _game.Click(friends, "obj_search");
+            Assert.True(_game.Shown("请输入正确格式的id"));
+
+            _game.Click(friends, "obj_btn_2");
+            _game.Click(friends, "obj_hyp");
+            _game.RunUntil(() => friends.transform.Find("obj_grid_2").childCount > 0 || friends.transform.Find("obj_NoAddContent").gameObject.activeSelf);
+            UnityEngine.Object.Destroy(friends);
+        }
+
+        [Fact]
+        public void ShopItemBuysWithSpiritStonesAndRefusesWhenTheyAreShort()
+        {
+            GameModel gameModel = _game.Model<GameModel>(GameModel.NAME);
+            GoodsItemVO goods = new GoodsItemVO { id = 1, itemId = 101001, price = 100, quantity = 2, costId = 1, remained = 1, buyCount = 1, shopId = 1 };
+            GameObject grid = new GameObject("grid");
+            grid.transform.parent = MVCSBaseData.UICanvas.transform;
+            GameObject item = _game.Open("ui_4/newShop/ShopItem", "ShopItem", goods, grid.transform);
+
+            gameModel.money = 99;
+            _game.Click(item, "obj_buy");
+            Assert.True(_game.Shown("灵石数量不足"));
+            Assert.Equal(1, goods.remained);
+
+            gameModel.money = 150;
+            _game.Click(item, "obj_buy");
+            Assert.Equal(50, gameModel.money);
+            Assert.Equal(0, goods.remained);
+            Assert.NotNull(PlayerHost.Find("ShopGainUI(Clone)"));
+            UnityEngine.Object.Destroy(grid);
+        }
+
+        [Fact]
+        public void TowerSelectOpensTheSingleTower()
+        {
+            GameObject select = _game.Open("ui_4/tower/TowerSelectUI", "TowerSelectUI");
+
+            _game.Click(select, "obj_btn_danren");
+
+            Assert.Equal(1, _game.Model<TowerClimbingModel>(TowerClimbingModel.NAME).CurTowerType);
+            Assert.NotNull(PlayerHost.Find("TowerClimbingMainUI(Clone)"));
+            Assert.Null(PlayerHost.Find("TowerSelectUI(Clone)"));
+        }
+    }
+}
