@@ -26,31 +26,21 @@ namespace XXGame.Tests
 
         private readonly Events _events = new Events();
         private readonly List<string> _toasts = new List<string>();
-        private readonly HashSet<GameObject> _before = new HashSet<GameObject>();
+        private readonly List<GameObject> _opened = new List<GameObject>();
+        private readonly Action<GEvent> _toast;
 
         public DaDianViewsTests(BuildingGame game)
         {
-            _events.On(GlobalEvent.SHOW_TOAST_MSG, Toast);
-            for (int i = 0; i < Canvas.childCount; i++)
-            {
-                _before.Add(Canvas.GetChild(i).gameObject);
-            }
+            _toast = evt => _toasts.Add(evt.data as string);
+            _events.On(GlobalEvent.SHOW_TOAST_MSG, _toast);
         }
 
         public void Dispose()
         {
-            _events.Off(GlobalEvent.SHOW_TOAST_MSG, Toast);
-            for (int i = Canvas.childCount - 1; i >= 0; i--)
-            {
-                if (!_before.Contains(Canvas.GetChild(i).gameObject))
-                {
-                    GameObject.Destroy(Canvas.GetChild(i).gameObject);
-                }
-            }
+            _events.Off(GlobalEvent.SHOW_TOAST_MSG, _toast);
+            _opened.ForEach(o => { if (o != null) GameObject.Destroy(o); });
             PlayerLoop.RunFrames(2);
         }
-
-        private void Toast(GEvent evt) { _toasts.Add(evt.data as string); }
 
         private static Transform Canvas { get { return MVCSBaseData.UICanvas.transform; } }
 
@@ -59,7 +49,9 @@ namespace XXGame.Tests
         private GameObject Open(string path, string viewName, object data = null)
         {
             _events.Dispatch(GlobalEvent.CREAT_GAME_OBJ, new CreatObjVO(path, Canvas, viewName, data));
-            return Started(Canvas, path);
+            GameObject screen = Started(Canvas, path);
+            _opened.Add(screen);
+            return screen;
         }
 
         /// <summary>The screen of this prefab path under parent once its view has started (init, OnRegister), else null.</summary>
@@ -108,19 +100,17 @@ namespace XXGame.Tests
             {
                 jlz.ClosedRoleDic[i] = null;
             }
-            RoleVO busy = new RoleVO { name = "甲", jj = 1, workType = 100 };
+            RoleVO busy = new RoleVO { name = "甲", lv = 11, workType = 100 };
             GameObject screen = Open("ui_4/dadian/DDBiGuanUI", DDBiGuanUIView.NAME, busy);
             Assert.NotNull(screen);
 
             Click(screen, "obj_btn_tiaoxi");
             GameObject popup = Started(Canvas, "ui_4/compop/ConfirmPopup");
+            _opened.Add(popup);
             Assert.Equal("弟子 卧底 中,无法闭关。", (popup.GetComponent<MVCSView>().data as ConfirmPopupData).popupDes);
             Assert.Null(jlz.ClosedRoleDic[1]);
-            GameObject.Destroy(screen);
-            GameObject.Destroy(popup);
-            PlayerLoop.RunFrames(2);
 
-            RoleVO free = new RoleVO { name = "乙", jj = 1, workType = 0 };
+            RoleVO free = new RoleVO { name = "乙", lv = 11, workType = 0 };
             screen = Open("ui_4/dadian/DDBiGuanUI", DDBiGuanUIView.NAME, free);
             Click(screen, "obj_btn_tiaoxi");
             Assert.Same(free, jlz.ClosedRoleDic[1]);
