@@ -109,6 +109,8 @@ namespace XXGame.Tests
             _opened.Add(popup);
             Assert.Equal("弟子 卧底 中,无法闭关。", (popup.GetComponent<MVCSView>().data as ConfirmPopupData).popupDes);
             Assert.Null(jlz.ClosedRoleDic[1]);
+            GameObject.Destroy(screen);
+            PlayerLoop.RunFrames(1);
 
             RoleVO free = new RoleVO { name = "乙", lv = 11, workType = 0 };
             screen = Open("ui_4/dadian/DDBiGuanUI", DDBiGuanUIView.NAME, free);
