@@ -6,6 +6,7 @@ using HotFix_XXGame.models.vo;
 using HotFix_XXGame.views;
 using ILRuntimeMVCS;
 using UnityEngine;
+using Xiuxian.Zhangmen.Road;
 using Xunit;
 
 namespace XXGame.Tests
@@ -95,11 +96,11 @@ namespace XXGame.Tests
         [Fact]
         public void RetreatTakesAFreeDiscipleIntoTheFirstFreeSeatAndRefusesABusyOne()
         {
+            // the retreat hall as the login sets it up: level 1, its seats empty
             JLZModel jlz = Model<JLZModel>(JLZModel.NAME);
-            for (int i = 1; i <= jlz.maxIndex; i++)
-            {
-                jlz.ClosedRoleDic[i] = null;
-            }
+            Model<ConfigModel>(ConfigModel.NAME).JlzLvupVODic.TryAdd(1, new JlzLvupVO { Key = 1, expadd = 1 });
+            jlz.ClosedRoleDic.Clear();
+            jlz.initFirstData(new BuildingCommonInfo { Lv = 1 });
             RoleVO busy = new RoleVO { name = "甲", lv = 11, workType = 100 };
             GameObject screen = Open("ui_4/dadian/DDBiGuanUI", DDBiGuanUIView.NAME, busy);
             Assert.NotNull(screen);
@@ -107,7 +108,7 @@ namespace XXGame.Tests
             Click(screen, "obj_btn_tiaoxi");
             GameObject popup = Started(Canvas, "ui_4/compop/ConfirmPopup");
             _opened.Add(popup);
-            Assert.Equal("弟子 卧底 中,无法闭关。", (popup.GetComponent<MVCSView>().data as ConfirmPopupData).popupDes);
+            Assert.Contains(popup.GetComponentsInChildren<UILabel>(true), l => l.text == "弟子 卧底 中,无法闭关。");
             Assert.Null(jlz.ClosedRoleDic[1]);
             GameObject.Destroy(screen);
             PlayerLoop.RunFrames(1);
