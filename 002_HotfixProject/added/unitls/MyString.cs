@@ -52,7 +52,7 @@ namespace HotFix_XXGame.unitls
         /// <summary>
         /// 逐字显示的文本转为可显示的 BBCode: 去掉末尾尚未写完的 [..] 标记
         /// </summary>
-        public static string ToBB(string str)
+        public static string ToBB(this string str)
         {
             if (string.IsNullOrEmpty(str))
             {

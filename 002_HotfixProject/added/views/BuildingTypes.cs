@@ -64,6 +64,16 @@ namespace HotFix_XXGame
         KONGXIU = 400,
         /// <summary>委派历练</summary>
         LILIAN = 600,
+        /// <summary>炼丹 (同 DANYAO)</summary>
+        Alchemy = 3,
+        /// <summary>炼器 (同 QIJU)</summary>
+        Casting = 4,
+        /// <summary>大佬考验</summary>
+        DKY = 200,
+        /// <summary>归入他派大殿</summary>
+        ZMDZ = 500,
+        MJGTZ = 700,
+        FYBZ = 800,
     }
 
     /// <summary>
@@ -274,5 +284,32 @@ namespace HotFix_XXGame.services
     public static partial class XSYDbuilding
     {
         public const int XSYD_THIRTY_SIX = 36;
+    }
+}
+
+namespace HotFix_XXGame.models.enums
+{
+    /// <summary>
+    /// 战斗飘字类型（RoleTop.type，与 PiaoziUIView 的分支一致）
+    /// </summary>
+    public enum FightHurtType
+    {
+        /// <summary>受到伤害</summary>
+        SH_HP = 0,
+        /// <summary>受到其他效果（减益）</summary>
+        GZ_DEBUF = 1,
+        /// <summary>治疗</summary>
+        HF_HP = 2,
+        /// <summary>闪避</summary>
+        WZ_SHANBI = 5,
+    }
+
+    /// <summary>
+    /// 攻击事件类型（gjType）
+    /// </summary>
+    public enum FIGHT_EVENTTYPE
+    {
+        /// <summary>普通攻击</summary>
+        NORMAL = 0,
     }
 }

@@ -11,6 +11,7 @@ using ILRuntimeMVCS;
 using Spine.Unity;
 using UnityEngine;
 using UnityEngine.Serialization;
+using Map;
 using MapType = HotFix_XXGame.models.MapType;
 
 namespace HotFix_XXGame.views
@@ -615,7 +616,7 @@ namespace HotFix_XXGame.views
         /// <param name="gridData">当前格子</param>
         private void SetLandEffect(GridData gridData)
         {
-	        float speed = _lotDrawModel.GetLotDrawDataDefaultOne(4, 50000);
+	        float speed = _lotDrawModel.GetLotDrawDataDefaultOne(4, new int[] { 50000 });
 	        if (_mapModel.IsFlyModel)
 	        {
 		        MoveSpeed = speed * 85 * 2f;

@@ -1,13 +1,14 @@
+using HotFix_XXGame.globals;
 using HotFix_XXGame.models;
 using HotFix_XXGame.models.vo;
 using HotFix_XXGame.services;
 using HotFix_XXGame.unitls.map;
 using ILRuntimeMVCS;
-using reqCharactor;
 using Spine;
 using Spine.Unity;
 using System;
 using UnityEngine;
+using Map;
 using unitls;
 
 namespace HotFix_XXGame.views
