@@ -1,6 +1,10 @@
 using System.Collections.Generic;
+using HotFix_XXGame.commands;
+using HotFix_XXGame.globals;
+using HotFix_XXGame.models.vo;
 using ILRuntimeMVCS;
 using Map;
+using UnityEngine;
 using Xunit;
 
 namespace XXGame.Tests
@@ -30,12 +34,47 @@ namespace XXGame.Tests
             }
         }
 
+        private class TestView : MonoBehaviour, IView
+        {
+            public void addComponent(GameObject obj)
+            {
+                obj.AddComponent<TestView>();
+            }
+
+            public int depth()
+            {
+                return 0;
+            }
+
+            public void init()
+            {
+            }
+
+            public void OnRegister()
+            {
+            }
+
+            public void OnRemove()
+            {
+            }
+
+            public void Destroy_pool(IPool thisObj)
+            {
+            }
+        }
+
         private class TestContext : MVCSContext
         {
             public TestContext()
             {
                 bindingModel("FrameworkTests.TestModel", typeof(TestModel));
                 bindingCommand(TEST_EVENT, typeof(TestCommand));
+                bindingCommand(GlobalEvent.CREAT_GAME_OBJ, typeof(CreatObjCommand));
+                bindingView("FrameworkTests.TestView", typeof(TestView));
+                if (MVCSBaseData.UICanvas == null)
+                {
+                    setUICanvas(new GameObject("FrameworkTests.uiCanvas"));
+                }
             }
 
             public void Dispatch(object type, object data)
@@ -73,6 +112,22 @@ namespace XXGame.Tests
             context.Dispatch(LISTENED_EVENT, 42);
 
             Assert.Equal(42, got);
+        }
+
+        [Fact]
+        public void CreatGameObjBuildsThePrefabUnderItsParentWithTheBoundView()
+        {
+            TestContext context = new TestContext();
+            GameObject parent = new GameObject("FrameworkTests.parent");
+
+            context.Dispatch(GlobalEvent.CREAT_GAME_OBJ,
+                new CreatObjVO("ui/PromptMessage/ToastMessageItem", parent.transform, "FrameworkTests.TestView", "payload"));
+
+            Transform item = parent.transform.Find("ToastMessageItem(Clone)");
+            Assert.NotNull(item.GetComponent<TestView>());
+            Assert.Equal("payload", item.GetComponent<MVCSObjectData>().data);
+            Assert.NotNull(item.Find("obj_lab_MarkedWords"));
+            Object.DestroyImmediate(parent);
         }
 
         private static Dictionary<string, RoadNode> Grid(int size, params (int x, int y)[] walls)

@@ -286,3 +286,30 @@ namespace HotFix_XXGame.services
         public const int XSYD_THIRTY_SIX = 36;
     }
 }
+
+namespace HotFix_XXGame.models.enums
+{
+    /// <summary>
+    /// 战斗飘字类型（RoleTop.type，与 PiaoziUIView 的分支一致）
+    /// </summary>
+    public enum FightHurtType
+    {
+        /// <summary>受到伤害</summary>
+        SH_HP = 0,
+        /// <summary>受到其他效果（减益）</summary>
+        GZ_DEBUF = 1,
+        /// <summary>治疗</summary>
+        HF_HP = 2,
+        /// <summary>闪避</summary>
+        WZ_SHANBI = 5,
+    }
+
+    /// <summary>
+    /// 攻击事件类型（gjType）
+    /// </summary>
+    public enum FIGHT_EVENTTYPE
+    {
+        /// <summary>普通攻击</summary>
+        NORMAL = 0,
+    }
+}

@@ -139,6 +139,8 @@ namespace HotFix_XXGame
             bindingService(WealthService.NAME, typeof(WealthService));
             bindingService(ResPoolService.NAME, typeof(ResPoolService));
             bindingService(FightingRunService.NAME, typeof(FightingRunService));
+            bindingService(FightingService.NAME, typeof(FightingService));//旧版战斗：RoleView、HeadUIview 等视图取用
+            bindingService(FightingRunTypeService.NAME, typeof(FightingRunTypeService));
             bindingService(CameraService.NAME, typeof(CameraService));
             bindingService(DDYunYouService.NAME, typeof(DDYunYouService));
             bindingService(FuHuoService.NAME, typeof(FuHuoService));
@@ -421,7 +423,6 @@ namespace HotFix_XXGame
             bindingView(MapLoadingUIView.NAME, typeof(MapLoadingUIView)); //藏宝谷loading界面
             //藏宝谷背包
             bindingView(MapBagUIView.NAME, typeof(MapBagUIView));
-            bindingView(MapBagItem.NAME, typeof(MapBagItem));
             bindingView(PickUpProgressUIView.NAME, typeof(PickUpProgressUIView));//拾取、采集、研究、点火界面
             //属性变化UI
             bindingView(MoneyItem.NAME, typeof(MoneyItem));

@@ -1,15 +1,15 @@
-using HotFix_ValriNia.globals;
-using HotFix_ValriNia.models;
-using HotFix_ValriNia.models.vo;
-using HotFix_ValriNia.services;
-using HotFix_ValriNia.unitls;
+using HotFix_XXGame.globals;
+using HotFix_XXGame.models;
+using HotFix_XXGame.models.vo;
+using HotFix_XXGame.services;
+using HotFix_XXGame.unitls;
 using ILRuntimeMVCS;
 using System;
 using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
 
-namespace HotFix_ValriNia.views.task
+namespace HotFix_XXGame.views.task
 {
     public class TaskMainUIView : MVCSView
     {
@@ -404,7 +404,7 @@ namespace HotFix_ValriNia.views.task
             {
                 item.TaskState = -1;
                 item.IsMark = false;
-                _taskService.sendTaskMsg(item.Task.Key, item.TaskState);
+                _taskService.sendTaskMsg(item.Task.Key, item.TaskState, "");
             }
             ((MapItemModel)getModel(MapItemModel.NAME)).ClearData();
             Debug.Log("清除所有任务成功!");
