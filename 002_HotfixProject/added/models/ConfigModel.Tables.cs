@@ -89,20 +89,6 @@ namespace HotFix_XXGame.models
         }
 
         /// <summary>
-        /// 剧情对话表 TaskJQ: 对话 id -> 对话 (0 为结束对话)
-        /// </summary>
-        public Dictionary<int, TaskJQ> JqVoArr = new Dictionary<int, TaskJQ>();
-
-        public void InitData_TaskJQ()
-        {
-            foreach (XmlElement xe in ReadTable("TaskJQ"))
-            {
-                TaskJQ vo = FillRow(new TaskJQ(), xe);
-                JqVoArr[vo.id] = vo;
-            }
-        }
-
-        /// <summary>
         /// 全局数值表 global: 每行 Key 为本类字段名, value 为值
         /// </summary>
         public void InitData_global()

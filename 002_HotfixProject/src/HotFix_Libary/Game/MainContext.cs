@@ -89,7 +89,6 @@ namespace HotFix_XXGame
             bindingModel(KeyValueSaveLoadModel.NAME, typeof(KeyValueSaveLoadModel));
             bindingModel(DungeonModel.NAME, typeof(DungeonModel));
             bindingModel("EscortTaskModel", typeof(EscortTaskModel));
-            bindingModel(DialogModel.NAME, typeof(DialogModel));
         }
 
 

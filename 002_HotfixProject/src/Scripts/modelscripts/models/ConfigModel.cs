@@ -6,7 +6,6 @@ namespace HotFix_XXGame.models
         public void InitDataEvent()
         {
             this.InitData += InitData_global;
-            this.InitData += InitData_TaskJQ;
             this.InitData += InitData_AdvEnemyCfg;
             this.InitData += InitData_AdventureAward;
             this.InitData += InitData_AdventureVo;
