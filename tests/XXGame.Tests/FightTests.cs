@@ -34,6 +34,8 @@ namespace XXGame.Tests
             MVCSBaseData.serviceDic.TryGetValue(FightingRunService.NAME, out object before);
             new PlayerHost().Start("Main");
             Assert.True(PlayerLoop.RunUntil(() => MVCSBaseData.serviceDic.TryGetValue(FightingRunService.NAME, out object now) && now != before, 600));
+            // the start screen loads the config tables (LoadConfigUIView -> ConfigService)
+            Assert.True(PlayerLoop.RunUntil(() => ((ConfigModel)MVCSBaseData.modelDic[ConfigModel.NAME]).teamMaxRole > 0, 3000));
         }
 
         public void Dispose()

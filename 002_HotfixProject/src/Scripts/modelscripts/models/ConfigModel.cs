@@ -6,6 +6,7 @@ namespace HotFix_XXGame.models
         public void InitDataEvent()
         {
             this.InitData += InitData_global;
+            this.InitData += InitData_jjxs;
             this.InitData += InitData_AdvEnemyCfg;
             this.InitData += InitData_AdventureAward;
             this.InitData += InitData_AdventureVo;
