@@ -6,6 +6,7 @@ using HotFix_XXGame.services;
 using HotFix_XXGame.globals;
 using HotFix_XXGame.unitls;
 using HotFix_XXGame.unitls.map;
+using Map;
 
 namespace HotFix_XXGame.views
 {

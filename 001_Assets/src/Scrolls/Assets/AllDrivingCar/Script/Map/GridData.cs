@@ -56,6 +56,15 @@ namespace Map
         }
 
         /// <summary>
+        /// 固定交互点（Touch）中的敌人：怪物与首领都立在怪物交互点上
+        /// </summary>
+        public static class TouchType
+        {
+            public const int ITEM_TYPE_ENEMEY = 1;
+            public const int ITEM_TYPE_BOSS = 1;
+        }
+
+        /// <summary>
         /// 地图事件的元素类型: 0战斗 1采摘 2NPC 3传送点 4剧情 5物品交互 6门派弟子 7副本宝箱 100奇遇 -1无;
         /// 运行时刷出的元素(Type)在前，地图固定的交互点(Touch)在后
         /// </summary>
@@ -65,7 +74,7 @@ namespace Map
             {
                 switch (Type)
                 {
-                    case 3: return 5;   // 隐藏物体
+                    case 3: return 1;   // 隐藏物体（现身后采摘）
                     case 4: return 6;   // 门派弟子
                     case 5: return 4;   // 剧情点
                     case 100:
@@ -80,8 +89,8 @@ namespace Map
                 case 3: return 2;   // NPC
                 case 5:
                 case 9: return 3;   // 传送点
-                case 6:
-                case 8: return 5;   // 隐藏物体、物品交互
+                case 6: return 1;   // 隐藏物体（采摘，全部拾取）
+                case 8: return 5;   // 物品交互
                 case 7: return 4;   // 剧情触发
                 case 10: return 7;  // 副本宝箱
                 default: return -1;
