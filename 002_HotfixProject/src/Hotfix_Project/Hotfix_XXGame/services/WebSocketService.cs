@@ -1,3 +1,4 @@
+using XMainClient;
 using UnityEngine;
 using ILRuntimeMVCS;
 using System.Collections.Generic;
