@@ -53,9 +53,10 @@ namespace UnityEngine
 
         void BuildScene(Type type)
         {
-            var go = new GameObject(type.Name);
+            var go = SceneLayout(type) ?? new GameObject(type.Name);
             go.SetActive(false);
             var script = (MonoBehaviour)go.AddComponent(type);
+            BindScene(go, script);
             foreach (var f in type.GetFields(BindingFlags.Instance | BindingFlags.Public))
             {
                 if (f.GetValue(script) is Object o && o) continue;

@@ -155,7 +155,7 @@ namespace UnityEngine
                 }
                 if (inactive) go.m_activeSelf = false;
             }
-            if (root != null) root.name = name;
+            if (root != null) { root.name = name; BindFields(root); }
             return root;
         }
 

@@ -542,7 +542,7 @@ namespace Map
                 MapData mapData = MapData.AnalysisMapData(json);
 
                 //获取路径最后的名称作为关卡名称
-                String mainLevel = filePath.Split('\\').Last().Split('.').First();
+                String mainLevel = Path.GetFileNameWithoutExtension(filePath);
                 Debug.Log("关卡名:" + mainLevel);
                 Singleton<MapDataManager>.Instance.MainLevel = int.Parse(mainLevel);
                 Singleton<MapDataManager>.Instance.BgFilePath = filePath.Replace("json", "png");

@@ -1,0 +1,215 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using Map;
+using UnityEngine;
+using UnityEngine.UI;
+using Xunit;
+
+namespace XXGame.Tests
+{
+    /// <summary>The main-side tools, each started as the Player starts it, on files made here.</summary>
+    public class ToolsTests : IDisposable
+    {
+        private readonly string dir = Path.Combine(Path.GetTempPath(), "xxtools" + Guid.NewGuid().ToString("N"));
+        private readonly string oldData = Environment.GetEnvironmentVariable("XXGAME_DATA");
+        private PlayerHost host;
+
+        private const string TEMPLATE = "{\"len\":1,\"temp0\":{\"tempName\":\"items\",\"showName\":\"物品\",\"isCreatCode\":0," +
+            "\"isCreatType\":0,\"typeName\":\"\",\"typeNum\":0,\"isCreatChildType\":0,\"childTypeName\":\"\",\"childTypeNum\":\"\",\"num\":2," +
+            "\"tit0\":{\"titName\":\"id\",\"showTitName\":\"编号\",\"type\":0,\"msg\":\"\",\"mrValue\":\"0\",\"isMust\":0,\"isMore\":0,\"biaoName\":\"\",\"isKey\":1}," +
+            "\"tit1\":{\"titName\":\"name\",\"showTitName\":\"名字\",\"type\":1,\"msg\":\"\",\"mrValue\":\"\",\"isMust\":1,\"isMore\":0,\"biaoName\":\"\",\"isKey\":0}}}";
+
+        public ToolsTests()
+        {
+            Directory.CreateDirectory(dir);
+            Environment.SetEnvironmentVariable("XXGAME_DATA", Path.Combine(dir, "run", "data"));
+            EditorMain.WORKURL = Path.Combine(dir, "work");
+        }
+
+        public void Dispose()
+        {
+            Environment.SetEnvironmentVariable("XXGAME_DATA", oldData);
+            PlayerLoop.Reset();
+            Directory.Delete(dir, true);
+        }
+
+        private void Start(string tool)
+        {
+            PlayerLoop.Reset();
+            host = new PlayerHost();
+            host.Start(tool);
+            host.Wait(2);
+        }
+
+        private void Click(string path)
+        {
+            Assert.Equal("", host.Execute("click " + path));
+            host.Wait(2);
+        }
+
+        [Fact]
+        public void TxtMain_ListsTheTemplates_AndItsTableIsWrittenBySetXML()
+        {
+            Directory.CreateDirectory(EditorMain.WORKURL);
+            Start("TxtMain"); // no template yet: nothing listed
+            Assert.Empty(TxtMain.TEMPJSONLIST);
+            Assert.DoesNotContain("btnObj", host.Tree());
+
+            File.WriteAllText(EditorMain.WORKURL + "/txtTemp.work", TEMPLATE);
+            Start("TxtMain");
+            Assert.True(Directory.Exists(EditorMain.WORKURL + "/xml") && Directory.Exists(EditorMain.WORKURL + "/code"));
+            Assert.Contains("btnObj(Clone)\n    label: 物品", host.Tree());
+
+            Click("TxtMain/btnObj(Clone)"); // opens SetXML on the template
+            Assert.Equal("items", SetXML.TEMPNAME);
+            Click("SetXML/addBtn");
+            Transform fields = PlayerLoop.FindByPath("SetXML/msgScroll/msgTable").transform;
+            fields.GetChild(0).GetComponent<Tit1ObjClass>().v.GetComponent<UIInput>().value = "3";
+            fields.GetChild(1).GetComponent<Tit1ObjClass>().v.GetComponent<UIInput>().value = "剑";
+            Click("SetXML/saveBtn");
+            Assert.Contains("<item id=\"3\" name=\"剑\"/>", File.ReadAllText(EditorMain.WORKURL + "/xml/items.xml"));
+        }
+
+        [Fact]
+        public void SetXML_ReadsTheSavedRowBack_AndKeepsTheTemplateOnAWrongPassword()
+        {
+            Directory.CreateDirectory(EditorMain.WORKURL + "/xml");
+            File.WriteAllText(EditorMain.WORKURL + "/txtTemp.work", TEMPLATE);
+            File.WriteAllText(EditorMain.WORKURL + "/xml/items.xml", "<xml>\n<item id=\"1\" name=\"刀\"/>\n</xml>\n");
+            Start("TxtMain");
+            Click("TxtMain/btnObj(Clone)");
+            Assert.Contains("itemObj(Clone)\n        label: 刀", host.Tree());
+
+            Click("SetXML/addBtn");
+            Transform fields = PlayerLoop.FindByPath("SetXML/msgScroll/msgTable").transform;
+            fields.GetChild(0).GetComponent<Tit1ObjClass>().v.GetComponent<UIInput>().value = "2";
+            fields.GetChild(1).GetComponent<Tit1ObjClass>().v.GetComponent<UIInput>().value = "剑";
+            Click("SetXML/saveBtn");
+            host.Wait(70); // the tool reads the table again a second after saving
+            string tree = host.Tree();
+            Assert.True(tree.IndexOf("label: 刀") < tree.IndexOf("label: 剑"), tree);
+
+            Click("SetXML/deleteBtn"); // deleting the template asks for the password
+            host.Execute("type SetXML/passWordPanel/inputTxt 112");
+            Click("SetXML/passWordPanel/okBtn");
+            host.Wait(70);
+            Assert.Single(TxtMain.TEMPJSONLIST);
+            Assert.Contains("items", File.ReadAllText(EditorMain.WORKURL + "/txtTemp.work"));
+        }
+
+        [Fact]
+        public void JMMain_PacksEachConfigFileIntoTheDataModel()
+        {
+            string config = Path.Combine(dir, "run", "config");
+            string models = Path.Combine(dir, "HotFix_XXGame", "HotFix_XXGame", "models");
+            Directory.CreateDirectory(config);
+            Directory.CreateDirectory(models);
+            Start("JMMain");
+            Assert.Equal("", host.Execute("click JMMain/jmBtn")); // the files are read from the next frame on
+            var list = (System.Collections.IList)typeof(JMMain).GetField("jmVOList", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(host.Script);
+            foreach (JMVO vo in list)
+            {
+                File.WriteAllText(vo.url, vo.name == "close" ? "" : "<xml><item id=\"1\" name=\"" + vo.name + "\"/></xml>");
+            }
+            Assert.True(PlayerLoop.RunUntil(() => PlayerHost.TextOf(PlayerLoop.FindByPath("JMMain/ok")) != "正在加密", 600));
+            Assert.Equal("OK!", PlayerHost.TextOf(PlayerLoop.FindByPath("JMMain/ok")));
+
+            string code = File.ReadAllText(Path.Combine(models, "XMLDataModle.cs"));
+            string items = code.Split("{\"items\",\"")[1].Split('"')[0];
+            Assert.Equal("<xml><item id=\"1\" name=\"items\"/></xml>", JMMain.GZipDecompressString(items));
+            Assert.Contains("{\"close\",\"\"}", code); // an empty file packs as empty
+        }
+
+        [Fact]
+        public void FontGradient_ColoursTheVerticesFromTopToBottom()
+        {
+            Start("FontGradient");
+            var gradient = (FontGradient)host.Script;
+            gradient.topColor = new Color32(255, 0, 0, 255);
+            gradient.bottomColor = new Color32(0, 0, 255, 255);
+            var vh = new VertexHelper();
+            foreach (float y in new[] { 0f, 5f, 10f })
+            {
+                vh.AddVert(new Vector3(0, y, 0), new Color32(0, 0, 0, 255), Vector2.zero);
+            }
+            gradient.ModifyMesh(vh);
+            UIVertex v = new UIVertex();
+            vh.PopulateUIVertex(ref v, 0);
+            Assert.Equal(new Color32(0, 0, 255, 255), v.color);
+            vh.PopulateUIVertex(ref v, 1);
+            Assert.Equal(new Color32(127, 0, 127, 255), v.color);
+            vh.PopulateUIVertex(ref v, 2);
+            Assert.Equal(new Color32(255, 0, 0, 255), v.color);
+        }
+
+        [Fact]
+        public void MapEditor_PlacesAWallAndARegion_SavesAndReadsThemBack_AndRoutesAroundTheWall()
+        {
+            Start("MapEditorView");
+            MapDataManager data = Singleton<MapDataManager>.Instance;
+            data.MapDictionary = Application.persistentDataPath + "/Map/";
+            data.MainLevel = -1;
+            File.WriteAllBytes(Application.persistentDataPath + "/bg.png", new Texture2D(400, 200).EncodeToPNG());
+            Click("MapEditorView/createButton");
+            Click("CreatePop(Clone)/bgSelectBtn");
+            Click("CreatePop(Clone)/sureBtn");
+            Assert.Equal(40, data.GridHeight);
+
+            Click("MapEditorView/landButton");
+            UICamera.Click(PlayerLoop.FindByPath("MapEditorView/landContent/toggleContent").transform.GetChild(2).GetChild(0).gameObject);
+            int[][] wall = { new[] { 2, -1 }, new[] { 2, 0 }, new[] { 2, 1 } };
+            foreach (int[] cell in wall)
+            {
+                PressCell(cell[0], cell[1]);
+            }
+            Click("MapEditorView/regionButton");
+            Singleton<MsgManager>.Instance.Send(MsgName.RegionChange, 3);
+            PressCell(3, 1);
+
+            Click("MapEditorView/saveButton");
+            Click("SavePop(Clone)/sureBtn"); // no level given: a toast, nothing saved
+            Assert.Contains("msgLabel: 请输入关卡", host.Tree());
+            Assert.False(File.Exists(data.MapDictionary + "7.json"));
+            host.Execute("type SavePop(Clone)/mainLevelInput 7");
+            host.Execute("type SavePop(Clone)/secondLevelInput 1");
+            Click("SavePop(Clone)/sureBtn");
+            Assert.True(File.Exists(data.MapDictionary + "7.png"));
+
+            data.GridDataDictionary = null;
+            Click("MapEditorView/openButton");
+            host.Wait(3);
+            Assert.Equal(7, data.MainLevel);
+            Assert.Equal(2, data.GridDataDictionary["2_0"].Land);
+            Assert.Equal(3, data.GridDataDictionary["3_1"].Region);
+
+            Click("MapEditorView/workButton");
+            PressCell(4, 0);
+            Transform player = PlayerLoop.FindByPath("MapEditorView/mapContent/posScaleContent/mapPlayer").transform;
+            Vector2 target = new Vector2(160, 80);
+            bool arrived = PlayerLoop.RunUntil(() =>
+            {
+                foreach (int[] cell in wall)
+                {
+                    Assert.True(Vector2.Distance(player.localPosition, Centre(cell[0], cell[1])) > 5, "walked on the wall");
+                }
+                return Vector2.Distance(player.localPosition, target) < 0.01f;
+            }, 600);
+            Assert.True(arrived);
+        }
+
+        /// <summary>The middle of a cell on the map (80 wide, 40 high), as the editor draws it.</summary>
+        private static Vector2 Centre(int x, int y)
+        {
+            return new Vector2((x - y) * 40, (x + y) * 20);
+        }
+
+        /// <summary>A touch on the map's cell: the camera shows 1 unit a pixel, centred on the screen.</summary>
+        private void PressCell(int x, int y)
+        {
+            Input.mousePosition = (Vector3)Centre(x, y) + new Vector3(Screen.width / 2, Screen.height / 2);
+            Click("MapEditorView/mapContent/posScaleContent/bgTexture");
+        }
+    }
+}
