@@ -15,34 +15,6 @@ using Xunit;
 namespace XXGame.Tests
 {
     /// <summary>
-    /// The game as the scene starts it (Main loads the hotfix and binds MainContext), its server on loopback.
-    /// </summary>
-    public class BuildingGame : IDisposable
-    {
-        public readonly GameServer Server = new GameServer();
-
-        public BuildingGame()
-        {
-            TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
-            probe.Start();
-            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
-            probe.Stop();
-            Server.Start(port);
-            Environment.SetEnvironmentVariable(Main.SERVER_SETTING, "ws://127.0.0.1:" + port);
-
-            // a scene started before keeps its bindings until this Main binds its own
-            MVCSBaseData.serviceDic.TryGetValue(GJGService.NAME, out object before);
-            new PlayerHost().Start("Main");
-            Assert.True(PlayerLoop.RunUntil(() => MVCSBaseData.serviceDic.TryGetValue(GJGService.NAME, out object now) && now != before, 600));
-        }
-
-        public void Dispose()
-        {
-            Server.Stop();
-        }
-    }
-
-    /// <summary>
     /// The building screens and the common popups, opened the way the program opens them (CREAT_GAME_OBJ / CREAT_OPEN_UI
     /// with the prefab path and the view's name), clicked through their buttons.
     /// </summary>
