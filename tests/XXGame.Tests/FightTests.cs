@@ -75,8 +75,13 @@ namespace XXGame.Tests
         {
             _fight = (FightingRunService)MVCSBaseData.serviceDic[FightingRunService.NAME];
             _ready = (FightReadyModel)MVCSBaseData.modelDic[FightReadyModel.NAME];
-            _events.On(GlobalEvent.FIGHT_TURN_DATA_MSG, TurnShown);
             _events.On(GlobalEvent.FIGHT_OVER, Over);
+        }
+
+        /// <summary>Without the fight screen open, the test answers each turn as the screen does.</summary>
+        private void StandInForTheScreen()
+        {
+            _events.On(GlobalEvent.FIGHT_TURN_DATA_MSG, TurnShown);
         }
 
         public void Dispose()
@@ -150,6 +155,7 @@ namespace XXGame.Tests
         [Fact]
         public void FightBetweenTwoTeamsRunsToTheStrongerSide()
         {
+            StandInForTheScreen();
             RoleVO a = Role(1), b = Role(2), x = Role(1001), y = Role(1002);
             SetOut(new[] { a, b }, new[] { x, y });
             Stats(a, 500, 60, 100);
@@ -169,6 +175,7 @@ namespace XXGame.Tests
         [Fact]
         public void DeadRoleTakesNoTurn()
         {
+            StandInForTheScreen();
             RoleVO a = Role(1), x = Role(1001), dead = Role(1002);
             SetOut(new[] { a }, new[] { x, dead });
             Stats(a, 100000, 1, 100);
@@ -211,6 +218,7 @@ namespace XXGame.Tests
         [Fact]
         public void RecoveryBuffHealsItsShareOfHpEachSecond()
         {
+            StandInForTheScreen();
             RoleVO a = Role(1);
             SetOut(new[] { a }, new[] { Role(1001) });
             foreach (RoleVO r in _fight.roleList.Where(r => r != null))
@@ -231,6 +239,7 @@ namespace XXGame.Tests
         [Fact]
         public void PoisonDebuffTakesItsShareOfHpEachSecond()
         {
+            StandInForTheScreen();
             RoleVO a = Role(1);
             SetOut(new[] { a }, new[] { Role(1001) });
             foreach (RoleVO r in _fight.roleList.Where(r => r != null))

@@ -7,6 +7,7 @@ namespace HotFix_XXGame.models
         {
             this.InitData += InitData_global;
             this.InitData += InitData_jjxs;
+            this.InitData += InitData_fightPos;
             this.InitData += InitData_AdvEnemyCfg;
             this.InitData += InitData_AdventureAward;
             this.InitData += InitData_AdventureVo;
