@@ -89,7 +89,6 @@ namespace HotFix_XXGame
             bindingModel(KeyValueSaveLoadModel.NAME, typeof(KeyValueSaveLoadModel));
             bindingModel(DungeonModel.NAME, typeof(DungeonModel));
             bindingModel("EscortTaskModel", typeof(EscortTaskModel));
-            bindingModel(DialogModel.NAME, typeof(DialogModel));
         }
 
 
@@ -423,7 +422,6 @@ namespace HotFix_XXGame
             bindingView(MapLoadingUIView.NAME, typeof(MapLoadingUIView)); //藏宝谷loading界面
             //藏宝谷背包
             bindingView(MapBagUIView.NAME, typeof(MapBagUIView));
-            bindingView(MapBagItem.NAME, typeof(MapBagItem));
             bindingView(PickUpProgressUIView.NAME, typeof(PickUpProgressUIView));//拾取、采集、研究、点火界面
             //属性变化UI
             bindingView(MoneyItem.NAME, typeof(MoneyItem));

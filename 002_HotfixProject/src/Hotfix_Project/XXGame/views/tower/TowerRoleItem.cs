@@ -5,8 +5,6 @@ using HotFix_XXGame.globals;
 using HotFix_XXGame.unitls;
 using HotFix_XXGame.services;
 using HotFix_XXGame.models;
-using cfg;
-using cfg.enums;
 namespace HotFix_XXGame.views
 {
     public class TowerRoleItem : MVCSView
@@ -93,7 +91,7 @@ namespace HotFix_XXGame.views
                 dispatchEvent(GlobalEvent.SHOW_TOAST_MSG, "门票数量不足");
                 return;
             }
-            _newItemService.ReduceItemByItemId(800029);
+            _newItemService.ReduceItemByItemId(800029, 1);
             dispatchEvent(GlobalEvent.SHOW_TOAST_MSG, _newItemService.GetNameByItemId(800029) + " -1");
             _towerClimbingModel.CurTowerVo = _vo;
             dispatchEvent(GlobalEvent.CREAT_GAME_OBJ, new CreatObjVO("ui_4/tower/TowerFloorDetail", uiCanvas.transform, HotFix_XXGame.views.Tower.TowerFloorDetail.NAME, _vo));

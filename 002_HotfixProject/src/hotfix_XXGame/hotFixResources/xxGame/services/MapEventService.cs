@@ -6,6 +6,7 @@ using HotFix_XXGame.unitls;
 using HotFix_XXGame.unitls.map;
 using HotFix_XXGame.views;
 using ILRuntimeMVCS;
+using Map;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -912,7 +913,7 @@ namespace HotFix_XXGame
                 {
                     DoInvoke(MapTouch, 0.1f, true);
                 }
-                if (battleResult == BattleResult.Failure)
+                if (battleResult == BattleResult.Lose)
                 {
                     _fightReadyService.FightReadyQueue.Clear();
                     if (_mapService.MapModel.curMapType == MapType.Dungeon)
