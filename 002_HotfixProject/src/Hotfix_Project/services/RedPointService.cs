@@ -6,6 +6,7 @@ using HotFix_XXGame.models;
 using HotFix_XXGame.models.vo;
 using HotFix_XXGame.services;
 using HotFix_XXGame.unitls;
+using HotFix_XXGame.views;
 using ILRuntimeMVCS;
 using UnityEngine;
 

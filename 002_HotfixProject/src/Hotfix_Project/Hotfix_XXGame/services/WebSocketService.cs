@@ -11,6 +11,7 @@ using Google.Protobuf;
 using System.Threading;
 using System.Net.WebSockets;
 using HotFix_XXGame.globals;
+using XMainClient;
 
 namespace HotFix_XXGame.services
 {
