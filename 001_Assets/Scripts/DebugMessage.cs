@@ -2,20 +2,25 @@ using System.Collections.Generic;
 using UnityEngine;
 
 /// <summary>
-/// 游戏内日志面板：场景中有它时，热更层的调试输出也记到这里
+/// 游戏内日志面板：记下热更层的调试输出；日志按钮的颜色显示心跳（发出变红，收到回应变黄）
 /// </summary>
 public class DebugMessage : MonoBehaviour
 {
     public static DebugMessage Instance;
 
-    // 打开日志的按钮（出错时变色提示）
+    // 打开日志的按钮
     public GameObject logBtn;
     public readonly List<string> lines = new List<string>();
-    public Color color = Color.white;
 
     void Awake()
     {
         Instance = this;
+        if (logBtn == null)
+        {
+            logBtn = new GameObject("logBtn");
+            logBtn.transform.SetParent(transform, false);
+            logBtn.AddComponent<UISprite>();
+        }
     }
 
     void OnDestroy()
@@ -36,14 +41,8 @@ public class DebugMessage : MonoBehaviour
         lines.Add("[error] " + msg);
     }
 
-    // 清空按钮：清掉已记下的日志
-    public void OnClear(GameObject btn)
-    {
-        lines.Clear();
-    }
-
     public void SetColor(Color c)
     {
-        color = c;
+        logBtn.GetComponent<UIWidget>().color = c;
     }
 }

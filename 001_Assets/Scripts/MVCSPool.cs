@@ -58,9 +58,11 @@ public static class MVCSPool
         {
             return null;
         }
+        // 回收时被销毁的物体不再留在池中
+        list.RemoveAll(vo => vo.obj == null);
         foreach (MVCSPoolVO vo in list)
         {
-            if (!vo.isUse && vo.obj != null)
+            if (!vo.isUse)
             {
                 vo.isUse = true;
                 vo.obj.SetActive(true);

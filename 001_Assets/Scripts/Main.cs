@@ -51,6 +51,11 @@ public class Main : MonoBehaviour
         {
             gameWebSocket = gameObject.AddComponent<GameWebSocket>();
         }
+        // 场景中的日志面板（心跳指示）
+        if (DebugMessage.Instance == null)
+        {
+            gameObject.AddComponent<DebugMessage>();
+        }
     }
 
     void Start()
