@@ -8,9 +8,10 @@ public class DebugMessage : MonoBehaviour
 {
     public static DebugMessage Instance;
 
-    // 打开日志的按钮
+    // 打开日志的按钮（出错时变色提示）
     public GameObject logBtn;
     public readonly List<string> lines = new List<string>();
+    public Color color = Color.white;
 
     void Awake()
     {
@@ -41,8 +42,15 @@ public class DebugMessage : MonoBehaviour
         lines.Add("[error] " + msg);
     }
 
+    // 清空按钮：清掉已记下的日志
+    public void OnClear(GameObject btn)
+    {
+        lines.Clear();
+    }
+
     public void SetColor(Color c)
     {
+        color = c;
         logBtn.GetComponent<UIWidget>().color = c;
     }
 }
