@@ -2,7 +2,7 @@ using System.Collections.Generic;
 using UnityEngine;
 
 /// <summary>
-/// 游戏内日志面板：场景中有它时，热更层的调试输出也记到这里
+/// 游戏内日志面板：记下热更层的调试输出；日志按钮的颜色显示心跳（发出变红，收到回应变黄）
 /// </summary>
 public class DebugMessage : MonoBehaviour
 {
@@ -16,6 +16,12 @@ public class DebugMessage : MonoBehaviour
     void Awake()
     {
         Instance = this;
+        if (logBtn == null)
+        {
+            logBtn = new GameObject("logBtn");
+            logBtn.transform.SetParent(transform, false);
+            logBtn.AddComponent<UISprite>();
+        }
     }
 
     void OnDestroy()
@@ -45,5 +51,6 @@ public class DebugMessage : MonoBehaviour
     public void SetColor(Color c)
     {
         color = c;
+        logBtn.GetComponent<UIWidget>().color = c;
     }
 }
