@@ -10,6 +10,7 @@ using HotFix_XXGame.views;
 using Google.Protobuf;
 using System.Threading;
 using System.Net.WebSockets;
+using XMainClient;
 using HotFix_XXGame.globals;
 
 namespace HotFix_XXGame.services
