@@ -531,8 +531,31 @@ namespace XXGame.Server
             ByteString saved;
             if (user.Saved.TryGetValue(packet.Command, out saved))
                 answer.Body = saved;
+            else if (SavedBy.ContainsValue(packet.Command))
+                return FirstTime(packet.Command);
             // everything else (the Md_* records, the cheat report, ...) is taken with a plain success
             return null;
+        }
+
+        // what a new sect has before it saved anything: each building at level 1, its json empty
+        private static IMessage FirstTime(Command get)
+        {
+            switch (get)
+            {
+                case Command.CmdGetGjg:
+                case Command.CmdGetYy:
+                    return new BuildingProductInfo { Lv = 1 };
+                case Command.CmdGetStoreInfo:
+                    return new StoreInfo { ExInfo = "{}" };
+                case Command.CmdGetLuckyDraw:
+                    return new LuckyDrawInfo { ExInfo = "{}" };
+                case Command.CmdGetBattleArray:
+                    return new BattleArray { ExInfo = "{}" };
+                case Command.CmdGetDrawCard:
+                    return new DrawCardInfo { ExInfo = "{}" };
+                default:
+                    return new BuildingCommonInfo { Lv = 1, ExInfo = "{}" };
+            }
         }
 
         private IMessage Login(Session session, ReqLogin req, Packet answer, List<Session> online, List<Reply> pushes)
