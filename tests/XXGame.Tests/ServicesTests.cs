@@ -1,4 +1,7 @@
 using System;
+using System.Collections.Generic;
+using HotFix_XXGame;
+using HotFix_XXGame.models.vo;
 using System.Net;
 using System.Net.Sockets;
 using HotFix_XXGame.models;
@@ -119,6 +122,53 @@ namespace XXGame.Tests
             gjg.buildLvup(1);
             Assert.Equal(config.gjgMaxLv, model.lv);
             Assert.Equal(100000, gameModel.rmb);
+        }
+
+        private class AlchemyScreen : IAlchemyBackHandlerToUI
+        {
+            public readonly List<bool> made = new List<bool>();
+            public int allDone;
+
+            public void buildLvupHandler(int lv, float succ, Dictionary<int, bool> openAlchemyDic) { }
+            public void startAlchemyHandler(int nowAlchemyId, int nowAlchemyNum, AlchemyNeedVO alchemyNeedVO, Dictionary<int, int> proDic, float allTime) { }
+            public void alchemyCompleteHandler(bool isSucc, int lessNum, int nowAlchemyId) { made.Add(isSucc); }
+            public void alchemyAllCompleteHandler(int nowAlchemyId) { allDone++; }
+            public void firstRoleHandler(RoleVO firstRole, float succ) { }
+            public void lessTimeHandler(float lessTime, float lessAllTime) { }
+            public void cancelAlchemyHandler(AlchemyNeedVO alchemyNeedVO, Dictionary<int, int> proDic) { }
+        }
+
+        [Fact]
+        public void AlchemyMakesEachPillAfterItsTimeFromTheHerbsItTook()
+        {
+            AlchemyService alchemy = _game.Service<AlchemyService>(AlchemyService.NAME);
+            AlchemyModel model = _game.Model<AlchemyModel>(AlchemyModel.NAME);
+            NewItemService items = _game.Service<NewItemService>(NewItemService.NAME);
+            AlchemyScreen screen = new AlchemyScreen();
+            alchemy.register(screen);
+            alchemy.isRun = true;
+
+            // 续生丹 (row 1): one 灵草 each, a minute each (no disciple to speed it up)
+            items.AddItem(106020, 3);
+            int herbs = items.GetCountByItemId(106020);
+            int pills = items.GetCountByItemId(301001);
+            alchemy.startAlchemy(1, 3);
+            Assert.Equal(herbs - 3, items.GetCountByItemId(106020));
+
+            PlayerLoop.RunFrames(200, 0.25f); // 50 s
+            Assert.Empty(screen.made);
+            Assert.Equal(3, model.lessNum);
+
+            PlayerLoop.RunFrames(60, 0.25f); // 65 s
+            Assert.Single(screen.made);
+            Assert.Equal(2, model.lessNum);
+
+            PlayerLoop.RunFrames(520, 0.25f); // 195 s
+            Assert.Equal(3, screen.made.Count);
+            Assert.Equal(1, screen.allDone);
+            Assert.Equal(pills + screen.made.FindAll(m => m).Count, items.GetCountByItemId(301001));
+            Assert.Equal(0, model.nowAlchemyId);
+            alchemy.logout(screen);
         }
     }
 }
