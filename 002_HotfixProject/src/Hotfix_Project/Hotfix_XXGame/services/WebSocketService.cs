@@ -11,7 +11,9 @@ using HotFix_XXGame.views;
 using Google.Protobuf;
 using System.Threading;
 using System.Net.WebSockets;
+using XMainClient;
 using HotFix_XXGame.globals;
+using XMainClient;
 
 namespace HotFix_XXGame.services
 {
