@@ -170,5 +170,26 @@ namespace XXGame.Tests
             Assert.Equal(0, model.nowAlchemyId);
             alchemy.logout(screen);
         }
+
+        [Fact]
+        public void RecruitingIsRefusedForWantOfSpiritStones()
+        {
+            GetRoleService getRole = _game.Service<GetRoleService>(GetRoleService.NAME);
+            NewRoleModel roles = _game.Model<NewRoleModel>(NewRoleModel.NAME);
+            GameModel gameModel = _game.Model<GameModel>(GameModel.NAME);
+            ConfigModel config = _game.Model<ConfigModel>(ConfigModel.NAME);
+            config.maxGetRoleNum = System.Math.Max(config.maxGetRoleNum, 1);
+
+            // a disciple waiting in the hall of worthies, priced in spirit stones
+            RoleVO candidate = new RoleVO { DBId = "services-test-candidate", inZMDZ = 1, inZMDZPos = 0, moneyType = 0, money = 100 };
+            roles.WXGRoles[candidate.DBId] = candidate;
+            gameModel.money = 99;
+
+            Assert.Equal(2, getRole.getRole(0));
+            Assert.Equal(99, gameModel.money);
+            Assert.True(roles.WXGRoles.ContainsKey(candidate.DBId));
+            Assert.False(roles.DDRoles.ContainsKey(candidate.DBId));
+            roles.WXGRoles.Remove(candidate.DBId);
+        }
     }
 }
