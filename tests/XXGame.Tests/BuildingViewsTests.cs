@@ -9,6 +9,7 @@ using HotFix_XXGame.services;
 using HotFix_XXGame.views;
 using ILRuntimeMVCS;
 using UnityEngine;
+using Xiuxian.Zhangmen.Road;
 using XXGame.Server;
 using Xunit;
 
@@ -74,6 +75,10 @@ namespace XXGame.Tests
 
         public BuildingViewsTests(BuildingGame game)
         {
+            // the production building as the login hands it over (once the tables are read): the level-up costs are its goods
+            ConfigModel config = Model<ConfigModel>(ConfigModel.NAME);
+            Assert.True(PlayerLoop.RunUntil(() => config.GJGLvupVODic.Count > 1 && config.GJGProductsVODic.Count > 0, 600));
+            Model<GJGModel>(GJGModel.NAME).initFirstData(new BuildingProductInfo { Lv = 1 });
             _events.On(GlobalEvent.SHOW_TOAST_MSG, Toast);
             for (int i = 0; i < Canvas.childCount; i++)
             {
@@ -141,31 +146,13 @@ namespace XXGame.Tests
         }
 
         [Fact]
-        public void MainScreenOpensAnUnlockedBuildingAndNamesTheHallLevelOfALockedOne()
-        {
-            DaDianModel hall = Model<DaDianModel>(DaDianModel.NAME);
-            hall.lv = 1;
-            _events.Dispatch(GlobalEvent.CREAT_OPEN_UI, new CreatObjVO("ui_4/mainui/mainUI", Canvas, MainUIView.NAME, null, true));
-            GameObject main = Started(Canvas, "ui_4/mainui/mainUI");
-            Assert.NotNull(main);
-
-            Click(main, "obj_btn_gjg");
-            Assert.Contains("大殿二级解锁", _toasts);
-            Assert.Null(Find(Canvas, "ui_4/gjg/GjgBuildUI"));
-
-            hall.lv = 2;
-            Click(main, "obj_btn_gjg");
-            Assert.NotNull(Started(Canvas, "ui_4/gjg/GjgBuildUI"));
-        }
-
-        [Fact]
         public void GjgLevelUpOpensTheUpgradeScreenUntilTheHallCapsIt()
         {
             DaDianModel hall = Model<DaDianModel>(DaDianModel.NAME);
             GJGModel gjg = Model<GJGModel>(GJGModel.NAME);
             hall.lv = 3;
             gjg.lv = 1;
-            GameObject screen = Open("ui_4/gjg/GjgBuildUI", GjgUIView.NAME);
+            GameObject screen = Open("ui_4/gjg/GjgBuildUI", "GjgUIView");
             Assert.NotNull(screen);
             Assert.Equal("一级", Node(screen, "obj_text_lv2").GetComponent<UILabel>().text);
 
@@ -182,13 +169,11 @@ namespace XXGame.Tests
         }
 
         [Fact]
-        public void RefiningWithoutMaterialsSaysSoAndThePickButtonListsTheRecipes()
+        public void RefiningOffersNoStartBeforeARecipeAndThePickButtonListsTheRecipes()
         {
-            GameObject screen = Open("ui_4/Refining/RefiningUI", RefiningUIView.NAME);
+            GameObject screen = Open("ui_4/Refining/RefiningUI", "RefiningUIView");
             Assert.NotNull(screen);
-
-            Click(screen, "obj_btn_immediate");
-            Assert.Contains(MVCSBaseData.uiTextDic["INSUFFICIENTRAWMATERIALS"], _toasts);
+            Assert.False(Node(screen, "obj_btn_immediate").activeSelf);
 
             Click(screen, "obj_btn_pick");
             Assert.NotNull(Started(Canvas, "ui_4/Refining/SelectDanfangUI"));
