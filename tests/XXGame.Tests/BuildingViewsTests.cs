@@ -79,6 +79,8 @@ namespace XXGame.Tests
             ConfigModel config = Model<ConfigModel>(ConfigModel.NAME);
             Assert.True(PlayerLoop.RunUntil(() => config.GJGLvupVODic.Count > 1 && config.GJGProductsVODic.Count > 0, 600));
             Model<GJGModel>(GJGModel.NAME).initFirstData(new BuildingProductInfo { Lv = 1 });
+            // a player past the beginner's guide: no guide step waits on these screens
+            Model<GameModel>(GameModel.NAME).nowYDIndex = -1;
             _events.On(GlobalEvent.SHOW_TOAST_MSG, Toast);
             for (int i = 0; i < Canvas.childCount; i++)
             {
@@ -91,9 +93,12 @@ namespace XXGame.Tests
             _events.Off(GlobalEvent.SHOW_TOAST_MSG, Toast);
             for (int i = Canvas.childCount - 1; i >= 0; i--)
             {
-                if (!_before.Contains(Canvas.GetChild(i).gameObject))
+                GameObject screen = Canvas.GetChild(i).gameObject;
+                MVCSObjectData objectData = screen.GetComponent<MVCSObjectData>();
+                // pooled screens (the main screen, the opening curtain) stay for the pool to hand out again
+                if (!_before.Contains(screen) && (objectData == null || objectData.poolVO == null))
                 {
-                    GameObject.Destroy(Canvas.GetChild(i).gameObject);
+                    GameObject.Destroy(screen);
                 }
             }
             PlayerLoop.RunFrames(2);
@@ -143,6 +148,31 @@ namespace XXGame.Tests
         {
             UICamera.Click(Node(screen, name));
             PlayerLoop.RunFrames(3);
+        }
+
+        [Fact]
+        public void MainScreenOpensAnUnlockedBuildingAndNamesTheHallLevelOfALockedOne()
+        {
+            DaDianModel hall = Model<DaDianModel>(DaDianModel.NAME);
+            hall.lv = 1;
+            // what the login hands over: the teams, and the guide story tasks the main screen asks after (done)
+            Model<TeamModel>(TeamModel.NAME).LoadData(new BattleArray { ExInfo = "{}" });
+            TaskModel tasks = Model<TaskModel>(TaskModel.NAME);
+            foreach (int id in new[] { 100000, 100023, 100029 })
+            {
+                tasks.TaskVoDic[id] = new TaskVo(new HotFix_XXGame.models.vo.Task { Key = id }, 2, "", false, false, 0, 0, 0);
+            }
+            _events.Dispatch(GlobalEvent.CREAT_OPEN_UI, new CreatObjVO("ui_4/mainui/mainUI", Canvas, MainUIView.NAME, null, true));
+            GameObject main = Started(Canvas, "ui_4/mainui/mainUI");
+            Assert.NotNull(main);
+
+            Click(main, "obj_btn_gjg");
+            Assert.Contains("大殿二级解锁", _toasts);
+            Assert.Null(Find(Canvas, "ui_4/gjg/GjgBuildUI"));
+
+            hall.lv = 2;
+            Click(main, "obj_btn_gjg");
+            Assert.NotNull(Started(Canvas, "ui_4/gjg/GjgBuildUI"));
         }
 
         [Fact]
