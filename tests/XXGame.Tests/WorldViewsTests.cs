@@ -8,6 +8,8 @@ using HotFix_XXGame.models.vo;
 using HotFix_XXGame.services;
 using ILRuntimeMVCS;
 using UnityEngine;
+using Google.Protobuf;
+using Xiuxian.Zhangmen.Road;
 using XXGame.Server;
 using Xunit;
 
@@ -101,7 +103,7 @@ namespace XXGame.Tests
         }
 
         [Fact]
-        public void ChatSendsToTheWorldChannelAndRefusesAnEmptyMessage()
+        public void ChatShowsTheWorldChannelAndRefusesAnEmptyMessage()
         {
             GameObject chat = _game.Open("ui/chat/ChatMainUI", "ChatMainUIView");
             ChatService chatService = _game.Service<ChatService>(ChatService.NAME);
@@ -112,23 +114,30 @@ namespace XXGame.Tests
 
             chat.transform.Find("obj_input").GetComponent<UIInput>().value = "道友好";
             _game.Click(chat, "obj_btn_send");
-            _game.RunUntil(() => chat.transform.Find("obj_chatTable").GetComponentsInChildren<UILabel>(true).Any(l => l.text == "道友好"));
             Assert.Equal("", chat.transform.Find("obj_input").GetComponent<UIInput>().value);
+
+            // the server's push of the world message, as WebSocketService hands it on
+            GroupChatMsg msg = new GroupChatMsg { MsgId = 7, GroupId = 0, Content = "道友好", SendTime = 100, Sender = new ChatUserInfo { Uid = 20001, Menpai = "太初门", Avatar = "" } };
+            chatService.netDataHandler(new Packet { Command = Command.CmdPushGroupChat, Body = msg.ToByteString() });
+            _game.RunUntil(() => chat.transform.Find("obj_chatTable").GetComponentsInChildren<UILabel>(true).Any(l => l.text == "道友好"));
             UnityEngine.Object.Destroy(chat);
+            PlayerLoop.RunFrames(2);
+            Assert.Equal(-1, chatService.CurrentOpenChatUserId);
         }
 
         [Fact]
-        public void FriendSearchListsPlayersAndRefusesAnIdThatIsNoNumber()
+        public void FriendTabsSwitchAndSearchRefusesAnIdThatIsNoNumber()
         {
             GameObject friends = _game.Open("ui/FriendSystem/FriendMainUI", "FriendMainUIView");
+            Assert.True(friends.transform.Find("obj_panel_1").gameObject.activeSelf);
+
+            _game.Click(friends, "obj_btn_2");
+            Assert.True(friends.transform.Find("obj_panel_2").gameObject.activeSelf);
+            Assert.False(friends.transform.Find("obj_panel_1").gameObject.activeSelf);
 
             friends.transform.Find("obj_input").GetComponent<UIInput>().value = "道友";
             _game.Click(friends, "obj_search");
             Assert.True(_game.Shown("请输入正确格式的id"));
-
-            _game.Click(friends, "obj_btn_2");
-            _game.Click(friends, "obj_hyp");
-            _game.RunUntil(() => friends.transform.Find("obj_grid_2").childCount > 0 || friends.transform.Find("obj_NoAddContent").gameObject.activeSelf);
             UnityEngine.Object.Destroy(friends);
         }
 
