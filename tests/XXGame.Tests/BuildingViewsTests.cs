@@ -9,6 +9,7 @@ using HotFix_XXGame.services;
 using HotFix_XXGame.views;
 using ILRuntimeMVCS;
 using UnityEngine;
+using Xiuxian.Zhangmen.Road;
 using XXGame.Server;
 using Xunit;
 
@@ -46,6 +47,12 @@ namespace XXGame.Tests
 
         public BuildingViewsTests(BuildingGame game)
         {
+            // the production building as the login hands it over (once the tables are read): the level-up costs are its goods
+            ConfigModel config = Model<ConfigModel>(ConfigModel.NAME);
+            Assert.True(PlayerLoop.RunUntil(() => config.GJGLvupVODic.Count > 1 && config.GJGProductsVODic.Count > 0, 600));
+            Model<GJGModel>(GJGModel.NAME).initFirstData(new BuildingProductInfo { Lv = 1 });
+            // a player past the beginner's guide: no guide step waits on these screens
+            Model<GameModel>(GameModel.NAME).nowYDIndex = -1;
             _events.On(GlobalEvent.SHOW_TOAST_MSG, Toast);
             for (int i = 0; i < Canvas.childCount; i++)
             {
@@ -58,9 +65,12 @@ namespace XXGame.Tests
             _events.Off(GlobalEvent.SHOW_TOAST_MSG, Toast);
             for (int i = Canvas.childCount - 1; i >= 0; i--)
             {
-                if (!_before.Contains(Canvas.GetChild(i).gameObject))
+                GameObject screen = Canvas.GetChild(i).gameObject;
+                MVCSObjectData objectData = screen.GetComponent<MVCSObjectData>();
+                // pooled screens (the main screen, the opening curtain) stay for the pool to hand out again
+                if (!_before.Contains(screen) && (objectData == null || objectData.poolVO == null))
                 {
-                    GameObject.Destroy(Canvas.GetChild(i).gameObject);
+                    GameObject.Destroy(screen);
                 }
             }
             PlayerLoop.RunFrames(2);
@@ -117,6 +127,13 @@ namespace XXGame.Tests
         {
             DaDianModel hall = Model<DaDianModel>(DaDianModel.NAME);
             hall.lv = 1;
+            // what the login hands over: the teams, and the guide story tasks the main screen asks after (done)
+            Model<TeamModel>(TeamModel.NAME).LoadData(new BattleArray { ExInfo = "{}" });
+            TaskModel tasks = Model<TaskModel>(TaskModel.NAME);
+            foreach (int id in new[] { 100000, 100023, 100029 })
+            {
+                tasks.TaskVoDic[id] = new TaskVo(new HotFix_XXGame.models.vo.Task { Key = id }, 2, "", false, false, 0, 0, 0);
+            }
             _events.Dispatch(GlobalEvent.CREAT_OPEN_UI, new CreatObjVO("ui_4/mainui/mainUI", Canvas, MainUIView.NAME, null, true));
             GameObject main = Started(Canvas, "ui_4/mainui/mainUI");
             Assert.NotNull(main);
@@ -137,7 +154,7 @@ namespace XXGame.Tests
             GJGModel gjg = Model<GJGModel>(GJGModel.NAME);
             hall.lv = 3;
             gjg.lv = 1;
-            GameObject screen = Open("ui_4/gjg/GjgBuildUI", GjgUIView.NAME);
+            GameObject screen = Open("ui_4/gjg/GjgBuildUI", "GjgUIView");
             Assert.NotNull(screen);
             Assert.Equal("一级", Node(screen, "obj_text_lv2").GetComponent<UILabel>().text);
 
@@ -154,13 +171,11 @@ namespace XXGame.Tests
         }
 
         [Fact]
-        public void RefiningWithoutMaterialsSaysSoAndThePickButtonListsTheRecipes()
+        public void RefiningOffersNoStartBeforeARecipeAndThePickButtonListsTheRecipes()
         {
-            GameObject screen = Open("ui_4/Refining/RefiningUI", RefiningUIView.NAME);
+            GameObject screen = Open("ui_4/Refining/RefiningUI", "RefiningUIView");
             Assert.NotNull(screen);
-
-            Click(screen, "obj_btn_immediate");
-            Assert.Contains(MVCSBaseData.uiTextDic["INSUFFICIENTRAWMATERIALS"], _toasts);
+            Assert.False(Node(screen, "obj_btn_immediate").activeSelf);
 
             Click(screen, "obj_btn_pick");
             Assert.NotNull(Started(Canvas, "ui_4/Refining/SelectDanfangUI"));
