@@ -1,0 +1,174 @@
+using System;
+using System.Collections.Generic;
+using HotFix_XXGame;
+using HotFix_XXGame.models.vo;
+using System.Net;
+using System.Net.Sockets;
+using HotFix_XXGame.models;
+using HotFix_XXGame.services;
+using HotFix_XXGame.unitls.TimerTask;
+using ILRuntimeMVCS;
+using UnityEngine;
+using XXGame.Server;
+using Xunit;
+
+namespace XXGame.Tests
+{
+    /// <summary>
+    /// The game as the scene starts it (Main loads the hotfix, MainContext binds and starts every service),
+    /// its server on loopback, the config tables loaded.
+    /// </summary>
+    public class ServicesGame : IDisposable
+    {
+        public readonly GameServer Server = new GameServer();
+
+        public ServicesGame()
+        {
+            TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
+            probe.Start();
+            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
+            probe.Stop();
+            Server.Start(port);
+            Environment.SetEnvironmentVariable(Main.SERVER_SETTING, "ws://127.0.0.1:" + port);
+
+            MVCSBaseData.modelDic.TryGetValue(ConfigModel.NAME, out object before);
+            new PlayerHost().Start("Main");
+            Assert.True(PlayerLoop.RunUntil(() => MVCSBaseData.modelDic.TryGetValue(ConfigModel.NAME, out object now) && now != before
+                && ((ConfigModel)now).ItemVODic.Count > 0, 600));
+        }
+
+        public T Service<T>(string name)
+        {
+            return (T)MVCSBaseData.serviceDic[name];
+        }
+
+        public T Model<T>(string name)
+        {
+            return (T)MVCSBaseData.modelDic[name];
+        }
+
+        public void Dispose()
+        {
+            Server.Stop();
+        }
+    }
+
+    public class ServicesTests : IClassFixture<ServicesGame>
+    {
+        private readonly ServicesGame _game;
+
+        public ServicesTests(ServicesGame game)
+        {
+            _game = game;
+        }
+
+        [Fact]
+        public void MainContextBindsAndStartsTheServicesThatNothingDefinedBefore()
+        {
+            Assert.IsType<TimerSystemService>(MVCSBaseData.serviceDic[TimerSystemService.NAME]);
+            Assert.IsType<AlchemyService>(MVCSBaseData.serviceDic[AlchemyService.NAME]);
+            Assert.IsType<MPRoleService>(MVCSBaseData.serviceDic[MPRoleService.NAME]);
+            Assert.IsType<FogService>(MVCSBaseData.serviceDic[FogService.NAME]);
+            Assert.True(MVCSBaseData.serviceDic.Count >= 60);
+        }
+
+        [Fact]
+        public void TimerTasksRunAsFramesPass()
+        {
+            TimerSystemService timer = _game.Service<TimerSystemService>(TimerSystemService.NAME);
+            int once = 0, repeated = 0;
+            timer.AddTimeTask(TimerTaskKey.Tween, o => once++, null, 1f, 1);
+            timer.AddTimeTask(TimerTaskKey.NumChange, o => repeated++, null, 0.5f, -1);
+
+            PlayerLoop.RunFor(0.6f);
+            Assert.Equal(0, once);
+            Assert.True(repeated >= 1);
+
+            PlayerLoop.RunFor(1f);
+            Assert.Equal(1, once);
+            Assert.False(timer.HasTimerTask(TimerTaskKey.Tween));
+            Assert.True(repeated >= 2);
+
+            timer.DeleteTimeTask(TimerTaskKey.NumChange);
+            int stopped = repeated;
+            PlayerLoop.RunFor(1f);
+            Assert.Equal(stopped, repeated);
+        }
+
+        [Fact]
+        public void GjgLevelUpSpendsItsJadeAndIsRefusedPastTheTopLevel()
+        {
+            GJGService gjg = _game.Service<GJGService>(GJGService.NAME);
+            GJGModel model = _game.Model<GJGModel>(GJGModel.NAME);
+            GameModel gameModel = _game.Model<GameModel>(GameModel.NAME);
+            ConfigModel config = _game.Model<ConfigModel>(ConfigModel.NAME);
+
+            // the production lines' items, as the login fills them
+            foreach (var line in config.GJGProductsVODic)
+            {
+                model.itemIdForProId[line.Value.item_id] = line.Key;
+                model.proPowDic[line.Key] = 0;
+                model.whLvDic[line.Key] = 1;
+            }
+            model.lv = 1;
+            int cost = model.needBuildLvup().rmb;
+            gameModel.rmb = cost + 5;
+            gjg.buildLvup(1);
+            Assert.Equal(2, model.lv);
+            Assert.Equal(5, gameModel.rmb);
+
+            model.lv = config.gjgMaxLv;
+            gameModel.rmb = 100000;
+            gjg.buildLvup(1);
+            Assert.Equal(config.gjgMaxLv, model.lv);
+            Assert.Equal(100000, gameModel.rmb);
+        }
+
+        private class AlchemyScreen : IAlchemyBackHandlerToUI
+        {
+            public readonly List<bool> made = new List<bool>();
+            public int allDone;
+
+            public void buildLvupHandler(int lv, float succ, Dictionary<int, bool> openAlchemyDic) { }
+            public void startAlchemyHandler(int nowAlchemyId, int nowAlchemyNum, AlchemyNeedVO alchemyNeedVO, Dictionary<int, int> proDic, float allTime) { }
+            public void alchemyCompleteHandler(bool isSucc, int lessNum, int nowAlchemyId) { made.Add(isSucc); }
+            public void alchemyAllCompleteHandler(int nowAlchemyId) { allDone++; }
+            public void firstRoleHandler(RoleVO firstRole, float succ) { }
+            public void lessTimeHandler(float lessTime, float lessAllTime) { }
+            public void cancelAlchemyHandler(AlchemyNeedVO alchemyNeedVO, Dictionary<int, int> proDic) { }
+        }
+
+        [Fact]
+        public void AlchemyMakesEachPillAfterItsTimeFromTheHerbsItTook()
+        {
+            AlchemyService alchemy = _game.Service<AlchemyService>(AlchemyService.NAME);
+            AlchemyModel model = _game.Model<AlchemyModel>(AlchemyModel.NAME);
+            NewItemService items = _game.Service<NewItemService>(NewItemService.NAME);
+            AlchemyScreen screen = new AlchemyScreen();
+            alchemy.register(screen);
+            alchemy.isRun = true;
+
+            // 续生丹 (row 1): one 灵草 each, a minute each (no disciple to speed it up)
+            items.AddItem(106020, 3);
+            int herbs = items.GetCountByItemId(106020);
+            int pills = items.GetCountByItemId(301001);
+            alchemy.startAlchemy(1, 3);
+            Assert.Equal(herbs - 3, items.GetCountByItemId(106020));
+
+            PlayerLoop.RunFrames(200, 0.25f); // 50 s
+            Assert.Empty(screen.made);
+            Assert.Equal(3, model.lessNum);
+
+            PlayerLoop.RunFrames(60, 0.25f); // 65 s
+            Assert.Single(screen.made);
+            Assert.Equal(2, model.lessNum);
+
+            PlayerLoop.RunFrames(520, 0.25f); // 195 s
+            Assert.Equal(3, screen.made.Count);
+            Assert.Equal(1, screen.allDone);
+            Assert.Equal(pills + screen.made.FindAll(m => m).Count, items.GetCountByItemId(301001));
+            Assert.Equal(0, model.nowAlchemyId);
+            alchemy.logout(screen);
+        }
+    }
+}
