@@ -584,6 +584,11 @@ namespace XXGame.Server
             var user = new User { Uid = _nextUid++, Key = key };
             user.Info.Uid = user.Uid;
             user.Info.HeartbeatTime = Now;
+            // a new sect starts with its buildings at level 1
+            foreach (var get in new[] { Command.CmdGetMainHall, Command.CmdGetLdf, Command.CmdGetLqf, Command.CmdGetRecruitHall,
+                Command.CmdGetJvlingHall, Command.CmdGetHushanHall, Command.CmdGetStoreHouse, Command.CmdGetJzh })
+                user.Saved[get] = new BuildingCommonInfo { Lv = 1, ExInfo = "{}" }.ToByteString();
+            user.Saved[Command.CmdGetGjg] = user.Saved[Command.CmdGetYy] = new BuildingProductInfo { Lv = 1 }.ToByteString();
             _users[key] = user;
             _byUid[user.Uid] = user;
             return user;
