@@ -589,6 +589,8 @@ namespace XXGame.Server
                 Command.CmdGetJvlingHall, Command.CmdGetHushanHall, Command.CmdGetStoreHouse, Command.CmdGetJzh })
                 user.Saved[get] = new BuildingCommonInfo { Lv = 1, ExInfo = "{}" }.ToByteString();
             user.Saved[Command.CmdGetGjg] = user.Saved[Command.CmdGetYy] = new BuildingProductInfo { Lv = 1 }.ToByteString();
+            user.Saved[Command.CmdGetLuckyDraw] = new LuckyDrawInfo { ExInfo = "{}" }.ToByteString();
+            user.Saved[Command.CmdGetDrawCard] = new DrawCardInfo { ExInfo = "{}" }.ToByteString();
             _users[key] = user;
             _byUid[user.Uid] = user;
             return user;
