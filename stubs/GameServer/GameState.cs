@@ -584,6 +584,8 @@ namespace XXGame.Server
             var user = new User { Uid = _nextUid++, Key = key };
             user.Info.Uid = user.Uid;
             user.Info.HeartbeatTime = Now;
+            // a new sect leader's sense (shenshi) and sword energy, full, one point back a minute
+            user.Attrib = new UserAttrib { ShenShi = 100, TopShenShi = 100, RecoveryShenShi = 60, YuJian = 100, TopYuJian = 100, RecoveryYuJian = 60 };
             // a new sect starts with its buildings at level 1
             foreach (var get in new[] { Command.CmdGetMainHall, Command.CmdGetLdf, Command.CmdGetLqf, Command.CmdGetRecruitHall,
                 Command.CmdGetJvlingHall, Command.CmdGetHushanHall, Command.CmdGetStoreHouse, Command.CmdGetJzh })
