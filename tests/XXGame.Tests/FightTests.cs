@@ -59,6 +59,11 @@ namespace XXGame.Tests
                 removeEventListener(type, listener);
             }
 
+            public void Dispatch(object type, object data)
+            {
+                dispatchEvent(type, data);
+            }
+
             public void Dispatch(object type)
             {
                 dispatchEvent(type);
@@ -253,6 +258,30 @@ namespace XXGame.Tests
             PlayerLoop.RunFor(1.05f);
 
             Assert.Equal(1000 - (100 + 5), a.roleFightVO.nowHp);
+        }
+
+        [Fact]
+        public void FightOpenedOnTheFightScreenRunsToItsResult()
+        {
+            // the screen takes the roles' fight data from their attributes (initFightData), and answers each turn itself
+            RoleVO a = Role(1), x = Role(1001);
+            a.baseRoleDataVO.tipo = 100; a.baseRoleDataVO.gengu = 60; a.baseRoleDataVO.shenshi = 100; a.mon_speed = 100; a.nowHp = a.hp;
+            x.baseRoleDataVO.tipo = 10; x.mon_at = 5; x.mon_mz = 100; x.mon_speed = 100; x.nowHp = x.hp;
+            SetOut(new[] { a }, new[] { x });
+            int resets = 0;
+            Action<GEvent> reset = e => resets++;
+            _events.On(GlobalEvent.FIGHT_STOP_REBACK, reset);
+
+            _events.Dispatch(GlobalEvent.CREAT_GAME_OBJ, new CreatObjVO("ui/fighting/fightingnew/FinghtingScene", MVCSBaseData.UICanvas.transform, HotFix_XXGame.views.NewFightingUIView.NAME));
+            bool over = PlayerLoop.RunUntil(() => _overState >= 0, 20000);
+            _events.Off(GlobalEvent.FIGHT_STOP_REBACK, reset);
+            GameObject.Destroy(MVCSBaseData.UICanvas.transform.Find("FinghtingScene(Clone)")?.gameObject);
+            PlayerLoop.RunFrames(2);
+
+            Assert.True(over);
+            Assert.Equal(0, resets); // no turn stalled until the service forced it on
+            Assert.Equal(2, _overState);
+            Assert.True(x.roleFightVO.nowHp <= 0 && a.roleFightVO.nowHp > 0);
         }
     }
 }
