@@ -53,6 +53,11 @@ namespace XXGame.Tests
             Model<GJGModel>(GJGModel.NAME).initFirstData(new BuildingProductInfo { Lv = 1 });
             // a player past the beginner's guide: no guide step waits on these screens
             Model<GameModel>(GameModel.NAME).nowYDIndex = -1;
+            foreach (XsydUIView guide in UnityEngine.Object.FindObjectsOfType<XsydUIView>())
+            {
+                GameObject.Destroy(guide.gameObject);
+            }
+            PlayerLoop.RunFrames(1);
             _events.On(GlobalEvent.SHOW_TOAST_MSG, Toast);
             for (int i = 0; i < Canvas.childCount; i++)
             {
