@@ -53,11 +53,7 @@ namespace XXGame.Tests
             Model<GJGModel>(GJGModel.NAME).initFirstData(new BuildingProductInfo { Lv = 1 });
             // a player past the beginner's guide: no guide step waits on these screens
             Model<GameModel>(GameModel.NAME).nowYDIndex = -1;
-            foreach (XsydUIView guide in UnityEngine.Object.FindObjectsOfType<XsydUIView>())
-            {
-                GameObject.Destroy(guide.gameObject);
-            }
-            PlayerLoop.RunFrames(1);
+            CloseGuide();
             _events.On(GlobalEvent.SHOW_TOAST_MSG, Toast);
             for (int i = 0; i < Canvas.childCount; i++)
             {
@@ -79,6 +75,16 @@ namespace XXGame.Tests
                 }
             }
             PlayerLoop.RunFrames(2);
+        }
+
+        /// <summary>Closes the beginner's guide screen a step of the start may have put up.</summary>
+        private static void CloseGuide()
+        {
+            foreach (XsydUIView guide in UnityEngine.Object.FindObjectsOfType<XsydUIView>())
+            {
+                GameObject.Destroy(guide.gameObject);
+            }
+            PlayerLoop.RunFrames(1);
         }
 
         private void Toast(GEvent evt)
@@ -142,6 +148,7 @@ namespace XXGame.Tests
             _events.Dispatch(GlobalEvent.CREAT_OPEN_UI, new CreatObjVO("ui_4/mainui/mainUI", Canvas, MainUIView.NAME, null, true));
             GameObject main = Started(Canvas, "ui_4/mainui/mainUI");
             Assert.NotNull(main);
+            CloseGuide();
 
             Click(main, "obj_btn_gjg");
             Assert.Contains("大殿二级解锁", _toasts);
