@@ -31,6 +31,13 @@ namespace HotFix_XXGame.models
             {
                 RoleVO vo = FillRow(new RoleVO(), xe);
                 RoleVoDic[vo._roleDataId] = (RoleVO)vo.AnalyzeData();
+                if (vo._roleDataId <= 1000)
+                {
+                    // 基础弟子一行也是它的形象(弟子形象 id <= 1000)：按资质取形象，形象的 isYC
+                    if (!rolePicForZizhi.ContainsKey(vo.zizhi)) rolePicForZizhi[vo.zizhi] = new List<int>();
+                    rolePicForZizhi[vo.zizhi].Add(vo._roleDataId);
+                    roleAtTypeDic[vo._roleDataId] = vo.isYC;
+                }
             }
         }
 
@@ -165,6 +172,7 @@ namespace HotFix_XXGame.models
             if (type == typeof(string[])) return value.XmlToStringArr1(split);
             if (type == typeof(int[][])) return value.XmlToIntArr2();
             if (type == typeof(List<int>)) return new List<int>(value.XmlToIntArr1(split));
+            if (type == typeof(List<List<int>>)) return new List<List<int>>(Array.ConvertAll(value.XmlToIntArr2(), a => new List<int>(a)));
             return null;
         }
     }
