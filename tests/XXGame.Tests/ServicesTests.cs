@@ -10,6 +10,8 @@ using HotFix_XXGame.unitls.TimerTask;
 using ILRuntimeMVCS;
 using UnityEngine;
 using XXGame.Server;
+using Xiuxian.Zhangmen.Road;
+using Google.Protobuf;
 using Xunit;
 
 namespace XXGame.Tests
@@ -190,6 +192,81 @@ namespace XXGame.Tests
             Assert.True(roles.WXGRoles.ContainsKey(candidate.DBId));
             Assert.False(roles.DDRoles.ContainsKey(candidate.DBId));
             roles.WXGRoles.Remove(candidate.DBId);
+        }
+            [Fact]
+        public void ATaskReceivedIsCompletedOnceAndANotReceivedOneIsNot()
+        {
+            TaskService tasks = _game.Service<TaskService>(TaskService.NAME);
+            TaskModel model = _game.Model<TaskModel>(TaskModel.NAME);
+            GameModel gameModel = _game.Model<GameModel>(GameModel.NAME);
+            Task side = new Task { Key = 990001, name = "services-test", type = 2, childid = new int[0], recnpc = "", tonpc = "", MaxCompleteCount = 1 };
+            Task other = new Task { Key = 990002, name = "services-test-2", type = 2, childid = new int[0], recnpc = "", tonpc = "", MaxCompleteCount = 1 };
+            // the task table's states, as the login fills them
+            Dictionary<int, TaskVo> loggedIn = model.TaskVoDic;
+            model.TaskVoDic = new Dictionary<int, TaskVo>();
+            foreach (Task row in model.TaskDic.Values)
+                model.TaskVoDic[row.Key] = new TaskVo(row, -1, "", false, false, 0, 0, 0);
+            model.TaskVoDic[side.Key] = new TaskVo(side, -1, "", false, false, 0, 0, 0);
+            model.TaskVoDic[other.Key] = new TaskVo(other, -1, "", false, false, 0, 0, 0);
+            gameModel.serverTime = 1700000000;
+
+            tasks.ReceiveTask(side.Key);
+            Assert.True(tasks.IsTaskReceive(side.Key));
+            tasks.CompleteTask(side.Key);
+            Assert.True(tasks.IsTaskComplete(side.Key));
+            Assert.Equal(gameModel.CurrentServerTime, tasks.GetTaskCompleteTime(side.Key));
+            Assert.False(tasks.IsTaskReadyReceive(side.Key));
+
+            // not received: completing it is refused
+            tasks.CompleteTask(other.Key);
+            Assert.False(tasks.IsTaskOk(other.Key));
+            model.TaskVoDic = loggedIn;
+        }
+
+        [Fact]
+        public void AMailReadIsSavedOnceAndADeletedOneLeavesTheList()
+        {
+            EmailService mail = _game.Service<EmailService>(EmailService.NAME);
+            EmailModel model = _game.Model<EmailModel>(EmailModel.NAME);
+
+            // the server's list: one unread mail
+            AckGetMail list = new AckGetMail();
+            list.Mails.Add(new MailInfo { MailId = 7, Status = 0, Subject = "services-test", Content = "read me", Attach = "" });
+            mail.netDataHandler(new Packet { Command = Command.CmdGetMail, Body = list.ToByteString() });
+            EmailVO vo = Assert.Single(model.emailVOList);
+            Assert.Equal(7, vo.mail_id);
+            mail.netDataHandler(new Packet { Command = Command.CmdUnreadMail, Body = new AckUnreadMail { Count = 1 }.ToByteString() });
+            Assert.Equal(1, model.notReadEmailNum);
+
+            // what the mail's item does when chosen
+            vo.status = 1;
+            vo.isChange = true;
+            mail.sendSaveMailMsg();
+            Assert.False(vo.isChange);
+            Assert.Single(model.emailVOList);
+
+            // deleted: gone from the list once saved
+            vo.status = -1;
+            vo.isChange = true;
+            mail.sendSaveMailMsg();
+            Assert.Empty(model.emailVOList);
+        }
+
+        [Fact]
+        public void AFriendAcceptedCountsAndOneTheServerRefusesDoesNot()
+        {
+            FriendSystemService friends = _game.Service<FriendSystemService>(FriendSystemService.NAME);
+            int before = friends.FriendCount;
+
+            AckAddFriendReply accepted = new AckAddFriendReply();
+            accepted.Results.Add(new FriendReplyResult { Uid = 10002 });
+            friends.netDataHandler(new Packet { Command = Command.CmdAddFriendReply, Body = accepted.ToByteString() });
+            Assert.Equal(before + 1, friends.FriendCount);
+
+            AckAddFriendReply refused = new AckAddFriendReply();
+            refused.Results.Add(new FriendReplyResult { Uid = 10003, Code = 1, Desc = "申请不存在" });
+            friends.netDataHandler(new Packet { Command = Command.CmdAddFriendReply, Body = refused.ToByteString() });
+            Assert.Equal(before + 1, friends.FriendCount);
         }
     }
 }
