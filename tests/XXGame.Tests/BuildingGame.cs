@@ -27,6 +27,7 @@ namespace XXGame.Tests
 
             // a scene started before keeps its bindings until this Main binds its own
             MVCSBaseData.serviceDic.TryGetValue(GJGService.NAME, out object before);
+            NewRun.Begin();
             new PlayerHost().Start("Main");
             Assert.True(PlayerLoop.RunUntil(() => MVCSBaseData.serviceDic.TryGetValue(GJGService.NAME, out object now) && now != before, 600));
         }

@@ -31,6 +31,7 @@ namespace XXGame.Tests
 
             // a scene started before keeps its bindings until this Main binds its own
             MVCSBaseData.modelDic.TryGetValue(ConfigModel.NAME, out object before);
+            NewRun.Begin();
             new PlayerHost().Start("Main");
             Assert.True(PlayerLoop.RunUntil(() => MVCSBaseData.modelDic.TryGetValue(ConfigModel.NAME, out object now) && now != before
                 && ((ConfigModel)now).ItemVODic.Count > 0 && ((ConfigModel)now).surnameArr != null, 600));

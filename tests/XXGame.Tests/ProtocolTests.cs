@@ -25,9 +25,7 @@ namespace XXGame.Tests
 
         public ProtocolGame()
         {
-            // a game started before in this process leaves its scene and its listeners: start from none, as a new run does
-            PlayerLoop.Reset();
-            typeof(Dispatcher).GetField("instance", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).SetValue(null, null);
+            NewRun.Begin();
             TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
             probe.Start();
             int port = ((IPEndPoint)probe.LocalEndpoint).Port;

@@ -34,6 +34,7 @@ namespace XXGame.Tests
             Environment.SetEnvironmentVariable(Main.SERVER_SETTING, "ws://127.0.0.1:" + port);
 
             MVCSBaseData.modelDic.TryGetValue(ConfigModel.NAME, out object before);
+            NewRun.Begin();
             new PlayerHost().Start("Main");
             Assert.True(PlayerLoop.RunUntil(() => MVCSBaseData.modelDic.TryGetValue(ConfigModel.NAME, out object now) && now != before
                 && ((ConfigModel)now).ItemVODic.Count > 0, 600));

@@ -9,7 +9,7 @@ namespace XXGame.Tests
         [Fact]
         public void PlayerStartingMainLoadsTheHotfixAndRunsItsInit()
         {
-            PlayerLoop.Reset();
+            NewRun.Begin();
             PlayerHost player = new PlayerHost();
             player.Start("Main");
             player.Wait(5);

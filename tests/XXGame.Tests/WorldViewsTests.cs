@@ -41,6 +41,7 @@ namespace XXGame.Tests
             Server.Start(port);
             Environment.SetEnvironmentVariable(Main.SERVER_SETTING, "ws://127.0.0.1:" + port);
 
+            NewRun.Begin();
             PlayerHost player = new PlayerHost { Realtime = true };
             player.Start("Main");
             Main main = (Main)player.Script;
