@@ -45,6 +45,7 @@ namespace XXGame.Tests
                 player.Start("Main");
                 Assert.True(PlayerLoop.RunUntil(() => PlayerHost.Find("uiCanvas/LoginUI(Clone)") != null && Main.instance.gameWebSocket.isConnect, 600, true));
                 // the start screen's guest login; a new guest names its sect, then the main screen opens
+                player.Wait(10);
                 Assert.Equal("", player.Execute("click uiCanvas/LoginUI(Clone)/obj_login"));
                 Assert.True(PlayerLoop.RunUntil(() => PlayerHost.Find("uiCanvas/CreatMPUI(Clone)") != null, 1200, true));
                 player.Wait(10);
