@@ -25,6 +25,7 @@ namespace XXGame.Tests
 
         public ProtocolGame()
         {
+            NewRun.Begin();
             TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
             probe.Start();
             int port = ((IPEndPoint)probe.LocalEndpoint).Port;
