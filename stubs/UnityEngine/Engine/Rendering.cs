@@ -105,13 +105,6 @@ namespace UnityEngine
         public Vector3 ViewportToScreenPoint(Vector3 v) { var r = pixelRect; return new Vector3(v.x * r.width + r.x, v.y * r.height + r.y, v.z); }
         public Vector3 ScreenToWorldPoint(Vector3 p) { return ViewportToWorldPoint(ScreenToViewportPoint(p)); }
         public Vector3 WorldToScreenPoint(Vector3 p) { return ViewportToScreenPoint(WorldToViewportPoint(p)); }
-        public Ray ScreenPointToRay(Vector3 p)
-        {
-            var origin = ScreenToWorldPoint(new Vector3(p.x, p.y, orthographic ? 0f : nearClipPlane));
-            var dir = orthographic ? transform.forward : (ScreenToWorldPoint(new Vector3(p.x, p.y, 1f)) - transform.position).normalized;
-            return new Ray(origin, dir);
-        }
-        public Ray ViewportPointToRay(Vector3 p) { return ScreenPointToRay(ViewportToScreenPoint(p)); }
     }
 
     public partial class Renderer : Component
