@@ -20,8 +20,6 @@ namespace UnityEngine
     public enum TextAnchor { UpperLeft = 0, UpperCenter = 1, UpperRight = 2, MiddleLeft = 3, MiddleCenter = 4, MiddleRight = 5, LowerLeft = 6, LowerCenter = 7, LowerRight = 8 }
     public enum HorizontalWrapMode { Wrap = 0, Overflow = 1 }
     public enum VerticalWrapMode { Truncate = 0, Overflow = 1 }
-    public enum LineTextureMode { Stretch = 0, Tile = 1, DistributePerSegment = 2, RepeatPerSegment = 3 }
-    public enum LineAlignment { View = 0, Local = 1, TransformZ = 1 }
 
     [Serializable]
     public partial struct LayerMask
@@ -126,18 +124,8 @@ namespace UnityEngine
         }
         public Material[] sharedMaterials { get { return (Material[])m_materials.Clone(); } set { m_materials = value ?? new Material[0]; } }
         public Material[] materials { get { return (Material[])m_materials.Clone(); } set { m_materials = value ?? new Material[0]; } }
-        public void SetPropertyBlock(MaterialPropertyBlock properties) { }
-        public void GetPropertyBlock(MaterialPropertyBlock dest) { }
-    }
-    public partial class MaterialPropertyBlock
-    {
-        public void SetFloat(string name, float value) { }
-        public void SetColor(string name, Color value) { }
-        public void SetTexture(string name, Texture value) { }
-        public void Clear() { }
     }
     public partial class MeshRenderer : Renderer { }
-    public partial class SkinnedMeshRenderer : Renderer { public Mesh sharedMesh { get; set; } }
     public partial class SpriteRenderer : Renderer
     {
         public Sprite sprite { get; set; }
@@ -148,31 +136,6 @@ namespace UnityEngine
         public SpriteDrawMode drawMode { get; set; }
         public SpriteMaskInteraction maskInteraction { get; set; }
     }
-    public partial class LineRenderer : Renderer
-    {
-        Vector3[] m_positions = new Vector3[0];
-        public int positionCount { get { return m_positions.Length; } set { Array.Resize(ref m_positions, Math.Max(0, value)); } }
-        [Obsolete] public int numPositions { get { return positionCount; } set { positionCount = value; } }
-        public void SetVertexCount(int count) { positionCount = count; }
-        public void SetPosition(int index, Vector3 position) { m_positions[index] = position; }
-        public Vector3 GetPosition(int index) { return m_positions[index]; }
-        public void SetPositions(Vector3[] positions) { m_positions = (Vector3[])positions.Clone(); }
-        public int GetPositions(Vector3[] positions) { int n = Math.Min(positions.Length, m_positions.Length); Array.Copy(m_positions, positions, n); return n; }
-        public void SetWidth(float start, float end) { startWidth = start; endWidth = end; }
-        public void SetColors(Color start, Color end) { startColor = start; endColor = end; }
-        public float startWidth { get; set; } = 1f;
-        public float endWidth { get; set; } = 1f;
-        public float widthMultiplier { get; set; } = 1f;
-        public Color startColor { get; set; } = Color.white;
-        public Color endColor { get; set; } = Color.white;
-        public bool useWorldSpace { get; set; } = true;
-        public bool loop { get; set; }
-        public int numCapVertices { get; set; }
-        public int numCornerVertices { get; set; }
-        public LineTextureMode textureMode { get; set; }
-        public LineAlignment alignment { get; set; }
-    }
-    public partial class TrailRenderer : Renderer { public float time { get; set; } = 5f; public void Clear() { } }
 
     public sealed partial class MeshFilter : Component
     {
