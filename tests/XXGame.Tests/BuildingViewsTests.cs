@@ -1,7 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Net;
-using System.Net.Sockets;
 using HotFix_XXGame.globals;
 using HotFix_XXGame.models;
 using HotFix_XXGame.models.vo;
@@ -10,7 +8,6 @@ using HotFix_XXGame.views;
 using ILRuntimeMVCS;
 using UnityEngine;
 using Xiuxian.Zhangmen.Road;
-using XXGame.Server;
 using Xunit;
 
 namespace XXGame.Tests
@@ -19,33 +16,14 @@ namespace XXGame.Tests
     /// The building screens and the common popups, opened the way the program opens them (CREAT_GAME_OBJ / CREAT_OPEN_UI
     /// with the prefab path and the view's name), clicked through their buttons.
     /// </summary>
-    public class BuildingViewsTests : IClassFixture<BuildingGame>, IDisposable
+    public class BuildingViewsTests : IClassFixture<GameRun>, IDisposable
     {
-        /// <summary>Hears and sends the game's events, as a view does.</summary>
-        private class Events : MVCSEvent
-        {
-            public void On(object type, Action<GEvent> listener)
-            {
-                addEventListener(type, listener);
-            }
-
-            public void Off(object type, Action<GEvent> listener)
-            {
-                removeEventListener(type, listener);
-            }
-
-            public void Dispatch(object type, object data)
-            {
-                dispatchEvent(type, data);
-            }
-        }
-
-        private readonly Events _events = new Events();
+        private readonly GameEvents _events = new GameEvents();
         private readonly List<string> _toasts = new List<string>();
         // the screens standing before the test (the start's global ones); the test closes the rest
         private readonly HashSet<GameObject> _before = new HashSet<GameObject>();
 
-        public BuildingViewsTests(BuildingGame game)
+        public BuildingViewsTests(GameRun game)
         {
             // the production building as the login hands it over (once the tables are read): the level-up costs are its goods
             ConfigModel config = Model<ConfigModel>(ConfigModel.NAME);

@@ -13,24 +13,16 @@ namespace XXGame.Tests
 {
     /// <summary>
     /// The hall (DaDian) screens, opened the way the program opens them (CREAT_GAME_OBJ with the prefab path and the
-    /// view's name) in the game the scene starts (BuildingGame), clicked through their buttons.
+    /// view's name) in the game the scene starts (GameRun), clicked through their buttons.
     /// </summary>
-    public class DaDianViewsTests : IClassFixture<BuildingGame>, IDisposable
+    public class DaDianViewsTests : IClassFixture<GameRun>, IDisposable
     {
-        /// <summary>Hears and sends the game's events, as a view does.</summary>
-        private class Events : MVCSEvent
-        {
-            public void On(object type, Action<GEvent> listener) { addEventListener(type, listener); }
-            public void Off(object type, Action<GEvent> listener) { removeEventListener(type, listener); }
-            public void Dispatch(object type, object data) { dispatchEvent(type, data); }
-        }
-
-        private readonly Events _events = new Events();
+        private readonly GameEvents _events = new GameEvents();
         private readonly List<string> _toasts = new List<string>();
         private readonly List<GameObject> _opened = new List<GameObject>();
         private readonly Action<GEvent> _toast;
 
-        public DaDianViewsTests(BuildingGame game)
+        public DaDianViewsTests(GameRun game)
         {
             _toast = evt => _toasts.Add(evt.data as string);
             _events.On(GlobalEvent.SHOW_TOAST_MSG, _toast);

@@ -1,83 +1,25 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.Net;
-using System.Net.Sockets;
 using HotFix_XXGame.globals;
 using HotFix_XXGame.models;
 using HotFix_XXGame.models.vo;
 using HotFix_XXGame.services;
 using ILRuntimeMVCS;
 using UnityEngine;
-using XXGame.Server;
 using Xunit;
 
 namespace XXGame.Tests
 {
-    /// <summary>
-    /// The game as the scene starts it (Main loads the hotfix and binds MainContext), its server on loopback.
-    /// </summary>
-    public class FightGame : IDisposable
+    public class FightTests : IClassFixture<GameRun>, IDisposable
     {
-        public readonly GameServer Server = new GameServer();
-
-        public FightGame()
-        {
-            TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
-            probe.Start();
-            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
-            probe.Stop();
-            Server.Start(port);
-            Environment.SetEnvironmentVariable(Main.SERVER_SETTING, "ws://127.0.0.1:" + port);
-
-            // a scene started before keeps its bindings until this Main binds its own
-            MVCSBaseData.serviceDic.TryGetValue(FightingRunService.NAME, out object before);
-            NewRun.Begin();
-            new PlayerHost().Start("Main");
-            Assert.True(PlayerLoop.RunUntil(() => MVCSBaseData.serviceDic.TryGetValue(FightingRunService.NAME, out object now) && now != before, 600));
-            // the start screen loads the config tables (LoadConfigUIView -> ConfigService)
-            Assert.True(PlayerLoop.RunUntil(() => ((ConfigModel)MVCSBaseData.modelDic[ConfigModel.NAME]).teamMaxRole > 0, 3000));
-        }
-
-        public void Dispose()
-        {
-            Server.Stop();
-        }
-    }
-
-    public class FightTests : IClassFixture<FightGame>, IDisposable
-    {
-        /// <summary>Hears and sends the game's events, as a view does.</summary>
-        private class Events : MVCSEvent
-        {
-            public void On(object type, Action<GEvent> listener)
-            {
-                addEventListener(type, listener);
-            }
-
-            public void Off(object type, Action<GEvent> listener)
-            {
-                removeEventListener(type, listener);
-            }
-
-            public void Dispatch(object type, object data)
-            {
-                dispatchEvent(type, data);
-            }
-
-            public void Dispatch(object type)
-            {
-                dispatchEvent(type);
-            }
-        }
-
         private readonly FightingRunService _fight;
         private readonly FightReadyModel _ready;
-        private readonly Events _events = new Events();
+        private readonly GameEvents _events = new GameEvents();
         private readonly List<RoleVO> _attackers = new List<RoleVO>();
         private int _overState = -1;
 
-        public FightTests(FightGame game)
+        public FightTests(GameRun game)
         {
             _fight = (FightingRunService)MVCSBaseData.serviceDic[FightingRunService.NAME];
             _ready = (FightReadyModel)MVCSBaseData.modelDic[FightReadyModel.NAME];

@@ -1,59 +1,20 @@
 using System;
-using System.Net;
-using System.Net.Sockets;
 using HotFix_XXGame.models;
 using HotFix_XXGame.models.vo;
 using HotFix_XXGame.services;
 using ILRuntimeMVCS;
 using UnityEngine;
 using Xiuxian.Zhangmen.Road;
-using XXGame.Server;
 using Xunit;
 
 namespace XXGame.Tests
 {
-    /// <summary>
-    /// The game as the scene starts it (Main loads the hotfix and binds MainContext), its server on loopback;
-    /// its start loads the config tables shipped under Resources/config.
-    /// </summary>
-    public class ModelsGame : IDisposable
+    public class ModelsTests : IClassFixture<GameRun>
     {
-        public readonly GameServer Server = new GameServer();
-
-        public ModelsGame()
-        {
-            TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
-            probe.Start();
-            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
-            probe.Stop();
-            Server.Start(port);
-            Environment.SetEnvironmentVariable(Main.SERVER_SETTING, "ws://127.0.0.1:" + port);
-
-            // a scene started before keeps its bindings until this Main binds its own
-            MVCSBaseData.modelDic.TryGetValue(ConfigModel.NAME, out object before);
-            NewRun.Begin();
-            new PlayerHost().Start("Main");
-            Assert.True(PlayerLoop.RunUntil(() => MVCSBaseData.modelDic.TryGetValue(ConfigModel.NAME, out object now) && now != before
-                && ((ConfigModel)now).ItemVODic.Count > 0 && ((ConfigModel)now).surnameArr != null, 600));
-        }
-
-        public T Model<T>(string name)
-        {
-            return (T)MVCSBaseData.modelDic[name];
-        }
-
-        public void Dispose()
-        {
-            Server.Stop();
-        }
-    }
-
-    public class ModelsTests : IClassFixture<ModelsGame>
-    {
-        private readonly ModelsGame _game;
+        private readonly GameRun _game;
         private readonly ConfigModel _config;
 
-        public ModelsTests(ModelsGame game)
+        public ModelsTests(GameRun game)
         {
             _game = game;
             _config = game.Model<ConfigModel>(ConfigModel.NAME);

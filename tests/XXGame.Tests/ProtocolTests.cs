@@ -1,15 +1,12 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.Net;
-using System.Net.Sockets;
 using HotFix_XXGame.globals;
 using HotFix_XXGame.models;
 using HotFix_XXGame.services;
 using ILRuntimeMVCS;
 using UnityEngine;
 using Xiuxian.Zhangmen.Road;
-using XXGame.Server;
 using Xunit;
 
 namespace XXGame.Tests
@@ -18,45 +15,11 @@ namespace XXGame.Tests
     /// The game as the scene starts it (Main loads the hotfix), its server on loopback;
     /// the start screen connects to the server as it does for a player.
     /// </summary>
-    public class ProtocolGame : IDisposable
+    public class ProtocolGame : GameRun
     {
-        public readonly GameServer Server = new GameServer();
-        public readonly Main Main;
-
         public ProtocolGame()
         {
-            NewRun.Begin();
-            TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
-            probe.Start();
-            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
-            probe.Stop();
-            Server.Start(port);
-            Environment.SetEnvironmentVariable(Main.SERVER_SETTING, "ws://127.0.0.1:" + port);
-
-            PlayerHost player = new PlayerHost { Realtime = true };
-            player.Start("Main");
-            Main = (Main)player.Script;
             RunUntil(() => Main.gameWebSocket.isConnect);
-        }
-
-        public T Service<T>(string name)
-        {
-            return (T)MVCSBaseData.serviceDic[name];
-        }
-
-        public T Model<T>(string name)
-        {
-            return (T)MVCSBaseData.modelDic[name];
-        }
-
-        public void RunUntil(Func<bool> condition)
-        {
-            Assert.True(PlayerLoop.RunUntil(condition, 1200, true));
-        }
-
-        public void Dispose()
-        {
-            Server.Stop();
         }
     }
 

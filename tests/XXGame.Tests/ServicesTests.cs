@@ -2,65 +2,22 @@ using System;
 using System.Collections.Generic;
 using HotFix_XXGame;
 using HotFix_XXGame.models.vo;
-using System.Net;
-using System.Net.Sockets;
 using HotFix_XXGame.models;
 using HotFix_XXGame.services;
 using HotFix_XXGame.unitls.TimerTask;
 using ILRuntimeMVCS;
 using UnityEngine;
-using XXGame.Server;
 using Xiuxian.Zhangmen.Road;
 using Google.Protobuf;
 using Xunit;
 
 namespace XXGame.Tests
 {
-    /// <summary>
-    /// The game as the scene starts it (Main loads the hotfix, MainContext binds and starts every service),
-    /// its server on loopback, the config tables loaded.
-    /// </summary>
-    public class ServicesGame : IDisposable
+    public class ServicesTests : IClassFixture<GameRun>
     {
-        public readonly GameServer Server = new GameServer();
+        private readonly GameRun _game;
 
-        public ServicesGame()
-        {
-            TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
-            probe.Start();
-            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
-            probe.Stop();
-            Server.Start(port);
-            Environment.SetEnvironmentVariable(Main.SERVER_SETTING, "ws://127.0.0.1:" + port);
-
-            MVCSBaseData.modelDic.TryGetValue(ConfigModel.NAME, out object before);
-            NewRun.Begin();
-            new PlayerHost().Start("Main");
-            Assert.True(PlayerLoop.RunUntil(() => MVCSBaseData.modelDic.TryGetValue(ConfigModel.NAME, out object now) && now != before
-                && ((ConfigModel)now).ItemVODic.Count > 0, 600));
-        }
-
-        public T Service<T>(string name)
-        {
-            return (T)MVCSBaseData.serviceDic[name];
-        }
-
-        public T Model<T>(string name)
-        {
-            return (T)MVCSBaseData.modelDic[name];
-        }
-
-        public void Dispose()
-        {
-            Server.Stop();
-        }
-    }
-
-    public class ServicesTests : IClassFixture<ServicesGame>
-    {
-        private readonly ServicesGame _game;
-
-        public ServicesTests(ServicesGame game)
+        public ServicesTests(GameRun game)
         {
             _game = game;
         }

@@ -1,7 +1,5 @@
 using System;
 using System.Linq;
-using System.Net;
-using System.Net.Sockets;
 using HotFix_XXGame.globals;
 using HotFix_XXGame.models;
 using HotFix_XXGame.models.vo;
@@ -10,7 +8,6 @@ using ILRuntimeMVCS;
 using UnityEngine;
 using Google.Protobuf;
 using Xiuxian.Zhangmen.Road;
-using XXGame.Server;
 using Xunit;
 
 namespace XXGame.Tests
@@ -19,78 +16,13 @@ namespace XXGame.Tests
     /// The game as the scene starts it, its server on loopback, a guest logged in:
     /// the world and social screens open on top of it by CREAT_GAME_OBJ with their prefab paths, as the game opens them.
     /// </summary>
-    public class WorldGame : IDisposable
+    public class WorldGame : GameRun
     {
-        public readonly GameServer Server = new GameServer();
-        private readonly Events _events = new Events();
-
-        private class Events : MVCSContext
-        {
-            public void Dispatch(object type, object data = null)
-            {
-                dispatchEvent(type, data);
-            }
-        }
-
         public WorldGame()
         {
-            TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
-            probe.Start();
-            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
-            probe.Stop();
-            Server.Start(port);
-            Environment.SetEnvironmentVariable(Main.SERVER_SETTING, "ws://127.0.0.1:" + port);
-
-            NewRun.Begin();
-            PlayerHost player = new PlayerHost { Realtime = true };
-            player.Start("Main");
-            Main main = (Main)player.Script;
-            RunUntil(() => main.gameWebSocket != null && main.gameWebSocket.isConnect);
-            _events.Dispatch(GlobalEvent.LOGIN_TEMP);
-            RunUntil(() => Model<GameModel>(GameModel.NAME).UID != 0 && Model<ConfigModel>(ConfigModel.NAME).ItemVODic.Count > 0);
-        }
-
-        public T Model<T>(string name)
-        {
-            return (T)MVCSBaseData.modelDic[name];
-        }
-
-        public T Service<T>(string name)
-        {
-            return (T)MVCSBaseData.serviceDic[name];
-        }
-
-        /// <summary>Opens a screen as the game does and lets it start.</summary>
-        public GameObject Open(string url, string viewName, object data = null, Transform parent = null)
-        {
-            _events.Dispatch(GlobalEvent.CREAT_GAME_OBJ, new CreatObjVO(url, parent ?? MVCSBaseData.UICanvas.transform, viewName, data));
-            PlayerLoop.RunFrames(3);
-            string name = url.Substring(url.LastIndexOf('/') + 1) + "(Clone)";
-            GameObject go = PlayerHost.Find(name);
-            Assert.NotNull(go);
-            return go;
-        }
-
-        public void Click(GameObject screen, string node)
-        {
-            GameObject go = screen.transform.Find(node).gameObject;
-            UIEventListener.Get(go).Click();
-            PlayerLoop.RunFrames(2);
-        }
-
-        public bool Shown(string text)
-        {
-            return PlayerLoop.Roots.SelectMany(r => r.GetComponentsInChildren<UILabel>(true)).Any(l => l.text != null && l.text.Contains(text));
-        }
-
-        public void RunUntil(Func<bool> condition)
-        {
-            Assert.True(PlayerLoop.RunUntil(condition, 1200, true));
-        }
-
-        public void Dispose()
-        {
-            Server.Stop();
+            RunUntil(() => Main.gameWebSocket != null && Main.gameWebSocket.isConnect);
+            Events.Dispatch(GlobalEvent.LOGIN_TEMP);
+            RunUntil(() => Model<GameModel>(GameModel.NAME).UID != 0);
         }
     }
 
