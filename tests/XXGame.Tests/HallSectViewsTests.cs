@@ -46,6 +46,7 @@ namespace XXGame.Tests
                 }
             }
             Model<NewRoleModel>(NewRoleModel.NAME).DDRoles.Clear();
+            Model<NewRoleModel>(NewRoleModel.NAME).MPRoles.Clear();
             PlayerLoop.RunFrames(2);
         }
 
@@ -61,6 +62,26 @@ namespace XXGame.Tests
             RoleVO role = new RoleVO { DBId = id, name = name, lv = jj * 10 + 1, isDeath = -1, zhiwei = -1, workType = 0, inZMDZ = 0 };
             Model<NewRoleModel>(NewRoleModel.NAME).RoleClassify(role);
             return role;
+        }
+
+        /// <summary>The sects of the side hall as the login hands them over: the first unlocked, the second not yet.</summary>
+        private void Sects()
+        {
+            DaDianModel hall = Model<DaDianModel>(DaDianModel.NAME);
+            hall.MPVODic.Clear();
+            foreach (int key in new[] { 1, 2 })
+            {
+                hall.MPVODic[key] = new MenPaiVO
+                {
+                    Key = key, mpName = key == 1 ? "摘星府" : "太初门", mpDes = "", curRs = 50, isUnlock = key == 1,
+                    resArr = new int[0], resXSArr = new int[0], gtArr = new int[0], gfArr = new int[0]
+                };
+            }
+            // the first sect's own disciples, whom an undercover disciple may win over
+            for (int i = 0; i < 4; i++)
+            {
+                Model<NewRoleModel>(NewRoleModel.NAME).RoleClassify(new RoleVO { DBId = "mp" + i, name = "门人" + i, lv = 11, menPaiId = 1, inZMDZ = 2, isDeath = -1 });
+            }
         }
 
         [Fact]
@@ -121,6 +142,54 @@ namespace XXGame.Tests
             Assert.False(Model<NewRoleModel>(NewRoleModel.NAME).DDRoles.ContainsKey("r1"));
             Assert.True(Model<NewRoleModel>(NewRoleModel.NAME).DDRoles.ContainsKey("r2"));
             Assert.Contains("已将 丙 逐出师门", Toasts);
+        }
+
+        [Fact]
+        public void SideHallSendsADiscipleUndercoverToAnUnlockedSectAndTheActionEndsInItsResult()
+        {
+            Sects();
+            RoleVO elder = Disciple("r1", "戊", 4);
+            RoleVO young = Disciple("r2", "己", 2);
+            GameObject hall = _game.Open("ui_4/dadian/DDMainUI", DDMainUIView.NAME);
+            _game.Click(hall, "obj_nbtn_tit_2");
+            GameObject side = GameRun.Started(Node(hall, "obj_sp_contentBg").transform, "ui_4/dadian/piandian/DDPianDianUI");
+            Assert.NotNull(side);
+            _game.RunUntil(() => Node(side, "obj_sp_menpai").GetComponentsInChildren<DDPianDianItem>().Length == 2);
+            DDPianDianItem[] sects = Node(side, "obj_sp_menpai").GetComponentsInChildren<DDPianDianItem>();
+            _game.Click(sects.First(v => !v.objDic["obj_label_mpName"].activeInHierarchy || v.objDic["obj_label_mpName"].GetComponent<UILabel>().text != "摘星府").gameObject, "obj_sp_icon");
+            Assert.Contains("该门派暂未解锁", Toasts);
+            _game.Click(sects.First(v => v.objDic["obj_label_mpName"].GetComponent<UILabel>().text == "摘星府").gameObject, "obj_sp_icon");
+            GameObject detail = GameRun.Started(GameRun.Canvas, "ui_4/dadian/piandian/DDMenPaiDetailUI");
+            Assert.NotNull(detail);
+
+            Func<RoleVO, bool> send = role =>
+            {
+                _game.Click(detail, "obj_btn_wodi");
+                GameObject pick = GameRun.Started(GameRun.Canvas, "ui_4/Selectdisciple/PickRoleToActionUI");
+                GameObject item = Node(pick, "obj_roleItem_Grid").GetComponentsInChildren<PickRoleItemUIView>().First(v => v.roleVO == role).gameObject;
+                _game.Click(item, "obj_xinxiBg");
+                _game.Click(pick, "obj_btn_sure");
+                return role.workType == 100;
+            };
+            Assert.False(send(elder));
+            Assert.Contains("卧底失败，派出卧底的弟子境界最大为金丹境界。", Toasts);
+            Assert.True(send(young));
+            Assert.Contains("卧底成功", Toasts);
+            Assert.Equal(1, young.wodiMenPaiId);
+            Assert.Equal("己", Node(detail, "obj_roleLab").GetComponent<UILabel>().text);
+
+            // the sect's button now opens the undercover disciple's screen; a theft without charm fails and ends in its result
+            _game.Click(detail, "obj_btn_wodi");
+            GameObject wodi = GameRun.Started(GameRun.Canvas, "ui_4/dadian/piandian/DDWoDiUI");
+            Assert.NotNull(wodi);
+            _game.Click(wodi, "obj_btn_gt");
+            GameObject confirm = GameRun.Started(GameRun.Canvas, "ui_4/dadian/piandian/WodiActionConfirmationUI");
+            _game.Click(confirm, "obj_btn_sure");
+            GameObject end = null;
+            _game.RunUntil(() => (end = GameRun.Started(GameRun.Canvas, "ui/dadian/DDWoDiEndUI")) != null);
+            Assert.Contains("行动失败，卧底弟子", Node(end, "obj_label_failDes").GetComponent<UILabel>().text + Node(end, "obj_label_cfFailDes").GetComponent<UILabel>().text);
+            _game.Click(end, "obj_zsy_bl_mask");
+            Assert.Null(GameRun.Canvas.Find("DDWoDiEndUI(Clone)"));
         }
     }
 }
