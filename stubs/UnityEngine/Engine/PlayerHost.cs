@@ -8,7 +8,6 @@ using System.Linq;
 using System.Reflection;
 using System.Text;
 using System.Threading;
-using UnityEngine.EventSystems;
 
 namespace UnityEngine
 {
@@ -174,8 +173,7 @@ namespace UnityEngine
         }
 
         /// <summary>A click as the game's UI gets it: the NGUI click (UIEventListener.Click(), or another script's public
-        /// Click(), which send OnPress/OnClick to the object's scripts; else the OnClick message itself), and the uGUI
-        /// pointer click (Button, Toggle, ...).</summary>
+        /// Click(), which send OnPress/OnClick to the object's scripts; else the OnClick message itself).</summary>
         public string Click(string path)
         {
             var go = Find(path);
@@ -200,11 +198,6 @@ namespace UnityEngine
             {
                 any = true;
                 go.SendMessage("OnClick", null, SendMessageOptions.DontRequireReceiver);
-            }
-            if (go)
-            {
-                var data = new PointerEventData(EventSystem.current) { button = PointerEventData.InputButton.Left, clickCount = 1, clickTime = Time.unscaledTime, pointerPress = go };
-                any |= ExecuteEvents.Execute(go, data, ExecuteEvents.pointerClickHandler);
             }
             return any ? "" : "nothing to click on " + path;
         }
