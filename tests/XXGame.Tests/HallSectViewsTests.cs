@@ -4,6 +4,7 @@ using System.Linq;
 using HotFix_XXGame.globals;
 using HotFix_XXGame.models;
 using HotFix_XXGame.models.vo;
+using HotFix_XXGame.services;
 using HotFix_XXGame.views;
 using ILRuntimeMVCS;
 using UnityEngine;
@@ -178,7 +179,10 @@ namespace XXGame.Tests
             Assert.Equal(1, young.wodiMenPaiId);
             Assert.Equal("己", Node(detail, "obj_roleLab").GetComponent<UILabel>().text);
 
-            // the sect's button now opens the undercover disciple's screen; a theft without charm fails and ends in its result
+            // the sect's button now opens the undercover disciple's screen; a theft without charm fails, here only noticed
+            ConfigModel config = Model<ConfigModel>(ConfigModel.NAME);
+            WodiActionVO theft = config.WodiActionVODic.Values.First(v => v.op == 1 && v.zhiwei == 0);
+            config.WodiActionVODic[theft.Key] = new WodiActionVO { Key = theft.Key, op = 1, zhiwei = 0, successGL = theft.successGL, cd = theft.cd, extraCd = theft.extraCd, doubleValue = theft.doubleValue, dingGL = 100 };
             _game.Click(detail, "obj_btn_wodi");
             GameObject wodi = GameRun.Started(GameRun.Canvas, "ui_4/dadian/piandian/DDWoDiUI");
             Assert.NotNull(wodi);
@@ -187,9 +191,63 @@ namespace XXGame.Tests
             _game.Click(confirm, "obj_btn_sure");
             GameObject end = null;
             _game.RunUntil(() => (end = GameRun.Started(GameRun.Canvas, "ui/dadian/DDWoDiEndUI")) != null);
-            Assert.Contains("行动失败，卧底弟子", Node(end, "obj_label_failDes").GetComponent<UILabel>().text + Node(end, "obj_label_cfFailDes").GetComponent<UILabel>().text);
+            config.WodiActionVODic[theft.Key] = theft;
+            Assert.Contains("似乎已经被盯上", Node(end, "obj_label_failDes").GetComponent<UILabel>().text);
+            Assert.Contains("下次行动时间延长" + theft.extraCd + "小时", Node(end, "obj_label_failDes").GetComponent<UILabel>().text);
+            Assert.Equal(theft.cd + theft.extraCd, young.wodiCaoZuoCD);
             _game.Click(end, "obj_zsy_bl_mask");
-            Assert.Null(GameRun.Canvas.Find("DDWoDiEndUI(Clone)"));
+            _game.Click(wodi, "obj_btn_gf");
+            Assert.Contains("冷却中，暂时无法行动.", Toasts);
+            Assert.Null(GameRun.Canvas.Find("WodiActionConfirmationUI(Clone)"));
+        }
+
+        [Fact]
+        public void TravelSetsOffAndEndsEarlyForJadeIntoItsRewardButNotWithoutTheJade()
+        {
+            // a disciple as recruiting makes one, without the charm that may bring an extra find
+            RoleVO role = _game.Service<NewRoleService>(NewRoleService.NAME).CreatNewRoleVo(1, 1, 1);
+            role.DBId = "r1";
+            role.lv = 21;
+            role.baseRoleDataVO.meili = 0;
+            Model<NewRoleModel>(NewRoleModel.NAME).RoleClassify(role);
+            ConfigModel config = Model<ConfigModel>(ConfigModel.NAME);
+            // the talent bonus the detail screen reads (a global row the client does not ship)
+            config.tfNumAdd = config.tfNumAdd ?? new[] { 0, 5, 10, 15 };
+            GameModel game = Model<GameModel>(GameModel.NAME);
+            // the server's clock, as the login hands it over
+            game.serverTime = DateTimeOffset.UtcNow.ToUnixTimeSeconds();
+            DaDianModel hall = Model<DaDianModel>(DaDianModel.NAME);
+            hall.YunyouCount = 0;
+            game.rmb = 0;
+            GameObject detail = _game.Open("ui_4/dadian/roleDetail/DDRoleDetailUI", DDRoleDetailUIView.NAME, new MapToRoleDetailUtil(role, 0));
+            _game.Click(detail, "obj_btn_yunyou");
+            GameObject travel = GameRun.Started(GameRun.Canvas, "ui_4/dadian/roleDetail/DDYunYouUI");
+            _game.Click(travel, "obj_btn_yunyou");
+            Assert.Equal(300, role.workType);
+            Assert.Contains(role.yunYouNeedTime / 3600, config.YunyouVODic.Values.Select(v => v.time));
+            GameObject.Destroy(travel);
+            PlayerLoop.RunFrames(1);
+
+            _game.Click(detail, "obj_btn_yunyou");
+            travel = GameRun.Started(GameRun.Canvas, "ui_4/dadian/roleDetail/DDYunYouUI");
+            Assert.True(Node(travel, "obj_yunYou").activeSelf);
+            _game.Click(travel, "obj_btn_endEarly");
+            Assert.Contains("仙玉不足", Toasts);
+            Assert.Null(GameRun.Canvas.Find("ConfirmPopup(Clone)"));
+
+            game.rmb = 15;
+            int money = game.money;
+            _game.Click(travel, "obj_btn_endEarly");
+            GameObject confirm = GameRun.Started(GameRun.Canvas, "ui_4/compop/ConfirmPopup");
+            _game.Click(confirm, "obj_btn_sure");
+            GameObject end = GameRun.Started(GameRun.Canvas, "ui/dadian/DDYunYouEndUI");
+            Assert.NotNull(end);
+            Assert.Equal(5, game.rmb);
+            Assert.Equal(1, hall.YunyouCount);
+            Assert.Equal(0, role.workType);
+            // the whole trip's spirit stones, as if it had run its course
+            Assert.True(game.money > money);
+            Assert.Equal("x" + (game.money - money), Node(end, "obj_label_gainNum1").GetComponent<UILabel>().text);
         }
     }
 }
