@@ -249,5 +249,55 @@ namespace XXGame.Tests
             Assert.True(game.money > money);
             Assert.Equal("x" + (game.money - money), Node(end, "obj_label_gainNum1").GetComponent<UILabel>().text);
         }
+
+        [Fact]
+        public void ReviveRefusesAPillTheSectLacksAndWithOneCutsTheWaitByItsShare()
+        {
+            RoleVO dead = Disciple("r1", "辛", 2);
+            dead.isDeath = 1;
+            // the revive row of realm 2: 100 minutes, pills of grade 1 (a table the client reads but does not ship)
+            Model<ConfigModel>(ConfigModel.NAME).FuhuoVODic[3] = new FuhuoVO { Key = 3, jj = 2, yaoLv = 1, time = 100 };
+            Model<GameModel>(GameModel.NAME).serverTime = DateTimeOffset.UtcNow.ToUnixTimeSeconds();
+            GameObject revive = _game.Open("ui_4/dadian/fuhuo/fuhuoyouyaoUI_4", DDFuHuoZhongUI.NAME, dead);
+            _game.Click(revive, "obj_itemBg_little1");
+            Assert.Contains("所需的丹药不足", Toasts);
+            GameObject.Destroy(revive);
+            PlayerLoop.RunFrames(1);
+
+            NewItemService items = _game.Service<NewItemService>(NewItemService.NAME);
+            items.AddItem(304001, 1);
+            revive = _game.Open("ui_4/dadian/fuhuo/fuhuoyouyaoUI_4", DDFuHuoZhongUI.NAME, dead);
+            Assert.Equal("1/1", Node(revive, "obj_yaonum1").GetComponent<UILabel>().text);
+            _game.Click(revive, "obj_itemBg_little1");
+            Assert.Equal("30%", Node(revive, "obj_TimeLess").GetComponent<UILabel>().text);
+            _game.Click(revive, "obj_btn_fuhuo");
+            Assert.Equal(0, dead.isDeath);
+            Assert.Equal(100 * 60 * 70 / 100, dead.reLifeNeedTime);
+            Assert.Equal(0, items.GetCountByItemId(304001));
+            Assert.Null(GameRun.Canvas.Find("fuhuoyouyaoUI_4(Clone)"));
+        }
+
+        [Fact]
+        public void RansomBuysBackAHeldDiscipleForTheStonesOfItsRealmAndNotForLess()
+        {
+            RoleVO held = Disciple("r1", "壬", 2);
+            held.workType = 400;
+            held.kouyaTime = 1;
+            GameModel game = Model<GameModel>(GameModel.NAME);
+            int price = Model<ConfigModel>(ConfigModel.NAME).WodiShuhuiVODic[held.jj + 1].money;
+            game.money = price - 1;
+            GameObject ransom = _game.Open("ui/dadian/DDShuHuiUI", DDShuHuiUIView.NAME, held);
+            Assert.Equal("数量:" + price + "/" + (price - 1), Node(ransom, "obj_label_itemNum").GetComponent<UILabel>().text);
+            _game.Click(ransom, "obj_btn_shuhui");
+            Assert.Contains("资源不足,赎回失败", Toasts);
+            Assert.Equal(400, held.workType);
+
+            game.money = price + 10;
+            _game.Click(ransom, "obj_btn_shuhui");
+            Assert.Contains("已赎回", Toasts);
+            Assert.Equal(10, game.money);
+            Assert.Equal(0, held.workType);
+            Assert.Null(GameRun.Canvas.Find("DDShuHuiUI(Clone)"));
+        }
     }
 }
