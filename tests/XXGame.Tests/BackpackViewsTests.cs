@@ -1,0 +1,192 @@
+using System.Collections.Generic;
+using System.Linq;
+using HotFix_XXGame.globals;
+using HotFix_XXGame.models;
+using HotFix_XXGame.models.vo;
+using HotFix_XXGame.views;
+using HotFix_XXGame.views.setout;
+using ILRuntimeMVCS;
+using UnityEngine;
+using Xiuxian.Zhangmen.Road;
+using Xunit;
+
+namespace XXGame.Tests
+{
+    /// <summary>
+    /// The backpack and the item popups it opens (detail, sell, compound, where-to-get), opened the way the program
+    /// opens them, on the items the login hands over.
+    /// </summary>
+    public class BackpackViewsTests : IClassFixture<GameRun>, System.IDisposable
+    {
+        // rows of the items table the screens need (the shipped table has no pill, fragment or book of these kinds)
+        private const int Pill = 301901;
+        private const int Fragment = 120901;
+        private const int Book = 110901;
+
+        private readonly GameRun _game;
+        private readonly HashSet<GameObject> _before = new HashSet<GameObject>();
+
+        public BackpackViewsTests(GameRun game)
+        {
+            _game = game;
+            ConfigModel config = game.Model<ConfigModel>(ConfigModel.NAME);
+            config.ItemVODic[Pill] = new ItemVO { itemId = Pill, name = "回春丹", type = 300, childType = 1, isInbag = 1, lv = 1, sell = 20, des = "恢复气血", is_add = 1, maxAdd = 999 };
+            config.ItemVODic[Book] = new ItemVO { itemId = Book, name = "基础剑诀", type = 1100, childType = 1, isInbag = 1, lv = 1, sell = 50, des = "功法书", is_add = 0, maxAdd = 1, gfId = 1 };
+            config.ItemVODic[Fragment] = new ItemVO { itemId = Fragment, name = "基础剑诀残页", type = 1200, childType = Book, isInbag = 1, lv = 1, sell = 5, des = "集齐可合成功法", is_add = 1, maxAdd = 999, gfId = 1 };
+            config.BackpackLvupVODic[1] = new BackpackLvupVO { Key = 1, rongliang = 100 };
+            config.gfCompoundNeedNum = new[] { 0, 3, 5, 8, 10, 15 };
+            // the production building as the login hands it over (the alchemy room a source leads to reads it)
+            game.Model<GJGModel>(GJGModel.NAME).initFirstData(new BuildingProductInfo { Lv = 1 });
+            // a player past the beginner's guide
+            game.Model<GameModel>(GameModel.NAME).nowYDIndex = -1;
+            foreach (XsydUIView guide in Object.FindObjectsOfType<XsydUIView>())
+            {
+                Object.Destroy(guide.gameObject);
+            }
+            PlayerLoop.RunFrames(1);
+            for (int i = 0; i < GameRun.Canvas.childCount; i++)
+            {
+                _before.Add(GameRun.Canvas.GetChild(i).gameObject);
+            }
+            game.Toasts.Clear();
+        }
+
+        public void Dispose()
+        {
+            for (int i = GameRun.Canvas.childCount - 1; i >= 0; i--)
+            {
+                GameObject screen = GameRun.Canvas.GetChild(i).gameObject;
+                MVCSObjectData objectData = screen.GetComponent<MVCSObjectData>();
+                if (!_before.Contains(screen) && (objectData == null || objectData.poolVO == null))
+                {
+                    Object.Destroy(screen);
+                }
+            }
+            PlayerLoop.RunFrames(2);
+        }
+
+        /// <summary>
+        /// The bag as the login hands it over: the server's props, each with its owner (the props of the tests before
+        /// stay, as the game still saves them).
+        /// </summary>
+        private NewItemModel Bag(params (int itemId, int num)[] props)
+        {
+            NewItemModel items = _game.Model<NewItemModel>(NewItemModel.NAME);
+            AckGetProp ack = new AckGetProp();
+            foreach (ItemVO kept in items.AllItemVos.Values.Where(i => props.All(p => p.itemId != i.itemId)))
+            {
+                ack.Props.Add(new PropInfo { PropId = kept.DBId, ItemId = kept.itemId, Quantity = kept.num, Attrib = "{\"owner\":\"" + kept.Owner + "\"}" });
+            }
+            foreach (var (itemId, num) in props)
+            {
+                ack.Props.Add(new PropInfo { PropId = "prop" + itemId, ItemId = itemId, Quantity = num, Attrib = "{\"owner\":\"-10000\"}" });
+            }
+            items.InitItemData(ack);
+            return items;
+        }
+
+        private static ItemVO Item(NewItemModel items, int itemId)
+        {
+            return items.AllItemVosByItemId[itemId].Single();
+        }
+
+        [Fact]
+        public void BackpackListsTheBagAndAPillOpensItsDetail()
+        {
+            Bag((Pill, 5), (Fragment, 2), (101001, 30));
+            _game.Events.Dispatch(GlobalEvent.CREAT_OPEN_UI, new CreatObjVO("ui_4/backpack/BackpackUI", GameRun.Canvas, BackpackUIView.NAME));
+            GameObject screen = GameRun.Started(GameRun.Canvas, "ui_4/backpack/BackpackUI");
+            Assert.NotNull(screen);
+            BackpackItem pill = null;
+            _game.RunUntil(() => (pill = screen.GetComponentsInChildren<BackpackItem>().FirstOrDefault(i => i.ItemVo != null && i.ItemVo.itemId == Pill)) != null);
+            Assert.Subset(screen.GetComponentsInChildren<BackpackItem>().Where(i => i.ItemVo != null).Select(i => i.ItemVo.itemId).ToHashSet(),
+                new HashSet<int> { Pill, Fragment, 101001 });
+
+            _game.Click(pill.gameObject, "obj_sprite_icon");
+
+            GameObject detail = GameRun.Started(GameRun.Canvas, "ui_4/backpack/DanYaoDetailUI");
+            Assert.NotNull(detail);
+            Assert.True(_game.Shown("数量:5"));
+        }
+            [Fact]
+        public void SellingPaysThePriceAndTakesTheCountButNotWithNoneChosen()
+        {
+            NewItemModel items = Bag((Pill, 5));
+            GameModel player = _game.Model<GameModel>(GameModel.NAME);
+            int money = player.money;
+            GameObject detail = _game.Open("ui_4/backpack/DanYaoDetailUI", DanYaoDetailUI.NAME,
+                new BackpackDetailComeType { itemVO = Item(items, Pill), backpackItemType = BackpackItemType.Backpack });
+            _game.Click(detail, "obj_btn_sell");
+            GameObject sell = GameRun.Started(GameRun.Canvas, "ui_4/backpack/SellItemUI");
+            Assert.NotNull(sell);
+            Assert.Equal("5/5", sell.GetComponent<MVCSView>().objDic["obj_itemNum"].GetComponent<UILabel>().text);
+
+            for (int i = 0; i < 5; i++)
+            {
+                _game.Click(sell, "obj_btn_jian");
+            }
+            _game.Click(sell, "obj_btn_sell");
+            Assert.Contains("未选择数量", _game.Toasts);
+            Assert.Equal(5, Item(items, Pill).num);
+
+            _game.Click(sell, "obj_btn_jia");
+            _game.Click(sell, "obj_btn_jia");
+            _game.Click(sell, "obj_btn_sell");
+            Assert.Equal(3, Item(items, Pill).num);
+            Assert.Equal(money + 40, player.money);
+            Assert.Contains("出售成功 灵石+40", _game.Toasts);
+            Assert.Equal("数量:3", detail.GetComponent<MVCSView>().objDic["obj_icon_num"].GetComponent<UILabel>().text);
+        }
+
+        [Fact]
+        public void FragmentsCompoundIntoTheirBookOnceThereAreEnough()
+        {
+            NewItemModel items = Bag((Fragment, 2));
+            GameObject pop = _game.Open("ui_4/dadian/gtgf/newgf/DDfajueCZlUI", GFItemDescribePop.NAME,
+                new BackpackDetailComeType { itemVO = Item(items, Fragment), backpackItemType = BackpackItemType.Backpack });
+            _game.Click(pop, "obj_btn_hecheng");
+            Assert.Contains("数量不足，无法合成", _game.Toasts);
+            Assert.Null(GameRun.Started(GameRun.Canvas, "ui_4/backpack/CompoundUI"));
+
+            Item(items, Fragment).num = 4;
+            _game.Click(pop, "obj_btn_hecheng");
+            GameObject compound = GameRun.Started(GameRun.Canvas, "ui_4/backpack/CompoundUI");
+            Assert.NotNull(compound);
+            _game.Click(compound, "obj_btn_hecheng");
+            Assert.Equal(1, Item(items, Fragment).num);
+            Assert.Single(items.AllItemVosByItemId[Book], b => b.num == 1);
+            Assert.Contains("基础剑诀  +1", _game.Toasts);
+
+            _game.Click(compound, "obj_btn_jia");
+            Assert.Contains("残页数量不足", _game.Toasts);
+            Assert.Equal(1, Item(items, Fragment).num);
+        }
+
+        [Fact]
+        public void WhereToGetListsTheSourcesAndGoesToTheOneChosen()
+        {
+            NewItemModel items = Bag((Pill, 1));
+            // sources 5 (wandering disciples of the hall) and 10 (the alchemy room)
+            ItemFromData from = new ItemFromData { m_itemVO = Item(items, Pill), fromID = new[] { 5, 10 } };
+            ItemFromGetItem[] sources = Sources(_game.Open("ui/other/ItemFormPopup", ItemFromView.NAME, from));
+            Assert.Equal(2, sources.Length);
+
+            _game.Click(sources[0].gameObject, "obj_btn_go");
+            Assert.Contains("请先到闻贤楼招募弟子!", _game.Toasts);
+            Assert.Null(GameRun.Started(GameRun.Canvas, "ui_4/dadian/DDMainUI"));
+
+            sources = Sources(_game.Open("ui/other/ItemFormPopup", ItemFromView.NAME, from));
+            _game.Click(sources[1].gameObject, "obj_btn_go");
+            Assert.NotNull(GameRun.Started(GameRun.Canvas, "ui_4/Refining/RefiningUI"));
+            Assert.Null(GameRun.Canvas.Find("ItemFormPopup(Clone)"));
+        }
+
+        /// <summary>The source rows of the where-to-get popup once they have started.</summary>
+        private ItemFromGetItem[] Sources(GameObject popup)
+        {
+            ItemFromGetItem[] sources = null;
+            _game.RunUntil(() => (sources = popup.GetComponentsInChildren<ItemFromGetItem>()).Length > 0 && sources.All(s => s.objDic != null));
+            return sources;
+        }
+    }
+}
