@@ -3,6 +3,7 @@ using System.Linq;
 using HotFix_XXGame.globals;
 using HotFix_XXGame.models;
 using HotFix_XXGame.models.vo;
+using HotFix_XXGame.services;
 using HotFix_XXGame.views;
 using HotFix_XXGame.views.setout;
 using ILRuntimeMVCS;
@@ -22,6 +23,9 @@ namespace XXGame.Tests
         private const int Pill = 301901;
         private const int Fragment = 120901;
         private const int Book = 110901;
+        private const int Sword = 201901;
+        private const int WoodPile = 150901;
+        private const int StonePile = 150902;
 
         private readonly GameRun _game;
         private readonly HashSet<GameObject> _before = new HashSet<GameObject>();
@@ -33,7 +37,10 @@ namespace XXGame.Tests
             config.ItemVODic[Pill] = new ItemVO { itemId = Pill, name = "回春丹", type = 300, childType = 1, isInbag = 1, lv = 1, sell = 20, des = "恢复气血", is_add = 1, maxAdd = 999 };
             config.ItemVODic[Book] = new ItemVO { itemId = Book, name = "基础剑诀", type = 1100, childType = 1, isInbag = 1, lv = 1, sell = 50, des = "功法书", is_add = 0, maxAdd = 1, gfId = 1 };
             config.ItemVODic[Fragment] = new ItemVO { itemId = Fragment, name = "基础剑诀残页", type = 1200, childType = Book, isInbag = 1, lv = 1, sell = 5, des = "集齐可合成功法", is_add = 1, maxAdd = 999, gfId = 1 };
-            config.BackpackLvupVODic[1] = new BackpackLvupVO { Key = 1, rongliang = 100 };
+            config.ItemVODic[Sword] = new ItemVO { itemId = Sword, name = "青锋剑", type = 201, childType = 0, isInbag = 1, lv = 1, sell = 30, des = "凡品长剑", is_add = 0, maxAdd = 1 };
+            config.ItemVODic[WoodPile] = new ItemVO { itemId = WoodPile, name = "木材堆", type = 1500, childType = 101001, isInbag = 1, lv = 1, kind = 20, des = "可分解为木材", is_add = 1, maxAdd = 999 };
+            config.ItemVODic[StonePile] = new ItemVO { itemId = StonePile, name = "天庚石堆", type = 1500, childType = 102005, isInbag = 1, lv = 1, kind = 20, des = "可分解为天庚石", is_add = 1, maxAdd = 999 };
+            config.itemDataDic[0] = new Dictionary<int, FightDataVO> { [1] = new FightDataVO { at = 10, acc = 5 } };
             config.gfCompoundNeedNum = new[] { 0, 3, 5, 8, 10, 15 };
             // the production building as the login hands it over (the alchemy room a source leads to reads it)
             game.Model<GJGModel>(GJGModel.NAME).initFirstData(new BuildingProductInfo { Lv = 1 });
@@ -73,13 +80,15 @@ namespace XXGame.Tests
         {
             NewItemModel items = _game.Model<NewItemModel>(NewItemModel.NAME);
             AckGetProp ack = new AckGetProp();
-            foreach (ItemVO kept in items.AllItemVos.Values.Where(i => props.All(p => p.itemId != i.itemId)))
+            Dictionary<int, int> counts = props.ToDictionary(p => p.itemId, p => p.num);
+            // (equipment comes as loot in these tests, not in the login's list)
+            foreach (ItemVO kept in items.AllItemVos.Values.Where(i => i.type / 100 != 2))
             {
-                ack.Props.Add(new PropInfo { PropId = kept.DBId, ItemId = kept.itemId, Quantity = kept.num, Attrib = "{\"owner\":\"" + kept.Owner + "\"}" });
+                ack.Props.Add(new PropInfo { PropId = kept.DBId, ItemId = kept.itemId, Quantity = counts.Remove(kept.itemId, out int num) ? num : kept.num, Attrib = "{\"owner\":\"" + kept.Owner + "\"}" });
             }
-            foreach (var (itemId, num) in props)
+            foreach (KeyValuePair<int, int> added in counts)
             {
-                ack.Props.Add(new PropInfo { PropId = "prop" + itemId, ItemId = itemId, Quantity = num, Attrib = "{\"owner\":\"-10000\"}" });
+                ack.Props.Add(new PropInfo { PropId = "prop" + added.Key, ItemId = added.Key, Quantity = added.Value, Attrib = "{\"owner\":\"-10000\"}" });
             }
             items.InitItemData(ack);
             return items;
@@ -90,25 +99,69 @@ namespace XXGame.Tests
             return items.AllItemVosByItemId[itemId].Single();
         }
 
-        [Fact]
-        public void BackpackListsTheBagAndAPillOpensItsDetail()
+        /// <summary>Opens the backpack as the main screen's button does; the screen once all its rows stand and show the bag.</summary>
+        private GameObject OpenBackpack()
         {
-            Bag((Pill, 5), (Fragment, 2), (101001, 30));
             _game.Events.Dispatch(GlobalEvent.CREAT_OPEN_UI, new CreatObjVO("ui_4/backpack/BackpackUI", GameRun.Canvas, BackpackUIView.NAME));
             GameObject screen = GameRun.Started(GameRun.Canvas, "ui_4/backpack/BackpackUI");
             Assert.NotNull(screen);
-            BackpackItem pill = null;
-            _game.RunUntil(() => (pill = screen.GetComponentsInChildren<BackpackItem>().FirstOrDefault(i => i.ItemVo != null && i.ItemVo.itemId == Pill)) != null);
-            Assert.Subset(screen.GetComponentsInChildren<BackpackItem>().Where(i => i.ItemVo != null).Select(i => i.ItemVo.itemId).ToHashSet(),
-                new HashSet<int> { Pill, Fragment, 101001 });
+            UICustomWrapContent rows = screen.GetComponent<MVCSView>().objDic["obj_grid"].GetComponent<UICustomWrapContent>();
+            _game.RunUntil(() => rows.minIndex < 0 && Shown(screen).Count > 0);
+            return screen;
+        }
+
+        /// <summary>The items the backpack's rows show (started, in a shown row).</summary>
+        private static List<BackpackItem> Shown(GameObject backpack)
+        {
+            return backpack.GetComponentsInChildren<BackpackItem>().Where(i => i.ItemVo != null && i.objDic != null && i.GetComponentInParent<BackpackItemRow>().GetComponent<UIPanel>().alpha > 0).ToList();
+        }
+
+        [Fact]
+        public void BackpackListsTheBagByTabAndAPillOpensItsDetail()
+        {
+            Bag((Pill, 5), (Fragment, 2), (101001, 30));
+            GameObject screen = OpenBackpack();
+            Assert.Subset(Shown(screen).Select(i => i.ItemVo.itemId).ToHashSet(), new HashSet<int> { Pill, Fragment, 101001 });
+
+            _game.Click(screen, "obj_nbtn_tit_3");
+            _game.RunUntil(() => Shown(screen).Count == 1);
+            BackpackItem pill = Shown(screen).Single();
+            Assert.Equal(Pill, pill.ItemVo.itemId);
 
             _game.Click(pill.gameObject, "obj_sprite_icon");
-
             GameObject detail = GameRun.Started(GameRun.Canvas, "ui_4/backpack/DanYaoDetailUI");
             Assert.NotNull(detail);
             Assert.True(_game.Shown("数量:5"));
         }
-            [Fact]
+
+        [Fact]
+        public void CapacityLevelUpSpendsTheWoodAndRaisesTheSpace()
+        {
+            SetOutModel setOut = _game.Model<SetOutModel>(SetOutModel.NAME);
+            setOut.backpackLv = 1;
+            NewItemModel items = Bag((101001, 1500));
+            GameObject screen = OpenBackpack();
+            UILabel volume = screen.GetComponent<MVCSView>().objDic["obj_label_volume"].GetComponent<UILabel>();
+            Assert.EndsWith("/100", volume.text);
+
+            _game.Click(screen, "obj_btn_add");
+            GameObject upgrade = GameRun.Started(GameRun.Canvas, "ui_4/BuildLvUp/BuildLvUpUI");
+            Assert.NotNull(upgrade);
+            Assert.True(_game.Shown("将仓库容量从100提升至110"));
+            _game.Click(upgrade, "obj_btn_tisheng");
+
+            Assert.Equal(2, setOut.backpackLv);
+            Assert.Equal(500, Item(items, 101001).num);
+            Assert.EndsWith("/110", volume.text);
+
+            // the next level wants 3000 wood: the upgrade offers to pay in jade instead
+            _game.Click(screen, "obj_btn_add");
+            _game.Click(GameRun.Started(GameRun.Canvas, "ui_4/BuildLvUp/BuildLvUpUI"), "obj_btn_tisheng");
+            Assert.NotNull(GameRun.Started(GameRun.Canvas, "ui_4/BuildLvUp/ZuanshiLvUpUI"));
+            Assert.Equal(2, setOut.backpackLv);
+        }
+
+        [Fact]
         public void SellingPaysThePriceAndTakesTheCountButNotWithNoneChosen()
         {
             NewItemModel items = Bag((Pill, 5));
@@ -136,6 +189,7 @@ namespace XXGame.Tests
             Assert.Equal(money + 40, player.money);
             Assert.Contains("出售成功 灵石+40", _game.Toasts);
             Assert.Equal("数量:3", detail.GetComponent<MVCSView>().objDic["obj_icon_num"].GetComponent<UILabel>().text);
+            _game.RunUntil(() => _game.Shown("出售成功 灵石+40"));
         }
 
         [Fact]
@@ -187,6 +241,41 @@ namespace XXGame.Tests
             ItemFromGetItem[] sources = null;
             _game.RunUntil(() => (sources = popup.GetComponentsInChildren<ItemFromGetItem>()).Length > 0 && sources.All(s => s.objDic != null));
             return sources;
+        }
+            [Fact]
+        public void EquipmentDecomposesIntoIron()
+        {
+            NewItemModel items = Bag((102001, 0));
+            _game.Service<NewItemService>(NewItemService.NAME).AddItem(Sword);
+            GameObject detail = _game.Open("ui_4/backpack/ZhuangBeiDetailUI", EquipDetailUI.NAME,
+                new BackpackDetailComeType { itemVO = Item(items, Sword), backpackItemType = BackpackItemType.Backpack });
+
+            _game.Click(detail, "obj_btn_fenjie");
+
+            Assert.Equal(50, Item(items, 102001).num);
+            Assert.DoesNotContain(items.AllItemVos.Values, i => i.itemId == Sword && i.num > 0);
+            Assert.Contains("铁矿   +50", _game.Toasts);
+            Assert.Null(GameRun.Canvas.Find("ZhuangBeiDetailUI(Clone)"));
+        }
+
+        [Fact]
+        public void MaterialPileDecomposesIntoAnOpenLineOnly()
+        {
+            NewItemModel items = Bag((WoodPile, 2), (StonePile, 1), (101001, 0));
+            GameObject stone = _game.Open("ui_4/backpack/ItemDescribePop", ItemDescribePop.NAME,
+                new BackpackDetailComeType { itemVO = Item(items, StonePile), backpackItemType = BackpackItemType.Backpack });
+            _game.Click(stone, "obj_btn_fenjie");
+            Assert.Contains("请先解锁天庚石产线", _game.Toasts);
+            Assert.Equal(1, Item(items, StonePile).num);
+            Object.Destroy(stone);
+            PlayerLoop.RunFrames(1);
+
+            GameObject wood = _game.Open("ui_4/backpack/ItemDescribePop", ItemDescribePop.NAME,
+                new BackpackDetailComeType { itemVO = Item(items, WoodPile), backpackItemType = BackpackItemType.Backpack });
+            _game.Click(wood, "obj_btn_fenjie");
+            Assert.Equal(1, Item(items, WoodPile).num);
+            Assert.Equal(20, Item(items, 101001).num);
+            Assert.Contains("分解成功 木材 +20", _game.Toasts);
         }
     }
 }

@@ -5,7 +5,7 @@ namespace HotFix_XXGame.globals
      * */
 	public enum GlobalFMKey
 	{
-		NONE=0,
+		NONE=-1,
 		XX=1,
 		HF,
 		JS,
