@@ -21,11 +21,13 @@ namespace XXGame.Tests
     {
         // rows of the items table the screens need (the shipped table has no pill, fragment or book of these kinds)
         private const int Pill = 301901;
+        private const int BetterPill = 302901;
         private const int Fragment = 120901;
         private const int Book = 110901;
         private const int Sword = 201901;
         private const int WoodPile = 150901;
         private const int StonePile = 150902;
+        private const int Chest = 160901;
 
         private readonly GameRun _game;
         private readonly HashSet<GameObject> _before = new HashSet<GameObject>();
@@ -35,12 +37,14 @@ namespace XXGame.Tests
             _game = game;
             ConfigModel config = game.Model<ConfigModel>(ConfigModel.NAME);
             config.ItemVODic[Pill] = new ItemVO { itemId = Pill, name = "回春丹", type = 300, childType = 1, isInbag = 1, lv = 1, sell = 20, des = "恢复气血", is_add = 1, maxAdd = 999 };
+            config.ItemVODic[BetterPill] = new ItemVO { itemId = BetterPill, name = "大还丹", type = 300, childType = 2, isInbag = 1, lv = 2, sell = 60, des = "大量恢复气血", is_add = 1, maxAdd = 999 };
             config.ItemVODic[Book] = new ItemVO { itemId = Book, name = "基础剑诀", type = 1100, childType = 1, isInbag = 1, lv = 1, sell = 50, des = "功法书", is_add = 0, maxAdd = 1, gfId = 1 };
             config.ItemVODic[Fragment] = new ItemVO { itemId = Fragment, name = "基础剑诀残页", type = 1200, childType = Book, isInbag = 1, lv = 1, sell = 5, des = "集齐可合成功法", is_add = 1, maxAdd = 999, gfId = 1 };
             config.ItemVODic[Sword] = new ItemVO { itemId = Sword, name = "青锋剑", type = 201, childType = 0, isInbag = 1, lv = 1, sell = 30, des = "凡品长剑", is_add = 0, maxAdd = 1 };
             config.ItemVODic[WoodPile] = new ItemVO { itemId = WoodPile, name = "木材堆", type = 1500, childType = 101001, isInbag = 1, lv = 1, kind = 20, des = "可分解为木材", is_add = 1, maxAdd = 999 };
             config.ItemVODic[StonePile] = new ItemVO { itemId = StonePile, name = "天庚石堆", type = 1500, childType = 102005, isInbag = 1, lv = 1, kind = 20, des = "可分解为天庚石", is_add = 1, maxAdd = 999 };
             config.itemDataDic[0] = new Dictionary<int, FightDataVO> { [1] = new FightDataVO { at = 10, acc = 5 } };
+            config.ItemVODic[Chest] = new ItemVO { itemId = Chest, name = "丹药宝箱", type = 1600, childType = 0, isInbag = 1, lv = 1, des = "打开获得丹药", is_add = 0, maxAdd = 1 };
             config.gfCompoundNeedNum = new[] { 0, 3, 5, 8, 10, 15 };
             // the production building as the login hands it over (the alchemy room a source leads to reads it)
             game.Model<GJGModel>(GJGModel.NAME).initFirstData(new BuildingProductInfo { Lv = 1 });
@@ -132,6 +136,64 @@ namespace XXGame.Tests
             GameObject detail = GameRun.Started(GameRun.Canvas, "ui_4/backpack/DanYaoDetailUI");
             Assert.NotNull(detail);
             Assert.True(_game.Shown("数量:5"));
+        }
+
+        [Fact]
+        public void FilterListsOnlyThePillsOfTheChosenGrade()
+        {
+            Bag((Pill, 5), (BetterPill, 1), (101001, 30));
+            GameObject screen = OpenBackpack();
+            Assert.Subset(Shown(screen).Select(i => i.ItemVo.itemId).ToHashSet(), new HashSet<int> { Pill, BetterPill, 101001 });
+
+            _game.Click(screen, "obj_btn_saixuan");
+            GameObject filter = GameRun.Started(GameRun.Canvas, "ui_4/backpack/ShaixuanTanchaung");
+            Assert.NotNull(filter);
+            _game.Click(filter, "obj_3_2");
+            _game.Click(filter, "obj_btn_sure");
+
+            _game.RunUntil(() => Shown(screen).Count == 1);
+            Assert.Equal(BetterPill, Shown(screen).Single().ItemVo.itemId);
+            Assert.Null(GameRun.Canvas.Find("ShaixuanTanchaung(Clone)"));
+        }
+
+        [Fact]
+        public void RewardsPopupListsWhatWasGotForViewingOnlyAndTheMaskClosesIt()
+        {
+            NewItemModel items = Bag((Pill, 3));
+            ItemVO got = items.InitItemVo(Pill, 3);
+            GameObject popup = _game.Open("ui_4/toolui/PublicGetUI", PublicGetUIView.NAME,
+                new PublicGetUIData { GetItems = new List<ItemGt> { new ItemGt { itemGt = got, ItemwNum = 3 } }, deth = 500, SortOrder = 500 });
+            PublicGetItem shown = null;
+            _game.RunUntil(() => (shown = popup.GetComponentInChildren<PublicGetItem>()) != null && shown.objDic != null);
+            Assert.Equal("3", shown.objDic["obj_label_count"].GetComponent<UILabel>().text);
+
+            _game.Click(shown.gameObject, "obj_sprite_icon");
+            GameObject detail = GameRun.Started(GameRun.Canvas, "ui_4/backpack/DanYaoDetailUI");
+            Assert.NotNull(detail);
+            Assert.Null(detail.transform.Find("obj_btn_sell"));
+            Object.Destroy(detail);
+
+            _game.Click(popup, "obj_zsy_bl_mask");
+            Assert.Null(GameRun.Canvas.Find("PublicGetUI(Clone)"));
+        }
+
+        [Fact]
+        public void ChestOpensItsContentsIntoTheBag()
+        {
+            NewItemModel items = Bag((Chest, 1), (BetterPill, 2));
+            ItemVO chest = Item(items, Chest);
+            // what the chest holds: props the server lists with the chest as their owner
+            Item(items, BetterPill).Owner = chest.DBId;
+            GameObject pop = _game.Open("ui_4/backpack/ItemDescribePop", ItemDescribePop.NAME,
+                new BackpackDetailComeType { itemVO = chest, backpackItemType = BackpackItemType.Backpack });
+
+            _game.Click(pop, "obj_btn_open");
+
+            ItemVO got = Item(items, BetterPill);
+            Assert.Equal("-10000", got.Owner);
+            Assert.Equal(2, got.num);
+            Assert.False(items.AllItemVos.ContainsKey(chest.DBId));
+            Assert.Null(GameRun.Canvas.Find("ItemDescribePop(Clone)"));
         }
 
         [Fact]
