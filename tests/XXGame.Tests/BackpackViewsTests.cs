@@ -14,12 +14,13 @@ using Xunit;
 namespace XXGame.Tests
 {
     /// <summary>
-    /// The backpack and the item popups it opens (detail, sell, compound, where-to-get), opened the way the program
-    /// opens them, on the items the login hands over.
+    /// The backpack (tabs, filter, capacity) and the item popups (details, sell, compound, decompose, open, where to get,
+    /// rewards), opened the way the program opens them, on the items the login hands over.
     /// </summary>
     public class BackpackViewsTests : IClassFixture<GameRun>, System.IDisposable
     {
-        // rows of the items table the screens need (the shipped table has no pill, fragment or book of these kinds)
+        // rows of the items table the screens need, of the kinds the code tells apart by type (pill 300, sword 201,
+        // book 1100 and its fragment 1200, material pile 1500, chest 1600)
         private const int Pill = 301901;
         private const int BetterPill = 302901;
         private const int Fragment = 120901;
@@ -43,8 +44,9 @@ namespace XXGame.Tests
             config.ItemVODic[Sword] = new ItemVO { itemId = Sword, name = "青锋剑", type = 201, childType = 0, isInbag = 1, lv = 1, sell = 30, des = "凡品长剑", is_add = 0, maxAdd = 1 };
             config.ItemVODic[WoodPile] = new ItemVO { itemId = WoodPile, name = "木材堆", type = 1500, childType = 101001, isInbag = 1, lv = 1, kind = 20, des = "可分解为木材", is_add = 1, maxAdd = 999 };
             config.ItemVODic[StonePile] = new ItemVO { itemId = StonePile, name = "天庚石堆", type = 1500, childType = 102005, isInbag = 1, lv = 1, kind = 20, des = "可分解为天庚石", is_add = 1, maxAdd = 999 };
-            config.itemDataDic[0] = new Dictionary<int, FightDataVO> { [1] = new FightDataVO { at = 10, acc = 5 } };
             config.ItemVODic[Chest] = new ItemVO { itemId = Chest, name = "丹药宝箱", type = 1600, childType = 0, isInbag = 1, lv = 1, des = "打开获得丹药", is_add = 0, maxAdd = 1 };
+            // the base values of a grade-1 sword, and how many fragments make a book of each grade
+            config.itemDataDic[0] = new Dictionary<int, FightDataVO> { [1] = new FightDataVO { at = 10, acc = 5 } };
             config.gfCompoundNeedNum = new[] { 0, 3, 5, 8, 10, 15 };
             // the production building as the login hands it over (the alchemy room a source leads to reads it)
             game.Model<GJGModel>(GJGModel.NAME).initFirstData(new BuildingProductInfo { Lv = 1 });
@@ -159,8 +161,8 @@ namespace XXGame.Tests
         [Fact]
         public void RewardsPopupListsWhatWasGotForViewingOnlyAndTheMaskClosesIt()
         {
-            NewItemModel items = Bag((Pill, 3));
-            ItemVO got = items.InitItemVo(Pill, 3);
+            // what a draw gives: items made from the table, not yet in the bag
+            ItemVO got = _game.Model<NewItemModel>(NewItemModel.NAME).InitItemVo(Pill, 3);
             GameObject popup = _game.Open("ui_4/toolui/PublicGetUI", PublicGetUIView.NAME,
                 new PublicGetUIData { GetItems = new List<ItemGt> { new ItemGt { itemGt = got, ItemwNum = 3 } }, deth = 500, SortOrder = 500 });
             PublicGetItem shown = null;
@@ -304,7 +306,8 @@ namespace XXGame.Tests
             _game.RunUntil(() => (sources = popup.GetComponentsInChildren<ItemFromGetItem>()).Length > 0 && sources.All(s => s.objDic != null));
             return sources;
         }
-            [Fact]
+
+        [Fact]
         public void EquipmentDecomposesIntoIron()
         {
             NewItemModel items = Bag((102001, 0));
