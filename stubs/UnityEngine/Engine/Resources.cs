@@ -5,7 +5,8 @@
 //       obj_label UILabel
 //       obj_btn UISprite BoxCollider
 // A name written "!name" makes the node inactive; a token "Type.member=value" after the components sets
-// that member of that component (%20 for a space). Other files (.txt .xml .json .bytes ...) load as TextAsset;
+// that member of that component (%20 for a space; an asset member, e.g. AudioSource.clip, gets the resource at
+// that path). Other files (.txt .xml .json .bytes ...) load as TextAsset;
 // sprites, textures, audio, materials etc. are missing art and load as blank placeholders.
 using System;
 using System.Collections.Generic;
@@ -178,6 +179,7 @@ namespace UnityEngine
         {
             if (t == typeof(string)) return value;
             if (t.IsEnum) return Enum.Parse(t, value, true);
+            if (typeof(Object).IsAssignableFrom(t)) return Load(value, t);
             if (t == typeof(Vector3) || t == typeof(Vector2) || t == typeof(Color))
             {
                 var n = value.Trim('(', ')').Split(',').Select(s => float.Parse(s, CultureInfo.InvariantCulture)).ToArray();

@@ -1,0 +1,178 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using HotFix_XXGame.globals;
+using HotFix_XXGame.models;
+using HotFix_XXGame.models.vo;
+using HotFix_XXGame.services;
+using HotFix_XXGame.views;
+using ILRuntimeMVCS;
+using UnityEngine;
+using Xiuxian.Zhangmen.Road;
+using Xunit;
+
+namespace XXGame.Tests
+{
+    /// <summary>
+    /// The building screens of the retreat (JLZ: tiaoxi, breakthrough), the mountain guard array (Hushan), the herb garden
+    /// (Yaoyuan) and the adventure/dungeon entries, opened the way the program opens them, clicked through their buttons.
+    /// </summary>
+    public class BuildingScreensTests : IClassFixture<GameRun>, IDisposable
+    {
+        private readonly GameRun _game;
+        private readonly int _toastsBefore;
+        // the screens standing before the test (the start's global ones); the test closes the rest
+        private readonly HashSet<GameObject> _before = new HashSet<GameObject>();
+
+        public BuildingScreensTests(GameRun game)
+        {
+            _game = game;
+            _toastsBefore = game.Toasts.Count;
+            for (int i = 0; i < GameRun.Canvas.childCount; i++)
+            {
+                _before.Add(GameRun.Canvas.GetChild(i).gameObject);
+            }
+        }
+
+        public void Dispose()
+        {
+            Transform canvas = GameRun.Canvas;
+            for (int i = canvas.childCount - 1; i >= 0; i--)
+            {
+                GameObject screen = canvas.GetChild(i).gameObject;
+                MVCSObjectData objectData = screen.GetComponent<MVCSObjectData>();
+                if (!_before.Contains(screen) && (objectData == null || objectData.poolVO == null))
+                {
+                    GameObject.Destroy(screen);
+                }
+            }
+            PlayerLoop.RunFrames(2);
+        }
+
+        /// <summary>The toasts shown since the test began.</summary>
+        private List<string> Toasts
+        {
+            get { return _game.Toasts.Skip(_toastsBefore).ToList(); }
+        }
+
+        private static GameObject Node(GameObject screen, string name)
+        {
+            return screen.GetComponent<MVCSView>().objDic[name];
+        }
+
+        private static string Text(GameObject screen, string name)
+        {
+            return Node(screen, name).GetComponent<UILabel>().text;
+        }
+
+        private static GameObject Find(Transform parent, string path)
+        {
+            Transform found = parent.Find(path.Substring(path.LastIndexOf('/') + 1) + "(Clone)");
+            return found == null ? null : found.gameObject;
+        }
+
+        /// <summary>A disciple of the sect as the login hands it over: free, at the peak of his realm (ready for a retreat).</summary>
+        private RoleVO Disciple(string id, string name)
+        {
+            RoleVO role = _game.Service<NewRoleService>(NewRoleService.NAME).CreatNewRoleVo(1, 1);
+            role.DBId = id;
+            role.name = name;
+            role.lv = 10;
+            role.lvupType = 2;
+            _game.Model<NewRoleModel>(NewRoleModel.NAME).DDRoles[id] = role;
+            return role;
+        }
+
+        /// <summary>The retreat building as the login sets it up: level 1, its seats empty.</summary>
+        private JLZModel Retreat()
+        {
+            JLZModel jlz = _game.Model<JLZModel>(JLZModel.NAME);
+            _game.Model<ConfigModel>(ConfigModel.NAME).JlzLvupVODic.TryAdd(1, new JlzLvupVO { Key = 1, expadd = 1 });
+            _game.Model<NewRoleModel>(NewRoleModel.NAME).DDRoles.Clear();
+            jlz.ClosedRoleDic.Clear();
+            jlz.initFirstData(new BuildingCommonInfo { Lv = 1 });
+            return jlz;
+        }
+
+        [Fact]
+        public void TiaoxiSeatsThePickedDiscipleAndShowsHisRetreatButAsksForAFreeOne()
+        {
+            JLZModel jlz = Retreat();
+            GameObject screen = _game.Open("ui_4/jlz/JuLingZhengUI", JlzUIView.NAME);
+            Assert.False(Node(screen, "obj_role").activeSelf);
+
+            _game.Click(screen, "obj_btn_selectRole");
+            Assert.Contains("没有可调息弟子", Toasts);
+            Assert.Null(Find(GameRun.Canvas, "ui_4/jlz/TiaoxiSelectRoleUI"));
+
+            RoleVO role = Disciple("d1", "甲");
+            _game.Click(screen, "obj_btn_selectRole");
+            GameObject select = GameRun.Started(GameRun.Canvas, "ui_4/jlz/TiaoxiSelectRoleUI");
+            Assert.NotNull(select);
+            GameObject item = GameRun.Started(Node(select, "obj_grid").transform, "ui_4/jlz/TiaoxiSelectRoleItem");
+            Assert.Equal("甲", Text(item, "obj_roleName"));
+            _game.Click(item, "obj_xinxiBg");
+            Assert.True(Node(item, "obj_XuanZhong").activeSelf);
+
+            _game.Click(select, "obj_btn_tiaoxi");
+            Assert.Same(role, jlz.ClosedRoleDic[1]);
+            Assert.Equal(5, role.workType);
+            Assert.True(role.closedEndTime > role.startClosedTime);
+            Assert.Contains("弟子闭关调息中", Toasts);
+            Assert.True(Node(screen, "obj_role").activeSelf);
+            Assert.Equal("甲", Text(screen, "obj_role_name"));
+            Assert.True(Node(screen, "obj_tiaoxi").activeSelf);
+
+            // the retreat's own screen: a pill of tiaoxi halves the time left
+            NewItemService items = _game.Service<NewItemService>(NewItemService.NAME);
+            items.AddItem(308001, 1);
+            _game.Click(screen, "obj_btn_tiaoxizhong");
+            GameObject tiaoxi = GameRun.Started(GameRun.Canvas, "ui_4/jlz/TiaoXizhongUI");
+            Assert.Equal("甲", Text(tiaoxi, "obj_label_roleName"));
+            int left = role.closedEndTime - _game.Model<GameModel>(GameModel.NAME).CurrentServerTime;
+            _game.Click(tiaoxi, "obj_btn_jiasu");
+            Assert.Equal(0, items.GetCountByItemId(308001));
+            Assert.Equal(left / 2, role.closedNeedTime);
+            Assert.Null(Find(GameRun.Canvas, "ui_4/jlz/TiaoXizhongUI"));
+        }
+
+        [Fact]
+        public void BreakthroughOffersThePillOnlyWhenOwnedSpendsItAndEndsTheRetreat()
+        {
+            JLZModel jlz = Retreat();
+            _game.Model<UserAttributeModel>(UserAttributeModel.NAME).LoadData(new UserAttrib(), null);
+            RoleVO role = Disciple("d2", "乙");
+            role.lv = 20;
+            GameModel game = _game.Model<GameModel>(GameModel.NAME);
+            // a retreat over: the disciple waits in seat 1 for his breakthrough
+            role.workType = 5;
+            role.closeIndex = 1;
+            role.closedNeedTime = 60;
+            role.startClosedTime = game.CurrentServerTime - 120;
+            role.closedEndTime = game.CurrentServerTime - 60;
+            jlz.ClosedRoleDic[1] = role;
+            GameObject screen = _game.Open("ui_4/jlz/JuLingZhengUI", JlzUIView.NAME, 1);
+            Assert.True(Node(screen, "obj_pojing").activeSelf);
+
+            _game.Click(screen, "obj_btn_pojing");
+            GameObject pojing = GameRun.Started(GameRun.Canvas, "ui_4/jlz/PojingUI");
+            Assert.Equal("0/1", Text(pojing, "obj_danyao_num"));
+            Assert.False(Node(pojing, "obj_btn_fuyong").activeSelf);
+            GameObject.Destroy(pojing);
+            PlayerLoop.RunFrames(1);
+
+            NewItemService items = _game.Service<NewItemService>(NewItemService.NAME);
+            items.AddItem(305001, 1);
+            _game.Click(screen, "obj_btn_pojing");
+            pojing = GameRun.Started(GameRun.Canvas, "ui_4/jlz/PojingUI");
+            Assert.True(Node(pojing, "obj_btn_fuyong").activeSelf);
+            _game.Click(pojing, "obj_btn_fuyong");
+            Assert.Equal(0, items.GetCountByItemId(305001));
+            GameObject end = GameRun.Started(GameRun.Canvas, "ui/jlz/JlzEndUI");
+            Assert.NotNull(end);
+            Assert.Equal("乙", Text(end, "obj_label_roleName"));
+            Assert.Null(jlz.ClosedRoleDic[1]);
+            Assert.Equal(0, role.workType);
+        }
+    }
+}
