@@ -74,7 +74,7 @@ namespace XXGame.Tests
         /// <summary>A disciple of the sect as the login hands it over: free, at the peak of his realm (ready for a retreat).</summary>
         private RoleVO Disciple(string id, string name)
         {
-            RoleVO role = _game.Service<NewRoleService>(NewRoleService.NAME).CreatNewRoleVo(1, 1);
+            RoleVO role = _game.Service<NewRoleService>(NewRoleService.NAME).CreatNewRoleVo(1, 1, 1);
             role.DBId = id;
             role.name = name;
             role.lv = 10;
@@ -173,6 +173,96 @@ namespace XXGame.Tests
             Assert.Equal("乙", Text(end, "obj_label_roleName"));
             Assert.Null(jlz.ClosedRoleDic[1]);
             Assert.Equal(0, role.workType);
+        }
+
+        [Fact]
+        public void GuardArrayOpensForItsDailyStonesAndStaysShutWhenTheyAreShort()
+        {
+            // the array as the login hands it over: level 1 (500 stones a day), shut
+            HushanModel hushan = _game.Model<HushanModel>(HushanModel.NAME);
+            hushan.initFirstData(new BuildingCommonInfo { Lv = 1, ExInfo = "{}" });
+            GameModel game = _game.Model<GameModel>(GameModel.NAME);
+            game.money = 499;
+            // its clock runs from the login on (SERVICE_RUN)
+            _game.Service<HushanService>(HushanService.NAME).isRun = true;
+            GameObject screen = _game.Open("ui/hushan/hushanUI", HushanUIView.NAME);
+            Assert.Equal("500", Text(screen, "obj_lab_xiaohao"));
+
+            _game.Click(screen, "obj_btn_start");
+            Assert.Contains("灵石不足", Toasts);
+            Assert.False(hushan.IsOpen);
+            Assert.Equal(499, game.money);
+            Assert.True(Node(screen, "obj_weikaiqi").activeSelf);
+
+            game.money = 800;
+            _game.Click(screen, "obj_btn_start");
+            Assert.Equal(300, game.money);
+            Assert.True(hushan.IsOpen);
+            Assert.Equal(12, hushan.openTimeLong);
+            Assert.True(Node(screen, "obj_kaiqi").activeSelf);
+            Assert.False(Node(screen, "obj_weikaiqi").activeSelf);
+            PlayerLoop.RunFrames(1);
+            Assert.StartsWith("11:59", Text(screen, "obj_time"));
+
+            // the same button shuts it
+            _game.Click(screen, "obj_btn_start");
+            Assert.False(hushan.IsOpen);
+            Assert.True(Node(screen, "obj_weikaiqi").activeSelf);
+        }
+
+        [Fact]
+        public void HerbLineProducesWithThePowerGivenStopsWhenFullAndItsStoreGrowsForGoodsOrAsksForJade()
+        {
+            // the material and herb buildings as the login hands them over: level 1, no power given, no disciple in
+            _game.Model<GJGModel>(GJGModel.NAME).initFirstData(new BuildingProductInfo { Lv = 1 });
+            YaoyuanModel yy = _game.Model<YaoyuanModel>(YaoyuanModel.NAME);
+            yy.initFirstData(new BuildingProductInfo { Lv = 1 });
+            _game.Model<GameModel>(GameModel.NAME).rmb = 0;
+            GameObject screen = _game.Open("ui_4/gjg/GjgBuildUI", YYUIView.NAME);
+            GameObject line = GameRun.Started(Node(screen, "obj_gjg_grid").transform, "ui_4/gjg/gjgshengchanpanel");
+            Assert.Equal("谷精草", Text(line, "obj_Cailao_text"));
+
+            // all the power to the first line; its herbs come at the next harvest (the clock runs from the login on)
+            Node(line, "obj_shengchanliSlider").GetComponent<UISlider>().value = 1f;
+            Assert.Equal(yy.proPow, yy.proPowDic[1]);
+            Assert.Equal(0, yy.proPowLess);
+            Assert.Equal(yy.proPow.ToString(), Text(line, "obj_shegnchanli_yifenpei"));
+            _game.Service<YaoyuanService>(YaoyuanService.NAME).isRun = true;
+            yy.nextTimeLess = 0.01f;
+            _game.RunUntil(() => yy.proDic()[1].num > 0);
+            int harvest = yy.proDic()[1].num;
+            Assert.Equal(harvest + "/" + yy.proFullDic[1], Text(line, "obj_currentchucun_text"));
+
+            // a full store takes no more
+            yy.proDic()[1].num = yy.proFullDic[1];
+            yy.nextTimeLess = 0.01f;
+            PlayerLoop.RunFrames(3);
+            Assert.Equal(yy.proFullDic[1], yy.proDic()[1].num);
+            Assert.Equal(yy.proFullDic[1] + "/[ff0000]" + yy.proFullDic[1] + "[-]", Text(line, "obj_currentchucun_text"));
+
+            // a bigger store: short of goods it asks for jade, and without jade it stays. The herb table's expansion rows
+            // name no goods (its material-valley twin names wood): the test gives the row it needs
+            _game.Model<ConfigModel>(ConfigModel.NAME).YaoyuanWhLvupVODicDic[1][2].proIdArr = new[] { 101001 };
+            int full = yy.proFullDic[1];
+            _game.Click(line, "obj_brn_kuorong");
+            GameObject dilatation = GameRun.Started(GameRun.Canvas, "ui_4/gjg/ProductLineDilatationUI");
+            _game.Click(dilatation, "obj_btn_tisheng");
+            GameObject jade = GameRun.Started(GameRun.Canvas, "ui_4/BuildLvUp/ZuanshiLvUpUI");
+            _game.Click(jade, "obj_sure");
+            Assert.Contains("仙玉不足", Toasts);
+            Assert.Equal(1, yy.whLvDic[1]);
+            GameObject.Destroy(jade);
+
+            LvupNeedVO need = yy.needWhLvup(1);
+            GJGModel gjg = _game.Model<GJGModel>(GJGModel.NAME);
+            gjg.proDic()[need.proIdArr[0]].num = need.proNumArr[0] + 5;
+            _game.Click(line, "obj_brn_kuorong");
+            dilatation = GameRun.Started(GameRun.Canvas, "ui_4/gjg/ProductLineDilatationUI");
+            _game.Click(dilatation, "obj_btn_tisheng");
+            Assert.Equal(2, yy.whLvDic[1]);
+            Assert.Equal(5, gjg.proDic()[need.proIdArr[0]].num);
+            Assert.True(yy.proFullDic[1] > full);
+            Assert.Equal(full + "/" + yy.proFullDic[1], Text(line, "obj_currentchucun_text"));
         }
     }
 }
