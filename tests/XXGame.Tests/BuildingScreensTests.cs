@@ -264,5 +264,50 @@ namespace XXGame.Tests
             Assert.True(yy.proFullDic[1] > full);
             Assert.Equal(full + "/" + yy.proFullDic[1], Text(line, "obj_currentchucun_text"));
         }
+
+        [Fact]
+        public void DungeonEntryCountsTheDailyExploreAndOffersAResetForJade()
+        {
+            // the map's gate to the Snake Valley (transfer 4), as the map service opens its entry
+            GameModel game = _game.Model<GameModel>(GameModel.NAME);
+            game.rmb = 0;
+            // its enemies' rows of the role table (the recommended power is theirs): an adventure enemy's row, no gongfa,
+            // stands for them
+            ConfigModel config = _game.Model<ConfigModel>(ConfigModel.NAME);
+            RoleVO enemy = config.RoleVoDic[1112];
+            enemy.mon_gfids = enemy.mon_gfids ?? new int[0];
+            enemy.mon_gflv = enemy.mon_gflv ?? new int[0];
+            foreach (int mon in config.DungeonVODic[10001].monList.SelectMany(m => config.MapMonsterDic[m].fixedList))
+            {
+                config.RoleVoDic.TryAdd(mon + 1000, enemy);
+            }
+            // and the herb it drops
+            config.ItemVODic.TryAdd(106052, new ItemVO { itemId = 106052, name = "蛇胆草", type = 1, childType = 1 });
+            Map.GridData gate = new Map.GridData { TouchId = 4 };
+            GameObject screen = _game.Open("ui_4/mapui/DungeonEnterUI", DungeonEnterUIView.NAME, gate);
+            Assert.Equal("万毒蛇谷", Text(screen, "obj_title"));
+            Assert.Equal("0/1", Text(screen, "obj_exploreCount"));
+            _game.Click(screen, "obj_OkBtn");
+            SingleDungeonData dungeon = _game.Model<DungeonModel>(DungeonModel.NAME).DungeonDic[10001];
+            Assert.Equal(1, dungeon.ExploreCount);
+            Assert.Null(Find(GameRun.Canvas, "ui_4/mapui/DungeonEnterUI"));
+
+            // the free explore of the day spent: the button offers a reset, which costs jade
+            screen = _game.Open("ui_4/mapui/DungeonEnterUI", DungeonEnterUIView.NAME, gate);
+            Assert.Equal("1/1", Text(screen, "obj_exploreCount"));
+            _game.Click(screen, "obj_OkBtn");
+            GameObject popup = GameRun.Started(GameRun.Canvas, "ui_4/compop/ConfirmPopup");
+            Assert.Equal("万毒蛇谷 每日只能免费挑战一次，是否确定花费20仙玉重置?", Text(popup, "obj_label_des"));
+            _game.Click(popup, "obj_btn_sure");
+            Assert.Contains("仙玉不足", Toasts);
+            Assert.Equal(1, dungeon.TotalCount);
+
+            game.rmb = 25;
+            _game.Click(screen, "obj_OkBtn");
+            popup = GameRun.Started(GameRun.Canvas, "ui_4/compop/ConfirmPopup");
+            _game.Click(popup, "obj_btn_sure");
+            Assert.Equal(5, game.rmb);
+            Assert.Equal("1/2", Text(screen, "obj_exploreCount"));
+        }
     }
 }
