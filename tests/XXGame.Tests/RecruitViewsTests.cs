@@ -1,0 +1,172 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using HotFix_XXGame.globals;
+using HotFix_XXGame.models;
+using HotFix_XXGame.models.vo;
+using HotFix_XXGame.services;
+using HotFix_XXGame.views;
+using ILRuntimeMVCS;
+using UnityEngine;
+using Xiuxian.Zhangmen.Road;
+using Xunit;
+
+namespace XXGame.Tests
+{
+    /// <summary>
+    /// The recruiting hall (闻贤楼), the training hall (定世斋) and the beginner's guide, opened the way the program
+    /// opens them and clicked through their buttons.
+    /// </summary>
+    public class RecruitViewsTests : IClassFixture<GameRun>, IDisposable
+    {
+        private readonly GameRun _game;
+        // the screens standing before the test (the start's global ones); the test closes the rest
+        private readonly HashSet<GameObject> _before = new HashSet<GameObject>();
+
+        public RecruitViewsTests(GameRun game)
+        {
+            _game = game;
+            // the production building as the login hands it over: the level-up costs of the buildings are its goods
+            _game.Model<GJGModel>(GJGModel.NAME).initFirstData(new BuildingProductInfo { Lv = 1 });
+            // the main hall as the login hands it over (once a game): its level sets how many disciples it holds
+            DaDianModel mainHall = _game.Model<DaDianModel>(DaDianModel.NAME);
+            if (mainHall.MaxRoleNum == 0)
+            {
+                mainHall.initFirstData(new BuildingCommonInfo { Lv = 1, ExInfo = "{}" });
+            }
+            // the player's attributes as the server hands them to a new user
+            _game.Model<UserAttributeModel>(UserAttributeModel.NAME).LoadData(new UserAttrib(), new Google.Protobuf.Collections.RepeatedField<UserAttribTemp>());
+            // a player past the beginner's guide: no guide step waits on these screens
+            _game.Model<GameModel>(GameModel.NAME).nowYDIndex = -1;
+            CloseGuide();
+            _game.Toasts.Clear();
+            for (int i = 0; i < GameRun.Canvas.childCount; i++)
+            {
+                _before.Add(GameRun.Canvas.GetChild(i).gameObject);
+            }
+        }
+
+        public void Dispose()
+        {
+            for (int i = GameRun.Canvas.childCount - 1; i >= 0; i--)
+            {
+                GameObject screen = GameRun.Canvas.GetChild(i).gameObject;
+                MVCSObjectData objectData = screen.GetComponent<MVCSObjectData>();
+                // pooled screens (the main screen, the opening curtain) stay for the pool to hand out again
+                if (!_before.Contains(screen) && (objectData == null || objectData.poolVO == null))
+                {
+                    GameObject.Destroy(screen);
+                }
+            }
+            PlayerLoop.RunFrames(2);
+        }
+
+        /// <summary>Closes the beginner's guide screen a step of the start may have put up.</summary>
+        private static void CloseGuide()
+        {
+            foreach (XsydUIView guide in UnityEngine.Object.FindObjectsOfType<XsydUIView>())
+            {
+                GameObject.Destroy(guide.gameObject);
+            }
+            PlayerLoop.RunFrames(1);
+        }
+
+        private static GameObject Node(GameObject screen, string name)
+        {
+            return screen.GetComponent<MVCSView>().objDic[name];
+        }
+
+        [Fact]
+        public void RecruitingACandidateSpendsHisJadeAndPutsHimInTheHallUnlessTheJadeIsShort()
+        {
+            GameModel gameModel = _game.Model<GameModel>(GameModel.NAME);
+            NewRoleModel roles = _game.Model<NewRoleModel>(NewRoleModel.NAME);
+            GetRoleModel getRole = _game.Model<GetRoleModel>(GetRoleModel.NAME);
+            getRole.refreshNum = 0;
+            // the recruit building of the main screen opens the hall on its main floor
+            _game.Events.Dispatch(GlobalEvent.CREAT_OPEN_UI, new CreatObjVO("ui_4/zmdz/GetRoleUI_1", GameRun.Canvas, GetRoleMainUIView.NAME));
+            GameObject hall = GameRun.Started(GameRun.Canvas, "ui_4/zmdz/GetRoleUI_1");
+            Assert.NotNull(hall);
+            GameObject floor = GameRun.Started(Node(hall, "obj_parent_zmdz").transform, "ui_4/zmdz/zmdz_zhulouUI");
+            Assert.NotNull(floor);
+
+            // the free refresh calls three candidates from the role table to the three places
+            _game.Click(floor, "obj_btn_change");
+            Assert.Equal(1, getRole.refreshNum);
+            Assert.Equal(3, roles.WXGRoles.Count);
+            GameObject item = GameRun.Started(Node(floor, "obj_pos0").transform, "ui/getRole/RoleItem");
+            Assert.NotNull(item);
+            RoleVO candidate = getRole.getRoleDic()[0];
+            Assert.Equal(candidate.name, Node(item, "obj_name_0").GetComponent<UILabel>().text);
+
+            // the candidate's details, and his price in jade
+            _game.Click(item, "obj_man_0");
+            GameObject detail = GameRun.Started(GameRun.Canvas, "ui_4/zmdz/getRoleDetailUI_4");
+            Assert.NotNull(detail);
+            Assert.Equal(candidate.money.ToString(), Node(detail, "obj_lab_money").GetComponent<UILabel>().text);
+
+            gameModel.rmb = candidate.money - 1;
+            _game.Click(detail, "obj_zm0");
+            Assert.Contains("仙玉不足，无法招募", _game.Toasts);
+            Assert.False(roles.DDRoles.ContainsKey(candidate.DBId));
+            Assert.Equal(candidate.money - 1, gameModel.rmb);
+
+            gameModel.rmb = candidate.money + 5;
+            _game.Click(detail, "obj_zm0");
+            Assert.Equal(5, gameModel.rmb);
+            Assert.True(roles.DDRoles.ContainsKey(candidate.DBId));
+            Assert.False(roles.WXGRoles.ContainsKey(candidate.DBId));
+            Assert.Null(GameRun.Started(GameRun.Canvas, "ui_4/zmdz/getRoleDetailUI_4"));
+            Assert.Equal(0, Node(floor, "obj_pos0").transform.childCount);
+        }
+            [Fact]
+        public void TrainingHallSendsAPickedDiscipleOnATrainingOfHisRealmAndRefusesOneFarAboveIt()
+        {
+            NewRoleModel roles = _game.Model<NewRoleModel>(NewRoleModel.NAME);
+            ExperienceModel experience = _game.Model<ExperienceModel>(ExperienceModel.NAME);
+            // a disciple of the hall as the login hands him over, free of work
+            RoleVO disciple = _game.Service<NewRoleService>(NewRoleService.NAME).CreatNewRoleVo(1, 1, 0);
+            disciple.DBId = "recruit-test-trainee";
+            disciple.name = "试炼弟子";
+            roles.RoleClassify(disciple);
+            experience.ExperienceDataDic.Clear();
+            experience.RefreshTime = 0;
+            experience.curMaxJJ = 0;
+
+            // the training building of the main screen opens the hall; its list draws the day's trainings
+            _game.Events.Dispatch(GlobalEvent.CREAT_GAME_OBJ, new CreatObjVO("ui_4/renwu/renwu_list_MainUI", GameRun.Canvas, DingShiZhaiMainUIView.NAME));
+            GameObject hall = GameRun.Started(GameRun.Canvas, "ui_4/renwu/renwu_list_MainUI");
+            Assert.NotNull(hall);
+            GameObject list = GameRun.Started(Node(hall, "obj_parent_renwu").transform, "ui_4/renwu/renwu_list");
+            Assert.NotNull(list);
+            Assert.True(experience.ExperienceDataDic.Count > 0);
+            GameObject training = GameRun.Started(Node(list, "obj_renwu_Grid").transform, "ui_4/renwu/renwu_item_4");
+            Assert.NotNull(training);
+            int trainingId = training.GetComponent<RenWuItem>().dat.expVosId;
+
+            // its place opens the pick of the free disciples
+            _game.Click(training, "obj_role_click");
+            GameObject pick = GameRun.Started(GameRun.Canvas, "ui_4/Selectdisciple/PickRoleToActionUI");
+            Assert.NotNull(pick);
+            Assert.NotNull(GameRun.Started(Node(pick, "obj_roleItem_Grid").transform, "ui_4/Selectdisciple/PickRoleItemUI"));
+            GameObject item = Node(pick, "obj_roleItem_Grid").GetComponentsInChildren<MVCSView>()
+                .Select(v => v.gameObject).First(g => Node(g, "obj_roleName").GetComponent<UILabel>().text == disciple.name);
+            _game.Click(item, "obj_xinxiBg");
+
+            // a disciple far above the training's realm is refused
+            int realm = experience.ExperienceDataDic[trainingId].Jj;
+            disciple.lv = 201;
+            _game.Click(pick, "obj_btn_sure");
+            Assert.Contains("弟子境界未满足历练境界要求", _game.Toasts);
+            Assert.Equal(0, disciple.workType);
+
+            disciple.lv = realm * 10 + 1;
+            _game.Click(pick, "obj_btn_sure");
+            Assert.Equal(600, disciple.workType);
+            Assert.Equal(trainingId, disciple.workChildType);
+            Assert.Equal(0, experience.ExperienceDataDic[trainingId].Status);
+            Assert.True(Node(training, "obj_zhaohui_btn").activeSelf);
+            roles.DDRoles.Remove(disciple.DBId);
+        }
+    }
+}
