@@ -168,5 +168,32 @@ namespace XXGame.Tests
             Assert.True(Node(training, "obj_zhaohui_btn").activeSelf);
             roles.DDRoles.Remove(disciple.DBId);
         }
+            [Fact]
+        public void GuideStepOnTheRecruitBuildingClosesWithItsButtonAndTheGuideMovesOn()
+        {
+            GameModel gameModel = _game.Model<GameModel>(GameModel.NAME);
+            ConfigModel config = _game.Model<ConfigModel>(ConfigModel.NAME);
+            // what the login hands over to a new player: the teams, the guide story tasks the main screen asks after,
+            // the guide at its first step (recruit disciples)
+            _game.Model<TeamModel>(TeamModel.NAME).LoadData(new BattleArray { ExInfo = "{}" });
+            TaskModel tasks = _game.Model<TaskModel>(TaskModel.NAME);
+            foreach (int id in new[] { 100000, 100023, 100029 })
+            {
+                tasks.TaskVoDic[id] = new TaskVo(new HotFix_XXGame.models.vo.Task { Key = id }, 2, "", false, false, 0, 0, 0);
+            }
+            gameModel.nowYDIndex = (int)XSYDType.XS_DIZI;
+            gameModel.nowRealYDIndex = (int)XSYDType.XS_DIZI;
+
+            _game.Events.Dispatch(GlobalEvent.CREAT_OPEN_UI, new CreatObjVO("ui_4/mainui/mainUI", GameRun.Canvas, MainUIView.NAME, null, true));
+            GameObject main = GameRun.Started(GameRun.Canvas, "ui_4/mainui/mainUI");
+            Assert.NotNull(main);
+            Assert.NotNull(GameRun.Started(GameRun.Canvas, "ui_4/xsyd/xsydUI"));
+
+            // the pointed-at recruit building closes the step, opens the hall and the guide goes on to its next step
+            _game.Click(main, "obj_btn_getRole");
+            Assert.Empty(UnityEngine.Object.FindObjectsOfType<XsydUIView>());
+            Assert.Equal(config.XsydNodeVODic[(int)XSYDType.XS_DIZI].next[0], gameModel.nowYDIndex);
+            Assert.NotNull(GameRun.Started(GameRun.Canvas, "ui_4/zmdz/GetRoleUI_1"));
+        }
     }
 }

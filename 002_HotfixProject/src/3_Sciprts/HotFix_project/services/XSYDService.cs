@@ -885,7 +885,7 @@ namespace HotFix_XXGame.services
                     break;
 
             }
-            dispatchEvent(GlobalEvent.CREAT_GAME_OBJ, new CreatObjVO("ui_4/xsyd/xsydUI", uiCanvas.transform, XsydUIView.NAME, xsydMsg));
+            dispatchEvent(GlobalEvent.CREAT_GAME_OBJ, new CreatObjVO("ui_4/xsyd/xsydUI", uiCanvas.transform, XsydUIView.NAME, xsydMsg, true));
         }
 
         //发特殊道具
