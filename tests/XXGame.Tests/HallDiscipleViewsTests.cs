@@ -1,0 +1,176 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using HotFix_XXGame.globals;
+using HotFix_XXGame.models;
+using HotFix_XXGame.models.vo;
+using HotFix_XXGame.services;
+using HotFix_XXGame.unitls;
+using HotFix_XXGame.views;
+using ILRuntimeMVCS;
+using UnityEngine;
+using Xunit;
+
+namespace XXGame.Tests
+{
+    /// <summary>
+    /// The hall's disciple screens (detail, gongti/gongfa, chuan gong, pills, equipment), opened the way the program
+    /// opens them, on disciples added as the recruit screen adds them (NewRoleService.AddDiZi, the server keeping them).
+    /// </summary>
+    public class HallDiscipleViewsTests : IClassFixture<GameRun>, IDisposable
+    {
+        private readonly GameRun _game;
+        private readonly int _toastsBefore;
+
+        public HallDiscipleViewsTests(GameRun game)
+        {
+            _game = game;
+            _toastsBefore = game.Toasts.Count;
+            if (game.Model<GameModel>(GameModel.NAME).UID == 0)
+            {
+                // a guest logs in, as the start screen does: the server then keeps what the client saves
+                game.RunUntil(() => game.Main.gameWebSocket != null && game.Main.gameWebSocket.isConnect);
+                bool done = false;
+                Action<GEvent> complete = evt => done = true;
+                game.Events.On(GlobalEvent.LOGIN_COMPLETE, complete);
+                game.Events.Dispatch(GlobalEvent.LOGIN_TEMP);
+                game.RunUntil(() => done);
+                game.Events.Off(GlobalEvent.LOGIN_COMPLETE, complete);
+            }
+        }
+
+        public void Dispose()
+        {
+            foreach (Transform t in GameRun.Canvas.Cast<Transform>().ToList())
+            {
+                if (t.GetComponent<MVCSView>() != null) GameObject.Destroy(t.gameObject);
+            }
+            PlayerLoop.RunFrames(2);
+        }
+
+        private List<string> Toasts { get { return _game.Toasts.Skip(_toastsBefore).ToList(); } }
+
+        /// <summary>A new disciple of the hall, as recruiting adds one (a free worker, level 1).</summary>
+        private RoleVO Disciple()
+        {
+            NewRoleService roles = _game.Service<NewRoleService>(NewRoleService.NAME);
+            RoleVO role = roles.CreatNewRoleVo(1, 1, 1);
+            role.lv = 1;
+            roles.AddDiZi(new List<RoleVO> { role });
+            return role;
+        }
+
+        private GameObject Detail(RoleVO role)
+        {
+            return _game.Open("ui_4/dadian/roleDetail/DDRoleDetailUI", DDRoleDetailUIView.NAME, new MapToRoleDetailUtil(role, 0));
+        }
+
+        [Fact]
+        public void DetailOpensFromTheHallsRoleItemAndRefusesPillsToABusyDisciple()
+        {
+            RoleVO role = Disciple();
+            GameObject hall = _game.Open("ui_4/dadian/DDMainUI", DDMainUIView.NAME);
+            Transform grid = hall.GetComponentsInChildren<Transform>(true).First(t => t.name == "obj_zhengdian_grid");
+            Func<DDRoleItem> item = () => grid.GetComponentsInChildren<DDRoleItem>(true).FirstOrDefault(i => i.objDic != null && i.objDic["obj_role_name"].GetComponent<UILabel>().text == role.name);
+            _game.RunUntil(() => item() != null);
+
+            _game.Click(item().gameObject, "obj_roleBg");
+            GameObject detail = GameRun.Started(GameRun.Canvas, "ui_4/dadian/roleDetail/DDRoleDetailUI");
+            Assert.NotNull(detail);
+            Assert.False(hall.activeSelf);
+            Assert.Equal(role.name, detail.GetComponent<MVCSView>().objDic["obj_roleName"].GetComponent<UILabel>().text);
+
+            role.workType = 100;
+            _game.Click(detail, "obj_btn_danyao");
+            Assert.Contains("弟子卧底中,无法服用丹药", Toasts);
+            Assert.Null(GameRun.Canvas.Find("DDDanYaoFuShiUI(Clone)"));
+        }
+
+        private T Popup<T>(string path) where T : MVCSView
+        {
+            GameObject screen = GameRun.Started(GameRun.Canvas, path);
+            Assert.NotNull(screen);
+            return screen.GetComponent<T>();
+        }
+
+        private static string Texts(GameObject screen)
+        {
+            return string.Join("|", screen.GetComponentsInChildren<UILabel>(true).Select(l => l.text));
+        }
+
+        /// <summary>The gongti battle values by grade and rank, a table the client reads but does not ship.</summary>
+        private void GongtiBattleValues()
+        {
+            _game.Model<ConfigModel>(ConfigModel.NAME).gtFightDataDic[1] = Enumerable.Range(0, 11).ToDictionary(c => c, c => new FightDataGTVO { hp = 100 * c });
+        }
+
+        [Fact]
+        public void GongtiIsStudiedOnceFromItsBookAndPutOnFromTheStudyPopup()
+        {
+            GongtiBattleValues();
+            RoleVO role = Disciple();
+            NewItemService items = _game.Service<NewItemService>(NewItemService.NAME);
+            items.AddItem(1000101, 2);
+            GameObject detail = Detail(role);
+
+            _game.Click(detail, "obj_btn_xiuxiGt");
+            GameObject list = GameRun.Started(GameRun.Canvas, "ui_4/dadian/roleDetail/DDxiuxiUI");
+            GameObject book = GameRun.Started(list.GetComponent<MVCSView>().objDic["obj_grid"].transform, "ui_4/dadian/roleDetail/DDxiuxiItem");
+            _game.Click(book, "obj_itemBg_little");
+            GameObject study = GameRun.Started(GameRun.Canvas, "ui_4/dadian/gtgfShu/GongTiShuDetailUI");
+            _game.Click(study, "obj_btn_study");
+            Assert.Contains(role.learnGtList, g => g.Key == 1);
+            Assert.Equal(1, items.GetCountByItemId(1000101));
+            GameObject popup = GameRun.Started(GameRun.Canvas, "ui_4/compop/ConfirmPopup");
+            Assert.Contains("已修习完功体 【太初道体】", Texts(popup));
+
+            _game.Click(popup, "obj_btn_cancel");
+            GameObject change = GameRun.Started(GameRun.Canvas, "ui_4/dadian/gtgf/GongTiChangeUI");
+            Assert.NotNull(change);
+            _game.Click(change, "obj_btn_sure");
+            Assert.All(role.gtArr, g => Assert.Equal(1, g.Key));
+
+            _game.Click(study, "obj_btn_study");
+            Assert.Contains("该弟子已经学习过该功体，无法重复学习。", Texts(GameRun.Started(GameRun.Canvas, "ui_4/compop/ConfirmPopup")));
+            Assert.Single(role.learnGtList, g => g.Key == 1);
+        }
+
+        [Fact]
+        public void GongtiRisesARankForItsBooksOnceTheDiscipleIsHighEnough()
+        {
+            GongtiBattleValues();
+            RoleVO role = Disciple();
+            ConfigModel config = _game.Model<ConfigModel>(ConfigModel.NAME);
+            gt gongti = config.creatNewGT(1);
+            role.learnGtList.Add(gongti);
+            for (int i = 0; i < role.gtArr.Length; i++) role.gtArr[i] = gongti;
+            NewItemService items = _game.Service<NewItemService>(NewItemService.NAME);
+            items.ReduceItemByItemId(1000101, items.GetCountByItemId(1000101));
+            items.AddItem(1000101, 1);
+            GameObject detail = Detail(role);
+
+            _game.Click(detail, "obj_btn_gt");
+            GameObject gtDetail = GameRun.Started(GameRun.Canvas, "ui_4/dadian/gtgf/DDGongTiDetailUI");
+            _game.Click(gtDetail, "obj_btn_up");
+            GameObject up = GameRun.Started(GameRun.Canvas, "ui_4/dadian/gtgf/DDGongTiUpUI");
+            int rank = gongti.nowChong;
+
+            role.lv = 1 + 10 * (rank - 1);
+            _game.Click(up, "obj_btn_up");
+            Assert.Contains(Toasts, t => t.StartsWith("弟子达到") && t.EndsWith("才能进阶"));
+            Assert.Equal(rank, gongti.nowChong);
+            Assert.Equal(1, items.GetCountByItemId(1000101));
+
+            role.lv = 1 + 10 * (rank + 2);
+            _game.Click(up, "obj_btn_up");
+            Assert.Equal(rank + 1, gongti.nowChong);
+            Assert.Equal(0, items.GetCountByItemId(1000101));
+            Assert.Contains("太初道体已升至" + NumToChinese.GetChineseNum(rank + 1) + "重", Toasts);
+
+            // short of books: where to get them
+            _game.Click(up, "obj_btn_up");
+            Assert.Equal(rank + 1, gongti.nowChong);
+            Assert.NotNull(GameRun.Started(GameRun.Canvas, "ui/other/ItemFormPopup"));
+        }
+    }
+}
