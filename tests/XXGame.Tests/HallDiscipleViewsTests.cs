@@ -21,6 +21,7 @@ namespace XXGame.Tests
     {
         private readonly GameRun _game;
         private readonly int _toastsBefore;
+        private readonly List<Transform> _screensBefore;
 
         public HallDiscipleViewsTests(GameRun game)
         {
@@ -37,13 +38,15 @@ namespace XXGame.Tests
                 game.RunUntil(() => done);
                 game.Events.Off(GlobalEvent.LOGIN_COMPLETE, complete);
             }
+            _screensBefore = GameRun.Canvas.Cast<Transform>().ToList();
         }
 
         public void Dispose()
         {
-            foreach (Transform t in GameRun.Canvas.Cast<Transform>().ToList())
+            // the screens this test opened
+            foreach (Transform t in GameRun.Canvas.Cast<Transform>().Except(_screensBefore).ToList())
             {
-                if (t.GetComponent<MVCSView>() != null) GameObject.Destroy(t.gameObject);
+                GameObject.Destroy(t.gameObject);
             }
             PlayerLoop.RunFrames(2);
         }
@@ -171,6 +174,90 @@ namespace XXGame.Tests
             _game.Click(up, "obj_btn_up");
             Assert.Equal(rank + 1, gongti.nowChong);
             Assert.NotNull(GameRun.Started(GameRun.Canvas, "ui/other/ItemFormPopup"));
+        }
+
+        [Fact]
+        public void APillChosenFromTheDetailIsTakenAndRestoresTheDisciplesStrength()
+        {
+            RoleVO role = Disciple();
+            role.tili = 50;
+            NewItemService items = _game.Service<NewItemService>(NewItemService.NAME);
+            items.AddItem(302001, 3);
+            int pills = items.GetCountByItemId(302001);
+            GameObject detail = Detail(role);
+
+            _game.Click(detail, "obj_btn_danyao");
+            GameObject pillsScreen = GameRun.Started(GameRun.Canvas, "ui_4/dadian/roleDetail/DDDanYaoFuShiUI");
+            Assert.NotNull(GameRun.Started(pillsScreen.GetComponent<MVCSView>().objDic["obj_grid"].transform, "ui_4/dadian/roleDetail/DDdanyaoItem"));
+
+            // none chosen yet: nothing is taken
+            _game.Click(pillsScreen, "obj_btn_fuyong");
+            Assert.Equal(pills, items.GetCountByItemId(302001));
+
+            _game.Click(pillsScreen, "obj_btn_jia");
+            _game.Click(pillsScreen, "obj_btn_fuyong");
+            Assert.Equal(pills - 1, items.GetCountByItemId(302001));
+            Assert.Equal(70, role.tili);
+            Assert.Contains("服用成功", Toasts);
+        }
+
+        [Fact]
+        public void AWeaponChosenForTheEmptySlotIsPutOnAndABusyDiscipleGetsNoChoice()
+        {
+            // the equipment values by realm and grade, a table the client reads but does not ship
+            _game.Model<ConfigModel>(ConfigModel.NAME).itemDataDic.TryAdd(0, Enumerable.Range(1, 5).ToDictionary(lv => lv, lv => new FightDataVO { at = 20 * lv, acc = 10 * lv }));
+            RoleVO role = Disciple();
+            ItemVO sword = _game.Service<NewItemService>(NewItemService.NAME).AddItem(201001, 1)[0];
+            GameObject detail = Detail(role);
+
+            role.workType = 100;
+            _game.Click(detail, "obj_sp_wuqi");
+            Assert.Contains("弟子卧底中,无法选择装备", Toasts);
+            Assert.Null(GameRun.Canvas.Find("DDZhuangBeiSelectUI(Clone)"));
+
+            role.workType = 0;
+            _game.Click(detail, "obj_sp_wuqi");
+            GameObject select = GameRun.Started(GameRun.Canvas, "ui_4/dadian/roleDetail/DDZhuangBeiSelectUI");
+            Assert.NotNull(GameRun.Started(select.GetComponent<MVCSView>().objDic["obj_grid"].transform, "ui_4/dadian/roleDetail/DDZhuangBeiSelectItem"));
+            _game.Click(select, "obj_btn_sure");
+            Assert.Equal(sword.DBId, role.ZbFbArr[0]);
+            Assert.Equal(role.DBId, sword.Owner);
+        }
+
+        [Fact]
+        public void ChuanGongHandsAGongtiToTheChosenDiscipleAtHalfItsRankForTwoPills()
+        {
+            GongtiBattleValues();
+            RoleVO giver = Disciple(), taker = Disciple();
+            taker.name = "传功乙";
+            gt gongti = _game.Model<ConfigModel>(ConfigModel.NAME).creatNewGT(1);
+            gongti.nowChong = 4;
+            giver.learnGtList.Add(gongti);
+            NewItemService items = _game.Service<NewItemService>(NewItemService.NAME);
+            items.ReduceItemByItemId(300036, items.GetCountByItemId(300036));
+            items.AddItem(300036, 2);
+            GameObject detail = Detail(giver);
+
+            _game.Click(detail, "obj_btn_chuangong");
+            GameObject cg = GameRun.Started(GameRun.Canvas, "ui_4/dadian/roleDetail/DDChuanGongUI");
+            _game.Click(cg, "obj_btn_chuangong");
+            Assert.Contains("请先选择传功对象。", Toasts);
+
+            _game.Click(cg, "obj_btn_addRole");
+            GameObject pick = GameRun.Started(GameRun.Canvas, "ui_4/Selectdisciple/PickRoleToActionUI");
+            Transform grid = pick.GetComponent<MVCSView>().objDic["obj_roleItem_Grid"].transform;
+            _game.RunUntil(() => grid.GetComponentsInChildren<UILabel>(true).Any(l => l.text == "传功乙"));
+            GameObject takerItem = grid.GetComponentsInChildren<UILabel>(true).First(l => l.text == "传功乙").GetComponentInParent<MVCSView>().gameObject;
+            _game.Click(takerItem, "obj_xinxiBg");
+            _game.Click(pick, "obj_btn_sure");
+
+            GameObject gtItem = GameRun.Started(cg.GetComponent<MVCSView>().objDic["obj_grid"].transform, "ui_4/dadian/gtgf/DDGtGfReplaceItem");
+            _game.Click(gtItem, "obj_itemBg");
+            _game.Click(cg, "obj_btn_chuangong");
+            Assert.Contains(taker.learnGtList, g => g.Key == 1 && g.nowChong == 2);
+            Assert.DoesNotContain(giver.learnGtList, g => g.Key == 1);
+            Assert.Equal(0, items.GetCountByItemId(300036));
+            Assert.Contains("已传授 传功乙 弟子 太初道体 功体 ", Toasts);
         }
     }
 }
