@@ -29,6 +29,9 @@ namespace XXGame.Tests
             // the login's whole sequence done (its last answers would load the teams and the maps again)
             _game.RunUntil(() => _game.Service<WebSocketService>(WebSocketService.NAME).firsetConnectComplete);
             _game.Model<GameModel>(GameModel.NAME).nowYDIndex = -1;
+            // each test makes its own disciples and teams, as a login with none hands them over
+            _game.Model<NewRoleModel>(NewRoleModel.NAME).DDRoles.Clear();
+            _game.Model<TeamModel>(TeamModel.NAME).LoadData(new BattleArray { ExInfo = "{}" });
             _before.UnionWith(Screens());
         }
 
@@ -70,7 +73,6 @@ namespace XXGame.Tests
         [Fact]
         public void SetOutRefusesAnEmptyTeamThenTakesAPickedDiscipleToTheMap()
         {
-            _game.Model<TeamModel>(TeamModel.NAME).LoadData(new BattleArray { ExInfo = "{}" });
             RoleVO role = Disciple("so1");
             GameObject setOut = _game.Open("ui_4/chufa/SetOutUI", SetOutUIView.NAME);
 
@@ -87,9 +89,66 @@ namespace XXGame.Tests
             Assert.NotNull(maps);
             Assert.Null(PlayerHost.Find("SetOutUI(Clone)"));
 
+            _game.Model<ConfigModel>(ConfigModel.NAME).SetOutNeedTiLi = 10;
             _game.Click(maps, "obj_btn_setOut");
+            Assert.Equal(90, role.tili);
+            Assert.Equal(200, role.workType);
             Assert.NotNull(GameRun.Started(GameRun.Canvas, "ui_4/mapui/mapUI"));
             Assert.Equal(100, _game.Model<MapModel>(MapModel.NAME).curMapId);
+        }
+
+        /// <summary>A team of one disciple taken into map 100 the way the map choice sends it (the loading screen, fromID 1).</summary>
+        private GameObject EnterMap()
+        {
+            RoleVO role = Disciple("m1");
+            SetOutModel setOut = _game.Model<SetOutModel>(SetOutModel.NAME);
+            setOut.teamIndex = 1;
+            setOut.CurrentTeamData.TeamRoleDatas.Add(new TeamRoleData(role.DBId, 0, 0));
+            _game.Events.Dispatch(GlobalEvent.CREAT_GAME_OBJ, new CreatObjVO("ui_4/mapui/MapLoadingUI", GameRun.Canvas, MapLoadingUIView.NAME, new MapLoadData { mapID = 100, fromID = 1 }));
+            GameObject player = null;
+            _game.RunUntil(() => (player = PlayerHost.Find("MapPlayer(Clone)")) != null && player.GetComponent<MapPlayer>().objDic != null
+                && PlayerHost.Find("MapLoadingUI(Clone)") == null);
+            return player;
+        }
+
+        [Fact]
+        public void WalkingOnTheMapLiftsTheFogAroundThePlayer()
+        {
+            GameObject player = EnterMap();
+            FogCloudService fog = _game.Service<FogCloudService>(FogCloudService.NAME);
+            SingleMapModel map = _game.Model<SingleMapModel>(SingleMapModel.NAME);
+            Assert.True(fog.ShowCloudDic.ContainsKey("6_0"));
+
+            // the path the map's touch hands the player (centre points of the cells 4_0, 5_0, 6_0)
+            List<Vector2> path = new[] { 4, 5, 6 }.Select(x => map.getCenterPointByWordPoint(new Vector2(x, 0))).ToList();
+            Vector2 end = path[2];
+            _game.Events.Dispatch(GlobalEvent.MAP_PLAY_MOVE_ANIMATION, path);
+            _game.RunUntil(() => (Vector2)player.transform.localPosition == end && fog.HideCloudDic.ContainsKey("6_0"));
+
+            Assert.False(fog.ShowCloudDic.ContainsKey("6_0"));
+            Assert.Equal(0f, fog.HideCloudDic["6_0"].GetComponent<UISprite>().alpha);
+            Assert.Contains("6_0", _game.Model<MapModel>(MapModel.NAME).GetMapCloudFog().Split('|'));
+            Assert.Equal(end.x + "_" + end.y, _game.Model<MapModel>(MapModel.NAME).CurPos);
+        }
+
+        [Fact]
+        public void TheReturnButtonAsksThenTakesTheTeamHome()
+        {
+            GameObject player = EnterMap();
+            RoleVO role = _game.Model<NewRoleModel>(NewRoleModel.NAME).DDRoles[_game.Model<SetOutModel>(SetOutModel.NAME).CurrentTeamData.TeamRoleDatas[0].RoleId];
+            role.workType = 200;
+            GameObject mapUI = GameRun.Started(GameRun.Canvas, "ui_4/mapui/mapUI");
+
+            _game.Click(mapUI, "obj_btn_return");
+            GameObject confirm = GameRun.Started(GameRun.Canvas, "ui_4/compop/ConfirmPopup");
+            Assert.True(_game.Shown("是否结束本次探索，直接返回门派？"));
+            _game.Click(confirm, "obj_btn_sure");
+
+            _game.RunUntil(() => PlayerHost.Find("mainUI(Clone)") != null);
+            Assert.Null(PlayerHost.Find("mapUI(Clone)"));
+            Assert.Null(PlayerHost.Find("MapPlayer(Clone)"));
+            Assert.Equal(0, role.workType);
+            Assert.Equal("", _game.Model<MapModel>(MapModel.NAME).CurPos);
         }
     }
 }

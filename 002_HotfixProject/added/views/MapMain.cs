@@ -37,6 +37,13 @@ namespace HotFix_XXGame.views
             TextAsset mapJson = resLoader.Load<TextAsset>("map/data/" + mapId);
             _singleMapModel.InitMapData(mapJson.text);
             _singleMapModel.InitRoadNodes();
+            // 地图的像素范围：格子中心点的最大值（小人只在其内移动）
+            foreach (global::Map.GridData grid in _singleMapModel.GridDataDictionary.Values)
+            {
+                Vector2 center = _singleMapModel.getCenterPointByWordPoint(new Vector2(grid.WordPosX, grid.WordPosY));
+                _singleMapModel.MapWidth = Mathf.Max(_singleMapModel.MapWidth, center.x);
+                _singleMapModel.MapHeight = Mathf.Max(_singleMapModel.MapHeight, center.y);
+            }
             _singleMapModel.AnalyzeDbMapData(mapId);
 
             _mapItemService.InitData(objDic["obj_itemContent"].transform);
