@@ -5,7 +5,8 @@
 //       obj_label UILabel
 //       obj_btn UISprite BoxCollider
 // A name written "!name" makes the node inactive; a token "Type.member=value" after the components sets
-// that member of that component (%20 for a space; an asset member, e.g. AudioSource.clip, takes the asset's path). Other files (.txt .xml .json .bytes ...) load as TextAsset;
+// that member of that component (%20 for a space; an asset member, e.g. AudioSource.clip, gets the resource at
+// that path). Other files (.txt .xml .json .bytes ...) load as TextAsset;
 // sprites, textures, audio, materials etc. are missing art and load as blank placeholders.
 using System;
 using System.Collections.Generic;
