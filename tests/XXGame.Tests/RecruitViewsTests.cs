@@ -195,5 +195,55 @@ namespace XXGame.Tests
             Assert.Equal(config.XsydNodeVODic[(int)XSYDType.XS_DIZI].next[0], gameModel.nowYDIndex);
             Assert.NotNull(GameRun.Started(GameRun.Canvas, "ui_4/zmdz/GetRoleUI_1"));
         }
+            [Fact]
+        public void HallUpperFloorGivesTheTalentMarkRewardOnlyOnceThreeMarksAreCollected()
+        {
+            GameModel gameModel = _game.Model<GameModel>(GameModel.NAME);
+            GetRoleModel getRole = _game.Model<GetRoleModel>(GetRoleModel.NAME);
+            DaDianModel mainHall = _game.Model<DaDianModel>(DaDianModel.NAME);
+            ConfigModel config = _game.Model<ConfigModel>(ConfigModel.NAME);
+            getRole.CollectStage = 0;
+            mainHall.collectTianfuList.Clear();
+            mainHall.collectTianfuList.AddRange(new[] { 1, 2 });
+            _game.Events.Dispatch(GlobalEvent.CREAT_OPEN_UI, new CreatObjVO("ui_4/zmdz/GetRoleUI_1", GameRun.Canvas, GetRoleMainUIView.NAME));
+            GameObject hall = GameRun.Started(GameRun.Canvas, "ui_4/zmdz/GetRoleUI_1");
+            Assert.NotNull(hall);
+            Assert.NotNull(GameRun.Started(Node(hall, "obj_parent_zmdz").transform, "ui_4/zmdz/zmdz_zhulouUI"));
+
+            // the second tab shows the upper floor, whose reward button opens the rewards of the collected marks
+            _game.Click(hall, "obj_nbtn_tit_1");
+            GameObject floor = GameRun.Started(Node(hall, "obj_parent_zmdz").transform, "ui_4/zmdz/zmdz_fulouUI");
+            Assert.NotNull(floor);
+            // the floor finds the hall under the game's NGUI camera by its scene name, "Camera" (the stand-in scene
+            // names the node after Main's field)
+            string canvasName = GameRun.Canvas.name;
+            GameRun.Canvas.name = "Camera";
+            try
+            {
+                _game.Click(floor, "obj_btn_JL");
+            }
+            finally
+            {
+                GameRun.Canvas.name = canvasName;
+            }
+            GameObject rewards = GameRun.Started(GameRun.Canvas, "ui_4/zmdz/zmdz_fuloujiangli");
+            Assert.NotNull(rewards);
+            Assert.Equal(0, hall.GetComponent<UIPanel>().alpha);
+            // the first stage's reward, its jade
+            Transform grid = Node(rewards, "obj_fuloujiangli_grid").transform;
+            Assert.NotNull(GameRun.Started(grid, "ui_4/zmdz/getjiangli_item"));
+            Assert.Contains(grid.GetComponentsInChildren<UILabel>(), l => l.text == "x" + config.TianfuCollectVODic[1].moneyCount);
+
+            int jade = gameModel.rmb;
+            _game.Click(rewards, "obj_lingqu_btn");
+            Assert.Contains("你还未达到领取该奖励的天赋数目", _game.Toasts);
+            Assert.Equal(0, getRole.CollectStage);
+            Assert.Equal(jade, gameModel.rmb);
+
+            mainHall.collectTianfuList.Add(3);
+            _game.Click(rewards, "obj_lingqu_btn");
+            Assert.Equal(1, getRole.CollectStage);
+            Assert.Equal(jade + config.TianfuCollectVODic[1].moneyCount, gameModel.rmb);
+        }
     }
 }

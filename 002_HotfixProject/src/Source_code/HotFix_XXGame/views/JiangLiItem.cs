@@ -50,7 +50,7 @@ namespace HotFix_XXGame.views
             else if (number == 2)
             {
                 num = JLdat._TianfuCollectVO.moneyCount;
-                ChangeAtlasAndSprite.ChangeItemVOIcon(objDic["obj_sprite_icon"], m_configModel.ItemVODic[JLdat._TianfuCollectVO.item]);
+                ChangeAtlasAndSprite.ChangeItemVOIcon(objDic["obj_sprite_icon"], m_configModel.ItemVODic[JLdat._TianfuCollectVO.moneyType]);
             }
             else if (number == 3)
             {
