@@ -245,5 +245,45 @@ namespace XXGame.Tests
             Assert.Equal(1, getRole.CollectStage);
             Assert.Equal(jade + config.TianfuCollectVODic[1].moneyCount, gameModel.rmb);
         }
+            [Fact]
+        public void ProductionHeadIsPickedFromTheFreeDisciplesAndOneInTrainingIsRefused()
+        {
+            NewRoleModel roles = _game.Model<NewRoleModel>(NewRoleModel.NAME);
+            NewRoleService roleService = _game.Service<NewRoleService>(NewRoleService.NAME);
+            GJGModel gjg = _game.Model<GJGModel>(GJGModel.NAME);
+            // two disciples of the hall as the login hands them over: one away on a training, one free
+            RoleVO away = roleService.CreatNewRoleVo(1, 1, 0);
+            away.DBId = "recruit-test-away";
+            away.name = "历练弟子";
+            away.workType = 600;
+            RoleVO free = roleService.CreatNewRoleVo(1, 1, 0);
+            free.DBId = "recruit-test-free";
+            free.name = "空闲弟子";
+            roles.RoleClassify(away);
+            roles.RoleClassify(free);
+
+            // the production building's head place opens the pick of disciples
+            GameObject building = _game.Open("ui_4/gjg/GjgBuildUI", "GjgUIView");
+            _game.Click(building, "obj_btn_ChiefINdisciple1");
+            GameObject pick = GameRun.Started(GameRun.Canvas, "ui_4/Selectdisciple/SelectdiscipleUI");
+            Assert.NotNull(pick);
+            Transform grid = Node(pick, "obj_Indisciple_Grid").transform;
+            Assert.NotNull(GameRun.Started(grid, "ui_4/Selectdisciple/DiscipleItemUI"));
+            Func<RoleVO, GameObject> itemOf = role => grid.GetComponentsInChildren<MVCSView>()
+                .Select(v => v.gameObject).First(g => Node(g, "obj_roleName").GetComponent<UILabel>().text == role.name);
+
+            _game.Click(itemOf(away), "obj_xinxiBg");
+            Assert.Contains("弟子历练中,无法操作", _game.Toasts);
+
+            _game.Click(itemOf(free), "obj_xinxiBg");
+            Assert.True(Node(pick, "obj_shengchan_allAdd").activeSelf);
+            _game.Click(pick, "obj_btn_sure");
+            Assert.Null(GameRun.Started(GameRun.Canvas, "ui_4/Selectdisciple/SelectdiscipleUI"));
+            Assert.Equal(1, free.workType);
+            Assert.Same(free, gjg.firstRole);
+            Assert.Equal(600, away.workType);
+            roles.DDRoles.Remove(away.DBId);
+            roles.DDRoles.Remove(free.DBId);
+        }
     }
 }
