@@ -176,6 +176,40 @@ namespace XXGame.Tests
         }
 
         [Fact]
+        public void RetreatLevelUpSpendsTheValleysWoodOrAsksForJadeWhenShort()
+        {
+            JLZModel jlz = Retreat();
+            _game.Model<DaDianModel>(DaDianModel.NAME).lv = 3;
+            GJGModel gjg = _game.Model<GJGModel>(GJGModel.NAME);
+            gjg.initFirstData(new BuildingProductInfo { Lv = 1 });
+            _game.Model<GameModel>(GameModel.NAME).rmb = 0;
+            GameObject screen = _game.Open("ui_4/jlz/JuLingZhengUI", JlzUIView.NAME);
+
+            // level 2 takes 1000 wood: with 400 the upgrade asks for jade, and without jade nothing changes
+            ItemVO wood = gjg.proDic()[1];
+            wood.num = 400;
+            _game.Click(screen, "obj_lvup");
+            GameObject upgrade = GameRun.Started(screen.transform, "ui_4/BuildLvUp/BuildLvUpUI");
+            Assert.Equal("1", Text(upgrade, "obj_before_Lv"));
+            Assert.Equal("2", Text(upgrade, "obj_after_Lv"));
+            _game.Click(upgrade, "obj_btn_tisheng");
+            GameObject jade = GameRun.Started(GameRun.Canvas, "ui_4/BuildLvUp/ZuanshiLvUpUI");
+            _game.Click(jade, "obj_sure");
+            Assert.Contains("仙玉不足", Toasts);
+            Assert.Equal(1, jlz.lv);
+            Assert.Equal(400, wood.num);
+            GameObject.Destroy(jade);
+
+            wood.num = 1500;
+            _game.Click(screen, "obj_lvup");
+            upgrade = GameRun.Started(screen.transform, "ui_4/BuildLvUp/BuildLvUpUI");
+            _game.Click(upgrade, "obj_btn_tisheng");
+            Assert.Equal(2, jlz.lv);
+            Assert.Equal(500, wood.num);
+            Assert.Null(Find(screen.transform, "ui_4/BuildLvUp/BuildLvUpUI"));
+        }
+
+        [Fact]
         public void GuardArrayOpensForItsDailyStonesAndStaysShutWhenTheyAreShort()
         {
             // the array as the login hands it over: level 1 (500 stones a day), shut
