@@ -300,6 +300,30 @@ namespace XXGame.Tests
         }
 
         [Fact]
+        public void AdventureListShowsOnlyTheStartedAdventuresAndItsMaskCloses()
+        {
+            // the adventures as the login hands them over: one under way since now, one not yet taken
+            int now = _game.Model<GameModel>(GameModel.NAME).CurrentServerTime;
+            Google.Protobuf.Collections.RepeatedField<AdventureInfo> adventures = new Google.Protobuf.Collections.RepeatedField<AdventureInfo>
+            {
+                new AdventureInfo { AdventureId = "a1", EventId = 700001, Status = 1, StartTime = now, ExInfo = "0_0" },
+                new AdventureInfo { AdventureId = "a2", EventId = 700002, Status = 0, StartTime = now, ExInfo = "0_1" }
+            };
+            _game.Model<AdventureModel>(AdventureModel.NAME).LoadData(adventures);
+            MainUIView.doNotMove = true;
+            GameObject screen = _game.Open("ui_4/Adventure/AdventureMainUI", AdventureMainUIView.NAME);
+            Transform grid = Node(screen, "obj_grid").transform;
+            GameObject item = GameRun.Started(grid, "ui_4/Adventure/AdventureItem");
+            Assert.Equal(1, grid.childCount);
+            Assert.Equal("修炼邪功", Text(item, "obj_title"));
+            Assert.Contains("修士修炼邪功", Text(item, "obj_content"));
+
+            _game.Click(screen, "obj_zsy_bl_mask");
+            Assert.Null(Find(GameRun.Canvas, "ui_4/Adventure/AdventureMainUI"));
+            Assert.False(MainUIView.doNotMove);
+        }
+
+        [Fact]
         public void DungeonEntryCountsTheDailyExploreAndOffersAResetForJade()
         {
             // the map's gate to the Snake Valley (transfer 4), as the map service opens its entry
