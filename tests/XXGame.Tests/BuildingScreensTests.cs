@@ -300,6 +300,40 @@ namespace XXGame.Tests
         }
 
         [Fact]
+        public void ValleyRefiningTurnsIronIntoTheRefinedPieceAndRefusesWhenTheIronIsShort()
+        {
+            GJGModel gjg = _game.Model<GJGModel>(GJGModel.NAME);
+            gjg.initFirstData(new BuildingProductInfo { Lv = 1 });
+            // the refined piece's row of the item table (天正彩云炉, the first refining of the valley: 1000 iron)
+            ConfigModel config = _game.Model<ConfigModel>(ConfigModel.NAME);
+            config.ItemVODic.TryAdd(103006, new ItemVO { itemId = 103006, name = "天正彩云炉", type = 1, childType = 1 });
+            NewItemService items = _game.Service<NewItemService>(NewItemService.NAME);
+            ItemVO iron = gjg.proDic().Values.First(v => v.itemId == 102001);
+            iron.num = 500;
+            GameObject screen = _game.Open("ui_4/gjg/GjgBuildUI", "GjgUIView");
+            GameObject piece = GameRun.Started(Node(screen, "obj_kjg_grid").transform, "ui_4/gjg/GjgJingLianItem");
+            Assert.Equal("天正彩云炉", Text(piece, "obj_jinglianCailao_text"));
+
+            _game.Click(piece, "obj_brn_jinglian");
+            GameObject refine = GameRun.Started(GameRun.Canvas, "ui_4/gjg/JingLianTanchuangUI");
+            Assert.Equal("1/100", Text(refine, "obj_label_btnNum"));
+            _game.Click(refine, "obj_btn_sure");
+            Assert.Contains("材料不足", Toasts);
+            Assert.Equal(0, items.GetCountByItemId(103006));
+            Assert.Equal(500, iron.num);
+            GameObject.Destroy(refine);
+
+            iron.num = 1500;
+            _game.Click(piece, "obj_brn_jinglian");
+            refine = GameRun.Started(GameRun.Canvas, "ui_4/gjg/JingLianTanchuangUI");
+            _game.Click(refine, "obj_btn_sure");
+            Assert.Equal(500, iron.num);
+            Assert.Equal(1, items.GetCountByItemId(103006));
+            Assert.Contains("天正彩云炉 +1", Toasts);
+            Assert.Equal("1", Text(refine, "obj_haveNum_lab"));
+        }
+
+        [Fact]
         public void AdventureListShowsOnlyTheStartedAdventuresAndItsMaskCloses()
         {
             // the adventures as the login hands them over: one under way since now, one not yet taken
