@@ -527,7 +527,7 @@ namespace HotFix_XXGame.models
 
             foreach (ItemVO itemVO in cm.ItemVODic.Values)
             {
-                int left = 0;
+                int left = -1;
                 if (type == 1)
                 {
                     if (itemVO.type >= 201 && itemVO.type <= 230 && itemVO.lv == itemLv && itemVO.childType == roleJj)

@@ -369,7 +369,7 @@ public class CastingService : ILRuntimeMVCS.MVCSService
             }
             else
             {
-                int ins = UnityEngine.Random.Range(1, 100 + 1);
+                int ins = UnityEngine.Random.Range(0, 100);
                 for (int i = 0; i < need.xpGl.Length; i++)
                 {
                     if (ins < need.xpGl[i])
@@ -386,7 +386,7 @@ public class CastingService : ILRuntimeMVCS.MVCSService
         }
         else
         {
-            int ins = UnityEngine.Random.Range(1, 100 + 1);
+            int ins = UnityEngine.Random.Range(0, 100);
             for (int i = 0; i < need.gl.Length; i++)
             {
                 if (ins < need.gl[i])

@@ -1,0 +1,270 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using HotFix_XXGame.models;
+using HotFix_XXGame.models.vo;
+using HotFix_XXGame.services;
+using HotFix_XXGame.views;
+using HotFix_XXGame.globals;
+using ILRuntimeMVCS;
+using UnityEngine;
+using Xunit;
+
+namespace XXGame.Tests
+{
+    /// <summary>
+    /// The casting hall (weapons, enchanting), the alchemy recipe picker, the card draw, recharge and the settings,
+    /// opened the way the program opens them and clicked through their buttons.
+    /// </summary>
+    public class CastingViewsTests : IClassFixture<GameRun>, IDisposable
+    {
+        private readonly GameRun _game;
+        // the screens standing before the test (the start's global ones); the test closes the rest
+        private readonly HashSet<GameObject> _before = new HashSet<GameObject>();
+
+        public CastingViewsTests(GameRun game)
+        {
+            _game = game;
+            // a player past the beginner's guide: no guide step waits on these screens
+            game.Model<GameModel>(GameModel.NAME).nowYDIndex = -1;
+            // the teams the login hands over (the red points of the casting hall read them)
+            game.Model<TeamModel>(TeamModel.NAME).LoadData(new Xiuxian.Zhangmen.Road.BattleArray { ExInfo = "{}" });
+            foreach (XsydUIView guide in UnityEngine.Object.FindObjectsOfType<XsydUIView>())
+            {
+                GameObject.Destroy(guide.gameObject);
+            }
+            PlayerLoop.RunFrames(1);
+            game.Toasts.Clear();
+            for (int i = 0; i < GameRun.Canvas.childCount; i++)
+            {
+                _before.Add(GameRun.Canvas.GetChild(i).gameObject);
+            }
+        }
+
+        public void Dispose()
+        {
+            for (int i = GameRun.Canvas.childCount - 1; i >= 0; i--)
+            {
+                GameObject screen = GameRun.Canvas.GetChild(i).gameObject;
+                MVCSObjectData objectData = screen.GetComponent<MVCSObjectData>();
+                if (!_before.Contains(screen) && (objectData == null || objectData.poolVO == null))
+                {
+                    GameObject.Destroy(screen);
+                }
+            }
+            PlayerLoop.RunFrames(2);
+        }
+
+        private static GameObject Node(GameObject screen, string name)
+        {
+            return screen.GetComponent<MVCSView>().objDic[name];
+        }
+
+        private GameObject Started(Transform parent, string path)
+        {
+            GameObject screen = GameRun.Started(parent, path);
+            Assert.NotNull(screen);
+            return screen;
+        }
+
+        private ConfigModel Config
+        {
+            get { return _game.Model<ConfigModel>(ConfigModel.NAME); }
+        }
+
+        private void Row(int id, string name, int type, int childType, int lv, int isAdd = 1)
+        {
+            Config.ItemVODic[id] = new ItemVO { itemId = id, name = name, type = type, childType = childType, isInbag = 1, lv = lv, kind = 1, is_add = isAdd, maxAdd = 99999999, pic = "icon_" + id };
+        }
+
+        /// <summary>
+        /// The rows the casting needs that the shipped tables lack: the furnace material, a weapon of each grade with its
+        /// base values, the smith's titles and the casting values of the global table.
+        /// </summary>
+        private void CastingTables()
+        {
+            Row(103006, "天正彩云炉", 1, 1, 1);
+            Dictionary<int, FightDataVO> grades = new Dictionary<int, FightDataVO>();
+            Config.itemDataDic[0] = grades;
+            for (int lv = 1; lv <= 5; lv++)
+            {
+                grades[lv] = new FightDataVO { at = 10 * lv, acc = 10 * lv, bj = lv, bjHurt = lv };
+                Row(201000 + lv, "铁剑", 201, 0, lv, 0);
+            }
+            Config.castChenghao = new[] { "_", "_", "_", "_", "_", "_" };
+            Config.castingSLDzhi = new[] { 1, 1, 1, 1, 1, 1, 1, 1, 1, 1 };
+            Config.castingXiShu = new[] { 1f, 1f, 1f, 1f, 1f };
+            _game.Model<GJGModel>(GJGModel.NAME).initFirstData(new Xiuxian.Zhangmen.Road.BuildingProductInfo { Lv = 1 });
+        }
+
+        /// <summary>A disciple of the sect at work in the casting hall, as the login hands it over.</summary>
+        private RoleVO Smith()
+        {
+            NewRoleModel roles = _game.Model<NewRoleModel>(NewRoleModel.NAME);
+            RoleVO smith = new RoleVO { DBId = "casting-smith", name = "铁匠", pic = "1", lv = 1, workType = 4, workChildType = 100 };
+            roles.DDRoles[smith.DBId] = smith;
+            return smith;
+        }
+
+        [Fact]
+        public void CastingAWeaponSpendsItsMaterialsAndShowsTheItemMadeThenRefusesWhenShort()
+        {
+            GameModel gameModel = _game.Model<GameModel>(GameModel.NAME);
+            NewItemService items = _game.Service<NewItemService>(NewItemService.NAME);
+            _game.Model<CastingModel>(CastingModel.NAME).lv = 1;
+            CastingTables();
+            Smith();
+            CastVO recipe = _game.Model<ConfigModel>(ConfigModel.NAME).CastVODic[0];
+            gameModel.money = recipe.needINumArr[0] + 100;
+            items.AddItem(recipe.needItemIdArr[1], recipe.needINumArr[1]);
+
+            GameObject build = _game.Open("ui_4/cast/CastingBuildUI", CastingBuildUIView.NAME);
+            _game.Click(build, "obj_nbtn_tit_0");
+            GameObject select = Started(Node(build, "obj_sp_contentBg").transform, "ui_4/cast/CastingSelectUi");
+            // talismans and treasures are not cast in this version
+            _game.Click(select, "obj_btn_fuzhou");
+            Assert.Equal("暂未开放", _game.Toasts.Last());
+            _game.Click(select, "obj_btn_wuqi");
+            GameObject equip = Started(GameRun.Canvas, "ui_4/cast/CastingEquipUI");
+            Dictionary<string, ItemVO> equipment = _game.Model<NewItemModel>(NewItemModel.NAME).EquipItemVos;
+            HashSet<string> before = new HashSet<string>(equipment.Keys);
+
+            _game.Click(equip, "obj_btn_Casting");
+            Assert.Equal(100, gameModel.money);
+            Assert.Equal(0, items.GetCountByItemId(recipe.needItemIdArr[1]));
+            Assert.Equal(201, Assert.Single(equipment.Values.Where(i => !before.Contains(i.DBId))).type);
+            Started(GameRun.Canvas, "ui_4/cast/CastingGainUI");
+
+            _game.Click(equip, "obj_btn_Casting");
+            Assert.Contains("材料不足", _game.Toasts);
+        }
+
+        [Fact]
+        public void EnchantingAJustMadeWeaponSpendsTheSlotsMaterialsAndRefusesWhenShort()
+        {
+            CastingModel casting = _game.Model<CastingModel>(CastingModel.NAME);
+            NewItemService items = _game.Service<NewItemService>(NewItemService.NAME);
+            GameModel gameModel = _game.Model<GameModel>(GameModel.NAME);
+            casting.lv = 9;
+            CastingTables();
+            // a weapon of the second grade just made (it has an enchanting slot), the slot's first enchanting row
+            ItemVO weapon = items.AddItem(201002, 1, true)[0];
+            Dictionary<GlobalFMKey, FuMoDataVO> first = new Dictionary<GlobalFMKey, FuMoDataVO>();
+            Config.fuMoDataDic[0] = first;
+            first[(GlobalFMKey)weapon.Kong] = new FuMoDataVO(5, 103006, 1, 2, 100);
+            gameModel.money = 150;
+
+            // the gain screen's way to the enchanting tab hands the weapon over
+            GameObject build = _game.Open("ui_4/cast/CastingBuildUI", CastingBuildUIView.NAME);
+            Transform content = Node(build, "obj_sp_contentBg").transform;
+            _game.Events.Dispatch(GlobalEvent.RESULT_JUMP_TO_CASTVIEW, new CompleteToCastView { viewIndex = 2, itemVO = weapon });
+            PlayerLoop.RunFrames(3);
+            GameObject fumo = Started(content, "ui_4/cast/FuMoUI");
+            Assert.Equal(weapon.name, Node(fumo, "obj_zhuangbei_name").GetComponent<UILabel>().text);
+
+            _game.Click(fumo, "obj_btn_1");
+            GameObject info = Started(GameRun.Canvas, "ui_4/cast/FuMoInfoUI");
+            _game.Click(info, "obj_btn_fumo");
+            Assert.Contains("材料不足", _game.Toasts);
+            Assert.Equal(0, weapon.KongFumoCount);
+            GameObject.Destroy(info);
+            PlayerLoop.RunFrames(2);
+
+            items.AddItem(103006, 1);
+            _game.Click(fumo, "obj_btn_1");
+            info = Started(GameRun.Canvas, "ui_4/cast/FuMoInfoUI");
+            _game.Click(info, "obj_btn_fumo");
+            Assert.Equal(1, weapon.KongFumoCount);
+            Assert.Equal(0, items.GetCountByItemId(103006));
+            Assert.Equal(50, gameModel.money);
+        }
+
+        [Fact]
+        public void AlchemyPickerChoosesARecipeForTheFurnaceWhichRefusesToStartWithoutItsMaterials()
+        {
+            // the furnace at its first level, its first recipe open; the herb and the pill of the recipe as the table holds them
+            HotFix_XXGame.AlchemyModel alchemy = _game.Model<HotFix_XXGame.AlchemyModel>(HotFix_XXGame.AlchemyModel.NAME);
+            alchemy.lv = 1;
+            alchemy.openAlchemy();
+            AlchemysVO recipeRow = Config.AlchemysVODic[1];
+            Row(recipeRow.itemIdArr[0], "药草", 1, 1, 1);
+            Row(recipeRow.item_id, "续生丹", 300, 1, 1);
+            GameObject furnace = _game.Open("ui_4/Refining/RefiningUI", "RefiningUIView");
+            _game.Click(furnace, "obj_btn_pick");
+            GameObject picker = Started(GameRun.Canvas, "ui_4/Refining/SelectDanfangUI");
+            _game.Click(picker, "obj_nbtn_pj_0");
+            Transform grid = Node(picker, "obj_grid").transform;
+            Assert.True(grid.childCount > 0);
+            GameObject recipe = grid.GetChild(0).gameObject;
+            _game.Click(recipe, "obj_icon");
+            Assert.NotEqual("", Node(picker, "obj_danfang_name").GetComponent<UILabel>().text);
+
+            _game.Click(picker, "obj_btn_sure");
+            Assert.Null(GameRun.Started(GameRun.Canvas, "ui_4/Refining/SelectDanfangUI"));
+            Assert.True(Node(furnace, "obj_cailiao_pos0").transform.childCount + Node(furnace, "obj_cailiao_pos1").transform.childCount > 0);
+
+            _game.Click(furnace, "obj_btn_immediate");
+            Assert.Contains("INSUFFICIENTRAWMATERIALS", _game.Toasts);
+        }
+
+        [Fact]
+        public void DrawingACardSpendsSpiritStonesAndShowsTheCardThenRefusesWhenShort()
+        {
+            GameModel gameModel = _game.Model<GameModel>(GameModel.NAME);
+            ConfigModel config = _game.Model<ConfigModel>(ConfigModel.NAME);
+            DrawCardModel draw = _game.Model<DrawCardModel>(DrawCardModel.NAME);
+            // the free draw of the day already taken
+            draw.GtLSFreeDrawTime = Math.Max(1, (int)gameModel.serverTime);
+            // the draw values of the global table and the spirit-stone pool's first prize
+            config.drawGtNeed1 = new[] { 100, 900 };
+            config.drawGtGl1 = new[] { 100f, 0f, 0f, 0f, 0f, 0f, 0f, 0f };
+            config.drawNextFreeCD = 86400;
+            Row(801009, "运石", 800, 1, 1);
+            int cost = config.drawGtNeed1[0];
+            gameModel.money = cost;
+            GameObject screen = _game.Open("ui_4/drawCard/DrawCardUI", DrawCardUIView.NAME, 1);
+
+            _game.Click(screen, "obj_btn_once");
+            Assert.Equal(0, gameModel.money);
+            Started(GameRun.Canvas, "ui_4/toolui/PublicGetUI");
+
+            // the button takes taps again a second after a draw
+            PlayerLoop.RunUntil(() => false, 90);
+            _game.Click(screen, "obj_btn_once");
+            Assert.Contains("灵石不足", _game.Toasts);
+        }
+
+        [Fact]
+        public void RechargeListsTheOffersAndAsksBeforeBuying()
+        {
+            GameModel gameModel = _game.Model<GameModel>(GameModel.NAME);
+            ConfigModel config = _game.Model<ConfigModel>(ConfigModel.NAME);
+            config.rechargeConfig[60] = 6f;
+            int rmb = gameModel.rmb;
+            GameObject screen = _game.Open("ui_4/recharge/RechargeUI", RechargeUIView.NAME);
+            GameObject offer = Started(Node(screen, "obj_grid").transform, "ui_4/recharge/RechargeItem");
+            Assert.Equal("60仙玉", Node(offer, "obj_xy").GetComponent<UILabel>().text);
+
+            _game.Click(offer, "obj_bg");
+            GameObject confirm = Started(GameRun.Canvas, "ui_4/compop/ConfirmPopup");
+            Assert.True(_game.Shown("是否花费6元购买60仙玉"));
+            _game.Click(confirm, "obj_btn_cancel");
+            Assert.Equal(rmb, gameModel.rmb);
+        }
+
+        [Fact]
+        public void SettingsKeepTheMusicSwitchAndOpenTheGiftCodeScreen()
+        {
+            PlayerPrefs.SetInt("mcc", 1);
+            GameObject screen = _game.Open("ui/set/setbasUIPanel", GamesetUIView.NAME);
+            Assert.True(Node(screen, "obj_mcc_close").activeSelf);
+
+            _game.Click(screen, "obj_mcc_close");
+            Assert.Equal(0, PlayerPrefs.GetInt("mcc"));
+            Assert.True(Node(screen, "obj_mcc_open").activeSelf);
+
+            _game.Click(screen, "obj_code_btn");
+            Started(GameRun.Canvas, "ui/set/setcode");
+        }
+    }
+}
