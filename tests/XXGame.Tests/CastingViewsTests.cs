@@ -137,6 +137,46 @@ namespace XXGame.Tests
 
             _game.Click(equip, "obj_btn_Casting");
             Assert.Contains("材料不足", _game.Toasts);
+
+            // the preview lists the best grade the smith can make
+            _game.Click(equip, "obj_btn_result");
+            GameObject preview = Started(GameRun.Canvas, "ui_4/cast/ZhuangbeiYulanUI");
+            Assert.Equal(1, Node(preview, "obj_grid").transform.childCount);
+            Assert.Equal("铁剑", Node(preview, "obj_name").GetComponent<UILabel>().text);
+        }
+
+        [Fact]
+        public void CastingWithTheChosenOptionalMaterialSpendsItToo()
+        {
+            GameModel gameModel = _game.Model<GameModel>(GameModel.NAME);
+            NewItemService items = _game.Service<NewItemService>(NewItemService.NAME);
+            _game.Model<CastingModel>(CastingModel.NAME).lv = 1;
+            CastingTables();
+            // a smith of the third realm: his recipe takes an optional material that raises the grade
+            Smith().lv = 21;
+            CastVO recipe = Config.CastVODic[2];
+            Row(recipe.needItemIdArr[1], "炼器材料", 1, 1, 1);
+            Row(recipe.xpItemId, "炼器秘录", 1, 1, 1);
+            Config.itemDataDic[2] = Config.itemDataDic[0];
+            for (int lv = 1; lv <= 5; lv++)
+            {
+                Row(201020 + lv, "铁剑", 201, 2, lv, 0);
+            }
+            gameModel.money = recipe.needINumArr[0];
+            items.AddItem(recipe.needItemIdArr[1], recipe.needINumArr[1]);
+            items.AddItem(recipe.xpItemId, recipe.xpItemCount);
+
+            GameObject equip = _game.Open("ui_4/cast/CastingEquipUI", CastingEquipUIView.NAME, 1);
+            _game.Click(equip, "obj_itemBg_little_xp");
+            GameObject pop = Started(GameRun.Canvas, "ui_4/cast/CastXpItemPopUI");
+            GameObject xp = Started(Node(pop, "obj_grid").transform, "ui_4/cast/CastXpItem");
+            Assert.Equal("炼器秘录", Node(xp, "obj_name").GetComponent<UILabel>().text);
+            _game.Click(xp, "obj_itemBg_little");
+
+            _game.Click(equip, "obj_btn_Casting");
+            Assert.Equal(0, items.GetCountByItemId(recipe.xpItemId));
+            Assert.Equal(0, items.GetCountByItemId(recipe.needItemIdArr[1]));
+            Started(GameRun.Canvas, "ui_4/cast/CastingGainUI");
         }
 
         [Fact]
@@ -265,6 +305,31 @@ namespace XXGame.Tests
 
             _game.Click(screen, "obj_code_btn");
             Started(GameRun.Canvas, "ui/set/setcode");
+        }
+    }
+
+    /// <summary>The real-name check of a logged-in player, as the login opens it.</summary>
+    public class AccountViewsTests : IClassFixture<WorldGame>
+    {
+        private readonly WorldGame _game;
+
+        public AccountViewsTests(WorldGame game)
+        {
+            _game = game;
+            game.Toasts.Clear();
+        }
+
+        [Fact]
+        public void RealNameCheckRefusesAnEmptyFormAndClosesOnceTheServerVerifies()
+        {
+            GameObject screen = _game.Open("ui_4/Loginui/RealNameUI", RealNameUI.NAME);
+            _game.Click(screen, "obj_sure_btn");
+            Assert.Contains("身份信息有误，请正确输入信息", _game.Toasts);
+
+            screen.GetComponent<MVCSView>().objDic["obj_input_name"].GetComponent<UIInput>().value = "张三";
+            screen.GetComponent<MVCSView>().objDic["obj_input_id"].GetComponent<UIInput>().value = "110101199001011234";
+            _game.Click(screen, "obj_sure_btn");
+            _game.RunUntil(() => screen == null);
         }
     }
 }
