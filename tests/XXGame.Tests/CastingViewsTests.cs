@@ -27,8 +27,9 @@ namespace XXGame.Tests
             _game = game;
             // a player past the beginner's guide: no guide step waits on these screens
             game.Model<GameModel>(GameModel.NAME).nowYDIndex = -1;
-            // the teams the login hands over (the red points of the casting hall read them)
+            // the teams and the production building as the login hands them over (the buildings' level-up costs are its goods)
             game.Model<TeamModel>(TeamModel.NAME).LoadData(new Xiuxian.Zhangmen.Road.BattleArray { ExInfo = "{}" });
+            game.Model<GJGModel>(GJGModel.NAME).initFirstData(new Xiuxian.Zhangmen.Road.BuildingProductInfo { Lv = 1 });
             foreach (XsydUIView guide in UnityEngine.Object.FindObjectsOfType<XsydUIView>())
             {
                 GameObject.Destroy(guide.gameObject);
@@ -94,7 +95,6 @@ namespace XXGame.Tests
             Config.castChenghao = new[] { "_", "_", "_", "_", "_", "_" };
             Config.castingSLDzhi = new[] { 1, 1, 1, 1, 1, 1, 1, 1, 1, 1 };
             Config.castingXiShu = new[] { 1f, 1f, 1f, 1f, 1f };
-            _game.Model<GJGModel>(GJGModel.NAME).initFirstData(new Xiuxian.Zhangmen.Road.BuildingProductInfo { Lv = 1 });
         }
 
         /// <summary>A disciple of the sect at work in the casting hall, as the login hands it over.</summary>
@@ -220,7 +220,7 @@ namespace XXGame.Tests
         }
 
         [Fact]
-        public void AlchemyPickerChoosesARecipeForTheFurnaceWhichRefusesToStartWithoutItsMaterials()
+        public void AlchemyPickerChoosesARecipeWhichStartsWithItsMaterialsAndStopsGivingThemBack()
         {
             // the furnace at its first level, its first recipe open; the herb and the pill of the recipe as the table holds them
             HotFix_XXGame.AlchemyModel alchemy = _game.Model<HotFix_XXGame.AlchemyModel>(HotFix_XXGame.AlchemyModel.NAME);
@@ -245,6 +245,24 @@ namespace XXGame.Tests
 
             _game.Click(furnace, "obj_btn_immediate");
             Assert.Contains("INSUFFICIENTRAWMATERIALS", _game.Toasts);
+
+            // with the herb and an alchemist at the furnace one pill starts; stopping it gives the herb back
+            NewItemService items = _game.Service<NewItemService>(NewItemService.NAME);
+            int herb = recipeRow.itemIdArr[0];
+            items.AddItem(herb, recipeRow.itemNumArr[0]);
+            RoleVO alchemist = new RoleVO { DBId = "alchemist", name = "丹师", pic = "1", lv = 1, workType = 3 };
+            _game.Model<NewRoleModel>(NewRoleModel.NAME).DDRoles[alchemist.DBId] = alchemist;
+            _game.Click(furnace, "obj_btn_jia");
+            _game.Click(furnace, "obj_btn_immediate");
+            Assert.Equal(0, items.GetCountByItemId(herb));
+            Assert.True(alchemy.nextAllTimeLess > 0);
+
+            _game.Click(furnace, "obj_btn_refineCancle");
+            GameObject cancel = Started(GameRun.Canvas, "ui_4/Refining/ElixirDescribePanelUI");
+            Assert.Equal("已成功炼制0个，是否终止炼制剩余的1个？", Node(cancel, "obj_lab_Describe").GetComponent<UILabel>().text);
+            _game.Click(cancel, "obj_btn_Confirm");
+            Assert.Equal(recipeRow.itemNumArr[0], items.GetCountByItemId(herb));
+            Assert.Equal(0, alchemy.nowAlchemyId);
         }
 
         [Fact]
