@@ -259,5 +259,44 @@ namespace XXGame.Tests
             Assert.Equal(0, items.GetCountByItemId(300036));
             Assert.Contains("已传授 传功乙 弟子 太初道体 功体 ", Toasts);
         }
+
+        [Fact]
+        public void GongfaIsStudiedFromItsBookAndSlottedWhileTheRealmsPointsLast()
+        {
+            // a yellow gongfa's top layer and its numbers there, tables the client reads but does not ship
+            ConfigModel config = _game.Model<ConfigModel>(ConfigModel.NAME);
+            config.gjzlSkillMaxLv.TryAdd(1, 10);
+            config.skillDataNum.TryAdd(1, new Dictionary<int, SkillNumDataVO> { { 10, new SkillNumDataVO(120, 60, 0, 0) } });
+            config.gjzlSkillGLVODic.TryAdd(1, new List<SkillGLVO>());
+            RoleVO role = Disciple();
+            NewItemService items = _game.Service<NewItemService>(NewItemService.NAME);
+            items.AddItem(1100101, 1);
+            int books = items.GetCountByItemId(1100101);
+            GameObject detail = Detail(role);
+
+            _game.Click(detail, "obj_btn_xiuxiGf");
+            GameObject list = GameRun.Started(GameRun.Canvas, "ui_4/dadian/roleDetail/DDxiuxiUI");
+            GameObject book = GameRun.Started(list.GetComponent<MVCSView>().objDic["obj_grid"].transform, "ui_4/dadian/roleDetail/DDxiuxiItem");
+            _game.Click(book, "obj_itemBg_little");
+            GameObject study = GameRun.Started(GameRun.Canvas, "ui_4/dadian/gtgfShu/FajueShuDetailUI");
+            _game.Click(study, "obj_btn_study");
+            Assert.Contains(role.learnSkillList, s => s.Key == 1);
+            Assert.Equal(books - 1, items.GetCountByItemId(1100101));
+            Assert.Contains("已修习完功法 【基础剑诀】", Texts(GameRun.Started(GameRun.Canvas, "ui_4/compop/ConfirmPopup")));
+
+            // a second gongfa the disciple knows; a new disciple's realm has one point, a yellow gongfa costs one
+            role.learnSkillList.Add(config.creatNewSkill(2));
+            _game.Click(detail, "obj_gongfaPanel/obj_gongti/obj_btn_gf1");
+            GameObject replace = GameRun.Started(GameRun.Canvas, "ui_4/dadian/gtgf/DDGtGfReplaceUI");
+            Transform grid = replace.GetComponent<MVCSView>().objDic["obj_grid"].transform;
+            Func<string, GameObject> item = name => grid.GetComponentsInChildren<UILabel>(true).First(l => l.text == name).GetComponentInParent<MVCSView>().gameObject;
+            _game.RunUntil(() => grid.GetComponentsInChildren<UILabel>(true).Count(l => l.text == "基础剑诀" || l.text == "御风术") == 2);
+            _game.Click(item("基础剑诀"), "obj_itemBg");
+            Assert.Equal(1, role.skillArr[0].Key);
+            Assert.NotNull(GameRun.Started(replace.GetComponent<MVCSView>().objDic["obj_gf_1"].transform, "ui_4/dadian/gtgf/DDGtGfDragDropItem"));
+            _game.Click(item("御风术"), "obj_itemBg");
+            Assert.Contains("超出功法点上限,无法装配", Toasts);
+            Assert.DoesNotContain(role.skillArr, s => s != null && s.Key == 2);
+        }
     }
 }
