@@ -150,5 +150,52 @@ namespace XXGame.Tests
             Assert.Equal(0, role.workType);
             Assert.Equal("", _game.Model<MapModel>(MapModel.NAME).CurPos);
         }
+
+        [Fact]
+        public void PickingUpAResourceSpendsShenShiForItsGoodsAndRefusesWithoutEnough()
+        {
+            EnterMap();
+            // a resource point of the map yielding wood, two at a time
+            _game.Model<ConfigModel>(ConfigModel.NAME).MapResDic[900] = new MapRes { Key = 900, name = "木材堆", propId = 101001, numArr = new[] { 2, 3 } };
+            UserAttrib attrib = _game.Model<UserAttributeModel>(UserAttributeModel.NAME).BaseUserAttrib;
+            NewItemService items = _game.Service<NewItemService>(NewItemService.NAME);
+            int wood = items.GetCountByItemId(101001);
+            attrib.ShenShi = 3;
+
+            // the player steps on the resource: the map service opens its pick screen
+            _game.Service<MapService>(MapService.NAME).TriggerEvent(new Map.GridData { Touch = 2, TouchId = 900, WordPosX = 6, WordPosY = 3 });
+            GameObject pick = GameRun.Started(GameRun.Canvas, "ui_4/mapui/MapPickUpUI");
+            Assert.True(_game.Shown("发现木材，是否采集？"));
+
+            _game.Click(pick, "obj_btn_pick");
+            Assert.Contains("神识不足", _game.Toasts);
+            Assert.Equal(wood, items.GetCountByItemId(101001));
+
+            attrib.ShenShi = 20;
+            _game.Click(pick, "obj_btn_pick");
+            Assert.Equal(wood + 2, items.GetCountByItemId(101001));
+            Assert.Equal(15, attrib.ShenShi);
+            Assert.False(pick.GetComponent<MVCSView>().objDic["obj_btnParent"].activeSelf);
+        }
+
+        [Fact]
+        public void OpeningADungeonBoxGivesItsGoodsAndClosesTheBox()
+        {
+            EnterMap();
+            ConfigModel config = _game.Model<ConfigModel>(ConfigModel.NAME);
+            config.DungeonBoxDic[900] = new DungeonBox { Key = 900, name = "试炼宝箱", detailArr = new[] { 900 } };
+            config.DungeonBoxDetailDic[900] = new DungeonBoxDetail { Key = 900, items = new[] { 301001 }, gl = new[] { 100 }, min = 2, max = 3 };
+            NewItemService items = _game.Service<NewItemService>(NewItemService.NAME);
+            int pills = items.GetCountByItemId(301001);
+
+            _game.Service<MapService>(MapService.NAME).TriggerEvent(new Map.GridData { Touch = 10, TouchId = 900, WordPosX = 6, WordPosY = 3 });
+            GameObject box = GameRun.Started(GameRun.Canvas, "ui_4/mapui/DungeonBox");
+            Assert.True(_game.Shown("试炼宝箱"));
+
+            _game.Click(box, "obj_btn_open");
+            Assert.Equal(pills + 2, items.GetCountByItemId(301001));
+            Assert.Contains("续生丹x2", _game.Toasts);
+            Assert.Null(PlayerHost.Find("DungeonBox(Clone)"));
+        }
     }
 }
