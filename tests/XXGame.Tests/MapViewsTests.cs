@@ -197,5 +197,34 @@ namespace XXGame.Tests
             Assert.Contains("续生丹x2", _game.Toasts);
             Assert.Null(PlayerHost.Find("DungeonBox(Clone)"));
         }
+
+        [Fact]
+        public void TheTeamTakesAPillPickedFromTheBagAndRefusesWithoutOne()
+        {
+            EnterMap();
+            RoleVO role = _game.Model<FightReadyModel>(FightReadyModel.NAME).GetFightRoleList()[0];
+            role.nowHp = 1;
+            NewItemService items = _game.Service<NewItemService>(NewItemService.NAME);
+            items.ReduceItemByItemId(301001, items.GetCountByItemId(301001));
+            GameObject mapUI = GameRun.Started(GameRun.Canvas, "ui_4/mapui/mapUI");
+
+            _game.Click(mapUI, "obj_btn_team");
+            GameObject team = GameRun.Started(GameRun.Canvas, "ui_4/mapui/MapTeamRoleUI");
+            _game.Click(team, "obj_btn_sure");
+            Assert.Contains("未选丹药", _game.Toasts);
+
+            items.AddItem(301001, 2, false, "-10000");
+            _game.Click(team, "obj_noDanyao");
+            GameObject pills = GameRun.Started(GameRun.Canvas, "ui_4/mapui/MapDanyaoUI");
+            PlayerLoop.RunFrames(2);
+            _game.Click(pills, "obj_btn_sure");
+            Assert.Null(PlayerHost.Find("MapDanyaoUI(Clone)"));
+            Assert.Equal("续生丹", team.GetComponent<MVCSView>().objDic["obj_danyao_name"].GetComponent<UILabel>().text);
+
+            _game.Click(team, "obj_btn_sure");
+            Assert.Contains("服用成功", _game.Toasts);
+            Assert.Equal(Math.Min(201, role.hp), role.nowHp);
+            Assert.Equal(1, items.GetCountByItemId(301001));
+        }
     }
 }
