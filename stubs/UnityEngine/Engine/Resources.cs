@@ -178,6 +178,7 @@ namespace UnityEngine
         {
             if (t == typeof(string)) return value;
             if (t.IsEnum) return Enum.Parse(t, value, true);
+            if (typeof(Object).IsAssignableFrom(t)) { var art = Placeholder(t); if (art != null) art.name = value; return art; }
             if (t == typeof(Vector3) || t == typeof(Vector2) || t == typeof(Color))
             {
                 var n = value.Trim('(', ')').Split(',').Select(s => float.Parse(s, CultureInfo.InvariantCulture)).ToArray();

@@ -1,0 +1,226 @@
+using System;
+using System.Linq;
+using System.Net.WebSockets;
+using System.Threading;
+using HotFix_XXGame.globals;
+using HotFix_XXGame.models;
+using HotFix_XXGame.models.vo;
+using HotFix_XXGame.views;
+using HotFix_XXGame.views.ActivityUI;
+using HotFix_XXGame.views.LotDraw;
+using HotFix_XXGame.views.task;
+using Google.Protobuf;
+using ILRuntimeMVCS;
+using UnityEngine;
+using Xiuxian.Zhangmen.Road;
+using Xunit;
+
+namespace XXGame.Tests
+{
+    /// <summary>
+    /// The tasks, mail, sign-in, lot draw and live stream screens of a logged-in guest, opened as the game opens them
+    /// (CREAT_GAME_OBJ with their prefab paths, or the button of the screen before).
+    /// </summary>
+    public class SocialViewsTests : IClassFixture<WorldGame>, IDisposable
+    {
+        private readonly WorldGame _game;
+        private readonly GameModel _gameModel;
+
+        public SocialViewsTests(WorldGame game)
+        {
+            _game = game;
+            _gameModel = game.Model<GameModel>(GameModel.NAME);
+        }
+
+        public void Dispose()
+        {
+            foreach (Transform screen in GameRun.Canvas.Cast<Transform>().ToList())
+                if (screen.name != "mainUI(Clone)" && screen.GetComponent<MVCSView>() != null)
+                    UnityEngine.Object.Destroy(screen.gameObject);
+            PlayerLoop.RunFrames(2);
+        }
+
+        /// <summary>The item of the list whose label shows the text, once it has started.</summary>
+        private GameObject Item(GameObject grid, string node, string text)
+        {
+            Func<UILabel> find = () => grid.GetComponentsInChildren<UILabel>(true).FirstOrDefault(l => l.name == node && l.text == text);
+            _game.RunUntil(() => find() != null);
+            return find().transform.parent.gameObject;
+        }
+
+        [Fact]
+        public void TaskScreenClaimsAFinishedDailyTaskAndSendsAnUnfinishedOneBackToTheMap()
+        {
+            DailyTaskModel tasks = _game.Model<DailyTaskModel>(DailyTaskModel.NAME);
+            _game.RunUntil(() => tasks.dailyTaskVos.Count > 1);
+            foreach (DailyTaskVo vo in tasks.dailyTaskVos.Concat(tasks.weekTaskVos))
+                vo.m_TaskUpdateTime = (int)_gameModel.serverTime + 3600;
+            DailyTaskVo done = tasks.dailyTaskVos[0];
+            DailyTaskVo open = tasks.dailyTaskVos[1];
+            done.m_dailyTaskTimeNum = done.m_finashTaskNum;
+            done.m_awardType = "-1";
+            done.m_awardCount = "50";
+            _gameModel.money = 100;
+
+            // opened from the map's task button
+            GameObject screen = _game.Open("ui_4/taskNew/Task", TaskMainUIView.NAME, new MapToTask(1));
+            GameObject grid = screen.transform.Find("obj_dailygrid").gameObject;
+            Assert.Equal(tasks.dailyTaskVos.Count, grid.transform.childCount);
+
+            GameObject doneItem = Item(grid, "obj_msg", done.m_des.Replace("_", done.m_finashTaskNum.ToString()));
+            _game.Click(doneItem, "obj_btnbg");
+            Assert.Equal(1, done.m_status);
+            Assert.Equal(150, _gameModel.money);
+            Assert.True(doneItem.transform.Find("obj_status").gameObject.activeSelf);
+            Assert.False(doneItem.transform.Find("obj_btnbg").gameObject.activeSelf);
+
+            GameObject openItem = Item(grid, "obj_msg", open.m_des.Replace("_", open.m_finashTaskNum.ToString()));
+            _game.Click(openItem, "obj_btnbg");
+            Assert.Equal(-1, open.m_status);
+            Assert.Contains("请先结束本次探索", _game.Toasts);
+            Assert.Equal(150, _gameModel.money);
+        }
+
+        [Fact]
+        public void MailScreenReadsClaimsAndDeletesAMail()
+        {
+            // a reward that did not fit goes by mail, as the game sends it; the server keeps it
+            ConfigModel config = _game.Model<ConfigModel>(ConfigModel.NAME);
+            HotFix_XXGame.services.EmailService mail = _game.Service<HotFix_XXGame.services.EmailService>(HotFix_XXGame.services.EmailService.NAME);
+            EmailModel mails = _game.Model<EmailModel>(EmailModel.NAME);
+            ItemVO stones = new ItemVO { itemId = config.moneyItemID, num = 300 };
+            mail.sendNewEmail("任务奖励", "获得奖励:", new System.Collections.Generic.List<ItemVO> { stones });
+            _gameModel.money = 0;
+
+            GameObject screen = _game.Open("ui/email/EmailUI", EmailUIView.NAME);
+            _game.RunUntil(() => GameRun.Started(screen.transform.Find("obj_grid"), "ui/email/EmailItem") != null);
+            GameObject item = GameRun.Started(screen.transform.Find("obj_grid"), "ui/email/EmailItem");
+            Assert.Equal(1, screen.transform.Find("obj_grid").childCount);
+            EmailVO vo = Assert.Single(mails.emailVOList);
+
+            _game.Click(item, "obj_bg");
+            Assert.Equal(1, vo.status);
+            Assert.Equal("任务奖励", screen.transform.Find("obj_tit_text").GetComponent<UILabel>().text);
+
+            _game.Click(screen, "obj_get");
+            Assert.Equal(300, _gameModel.money);
+            Assert.Equal(2, vo.status);
+
+            _game.Click(screen, "obj_sx");
+            _game.Click(screen, "obj_deleteAll");
+            _game.Click(GameRun.Started(GameRun.Canvas, "ui_4/compop/ConfirmPopup"), "obj_btn_sure");
+            Assert.Empty(mails.emailVOList);
+            Assert.True(screen.transform.Find("obj_no_email").gameObject.activeSelf);
+
+            _game.Click(screen, "obj_getAll");
+            Assert.Contains("没有未领取的奖励", _game.Toasts);
+        }
+
+        [Fact]
+        public void SignInClaimsTheFirstDayOnceFromTheActivityScreen()
+        {
+            ActivityModel activity = _game.Model<ActivityModel>(ActivityModel.NAME);
+            // the seven days' rewards in items the item table holds: 仙玉 and 灵石
+            foreach (XSLoginAward row in _game.Model<ConfigModel>(ConfigModel.NAME).XSLoginAwardDic.Values)
+            {
+                row.itemID1 = 1;
+                row.itemID2 = 2;
+            }
+            GameObject main = _game.Open("ui_4/Activity/ActivityUI", ActivityMainUI.NAME);
+            activity.daysData[1].xs = XSDayGetState.locked;
+            _game.Click(main, "obj_ActivityItem3");
+            GameObject signIn = GameRun.Started(GameRun.Canvas, "ui_4/Activity/XSSignin");
+            _game.RunUntil(() => activity.daysData[1].xs == XSDayGetState.canGet);
+            Transform day1 = signIn.transform.Find("obj_day1");
+            Assert.True(day1.Find("obj_btn_get").gameObject.activeSelf);
+            Assert.True(signIn.transform.Find("obj_day2/obj_nolive").gameObject.activeSelf);
+
+            int rmb = _gameModel.rmb, money = _gameModel.money;
+            UICamera.Click(day1.Find("obj_btn_get").gameObject);
+            PlayerLoop.RunFrames(3);
+            XSDayItem award = activity.daysData[1];
+            Assert.Equal(XSDayGetState.had, award.xs);
+            Assert.Equal(rmb + award.num1, _gameModel.rmb);
+            Assert.Equal(money + award.num2, _gameModel.money);
+            Assert.Contains("仙玉 +" + award.num1, _game.Toasts);
+            Assert.True(day1.Find("obj_had").gameObject.activeSelf);
+            Assert.False(day1.Find("obj_btn_get").gameObject.activeSelf);
+
+            // opened again: the server keeps the day as claimed
+            UnityEngine.Object.Destroy(signIn);
+            PlayerLoop.RunFrames(2);
+            activity.daysData[1].xs = XSDayGetState.locked;
+            _game.Click(main, "obj_ActivityItem3");
+            signIn = GameRun.Started(GameRun.Canvas, "ui_4/Activity/XSSignin");
+            _game.RunUntil(() => activity.daysData[1].xs == XSDayGetState.had);
+            Assert.True(signIn.transform.Find("obj_day1/obj_had").gameObject.activeSelf);
+        }
+
+        [Fact]
+        public void LotDrawShowsItsResultAndOffersNoSecondDrawWhileTheLotHolds()
+        {
+            LotDrawModel lot = _game.Model<LotDrawModel>(LotDrawModel.NAME);
+            lot.LastDrawTime = 0;
+            // the main screen, on the empty battle array the server gives a new guest
+            _game.Model<TeamModel>(TeamModel.NAME).LoadData(new BattleArray { ExInfo = "{}" });
+            // and the guide's tasks that the main screen asks after, as the server lists them once done
+            TaskModel tasks = _game.Model<TaskModel>(TaskModel.NAME);
+            _game.RunUntil(() => _game.Model<DailyTaskModel>(DailyTaskModel.NAME).dailyTaskVos.Count > 0);
+            foreach (int id in new[] { 100000, 100023, 100029 })
+                tasks.TaskVoDic[id] = new TaskVo(new HotFix_XXGame.models.vo.Task { Key = id }, 2, "", false, false, 0, 0, 0);
+            _game.Events.Dispatch(GlobalEvent.CREAT_OPEN_UI, new CreatObjVO("ui_4/mainui/mainUI", GameRun.Canvas, MainUIView.NAME, null, true));
+            GameObject main = GameRun.Started(GameRun.Canvas, "ui_4/mainui/mainUI");
+
+            _game.Click(main, "obj_qiyun");
+            GameObject draw = GameRun.Started(GameRun.Canvas, "ui/Lot/LotMainUI");
+            _game.Click(draw, "obj_btn");
+            _game.RunUntil(() => PlayerHost.Find("uiCanvas/LotEndUI(Clone)") != null);
+            Assert.NotNull(lot.CurrentLotDrawVo);
+            Assert.True(lot.EffectLeftTime > 0);
+            GameObject end = GameRun.Started(GameRun.Canvas, "ui/Lot/LotEndUI");
+            Assert.Equal(lot.CurrentLotDrawVo.description, end.transform.Find("obj_msg").GetComponent<UILabel>().text);
+
+            _game.Click(end, "obj_btn");
+            main = GameRun.Started(GameRun.Canvas, "ui_4/mainui/mainUI");
+            _game.Click(main, "obj_qiyun");
+            Assert.NotNull(GameRun.Started(GameRun.Canvas, "ui/Lot/LotEndUI"));
+            Assert.Null(PlayerHost.Find("uiCanvas/LotMainUI(Clone)"));
+        }
+
+        [Fact]
+        public void LiveListEntersAnotherPlayersStreamAndLeavesIt()
+        {
+            using (ClientWebSocket anchor = new ClientWebSocket())
+            {
+                anchor.ConnectAsync(new Uri("ws://127.0.0.1:" + _game.Server.Port), CancellationToken.None).Wait();
+                Send(anchor, new Packet { Command = Command.CmdLogin, Body = new ReqLogin { LoginType = LoginType.GuestLogin, ThirdId = "anchor" }.ToByteString() });
+                Send(anchor, new Packet { Command = Command.CmdLiveCreate });
+                Thread.Sleep(200);
+
+                GameObject list = _game.Open("ui_4/live/LiveListUI", LiveListUI.NAME);
+                _game.RunUntil(() => GameRun.Started(list.transform.Find("obj_grid"), "ui_4/live/LiveItem") != null);
+                GameObject item = GameRun.Started(list.transform.Find("obj_grid"), "ui_4/live/LiveItem");
+                Assert.Equal(1, list.transform.Find("obj_grid").childCount);
+
+                _game.Click(item, "obj_inRoom");
+                _game.RunUntil(() => PlayerHost.Find("uiCanvas/LiveStreamUI(Clone)") != null && PlayerHost.Find("uiCanvas/LivePopBtn(Clone)") != null);
+                Assert.Null(PlayerHost.Find("uiCanvas/LiveListUI(Clone)"));
+
+                GameObject pop = GameRun.Started(GameRun.Canvas, "ui_4/live/LivePopBtn");
+                _game.Click(pop, "obj_quizBtn");
+                _game.RunUntil(() => _game.Toasts.Contains("主播暂未开启云竞猜活动"));
+
+                _game.Click(pop, "obj_quitBtn");
+                _game.Click(GameRun.Started(GameRun.Canvas, "ui_4/compop/ConfirmPopup"), "obj_btn_sure");
+                Assert.Null(PlayerHost.Find("uiCanvas/LiveStreamUI(Clone)"));
+                Assert.Null(PlayerHost.Find("uiCanvas/LivePopBtn(Clone)"));
+                Assert.Equal("", DataManager.roomId);
+            }
+        }
+
+        private static void Send(ClientWebSocket socket, Packet packet)
+        {
+            socket.SendAsync(new ArraySegment<byte>(packet.ToByteArray()), WebSocketMessageType.Binary, true, CancellationToken.None).Wait();
+        }
+    }
+}
