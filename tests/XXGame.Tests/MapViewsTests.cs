@@ -1,0 +1,230 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using HotFix_XXGame.globals;
+using HotFix_XXGame.models;
+using HotFix_XXGame.models.vo;
+using HotFix_XXGame.services;
+using HotFix_XXGame.views;
+using ILRuntimeMVCS;
+using UnityEngine;
+using Xiuxian.Zhangmen.Road;
+using Xunit;
+
+namespace XXGame.Tests
+{
+    /// <summary>
+    /// Setting out and the map: the screens opened as the program opens them (CREAT_GAME_OBJ with the prefab path and
+    /// the view's name, or from the button of the screen before), on a logged-in guest with disciples made as the login makes them.
+    /// </summary>
+    public class MapViewsTests : IClassFixture<WorldGame>, IDisposable
+    {
+        private readonly WorldGame _game;
+        // the screens standing before the test (the start's global ones); the test closes the rest
+        private readonly HashSet<GameObject> _before = new HashSet<GameObject>();
+
+        public MapViewsTests(WorldGame game)
+        {
+            _game = game;
+            // the login's whole sequence done (its last answers would load the teams and the maps again)
+            _game.RunUntil(() => _game.Service<WebSocketService>(WebSocketService.NAME).firsetConnectComplete);
+            _game.Model<GameModel>(GameModel.NAME).nowYDIndex = -1;
+            // each test makes its own disciples and teams, as a login with none hands them over
+            _game.Model<NewRoleModel>(NewRoleModel.NAME).DDRoles.Clear();
+            _game.Model<TeamModel>(TeamModel.NAME).LoadData(new BattleArray { ExInfo = "{}" });
+            _before.UnionWith(Screens());
+        }
+
+        public void Dispose()
+        {
+            foreach (GameObject screen in Screens())
+            {
+                MVCSObjectData objectData = screen.GetComponent<MVCSObjectData>();
+                if (!_before.Contains(screen) && (objectData == null || objectData.poolVO == null))
+                {
+                    GameObject.Destroy(screen);
+                }
+            }
+            PlayerLoop.RunFrames(2);
+        }
+
+        /// <summary>The screens on the canvas and the scene's roots (the map stands beside the canvas).</summary>
+        private static List<GameObject> Screens()
+        {
+            List<GameObject> screens = PlayerLoop.Roots.ToList();
+            for (int i = 0; i < GameRun.Canvas.childCount; i++)
+            {
+                screens.Add(GameRun.Canvas.GetChild(i).gameObject);
+            }
+            return screens;
+        }
+
+        /// <summary>A disciple of the hall, as the login's disciple list makes one.</summary>
+        private RoleVO Disciple(string id, int tili = 100)
+        {
+            RoleVO role = _game.Service<NewRoleService>(NewRoleService.NAME).CreatNewRoleVo(1, 1);
+            role.DBId = id;
+            role.name = "弟子" + id;
+            role.tili = tili;
+            _game.Model<NewRoleModel>(NewRoleModel.NAME).RoleClassify(role);
+            return role;
+        }
+
+        [Fact]
+        public void SetOutRefusesAnEmptyTeamThenTakesAPickedDiscipleToTheMap()
+        {
+            RoleVO role = Disciple("so1");
+            GameObject setOut = _game.Open("ui_4/chufa/SetOutUI", SetOutUIView.NAME);
+
+            _game.Click(setOut, "obj_btn_map");
+            Assert.Contains("出发队伍没有弟子", _game.Toasts);
+            Assert.Null(PlayerHost.Find("SetOutMapUI(Clone)"));
+
+            GameObject item = GameRun.Started(setOut.GetComponent<MVCSView>().objDic["obj_grid"].transform, "RoleSelectItem");
+            _game.Click(item, "obj_headBg");
+            Assert.Equal(new[] { "so1" }, _game.Model<SetOutModel>(SetOutModel.NAME).CurrentTeamData.TeamRoleDatas.Select(r => r.RoleId));
+
+            _game.Click(setOut, "obj_btn_map");
+            GameObject maps = GameRun.Started(GameRun.Canvas, "ui_4/chufa/SetOutMapUI");
+            Assert.NotNull(maps);
+            Assert.Null(PlayerHost.Find("SetOutUI(Clone)"));
+
+            _game.Model<ConfigModel>(ConfigModel.NAME).SetOutNeedTiLi = 10;
+            _game.Click(maps, "obj_btn_setOut");
+            Assert.Equal(90, role.tili);
+            Assert.Equal(200, role.workType);
+            Assert.NotNull(GameRun.Started(GameRun.Canvas, "ui_4/mapui/mapUI"));
+            Assert.Equal(100, _game.Model<MapModel>(MapModel.NAME).curMapId);
+        }
+
+        /// <summary>A team of one disciple taken into map 100 the way the map choice sends it (the loading screen, fromID 1).</summary>
+        private GameObject EnterMap()
+        {
+            RoleVO role = Disciple("m1");
+            SetOutModel setOut = _game.Model<SetOutModel>(SetOutModel.NAME);
+            setOut.teamIndex = 1;
+            setOut.CurrentTeamData.TeamRoleDatas.Add(new TeamRoleData(role.DBId, 0, 0));
+            _game.Events.Dispatch(GlobalEvent.CREAT_GAME_OBJ, new CreatObjVO("ui_4/mapui/MapLoadingUI", GameRun.Canvas, MapLoadingUIView.NAME, new MapLoadData { mapID = 100, fromID = 1 }));
+            GameObject player = null;
+            _game.RunUntil(() => (player = PlayerHost.Find("MapPlayer(Clone)")) != null && player.GetComponent<MapPlayer>().objDic != null
+                && PlayerHost.Find("MapLoadingUI(Clone)") == null);
+            return player;
+        }
+
+        [Fact]
+        public void WalkingOnTheMapLiftsTheFogAroundThePlayer()
+        {
+            GameObject player = EnterMap();
+            FogCloudService fog = _game.Service<FogCloudService>(FogCloudService.NAME);
+            SingleMapModel map = _game.Model<SingleMapModel>(SingleMapModel.NAME);
+            Assert.True(fog.ShowCloudDic.ContainsKey("6_0"));
+
+            // the path the map's touch hands the player (centre points of the cells 4_0, 5_0, 6_0)
+            List<Vector2> path = new[] { 4, 5, 6 }.Select(x => map.getCenterPointByWordPoint(new Vector2(x, 0))).ToList();
+            Vector2 end = path[2];
+            _game.Events.Dispatch(GlobalEvent.MAP_PLAY_MOVE_ANIMATION, path);
+            _game.RunUntil(() => (Vector2)player.transform.localPosition == end && fog.HideCloudDic.ContainsKey("6_0"));
+
+            Assert.False(fog.ShowCloudDic.ContainsKey("6_0"));
+            Assert.Equal(0f, fog.HideCloudDic["6_0"].GetComponent<UISprite>().alpha);
+            Assert.Contains("6_0", _game.Model<MapModel>(MapModel.NAME).GetMapCloudFog().Split('|'));
+            Assert.Equal(end.x + "_" + end.y, _game.Model<MapModel>(MapModel.NAME).CurPos);
+        }
+
+        [Fact]
+        public void TheReturnButtonAsksThenTakesTheTeamHome()
+        {
+            GameObject player = EnterMap();
+            RoleVO role = _game.Model<NewRoleModel>(NewRoleModel.NAME).DDRoles[_game.Model<SetOutModel>(SetOutModel.NAME).CurrentTeamData.TeamRoleDatas[0].RoleId];
+            role.workType = 200;
+            GameObject mapUI = GameRun.Started(GameRun.Canvas, "ui_4/mapui/mapUI");
+
+            _game.Click(mapUI, "obj_btn_return");
+            GameObject confirm = GameRun.Started(GameRun.Canvas, "ui_4/compop/ConfirmPopup");
+            Assert.True(_game.Shown("是否结束本次探索，直接返回门派？"));
+            _game.Click(confirm, "obj_btn_sure");
+
+            _game.RunUntil(() => PlayerHost.Find("mainUI(Clone)") != null);
+            Assert.Null(PlayerHost.Find("mapUI(Clone)"));
+            Assert.Null(PlayerHost.Find("MapPlayer(Clone)"));
+            Assert.Equal(0, role.workType);
+            Assert.Equal("", _game.Model<MapModel>(MapModel.NAME).CurPos);
+        }
+
+        [Fact]
+        public void PickingUpAResourceSpendsShenShiForItsGoodsAndRefusesWithoutEnough()
+        {
+            EnterMap();
+            // a resource point of the map yielding wood, two at a time
+            _game.Model<ConfigModel>(ConfigModel.NAME).MapResDic[900] = new MapRes { Key = 900, name = "木材堆", propId = 101001, numArr = new[] { 2, 3 } };
+            UserAttrib attrib = _game.Model<UserAttributeModel>(UserAttributeModel.NAME).BaseUserAttrib;
+            NewItemService items = _game.Service<NewItemService>(NewItemService.NAME);
+            int wood = items.GetCountByItemId(101001);
+            attrib.ShenShi = 3;
+
+            // the player steps on the resource: the map service opens its pick screen
+            _game.Service<MapService>(MapService.NAME).TriggerEvent(new Map.GridData { Touch = 2, TouchId = 900, WordPosX = 6, WordPosY = 3 });
+            GameObject pick = GameRun.Started(GameRun.Canvas, "ui_4/mapui/MapPickUpUI");
+            Assert.True(_game.Shown("发现木材，是否采集？"));
+
+            _game.Click(pick, "obj_btn_pick");
+            Assert.Contains("神识不足", _game.Toasts);
+            Assert.Equal(wood, items.GetCountByItemId(101001));
+
+            attrib.ShenShi = 20;
+            _game.Click(pick, "obj_btn_pick");
+            Assert.Equal(wood + 2, items.GetCountByItemId(101001));
+            Assert.Equal(15, attrib.ShenShi);
+            Assert.False(pick.GetComponent<MVCSView>().objDic["obj_btnParent"].activeSelf);
+        }
+
+        [Fact]
+        public void OpeningADungeonBoxGivesItsGoodsAndClosesTheBox()
+        {
+            EnterMap();
+            ConfigModel config = _game.Model<ConfigModel>(ConfigModel.NAME);
+            config.DungeonBoxDic[900] = new DungeonBox { Key = 900, name = "试炼宝箱", detailArr = new[] { 900 } };
+            config.DungeonBoxDetailDic[900] = new DungeonBoxDetail { Key = 900, items = new[] { 301001 }, gl = new[] { 100 }, min = 2, max = 3 };
+            NewItemService items = _game.Service<NewItemService>(NewItemService.NAME);
+            int pills = items.GetCountByItemId(301001);
+
+            _game.Service<MapService>(MapService.NAME).TriggerEvent(new Map.GridData { Touch = 10, TouchId = 900, WordPosX = 6, WordPosY = 3 });
+            GameObject box = GameRun.Started(GameRun.Canvas, "ui_4/mapui/DungeonBox");
+            Assert.True(_game.Shown("试炼宝箱"));
+
+            _game.Click(box, "obj_btn_open");
+            Assert.Equal(pills + 2, items.GetCountByItemId(301001));
+            Assert.Contains("续生丹x2", _game.Toasts);
+            Assert.Null(PlayerHost.Find("DungeonBox(Clone)"));
+        }
+
+        [Fact]
+        public void TheTeamTakesAPillPickedFromTheBagAndRefusesWithoutOne()
+        {
+            EnterMap();
+            RoleVO role = _game.Model<FightReadyModel>(FightReadyModel.NAME).GetFightRoleList()[0];
+            role.nowHp = 1;
+            NewItemService items = _game.Service<NewItemService>(NewItemService.NAME);
+            items.ReduceItemByItemId(301001, items.GetCountByItemId(301001));
+            GameObject mapUI = GameRun.Started(GameRun.Canvas, "ui_4/mapui/mapUI");
+
+            _game.Click(mapUI, "obj_btn_team");
+            GameObject team = GameRun.Started(GameRun.Canvas, "ui_4/mapui/MapTeamRoleUI");
+            _game.Click(team, "obj_btn_sure");
+            Assert.Contains("未选丹药", _game.Toasts);
+
+            items.AddItem(301001, 2, false, "-10000");
+            _game.Click(team, "obj_noDanyao");
+            GameObject pills = GameRun.Started(GameRun.Canvas, "ui_4/mapui/MapDanyaoUI");
+            PlayerLoop.RunFrames(2);
+            _game.Click(pills, "obj_btn_sure");
+            Assert.Null(PlayerHost.Find("MapDanyaoUI(Clone)"));
+            Assert.Equal("续生丹", team.GetComponent<MVCSView>().objDic["obj_danyao_name"].GetComponent<UILabel>().text);
+
+            _game.Click(team, "obj_btn_sure");
+            Assert.Contains("服用成功", _game.Toasts);
+            Assert.Equal(Math.Min(201, role.hp), role.nowHp);
+            Assert.Equal(1, items.GetCountByItemId(301001));
+        }
+    }
+}
