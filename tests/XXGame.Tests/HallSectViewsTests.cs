@@ -162,6 +162,9 @@ namespace XXGame.Tests
             _game.Click(sects.First(v => v.objDic["obj_label_mpName"].GetComponent<UILabel>().text == "摘星府").gameObject, "obj_sp_icon");
             GameObject detail = GameRun.Started(GameRun.Canvas, "ui_4/dadian/piandian/DDMenPaiDetailUI");
             Assert.NotNull(detail);
+            // gifts to a sect are not open yet: the button says so
+            _game.Click(detail, "obj_btn_songli");
+            Assert.Contains("功能暂未开放", Toasts);
 
             Func<RoleVO, bool> send = role =>
             {
@@ -298,6 +301,37 @@ namespace XXGame.Tests
             Assert.Equal(10, game.money);
             Assert.Equal(0, held.workType);
             Assert.Null(GameRun.Canvas.Find("DDShuHuiUI(Clone)"));
+        }
+
+        [Fact]
+        public void SideHallCodexShowsTheCollectedGongtiOfItsKindAndOpensItsBook()
+        {
+            DaDianModel hall = Model<DaDianModel>(DaDianModel.NAME);
+            ConfigModel config = Model<ConfigModel>(ConfigModel.NAME);
+            // the hall has collected gongti 1 (of kind 4, grade 1) as the login hands it over
+            hall.gtGetList.Clear();
+            hall.gtGetList.Add(1);
+            hall.RefreshGtGfGetDict();
+            // its battle values by rank, which its book shows (a table the client reads but does not ship)
+            config.gtFightDataDic[1] = Enumerable.Range(0, 11).ToDictionary(c => c, c => new FightDataGTVO { hp = 100 * c });
+            GameObject hallScreen = _game.Open("ui_4/dadian/DDMainUI", DDMainUIView.NAME);
+            _game.Click(hallScreen, "obj_nbtn_tit_1");
+            GameObject select = GameRun.Started(Node(hallScreen, "obj_sp_contentBg").transform, "ui_4/dadian/fudian/DDFuDianSelectUI");
+            _game.Click(select, "obj_btn_ming");
+            GameObject codex = GameRun.Started(Node(select, "obj_contentBg").transform, "ui_4/dadian/fudian/DDFuDianUI");
+            Assert.NotNull(codex);
+            _game.Click(codex, "obj_nbtn_lv_3");
+            // one row a gongti of kind 4 and grade 1: the collected one shown, the others veiled
+            int kind4 = config.gtDic.Values.Count(g => g.type == 4 && g.lv == 1);
+            Func<DDFuDianItem[]> rows = () => Node(codex, "obj_grid").GetComponentsInChildren<DDFuDianItem>().Where(r => r.objDic != null).ToArray();
+            _game.RunUntil(() => rows().Length == kind4);
+            Assert.True(kind4 > 1);
+            GameObject row = rows().Single(r => r.objDic["obj_name_label"].GetComponent<UILabel>().text == "太初道体").gameObject;
+            Assert.False(Node(row, "obj_dontShow").activeSelf);
+            Assert.All(rows().Where(r => r.gameObject != row), r => Assert.True(r.objDic["obj_dontShow"].activeSelf));
+
+            _game.Click(row, "obj_btn_icon");
+            Assert.NotNull(GameRun.Started(GameRun.Canvas, "ui_4/dadian/gtgfShu/GongTiShuDetailUI"));
         }
     }
 }
