@@ -333,5 +333,40 @@ namespace XXGame.Tests
             _game.Click(row, "obj_btn_icon");
             Assert.NotNull(GameRun.Started(GameRun.Canvas, "ui_4/dadian/gtgfShu/GongTiShuDetailUI"));
         }
+
+        [Fact]
+        public void UndercoverResourceTheftGivesThePickedResourceItsOwnChanceAndAsksFirst()
+        {
+            Sects();
+            // the first sect keeps wood (grade 1) and a rank-4 pill; a realm-2 disciple is undercover there, as the login hands over
+            Model<DaDianModel>(DaDianModel.NAME).MPVODic[1].resArr = new[] { 101001, 305001 };
+            Model<DaDianModel>(DaDianModel.NAME).MPVODic[1].resXSArr = new[] { 10, 1 };
+            RoleVO spy = Disciple("r1", "癸", 2);
+            spy.workType = 100;
+            spy.wodiMenPaiId = 1;
+            GameObject detail = _game.Open("ui_4/dadian/piandian/DDMenPaiDetailUI", DDMenPaiDetailUIView.NAME, new MenPaiDetailData { menPaiId = 1 });
+            _game.Click(detail, "obj_btn_wodi");
+            GameObject wodi = GameRun.Started(GameRun.Canvas, "ui_4/dadian/piandian/DDWoDiUI");
+            _game.Click(wodi, "obj_btn_res");
+            GameObject pick = GameRun.Started(GameRun.Canvas, "ui_4/dadian/piandian/DDWodiStealSelectResUI");
+            Assert.NotNull(pick);
+            WodiStealSelectResItem[] res = Node(pick, "obj_grid_grade").GetComponentsInChildren<WodiStealSelectResItem>();
+            Assert.Equal(new[] { "木材", "开光丹" }, res.Select(r => r.objDic["obj_label_itemName"].GetComponent<UILabel>().text));
+
+            // the wood, picked first, is easier to take than the pill far above the disciple's realm
+            PlayerLoop.RunFrames(2);
+            Assert.True(res[0].objDic["obj_pick"].activeSelf);
+            string woodChance = Node(pick, "obj_gl_gt").GetComponent<UILabel>().text;
+            _game.Click(res[1].gameObject, "obj_itemBg_big");
+            Assert.Equal("0%", Node(pick, "obj_gl_gt").GetComponent<UILabel>().text);
+            Assert.NotEqual("0%", woodChance);
+            _game.Click(res[0].gameObject, "obj_itemBg_big");
+            _game.Click(pick, "obj_btn_sure");
+            GameObject confirm = GameRun.Started(GameRun.Canvas, "ui_4/dadian/piandian/WodiActionConfirmationUI");
+            Assert.Contains(woodChance, Node(confirm, "obj_label_des").GetComponent<UILabel>().text);
+            _game.Click(confirm, "obj_btn_cancel");
+            Assert.NotNull(GameRun.Canvas.Find("DDWodiStealSelectResUI(Clone)"));
+            Assert.Equal(0, spy.wodiCaoZuoCD);
+        }
     }
 }
