@@ -368,5 +368,29 @@ namespace XXGame.Tests
             Assert.NotNull(GameRun.Canvas.Find("DDWodiStealSelectResUI(Clone)"));
             Assert.Equal(0, spy.wodiCaoZuoCD);
         }
+
+        [Fact]
+        public void AbolishingCultivationSendsThePickedDiscipleBackToTheFirstLevelAndKeepsHim()
+        {
+            RoleVO role = _game.Service<NewRoleService>(NewRoleService.NAME).CreatNewRoleVo(1, 1, 1);
+            role.DBId = "r1";
+            role.lv = 35;
+            Model<NewRoleModel>(NewRoleModel.NAME).RoleClassify(role);
+            GameObject affairs = _game.Open("ui_4/dadian/DDZongMenShiWuUI", DDZongMenShiWuUIView.NAME);
+            _game.Click(affairs, "obj_feichu");
+            GameObject select = GameRun.Started(GameRun.Canvas, "ui_4/dadian/ZhuchuFeichuSelectRoleUI");
+            Assert.Equal("请选择要废除修为的弟子", Node(select, "obj_tip_lab").GetComponent<UILabel>().text);
+            _game.RunUntil(() => Node(select, "obj_zhengdian_grid").GetComponentInChildren<ZhuchuFeichuSelectRoleItem>() != null);
+            _game.Click(Node(select, "obj_zhengdian_grid").GetComponentInChildren<ZhuchuFeichuSelectRoleItem>().gameObject, "obj_roleBg");
+            _game.Click(select, "obj_btn_sure");
+            GameObject confirm = GameRun.Started(GameRun.Canvas, "ui_4/compop/ConfirmPopup");
+            Assert.Equal(35, role.lv);
+
+            _game.Click(confirm, "obj_btn_sure");
+            Assert.Equal(1, role.lv);
+            Assert.Contains("已废除", Toasts);
+            Assert.Same(role, Model<NewRoleModel>(NewRoleModel.NAME).DDRoles["r1"]);
+            Assert.Null(GameRun.Canvas.Find("ZhuchuFeichuSelectRoleUI(Clone)"));
+        }
     }
 }
