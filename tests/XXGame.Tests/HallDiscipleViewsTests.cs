@@ -63,6 +63,16 @@ namespace XXGame.Tests
             return role;
         }
 
+        /// <summary>The hall as the main screen opens it, and the role item of this disciple in its grid.</summary>
+        private GameObject HallItem(RoleVO role, out GameObject hall)
+        {
+            hall = _game.Open("ui_4/dadian/DDMainUI", DDMainUIView.NAME);
+            Transform grid = hall.GetComponentsInChildren<Transform>(true).First(t => t.name == "obj_zhengdian_grid");
+            Func<DDRoleItem> item = () => grid.GetComponentsInChildren<DDRoleItem>(true).FirstOrDefault(i => i.objDic != null && i.objDic["obj_role_name"].GetComponent<UILabel>().text == role.name);
+            _game.RunUntil(() => item() != null);
+            return item().gameObject;
+        }
+
         private GameObject Detail(RoleVO role)
         {
             return _game.Open("ui_4/dadian/roleDetail/DDRoleDetailUI", DDRoleDetailUIView.NAME, new MapToRoleDetailUtil(role, 0));
@@ -72,12 +82,9 @@ namespace XXGame.Tests
         public void DetailOpensFromTheHallsRoleItemAndRefusesPillsToABusyDisciple()
         {
             RoleVO role = Disciple();
-            GameObject hall = _game.Open("ui_4/dadian/DDMainUI", DDMainUIView.NAME);
-            Transform grid = hall.GetComponentsInChildren<Transform>(true).First(t => t.name == "obj_zhengdian_grid");
-            Func<DDRoleItem> item = () => grid.GetComponentsInChildren<DDRoleItem>(true).FirstOrDefault(i => i.objDic != null && i.objDic["obj_role_name"].GetComponent<UILabel>().text == role.name);
-            _game.RunUntil(() => item() != null);
+            GameObject item = HallItem(role, out GameObject hall);
 
-            _game.Click(item().gameObject, "obj_roleBg");
+            _game.Click(item, "obj_roleBg");
             GameObject detail = GameRun.Started(GameRun.Canvas, "ui_4/dadian/roleDetail/DDRoleDetailUI");
             Assert.NotNull(detail);
             Assert.False(hall.activeSelf);
@@ -260,14 +267,20 @@ namespace XXGame.Tests
             Assert.Contains("已传授 传功乙 弟子 太初道体 功体 ", Toasts);
         }
 
+        /// <summary>A yellow gongfa's top layer and its numbers by layer, tables the client reads but does not ship.</summary>
+        private ConfigModel GongfaTables()
+        {
+            ConfigModel config = _game.Model<ConfigModel>(ConfigModel.NAME);
+            config.gjzlSkillMaxLv.TryAdd(1, 10);
+            config.skillDataNum.TryAdd(1, Enumerable.Range(0, 11).ToDictionary(l => l, l => new SkillNumDataVO(100 + 10 * l, 50 + 5 * l, 0, 0)));
+            config.gjzlSkillGLVODic.TryAdd(1, new List<SkillGLVO>());
+            return config;
+        }
+
         [Fact]
         public void GongfaIsStudiedFromItsBookAndSlottedWhileTheRealmsPointsLast()
         {
-            // a yellow gongfa's top layer and its numbers there, tables the client reads but does not ship
-            ConfigModel config = _game.Model<ConfigModel>(ConfigModel.NAME);
-            config.gjzlSkillMaxLv.TryAdd(1, 10);
-            config.skillDataNum.TryAdd(1, new Dictionary<int, SkillNumDataVO> { { 10, new SkillNumDataVO(120, 60, 0, 0) } });
-            config.gjzlSkillGLVODic.TryAdd(1, new List<SkillGLVO>());
+            ConfigModel config = GongfaTables();
             RoleVO role = Disciple();
             NewItemService items = _game.Service<NewItemService>(NewItemService.NAME);
             items.AddItem(1100101, 1);
@@ -297,6 +310,70 @@ namespace XXGame.Tests
             _game.Click(item("御风术"), "obj_itemBg");
             Assert.Contains("超出功法点上限,无法装配", Toasts);
             Assert.DoesNotContain(role.skillArr, s => s != null && s.Key == 2);
+        }
+
+        [Fact]
+        public void ASlottedGongfaRisesALayerForTheDisciplesGongfaExperience()
+        {
+            ConfigModel config = GongfaTables();
+            RoleVO role = Disciple();
+            skill gongfa = config.creatNewSkill(1);
+            role.learnSkillList.Add(gongfa);
+            role.skillArr[0] = gongfa;
+            int layer = gongfa.skillLv, need = config.skillLvUpDic[layer + 1].exp[0];
+            role.gfexp = need + 1;
+            GameObject detail = Detail(role);
+
+            _game.Click(detail, "obj_gongfaPanel/obj_gongti/obj_btn_gf1");
+            GameObject gfDetail = GameRun.Started(GameRun.Canvas, "ui_4/dadian/gtgf/newgf/FajueDetailUI");
+            _game.Click(gfDetail, "obj_btn_up");
+            GameObject xiulian = GameRun.Started(GameRun.Canvas, "ui_4/dadian/gtgf/newgf/DDGongFaXiuLianUI");
+            _game.Click(xiulian, "obj_btn_up");
+            Assert.Equal(layer + 1, gongfa.skillLv);
+            Assert.Equal(1, role.gfexp);
+            Assert.Contains("升级成功", Toasts);
+
+            _game.Click(xiulian, "obj_btn_up");
+            Assert.Equal(layer + 1, gongfa.skillLv);
+            Assert.Contains("弟子升级条件不足，无法升级", Texts(GameRun.Started(GameRun.Canvas, "ui_4/compop/ConfirmPopup")));
+        }
+
+        [Fact]
+        public void TheDetailShowsTheDisciplesRealmStepAndExplainsAnAttributeOnTap()
+        {
+            RoleVO role = Disciple();
+            role.lv = 15;
+            GameObject detail = Detail(role);
+
+            _game.Click(detail, "obj_btn_jingjie");
+            MVCSView realm = GameRun.Started(GameRun.Canvas, "ui_4/dadian/roleDetail/DDJingJieDetailUI").GetComponent<MVCSView>();
+            Assert.True(realm.objDic["obj_xuanzhong2"].activeSelf);
+            Assert.False(realm.objDic["obj_xuanzhong1"].activeSelf);
+            Assert.Equal(0.5f, realm.objDic["obj_pb2"].GetComponent<UISlider>().value);
+            _game.Click(realm.gameObject, "obj_btn_close");
+            Assert.Null(GameRun.Canvas.Find("DDJingJieDetailUI(Clone)"));
+
+            _game.Click(detail, "obj_btn_showAll");
+            GameObject all = GameRun.Started(GameRun.Canvas, "ui_4/dadian/roleDetail/RoleShuXingTanchaungUI");
+            _game.Click(all, "obj_z_gjg");
+            Assert.Equal("采矿值  " + role.gjg, all.GetComponent<MVCSView>().objDic["obj_msg"].GetComponent<UILabel>().text);
+        }
+
+        [Fact]
+        public void TheHallItemsBreakthroughButtonRaisesAFullDiscipleALevelWithItsEffect()
+        {
+            ConfigModel config = _game.Model<ConfigModel>(ConfigModel.NAME);
+            RoleVO role = Disciple();
+            role.exp = config.ExpVODic[1].all_exp;
+            role.lvupType = 1;
+            GameObject item = HallItem(role, out GameObject hall);
+
+            _game.Click(item, "obj_btn");
+            Assert.Equal(2, role.lv);
+            Assert.Equal(0, role.lvupType);
+            GameObject effect = item.transform.Find("obj_role_lvUp(Clone)")?.gameObject;
+            Assert.NotNull(effect?.GetComponent<DDRoleSjEffect>());
+            _game.RunUntil(() => effect == null);
         }
     }
 }
