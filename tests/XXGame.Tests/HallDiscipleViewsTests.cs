@@ -94,13 +94,11 @@ namespace XXGame.Tests
             _game.Click(detail, "obj_btn_danyao");
             Assert.Contains("弟子卧底中,无法服用丹药", Toasts);
             Assert.Null(GameRun.Canvas.Find("DDDanYaoFuShiUI(Clone)"));
-        }
 
-        private T Popup<T>(string path) where T : MVCSView
-        {
-            GameObject screen = GameRun.Started(GameRun.Canvas, path);
-            Assert.NotNull(screen);
-            return screen.GetComponent<T>();
+            // closing the detail brings the hall back
+            _game.Click(detail, "obj_btn_close");
+            Assert.Null(GameRun.Canvas.Find("DDRoleDetailUI(Clone)"));
+            Assert.True(hall.activeSelf);
         }
 
         private static string Texts(GameObject screen)
@@ -136,7 +134,8 @@ namespace XXGame.Tests
 
             _game.Click(popup, "obj_btn_cancel");
             GameObject change = GameRun.Started(GameRun.Canvas, "ui_4/dadian/gtgf/GongTiChangeUI");
-            Assert.NotNull(change);
+            _game.Click(change, "obj_btn_xiangqing");
+            Assert.Equal("太初道体", GameRun.Started(GameRun.Canvas, "ui_4/dadian/gtgf/ChangeGtDetailUI").GetComponent<MVCSView>().objDic["obj_gt_name"].GetComponent<UILabel>().text);
             _game.Click(change, "obj_btn_sure");
             Assert.All(role.gtArr, g => Assert.Equal(1, g.Key));
 
