@@ -119,6 +119,7 @@ namespace XXGame.Tests
             RoleVO role = Disciple();
             NewItemService items = _game.Service<NewItemService>(NewItemService.NAME);
             items.AddItem(1000101, 2);
+            int books = items.GetCountByItemId(1000101);
             GameObject detail = Detail(role);
 
             _game.Click(detail, "obj_btn_xiuxiGt");
@@ -128,7 +129,7 @@ namespace XXGame.Tests
             GameObject study = GameRun.Started(GameRun.Canvas, "ui_4/dadian/gtgfShu/GongTiShuDetailUI");
             _game.Click(study, "obj_btn_study");
             Assert.Contains(role.learnGtList, g => g.Key == 1);
-            Assert.Equal(1, items.GetCountByItemId(1000101));
+            Assert.Equal(books - 1, items.GetCountByItemId(1000101));
             GameObject popup = GameRun.Started(GameRun.Canvas, "ui_4/compop/ConfirmPopup");
             Assert.Contains("已修习完功体 【太初道体】", Texts(popup));
 
