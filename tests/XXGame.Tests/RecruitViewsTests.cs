@@ -285,5 +285,26 @@ namespace XXGame.Tests
             roles.DDRoles.Remove(away.DBId);
             roles.DDRoles.Remove(free.DBId);
         }
+            [Fact]
+        public void UnlockPopupsComeOneAfterAnotherAndCloseOnlyOnceOpened()
+        {
+            HotFix_XXGame.UnlockService unlock = _game.Service<HotFix_XXGame.UnlockService>(HotFix_XXGame.UnlockService.NAME);
+            // two buildings unlocked at once, as the main hall's level-up queues them
+            unlock.AddNewUnlockPopup(new UnlockPopupInfo(UnlockPopupType.Building, "聚灵阵"));
+            unlock.AddNewUnlockPopup(new UnlockPopupInfo(UnlockPopupType.Building, "仓库"));
+            GameObject first = GameRun.Started(GameRun.Canvas, "ui_4/chengjiujiesuo/UnlockPopup");
+            Assert.NotNull(first);
+            Assert.Equal("聚灵阵", Node(first, "obj_building_name").GetComponent<UILabel>().text);
+
+            // a click while it still opens leaves it; once open it closes and the next one comes
+            _game.Click(first, "obj_zsy_bl_mask");
+            Assert.True(first != null);
+            _game.RunUntil(() => !first.GetComponent<MVCSView>().isChange);
+            _game.Click(first, "obj_zsy_bl_mask");
+            GameObject second = GameRun.Started(GameRun.Canvas, "ui_4/chengjiujiesuo/UnlockPopup");
+            Assert.NotNull(second);
+            Assert.Equal("仓库", Node(second, "obj_building_name").GetComponent<UILabel>().text);
+            Assert.Single(unlock.Popups);
+        }
     }
 }
