@@ -1,0 +1,313 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using HotFix_XXGame.globals;
+using HotFix_XXGame.models;
+using HotFix_XXGame.models.vo;
+using HotFix_XXGame.services;
+using HotFix_XXGame.views;
+using ILRuntimeMVCS;
+using UnityEngine;
+using Xiuxian.Zhangmen.Road;
+using Xunit;
+
+namespace XXGame.Tests
+{
+    /// <summary>
+    /// The building screens of the retreat (JLZ: tiaoxi, breakthrough), the mountain guard array (Hushan), the herb garden
+    /// (Yaoyuan) and the adventure/dungeon entries, opened the way the program opens them, clicked through their buttons.
+    /// </summary>
+    public class BuildingScreensTests : IClassFixture<GameRun>, IDisposable
+    {
+        private readonly GameRun _game;
+        private readonly int _toastsBefore;
+        // the screens standing before the test (the start's global ones); the test closes the rest
+        private readonly HashSet<GameObject> _before = new HashSet<GameObject>();
+
+        public BuildingScreensTests(GameRun game)
+        {
+            _game = game;
+            _toastsBefore = game.Toasts.Count;
+            for (int i = 0; i < GameRun.Canvas.childCount; i++)
+            {
+                _before.Add(GameRun.Canvas.GetChild(i).gameObject);
+            }
+        }
+
+        public void Dispose()
+        {
+            Transform canvas = GameRun.Canvas;
+            for (int i = canvas.childCount - 1; i >= 0; i--)
+            {
+                GameObject screen = canvas.GetChild(i).gameObject;
+                MVCSObjectData objectData = screen.GetComponent<MVCSObjectData>();
+                if (!_before.Contains(screen) && (objectData == null || objectData.poolVO == null))
+                {
+                    GameObject.Destroy(screen);
+                }
+            }
+            PlayerLoop.RunFrames(2);
+        }
+
+        /// <summary>The toasts shown since the test began.</summary>
+        private List<string> Toasts
+        {
+            get { return _game.Toasts.Skip(_toastsBefore).ToList(); }
+        }
+
+        private static GameObject Node(GameObject screen, string name)
+        {
+            return screen.GetComponent<MVCSView>().objDic[name];
+        }
+
+        private static string Text(GameObject screen, string name)
+        {
+            return Node(screen, name).GetComponent<UILabel>().text;
+        }
+
+        private static GameObject Find(Transform parent, string path)
+        {
+            Transform found = parent.Find(path.Substring(path.LastIndexOf('/') + 1) + "(Clone)");
+            return found == null ? null : found.gameObject;
+        }
+
+        /// <summary>A disciple of the sect as the login hands it over: free, at the peak of his realm (ready for a retreat).</summary>
+        private RoleVO Disciple(string id, string name)
+        {
+            RoleVO role = _game.Service<NewRoleService>(NewRoleService.NAME).CreatNewRoleVo(1, 1, 1);
+            role.DBId = id;
+            role.name = name;
+            role.lv = 10;
+            role.lvupType = 2;
+            _game.Model<NewRoleModel>(NewRoleModel.NAME).DDRoles[id] = role;
+            return role;
+        }
+
+        /// <summary>The retreat building as the login sets it up: level 1, its seats empty.</summary>
+        private JLZModel Retreat()
+        {
+            JLZModel jlz = _game.Model<JLZModel>(JLZModel.NAME);
+            _game.Model<ConfigModel>(ConfigModel.NAME).JlzLvupVODic.TryAdd(1, new JlzLvupVO { Key = 1, expadd = 1 });
+            _game.Model<NewRoleModel>(NewRoleModel.NAME).DDRoles.Clear();
+            jlz.ClosedRoleDic.Clear();
+            jlz.initFirstData(new BuildingCommonInfo { Lv = 1 });
+            return jlz;
+        }
+
+        [Fact]
+        public void TiaoxiSeatsThePickedDiscipleAndShowsHisRetreatButAsksForAFreeOne()
+        {
+            JLZModel jlz = Retreat();
+            GameObject screen = _game.Open("ui_4/jlz/JuLingZhengUI", JlzUIView.NAME);
+            Assert.False(Node(screen, "obj_role").activeSelf);
+
+            _game.Click(screen, "obj_btn_selectRole");
+            Assert.Contains("没有可调息弟子", Toasts);
+            Assert.Null(Find(GameRun.Canvas, "ui_4/jlz/TiaoxiSelectRoleUI"));
+
+            RoleVO role = Disciple("d1", "甲");
+            _game.Click(screen, "obj_btn_selectRole");
+            GameObject select = GameRun.Started(GameRun.Canvas, "ui_4/jlz/TiaoxiSelectRoleUI");
+            Assert.NotNull(select);
+            GameObject item = GameRun.Started(Node(select, "obj_grid").transform, "ui_4/jlz/TiaoxiSelectRoleItem");
+            Assert.Equal("甲", Text(item, "obj_roleName"));
+            _game.Click(item, "obj_xinxiBg");
+            Assert.True(Node(item, "obj_XuanZhong").activeSelf);
+
+            _game.Click(select, "obj_btn_tiaoxi");
+            Assert.Same(role, jlz.ClosedRoleDic[1]);
+            Assert.Equal(5, role.workType);
+            Assert.True(role.closedEndTime > role.startClosedTime);
+            Assert.Contains("弟子闭关调息中", Toasts);
+            Assert.True(Node(screen, "obj_role").activeSelf);
+            Assert.Equal("甲", Text(screen, "obj_role_name"));
+            Assert.True(Node(screen, "obj_tiaoxi").activeSelf);
+
+            // the retreat's own screen: a pill of tiaoxi halves the time left
+            NewItemService items = _game.Service<NewItemService>(NewItemService.NAME);
+            items.AddItem(308001, 1);
+            _game.Click(screen, "obj_btn_tiaoxizhong");
+            GameObject tiaoxi = GameRun.Started(GameRun.Canvas, "ui_4/jlz/TiaoXizhongUI");
+            Assert.Equal("甲", Text(tiaoxi, "obj_label_roleName"));
+            int left = role.closedEndTime - _game.Model<GameModel>(GameModel.NAME).CurrentServerTime;
+            _game.Click(tiaoxi, "obj_btn_jiasu");
+            Assert.Equal(0, items.GetCountByItemId(308001));
+            Assert.Equal(left / 2, role.closedNeedTime);
+            Assert.Null(Find(GameRun.Canvas, "ui_4/jlz/TiaoXizhongUI"));
+        }
+
+        [Fact]
+        public void BreakthroughOffersThePillOnlyWhenOwnedSpendsItAndEndsTheRetreat()
+        {
+            JLZModel jlz = Retreat();
+            _game.Model<UserAttributeModel>(UserAttributeModel.NAME).LoadData(new UserAttrib(), null);
+            RoleVO role = Disciple("d2", "乙");
+            role.lv = 20;
+            GameModel game = _game.Model<GameModel>(GameModel.NAME);
+            // a retreat over: the disciple waits in seat 1 for his breakthrough
+            role.workType = 5;
+            role.closeIndex = 1;
+            role.closedNeedTime = 60;
+            role.startClosedTime = game.CurrentServerTime - 120;
+            role.closedEndTime = game.CurrentServerTime - 60;
+            jlz.ClosedRoleDic[1] = role;
+            GameObject screen = _game.Open("ui_4/jlz/JuLingZhengUI", JlzUIView.NAME, 1);
+            Assert.True(Node(screen, "obj_pojing").activeSelf);
+
+            _game.Click(screen, "obj_btn_pojing");
+            GameObject pojing = GameRun.Started(GameRun.Canvas, "ui_4/jlz/PojingUI");
+            Assert.Equal("0/1", Text(pojing, "obj_danyao_num"));
+            Assert.False(Node(pojing, "obj_btn_fuyong").activeSelf);
+            GameObject.Destroy(pojing);
+            PlayerLoop.RunFrames(1);
+
+            NewItemService items = _game.Service<NewItemService>(NewItemService.NAME);
+            items.AddItem(305001, 1);
+            _game.Click(screen, "obj_btn_pojing");
+            pojing = GameRun.Started(GameRun.Canvas, "ui_4/jlz/PojingUI");
+            Assert.True(Node(pojing, "obj_btn_fuyong").activeSelf);
+            _game.Click(pojing, "obj_btn_fuyong");
+            Assert.Equal(0, items.GetCountByItemId(305001));
+            GameObject end = GameRun.Started(GameRun.Canvas, "ui/jlz/JlzEndUI");
+            Assert.NotNull(end);
+            Assert.Equal("乙", Text(end, "obj_label_roleName"));
+            Assert.Null(jlz.ClosedRoleDic[1]);
+            Assert.Equal(0, role.workType);
+        }
+
+        [Fact]
+        public void GuardArrayOpensForItsDailyStonesAndStaysShutWhenTheyAreShort()
+        {
+            // the array as the login hands it over: level 1 (500 stones a day), shut
+            HushanModel hushan = _game.Model<HushanModel>(HushanModel.NAME);
+            hushan.initFirstData(new BuildingCommonInfo { Lv = 1, ExInfo = "{}" });
+            GameModel game = _game.Model<GameModel>(GameModel.NAME);
+            game.money = 499;
+            // its clock runs from the login on (SERVICE_RUN)
+            _game.Service<HushanService>(HushanService.NAME).isRun = true;
+            GameObject screen = _game.Open("ui/hushan/hushanUI", HushanUIView.NAME);
+            Assert.Equal("500", Text(screen, "obj_lab_xiaohao"));
+
+            _game.Click(screen, "obj_btn_start");
+            Assert.Contains("灵石不足", Toasts);
+            Assert.False(hushan.IsOpen);
+            Assert.Equal(499, game.money);
+            Assert.True(Node(screen, "obj_weikaiqi").activeSelf);
+
+            game.money = 800;
+            _game.Click(screen, "obj_btn_start");
+            Assert.Equal(300, game.money);
+            Assert.True(hushan.IsOpen);
+            Assert.Equal(12, hushan.openTimeLong);
+            Assert.True(Node(screen, "obj_kaiqi").activeSelf);
+            Assert.False(Node(screen, "obj_weikaiqi").activeSelf);
+            PlayerLoop.RunFrames(1);
+            Assert.StartsWith("11:59", Text(screen, "obj_time"));
+
+            // the same button shuts it
+            _game.Click(screen, "obj_btn_start");
+            Assert.False(hushan.IsOpen);
+            Assert.True(Node(screen, "obj_weikaiqi").activeSelf);
+        }
+
+        [Fact]
+        public void HerbLineProducesWithThePowerGivenStopsWhenFullAndItsStoreGrowsForGoodsOrAsksForJade()
+        {
+            // the material and herb buildings as the login hands them over: level 1, no power given, no disciple in
+            _game.Model<GJGModel>(GJGModel.NAME).initFirstData(new BuildingProductInfo { Lv = 1 });
+            YaoyuanModel yy = _game.Model<YaoyuanModel>(YaoyuanModel.NAME);
+            yy.initFirstData(new BuildingProductInfo { Lv = 1 });
+            _game.Model<GameModel>(GameModel.NAME).rmb = 0;
+            GameObject screen = _game.Open("ui_4/gjg/GjgBuildUI", YYUIView.NAME);
+            GameObject line = GameRun.Started(Node(screen, "obj_gjg_grid").transform, "ui_4/gjg/gjgshengchanpanel");
+            Assert.Equal("谷精草", Text(line, "obj_Cailao_text"));
+
+            // all the power to the first line; its herbs come at the next harvest (the clock runs from the login on)
+            Node(line, "obj_shengchanliSlider").GetComponent<UISlider>().value = 1f;
+            Assert.Equal(yy.proPow, yy.proPowDic[1]);
+            Assert.Equal(0, yy.proPowLess);
+            Assert.Equal(yy.proPow.ToString(), Text(line, "obj_shegnchanli_yifenpei"));
+            _game.Service<YaoyuanService>(YaoyuanService.NAME).isRun = true;
+            yy.nextTimeLess = 0.01f;
+            _game.RunUntil(() => yy.proDic()[1].num > 0);
+            int harvest = yy.proDic()[1].num;
+            Assert.Equal(harvest + "/" + yy.proFullDic[1], Text(line, "obj_currentchucun_text"));
+
+            // a full store takes no more
+            yy.proDic()[1].num = yy.proFullDic[1];
+            yy.nextTimeLess = 0.01f;
+            PlayerLoop.RunFrames(3);
+            Assert.Equal(yy.proFullDic[1], yy.proDic()[1].num);
+            Assert.Equal(yy.proFullDic[1] + "/[ff0000]" + yy.proFullDic[1] + "[-]", Text(line, "obj_currentchucun_text"));
+
+            // a bigger store: short of goods it asks for jade, and without jade it stays. The herb table's expansion rows
+            // name no goods (its material-valley twin names wood): the test gives the row it needs
+            _game.Model<ConfigModel>(ConfigModel.NAME).YaoyuanWhLvupVODicDic[1][2].proIdArr = new[] { 101001 };
+            int full = yy.proFullDic[1];
+            _game.Click(line, "obj_brn_kuorong");
+            GameObject dilatation = GameRun.Started(GameRun.Canvas, "ui_4/gjg/ProductLineDilatationUI");
+            _game.Click(dilatation, "obj_btn_tisheng");
+            GameObject jade = GameRun.Started(GameRun.Canvas, "ui_4/BuildLvUp/ZuanshiLvUpUI");
+            _game.Click(jade, "obj_sure");
+            Assert.Contains("仙玉不足", Toasts);
+            Assert.Equal(1, yy.whLvDic[1]);
+            GameObject.Destroy(jade);
+
+            LvupNeedVO need = yy.needWhLvup(1);
+            GJGModel gjg = _game.Model<GJGModel>(GJGModel.NAME);
+            gjg.proDic()[need.proIdArr[0]].num = need.proNumArr[0] + 5;
+            _game.Click(line, "obj_brn_kuorong");
+            dilatation = GameRun.Started(GameRun.Canvas, "ui_4/gjg/ProductLineDilatationUI");
+            _game.Click(dilatation, "obj_btn_tisheng");
+            Assert.Equal(2, yy.whLvDic[1]);
+            Assert.Equal(5, gjg.proDic()[need.proIdArr[0]].num);
+            Assert.True(yy.proFullDic[1] > full);
+            Assert.Equal(full + "/" + yy.proFullDic[1], Text(line, "obj_currentchucun_text"));
+        }
+
+        [Fact]
+        public void DungeonEntryCountsTheDailyExploreAndOffersAResetForJade()
+        {
+            // the map's gate to the Snake Valley (transfer 4), as the map service opens its entry
+            GameModel game = _game.Model<GameModel>(GameModel.NAME);
+            game.rmb = 0;
+            // its enemies' rows of the role table (the recommended power is theirs): an adventure enemy's row, no gongfa,
+            // stands for them
+            ConfigModel config = _game.Model<ConfigModel>(ConfigModel.NAME);
+            RoleVO enemy = config.RoleVoDic[1112];
+            enemy.mon_gfids = enemy.mon_gfids ?? new int[0];
+            enemy.mon_gflv = enemy.mon_gflv ?? new int[0];
+            foreach (int mon in config.DungeonVODic[10001].monList.SelectMany(m => config.MapMonsterDic[m].fixedList))
+            {
+                config.RoleVoDic.TryAdd(mon + 1000, enemy);
+            }
+            // and the herb it drops
+            config.ItemVODic.TryAdd(106052, new ItemVO { itemId = 106052, name = "蛇胆草", type = 1, childType = 1 });
+            Map.GridData gate = new Map.GridData { TouchId = 4 };
+            GameObject screen = _game.Open("ui_4/mapui/DungeonEnterUI", DungeonEnterUIView.NAME, gate);
+            Assert.Equal("万毒蛇谷", Text(screen, "obj_title"));
+            Assert.Equal("0/1", Text(screen, "obj_exploreCount"));
+            _game.Click(screen, "obj_OkBtn");
+            SingleDungeonData dungeon = _game.Model<DungeonModel>(DungeonModel.NAME).DungeonDic[10001];
+            Assert.Equal(1, dungeon.ExploreCount);
+            Assert.Null(Find(GameRun.Canvas, "ui_4/mapui/DungeonEnterUI"));
+
+            // the free explore of the day spent: the button offers a reset, which costs jade
+            screen = _game.Open("ui_4/mapui/DungeonEnterUI", DungeonEnterUIView.NAME, gate);
+            Assert.Equal("1/1", Text(screen, "obj_exploreCount"));
+            _game.Click(screen, "obj_OkBtn");
+            GameObject popup = GameRun.Started(GameRun.Canvas, "ui_4/compop/ConfirmPopup");
+            Assert.Equal("万毒蛇谷 每日只能免费挑战一次，是否确定花费20仙玉重置?", Text(popup, "obj_label_des"));
+            _game.Click(popup, "obj_btn_sure");
+            Assert.Contains("仙玉不足", Toasts);
+            Assert.Equal(1, dungeon.TotalCount);
+
+            game.rmb = 25;
+            _game.Click(screen, "obj_OkBtn");
+            popup = GameRun.Started(GameRun.Canvas, "ui_4/compop/ConfirmPopup");
+            _game.Click(popup, "obj_btn_sure");
+            Assert.Equal(5, game.rmb);
+            Assert.Equal("1/2", Text(screen, "obj_exploreCount"));
+        }
+    }
+}
