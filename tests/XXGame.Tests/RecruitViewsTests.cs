@@ -306,5 +306,77 @@ namespace XXGame.Tests
             Assert.Equal("仓库", Node(second, "obj_building_name").GetComponent<UILabel>().text);
             Assert.Single(unlock.Popups);
         }
+            [Fact]
+        public void RefreshingPastTheFreeOnesCostsSpiritStonesAndIsRefusedWithoutThem()
+        {
+            GameModel gameModel = _game.Model<GameModel>(GameModel.NAME);
+            NewRoleModel roles = _game.Model<NewRoleModel>(NewRoleModel.NAME);
+            GetRoleModel getRole = _game.Model<GetRoleModel>(GetRoleModel.NAME);
+            getRole.refreshNum = 0;
+            gameModel.money = 0;
+            _game.Events.Dispatch(GlobalEvent.CREAT_OPEN_UI, new CreatObjVO("ui_4/zmdz/GetRoleUI_1", GameRun.Canvas, GetRoleMainUIView.NAME));
+            GameObject hall = GameRun.Started(GameRun.Canvas, "ui_4/zmdz/GetRoleUI_1");
+            Assert.NotNull(hall);
+            GameObject floor = GameRun.Started(Node(hall, "obj_parent_zmdz").transform, "ui_4/zmdz/zmdz_zhulouUI");
+            Assert.NotNull(floor);
+
+            // the day's two free refreshes, then the third one's price
+            _game.Click(floor, "obj_btn_change");
+            _game.Click(floor, "obj_btn_change");
+            Assert.Equal(2, getRole.refreshNum);
+            int cost = 50 + 3 * 30;
+            Assert.Equal(cost.ToString(), Node(floor, "obj_lab_xiaohao").GetComponent<UILabel>().text);
+            List<string> before = roles.WXGRoles.Keys.ToList();
+            Assert.Equal(3, before.Count);
+
+            gameModel.money = cost - 1;
+            _game.Click(floor, "obj_btn_change");
+            Assert.Contains("灵石不足，无法刷新", _game.Toasts);
+            Assert.Equal(2, getRole.refreshNum);
+            Assert.Equal(before, roles.WXGRoles.Keys.ToList());
+
+            gameModel.money = cost + 7;
+            _game.Click(floor, "obj_btn_change");
+            Assert.Equal(7, gameModel.money);
+            Assert.Equal(3, getRole.refreshNum);
+            Assert.Equal(3, roles.WXGRoles.Count);
+            Assert.Empty(roles.WXGRoles.Keys.Intersect(before));
+        }
+            [Fact]
+        public void AFinishedTrainingPaysItsSpiritStonesAndFreesItsDisciple()
+        {
+            GameModel gameModel = _game.Model<GameModel>(GameModel.NAME);
+            ConfigModel config = _game.Model<ConfigModel>(ConfigModel.NAME);
+            NewRoleModel roles = _game.Model<NewRoleModel>(NewRoleModel.NAME);
+            ExperienceModel experience = _game.Model<ExperienceModel>(ExperienceModel.NAME);
+            // the login hands over a disciple back from a training and the day's trainings, the first one done
+            RoleVO disciple = _game.Service<NewRoleService>(NewRoleService.NAME).CreatNewRoleVo(1, 1, 0);
+            disciple.DBId = "recruit-test-returned";
+            disciple.workType = 600;
+            disciple.workChildType = 0;
+            roles.RoleClassify(disciple);
+            int trainingId = config.ExperienceVODic.Keys.First();
+            gameModel.serverTime = DateTimeOffset.UtcNow.ToUnixTimeSeconds();
+            experience.InitData("{\"maxjj\":0,\"showCount\":1,\"refNum\":0,\"refTime\":" + (gameModel.CurrentServerTime + 86400)
+                + ",\"Extra\":[{\"Id\":0,\"Status\":2,\"EndTime\":10,\"ExperienceId\":" + trainingId + ",\"Jj\":0,\"DiZiName\":\"\"}]}");
+            int pay = config.ExperienceVODic[trainingId].awardCount[0] + config.ExperienceBaseAward[0];
+            gameModel.money = 5;
+
+            _game.Events.Dispatch(GlobalEvent.CREAT_GAME_OBJ, new CreatObjVO("ui_4/renwu/renwu_list_MainUI", GameRun.Canvas, DingShiZhaiMainUIView.NAME));
+            GameObject hall = GameRun.Started(GameRun.Canvas, "ui_4/renwu/renwu_list_MainUI");
+            Assert.NotNull(hall);
+            GameObject list = GameRun.Started(Node(hall, "obj_parent_renwu").transform, "ui_4/renwu/renwu_list");
+            GameObject training = GameRun.Started(Node(list, "obj_renwu_Grid").transform, "ui_4/renwu/renwu_item_4");
+            Assert.NotNull(training);
+            Assert.True(Node(training, "obj_lingqu_btn").activeSelf);
+
+            _game.Click(training, "obj_lingqu_btn");
+            Assert.Equal(5 + pay, gameModel.money);
+            Assert.Contains("灵石  +" + pay, _game.Toasts);
+            Assert.Equal(3, experience.ExperienceDataDic[0].Status);
+            Assert.Equal(0, disciple.workType);
+            Assert.False(Node(training, "obj_lingqu_btn").activeSelf);
+            roles.DDRoles.Remove(disciple.DBId);
+        }
     }
 }
