@@ -83,10 +83,12 @@ namespace XXGame.Tests
             return role;
         }
 
-        /// <summary>The retreat building as the login sets it up: level 1, its seats empty.</summary>
+        /// <summary>The retreat building as the login sets it up: level 1, its seats empty, the clock the server's.</summary>
         private JLZModel Retreat()
         {
             JLZModel jlz = _game.Model<JLZModel>(JLZModel.NAME);
+            // the server's clock, as the login hands it over
+            _game.Model<GameModel>(GameModel.NAME).serverTime = DateTimeOffset.UtcNow.ToUnixTimeSeconds();
             _game.Model<ConfigModel>(ConfigModel.NAME).JlzLvupVODic.TryAdd(1, new JlzLvupVO { Key = 1, expadd = 1 });
             _game.Model<NewRoleModel>(NewRoleModel.NAME).DDRoles.Clear();
             jlz.ClosedRoleDic.Clear();
@@ -173,6 +175,40 @@ namespace XXGame.Tests
             Assert.Equal("乙", Text(end, "obj_label_roleName"));
             Assert.Null(jlz.ClosedRoleDic[1]);
             Assert.Equal(0, role.workType);
+        }
+
+        [Fact]
+        public void StoppingATiaoxiAsksFirstThenCostsTheDiscipleLevelsAndFreesTheSeat()
+        {
+            JLZModel jlz = Retreat();
+            RoleVO role = Disciple("d3", "丙");
+            role.lv = 20;
+            GameModel game = _game.Model<GameModel>(GameModel.NAME);
+            // a tiaoxi under way in seat 1
+            role.workType = 5;
+            role.closeIndex = 1;
+            role.closedNeedTime = 300;
+            role.startClosedTime = game.CurrentServerTime;
+            role.closedEndTime = game.CurrentServerTime + 300;
+            jlz.ClosedRoleDic[1] = role;
+            GameObject screen = _game.Open("ui_4/jlz/JuLingZhengUI", JlzUIView.NAME, 1);
+
+            _game.Click(screen, "obj_btn_Terminate");
+            GameObject popup = GameRun.Started(GameRun.Canvas, "ui_4/compop/ConfirmPopup");
+            Assert.Equal("强行终止不会返还丹药，并可能导致等级下降，是否仍要继续？", Text(popup, "obj_label_des"));
+            _game.Click(popup, "obj_btn_cancel");
+            Assert.Same(role, jlz.ClosedRoleDic[1]);
+            Assert.Equal(20, role.lv);
+
+            _game.Click(screen, "obj_btn_Terminate");
+            popup = GameRun.Started(GameRun.Canvas, "ui_4/compop/ConfirmPopup");
+            _game.Click(popup, "obj_btn_sure");
+            Assert.Null(jlz.ClosedRoleDic[1]);
+            Assert.Equal(0, role.workType);
+            Assert.InRange(role.lv, 17, 19);
+            GameObject end = GameRun.Started(GameRun.Canvas, "ui/jlz/JlzEndUI");
+            Assert.True(Node(end, "obj_tpStop").activeSelf);
+            Assert.False(Node(screen, "obj_role").activeSelf);
         }
 
         [Fact]

@@ -359,7 +359,7 @@ namespace HotFix_XXGame.services
                         baseRoleDataVO.gengu = role.baseRoleDataVO.gengu;
                         baseRoleDataVO.shenshi = role.baseRoleDataVO.shenshi;
                         baseRoleDataVO.speed = role.baseRoleDataVO.speed;
-                        int minNum = SetDownLv(roleVO);
+                        int minNum = SetDownLv(role);
                         Throughfailure(minNum, baseRoleDataVO, true);
                         ResetJLZModel(index);
                     }
