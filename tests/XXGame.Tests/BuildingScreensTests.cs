@@ -370,6 +370,30 @@ namespace XXGame.Tests
         }
 
         [Fact]
+        public void DungeonSideBarCountsTheSlainBossesAndFoldsAway()
+        {
+            // in the Snake Valley, as the map screen puts up its side bar
+            _game.Model<MapModel>(MapModel.NAME).curMapId = 10001;
+            GameObject bar = _game.Open("ui_4/mapui/DungeonSideBar", DungeonSideBar.NAME, 10001);
+            Transform grid = Node(bar, "obj_grid").transform;
+            Assert.Equal(3, grid.childCount);
+            Assert.Equal("五色毒虬", grid.GetChild(0).GetComponent<UILabel>().text);
+            Assert.Equal("[fcf1dc](0/1)[-]", grid.GetChild(0).Find("count").GetComponent<UILabel>().text);
+
+            // the first boss slain: the map's item service has the bar updated
+            _game.Service<DungeonService>(DungeonService.NAME).KillDungeonMon(10001);
+            _game.Events.Dispatch(GlobalEvent.MAP_UPDATE_DUNGEON_SIDEBAR);
+            PlayerLoop.RunFrames(1);
+            Assert.Equal(3, grid.childCount);
+            Assert.Equal("[22ec6e](1/1)[-]", grid.GetChild(0).Find("count").GetComponent<UILabel>().text);
+            Assert.Equal("[fcf1dc](0/1)[-]", grid.GetChild(1).Find("count").GetComponent<UILabel>().text);
+
+            _game.Click(bar, "obj_shou_btn");
+            Assert.True(Node(bar, "obj_tanchu_btn").activeSelf);
+            Assert.False(Node(bar, "obj_shou_btn").activeSelf);
+        }
+
+        [Fact]
         public void AdventureListShowsOnlyTheStartedAdventuresAndItsMaskCloses()
         {
             // the adventures as the login hands them over: one under way since now, one not yet taken
