@@ -6,6 +6,7 @@ using HotFix_XXGame.models;
 using HotFix_XXGame.models.vo;
 using HotFix_XXGame.services;
 using HotFix_XXGame.views;
+using HotFix_XXGame.views.Tower;
 using ILRuntimeMVCS;
 using UnityEngine;
 using Xiuxian.Zhangmen.Road;
@@ -225,6 +226,47 @@ namespace XXGame.Tests
             Assert.Contains("服用成功", _game.Toasts);
             Assert.Equal(Math.Min(201, role.hp), role.nowHp);
             Assert.Equal(1, items.GetCountByItemId(301001));
+        }
+
+        [Fact]
+        public void TheSingleTowerRefusesWithoutATicketThenSpendsOneToFightTheNextFloor()
+        {
+            RoleVO role = Disciple("t1");
+            _game.Model<SetOutModel>(SetOutModel.NAME).teamIndex = 1;
+            _game.Model<SetOutModel>(SetOutModel.NAME).CurrentTeamData.TeamRoleDatas.Add(new TeamRoleData(role.DBId, 0, 0));
+            TowerClimbingModel tower = _game.Model<TowerClimbingModel>(TowerClimbingModel.NAME);
+            tower.CurTowerType = 1;
+            tower.SingleLevel = 0;
+            // the first floor's guard (monster 1052), a row like the wandering cultivator's
+            ConfigModel config = _game.Model<ConfigModel>(ConfigModel.NAME);
+            RoleVO guard = (RoleVO)config.RoleVoDic[1112].GetType().GetMethod("MemberwiseClone", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(config.RoleVoDic[1112], null);
+            guard.mon_name = "守塔傀儡";
+            guard.mon_gfids = new int[0];
+            guard.mon_gflv = new int[0];
+            config.RoleVoDic[1052] = guard;
+            NewItemService items = _game.Service<NewItemService>(NewItemService.NAME);
+            items.ReduceItemByItemId(800029, items.GetCountByItemId(800029));
+
+            GameObject main = _game.Open("ui_4/tower/TowerClimbingMainUI", TowerClimbingMainView.NAME);
+            GameObject item = GameRun.Started(main.GetComponent<MVCSView>().objDic["obj_role_grid"].transform, "TowerRoleItem");
+            // the first disciple's enter button shows once its figure stands
+            _game.RunUntil(() => item.GetComponent<MVCSView>().objDic["obj_btn_jnru"].activeSelf);
+            _game.Click(item, "obj_btn_jnru");
+            Assert.Contains("门票数量不足", _game.Toasts);
+            Assert.Null(PlayerHost.Find("TowerFloorDetail(Clone)"));
+
+            items.AddItem(800029, 2, false, "-10000");
+            _game.Click(item, "obj_btn_jnru");
+            Assert.Equal(1, items.GetCountByItemId(800029));
+            GameObject floor = GameRun.Started(GameRun.Canvas, "ui_4/tower/TowerFloorDetail");
+            Assert.True(_game.Shown("第一层"));
+            Assert.Null(PlayerHost.Find("TowerClimbingMainUI(Clone)"));
+
+            _game.Click(floor, "obj_btn_sure");
+            FightReadyModel fight = _game.Model<FightReadyModel>(FightReadyModel.NAME);
+            Assert.Equal(100, fight.FightType);
+            Assert.Same(role, fight.TowerRoleDic[0]);
+            Assert.NotNull(GameRun.Started(GameRun.Canvas, "ui/fighting/fightingnew/FinghtingScene"));
         }
     }
 }
