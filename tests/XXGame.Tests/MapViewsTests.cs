@@ -9,6 +9,7 @@ using HotFix_XXGame.views;
 using HotFix_XXGame.views.Tower;
 using ILRuntimeMVCS;
 using UnityEngine;
+using Google.Protobuf;
 using Xiuxian.Zhangmen.Road;
 using Xunit;
 
@@ -267,6 +268,37 @@ namespace XXGame.Tests
             Assert.Equal(100, fight.FightType);
             Assert.Same(role, fight.TowerRoleDic[0]);
             Assert.NotNull(GameRun.Started(GameRun.Canvas, "ui/fighting/fightingnew/FinghtingScene"));
+        }
+
+        [Fact]
+        public void TheTowerRankListShowsTheServersRanksAndWorshipsTheFirst()
+        {
+            TowerClimbingModel tower = _game.Model<TowerClimbingModel>(TowerClimbingModel.NAME);
+            tower.CurTowerType = 2;
+            tower.Today_Likes = 0;
+            GameObject main = _game.Open("ui_4/tower/TowerClimbingMainUI", TowerClimbingMainView.NAME);
+
+            _game.Click(main, "obj_btn_paihang");
+            GameObject rank = GameRun.Started(GameRun.Canvas, "ui_4/tower/rankLIst/TowerRankListUI");
+            Dictionary<string, GameObject> nodes = rank.GetComponent<MVCSView>().objDic;
+            // the server's answer to the request (no one ranked yet)
+            _game.RunUntil(() => nodes["obj_player_ranking"].GetComponent<UILabel>().text == "未上榜");
+
+            AckGetTowerRank ranks = new AckGetTowerRank { RankId = 5, Floor = 3 };
+            ranks.RankList.Add(new TowerRankInfo { RankId = 1, Floor = 12, Uid = 20001, Menpai = "太初门", Likes = 3 });
+            ranks.RankList.Add(new TowerRankInfo { RankId = 4, Floor = 5, Uid = 20004, Menpai = "青云门" });
+            _game.Service<HotFix_XXGame.TowerClimbingService>(HotFix_XXGame.TowerClimbingService.NAME).netDataHandler(new Packet { Command = Command.CmdGetTowerRank, Body = ranks.ToByteString() });
+            Assert.Equal("5", nodes["obj_player_ranking"].GetComponent<UILabel>().text);
+            Assert.Equal("太初门", nodes["obj_first_name"].GetComponent<UILabel>().text);
+            Assert.Equal("12层", nodes["obj_first_level"].GetComponent<UILabel>().text);
+            Assert.NotNull(GameRun.Started(nodes["obj_grid"].transform, "TowerRankListItem"));
+
+            GameModel game = _game.Model<GameModel>(GameModel.NAME);
+            int money = game.money;
+            _game.Click(rank, "obj_btn_1");
+            Assert.Equal(money + 100, game.money);
+            Assert.Contains("灵石  +100", _game.Toasts);
+            Assert.Equal(1, tower.Today_Likes);
         }
     }
 }
