@@ -82,6 +82,30 @@ namespace XXGame.Tests
         }
 
         [Fact]
+        public void AchievementsClaimTheRewardOfAReachedStage()
+        {
+            AchievementModel achievements = _game.Model<AchievementModel>(AchievementModel.NAME);
+            _game.RunUntil(() => achievements.achievementVos != null && achievements.achievementVos.Any(a => a.m_type == 1));
+            // one of the second tab reached its first stage, as the server's task list says
+            AchievementVo reached = achievements.achievementVos.First(a => a.m_type == 1);
+            reached.m_achievementTimeNum = reached.m_achievementStage[0];
+            reached.m_status[0] = 0;
+            int rmb = _gameModel.rmb;
+
+            GameObject screen = _game.Open("ui_4/chengjiu/ChengJiuUI", ChengJiuUI.NAME);
+            _game.Click(screen, "obj_nbtn_cj_1");
+            GameObject grid = screen.transform.Find("obj_cjgrid1").gameObject;
+            GameObject item = Item(grid, "obj_title", reached.m_name);
+            Assert.True(item.transform.Find("obj_btn_lingqu").gameObject.activeSelf);
+
+            _game.Click(item, "obj_btn_lingqu");
+            Assert.Equal(1, reached.m_status[0]);
+            Assert.Equal(rmb + reached.m_award[0], _gameModel.rmb);
+            Assert.Contains("仙玉 +" + reached.m_award[0], _game.Toasts);
+            Assert.False(item.transform.Find("obj_btn_lingqu").gameObject.activeSelf);
+        }
+
+        [Fact]
         public void MailScreenReadsClaimsAndDeletesAMail()
         {
             // a reward that did not fit goes by mail, as the game sends it; the server keeps it
@@ -195,7 +219,6 @@ namespace XXGame.Tests
                 anchor.ConnectAsync(new Uri("ws://127.0.0.1:" + _game.Server.Port), CancellationToken.None).Wait();
                 Send(anchor, new Packet { Command = Command.CmdLogin, Body = new ReqLogin { LoginType = LoginType.GuestLogin, ThirdId = "anchor" }.ToByteString() });
                 Send(anchor, new Packet { Command = Command.CmdLiveCreate });
-                Thread.Sleep(200);
 
                 GameObject list = _game.Open("ui_4/live/LiveListUI", LiveListUI.NAME);
                 _game.RunUntil(() => GameRun.Started(list.transform.Find("obj_grid"), "ui_4/live/LiveItem") != null);
@@ -218,9 +241,60 @@ namespace XXGame.Tests
             }
         }
 
+        [Fact]
+        public void FriendApplyIsAcceptedAndTheFriendGoesToTheBlacklistAndOutOfIt()
+        {
+            using (ClientWebSocket suitor = new ClientWebSocket())
+            {
+                suitor.ConnectAsync(new Uri("ws://127.0.0.1:" + _game.Server.Port), CancellationToken.None).Wait();
+                Send(suitor, new Packet { Command = Command.CmdLogin, Body = new ReqLogin { LoginType = LoginType.GuestLogin, ThirdId = "suitor" }.ToByteString() });
+                Send(suitor, new Packet { Command = Command.CmdSaveBaseInfo, Body = new UserBaseInfo { Menpai = "太初门", Sex = (Sex)1 }.ToByteString() });
+                Send(suitor, new Packet { Command = Command.CmdAddFriendApply, Body = new ReqAddFriendApply { FriendIds = { _gameModel.UID } }.ToByteString() });
+
+                GameObject friends = _game.Open("ui/FriendSystem/FriendMainUI", "FriendMainUIView");
+                _game.Click(friends, "obj_btn_3");
+                _game.RunUntil(() => GameRun.Started(friends.transform.Find("obj_grid_3"), "ui/FriendSystem/FriendApplyItem") != null);
+                GameObject apply = GameRun.Started(friends.transform.Find("obj_grid_3"), "ui/FriendSystem/FriendApplyItem");
+                Assert.Equal("太初门", apply.transform.Find("obj_name").GetComponent<UILabel>().text);
+                _game.Click(apply, "obj_yes");
+                _game.RunUntil(() => friends.transform.Find("obj_NoApplyContent").gameObject.activeSelf);
+
+                _game.Click(friends, "obj_btn_1");
+                _game.RunUntil(() => GameRun.Started(friends.transform.Find("obj_grid_1"), "ui/FriendSystem/FriendItem") != null);
+                GameObject friend = GameRun.Started(friends.transform.Find("obj_grid_1"), "ui/FriendSystem/FriendItem");
+                Assert.StartsWith("1/", friends.transform.Find("obj_friendCount").GetComponent<UILabel>().text);
+                _game.Click(friend, "obj_tx");
+                GameObject detail = GameRun.Started(GameRun.Canvas, "ui/FriendSystem/FriendDetail");
+                _game.Click(detail, "obj_btn_6");
+
+                _game.Click(friends, "obj_btn_4");
+                _game.RunUntil(() => GameRun.Started(friends.transform.Find("obj_grid_4"), "ui/FriendSystem/BlackListItem") != null);
+                _game.Click(GameRun.Started(friends.transform.Find("obj_grid_4"), "ui/FriendSystem/BlackListItem"), "obj_yc");
+                _game.RunUntil(() => friends.transform.Find("obj_NoBlackListContent").gameObject.activeSelf);
+                _game.Click(friends, "obj_btn_1");
+                _game.RunUntil(() => friends.transform.Find("obj_friendCount").GetComponent<UILabel>().text.StartsWith("0/"));
+            }
+        }
+
+        /// <summary>Another player's client: sends the packet and waits for the server's answer to it.</summary>
         private static void Send(ClientWebSocket socket, Packet packet)
         {
             socket.SendAsync(new ArraySegment<byte>(packet.ToByteArray()), WebSocketMessageType.Binary, true, CancellationToken.None).Wait();
+            byte[] buffer = new byte[64 * 1024];
+            while (true)
+            {
+                System.IO.MemoryStream message = new System.IO.MemoryStream();
+                WebSocketReceiveResult r;
+                do
+                {
+                    System.Threading.Tasks.Task<WebSocketReceiveResult> receive = socket.ReceiveAsync(new ArraySegment<byte>(buffer), CancellationToken.None);
+                    Assert.True(receive.Wait(5000));
+                    r = receive.Result;
+                    message.Write(buffer, 0, r.Count);
+                } while (!r.EndOfMessage);
+                if (Packet.Parser.ParseFrom(message.ToArray()).Command == packet.Command)
+                    return;
+            }
         }
     }
 }
