@@ -82,6 +82,40 @@ namespace XXGame.Tests
         }
 
         [Fact]
+        public void StoryTaskDetailShowsItsRewardAndIsFollowed()
+        {
+            TaskModel tasks = _game.Model<TaskModel>(TaskModel.NAME);
+            DailyTaskModel daily = _game.Model<DailyTaskModel>(DailyTaskModel.NAME);
+            _game.RunUntil(() => daily.dailyTaskVos.Count > 0);
+            foreach (DailyTaskVo vo in daily.dailyTaskVos.Concat(daily.weekTaskVos))
+                vo.m_TaskUpdateTime = (int)_gameModel.serverTime + 3600;
+            // a received main task, its row as the task table gives it
+            HotFix_XXGame.models.vo.Task row = new HotFix_XXGame.models.vo.Task
+            {
+                Key = 100001, type = 1, IsShow = true, name = "拜见掌门", msg1 = "前往大殿", msg2 = "去大殿拜见掌门",
+                childid = new int[0], itemids = new int[0], itemnum = new int[0], monids = new int[0], monnum = new int[0],
+                getzs = 100, getitemids = new int[0], getitemnum = new int[0]
+            };
+            TaskVo received = new TaskVo(row, 0, "", false, false, 0, 0, 0);
+            tasks.TaskVoDic[row.Key] = received;
+
+            GameObject screen = _game.Open("ui_4/taskNew/Task", TaskMainUIView.NAME, new MapToTask(0));
+            GameObject item = Item(screen.transform.Find("obj_jqgrid").gameObject, "obj_title", "拜见掌门");
+            Assert.False(item.transform.Find("obj_yzz").gameObject.activeSelf);
+            _game.Click(item, "obj_detail");
+            GameObject detail = GameRun.Started(GameRun.Canvas, "ui_4/taskNew/jq/JQTaskDetail");
+            Assert.Equal("去大殿拜见掌门", detail.transform.Find("obj_label").GetComponent<UILabel>().text);
+            GameObject reward = GameRun.Started(detail.transform.Find("obj_rewardParent"), "ui_4/taskNew/jq/TaskRewardItem");
+            Assert.Equal("100", reward.transform.Find("obj_label_count").GetComponent<UILabel>().text);
+
+            _game.Click(detail, "obj_yzzBg");
+            Assert.True(received.IsFollow);
+            Assert.True(detail.transform.Find("obj_sign_yzz").gameObject.activeSelf);
+            Assert.True(item.transform.Find("obj_yzz").gameObject.activeSelf);
+            tasks.TaskVoDic.Remove(row.Key);
+        }
+
+        [Fact]
         public void AchievementsClaimTheRewardOfAReachedStage()
         {
             AchievementModel achievements = _game.Model<AchievementModel>(AchievementModel.NAME);
@@ -103,6 +137,35 @@ namespace XXGame.Tests
             Assert.Equal(rmb + reached.m_award[0], _gameModel.rmb);
             Assert.Contains("仙玉 +" + reached.m_award[0], _game.Toasts);
             Assert.False(item.transform.Find("obj_btn_lingqu").gameObject.activeSelf);
+        }
+
+        [Fact]
+        public void SectAffairClaimsAReachedTargetAndSendsAnOpenOneToItsLockedBuilding()
+        {
+            AffairTaskModel affairs = _game.Model<AffairTaskModel>(AffairTaskModel.NAME);
+            // the affair the server lists: the hall at level 4 of 4
+            affairs.LoadData("200,4");
+            _gameModel.money = 0;
+            _game.Events.Dispatch(GlobalEvent.AffAirTaskShow);
+            GameObject screen = GameRun.Started(GameRun.Canvas, "ui_4/AffairTask/AffairTaskUI");
+            Assert.Equal("btn_1_lq", screen.transform.Find("obj_btn").GetComponent<UISprite>().spriteName);
+
+            _game.Click(screen, "obj_btn");
+            Assert.Equal(1000, _gameModel.money);
+            Assert.Contains("灵石x1000", _game.Toasts);
+            Assert.Equal("300", affairs.CurrentAffairTaskData.Id);
+            Assert.StartsWith(affairs.AffairTaskVoDic["300"].TargetDescription.Split('_')[0], screen.transform.Find("obj_TargetDescription").GetComponent<UILabel>().text);
+            UnityEngine.Object.Destroy(screen);
+            PlayerLoop.RunFrames(2);
+
+            // an affair of the furnace, not yet built
+            affairs.LoadData("1000,0");
+            _game.Events.Dispatch(GlobalEvent.AffAirTaskShow);
+            screen = GameRun.Started(GameRun.Canvas, "ui_4/AffairTask/AffairTaskUI");
+            Assert.Equal("btn_1_qwc", screen.transform.Find("obj_btn").GetComponent<UISprite>().spriteName);
+            _game.Click(screen, "obj_btn");
+            Assert.Contains("请解锁丹炉", _game.Toasts);
+            Assert.Equal("1000", affairs.CurrentAffairTaskData.Id);
         }
 
         [Fact]
