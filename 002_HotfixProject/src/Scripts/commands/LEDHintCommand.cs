@@ -1,4 +1,5 @@
 using HotFix_XXGame.globals;
+using HotFix_XXGame.models;
 using HotFix_XXGame.models.vo;
 using HotFix_XXGame.views;
 using ILRuntimeMVCS;
@@ -16,7 +17,7 @@ namespace HotFix_XXGame.commands
             {
                 UnityEngine.Object.Destroy(oldHint.gameObject);
             }
-            dispatchEvent(GlobalEvent.CREAT_GAME_OBJ, new CreatObjVO("ui_4/toolui/LEDHint", uiCanvas.transform, LEDHintView.NAME, hint, true));
+            dispatchEvent(GlobalEvent.CREAT_GAME_OBJ, new CreatObjVO("ui_4/toolui/LEDHint", uiCanvas.transform, LEDHintView.NAME, new LEDHintData(0, hint), true));
         }
     }
 }

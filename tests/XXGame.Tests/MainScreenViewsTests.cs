@@ -1,0 +1,172 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using Google.Protobuf;
+using HotFix_XXGame;
+using HotFix_XXGame.globals;
+using HotFix_XXGame.models;
+using HotFix_XXGame.models.vo;
+using HotFix_XXGame.services;
+using HotFix_XXGame.unitls;
+using HotFix_XXGame.views;
+using ILRuntimeMVCS;
+using UnityEngine;
+using Xiuxian.Zhangmen.Road;
+using Xunit;
+
+namespace XXGame.Tests
+{
+    /// <summary>
+    /// The main screen's side widgets (red points) and the common screens over it (unlock popups, the scrolling
+    /// notice), opened the way the program opens them, on data filled as the login and the server fill it.
+    /// </summary>
+    public class MainScreenViewsTests : IClassFixture<GameRun>, IDisposable
+    {
+        private readonly GameRun _game;
+        private readonly int _toastsBefore;
+        private readonly List<Transform> _screensBefore;
+
+        public MainScreenViewsTests(GameRun game)
+        {
+            _game = game;
+            _toastsBefore = game.Toasts.Count;
+            if (game.Model<GameModel>(GameModel.NAME).UID == 0)
+            {
+                // a guest logs in, as the start screen does: the login fills the player's models
+                game.RunUntil(() => game.Main.gameWebSocket != null && game.Main.gameWebSocket.isConnect);
+                bool done = false;
+                Action<GEvent> complete = evt => done = true;
+                game.Events.On(GlobalEvent.LOGIN_COMPLETE, complete);
+                game.Events.Dispatch(GlobalEvent.LOGIN_TEMP);
+                game.RunUntil(() => done);
+                game.Events.Off(GlobalEvent.LOGIN_COMPLETE, complete);
+            }
+            // a player past the beginner's guide: no guide step waits on these screens
+            game.Model<GameModel>(GameModel.NAME).nowYDIndex = -1;
+            CloseGuide();
+            _screensBefore = GameRun.Canvas.Cast<Transform>().ToList();
+        }
+
+        public void Dispose()
+        {
+            foreach (Transform t in GameRun.Canvas.Cast<Transform>().Except(_screensBefore).ToList())
+            {
+                MVCSObjectData objectData = t.GetComponent<MVCSObjectData>();
+                // pooled screens (the main screen) stay for the pool to hand out again
+                if (objectData == null || objectData.poolVO == null)
+                {
+                    GameObject.Destroy(t.gameObject);
+                }
+            }
+            PlayerLoop.RunFrames(2);
+        }
+
+        private List<string> Toasts { get { return _game.Toasts.Skip(_toastsBefore).ToList(); } }
+
+        private static void CloseGuide()
+        {
+            foreach (XsydUIView guide in UnityEngine.Object.FindObjectsOfType<XsydUIView>())
+            {
+                GameObject.Destroy(guide.gameObject);
+            }
+            PlayerLoop.RunFrames(1);
+        }
+
+        /// <summary>The main screen as the login opens it, on a player whose guide story tasks are done.</summary>
+        private GameObject OpenMainScreen()
+        {
+            _game.Model<TeamModel>(TeamModel.NAME).LoadData(new BattleArray { ExInfo = "{}" });
+            TaskModel tasks = _game.Model<TaskModel>(TaskModel.NAME);
+            foreach (int id in new[] { 100000, 100023, 100029 })
+            {
+                tasks.TaskVoDic[id] = new TaskVo(new HotFix_XXGame.models.vo.Task { Key = id }, 2, "", false, false, 0, 0, 0);
+            }
+            _game.Events.Dispatch(GlobalEvent.CREAT_OPEN_UI, new CreatObjVO("ui_4/mainui/mainUI", GameRun.Canvas, MainUIView.NAME, null, true));
+            GameObject main = GameRun.Started(GameRun.Canvas, "ui_4/mainui/mainUI");
+            Assert.NotNull(main);
+            CloseGuide();
+            return main;
+        }
+
+        private static GameObject Node(GameObject screen, string name)
+        {
+            return screen.GetComponent<MVCSView>().objDic[name];
+        }
+
+        [Fact]
+        public void MainScreenRedPointsShowUnreadMailAndAShopNotVisitedTodayUntilTheyAreCleared()
+        {
+            GameModel gameModel = _game.Model<GameModel>(GameModel.NAME);
+            gameModel.serverTime = DateTimeOffset.UtcNow.ToUnixTimeSeconds();
+            LocalData.SetInt("Shop_red", 0);
+            GameObject main = OpenMainScreen();
+            Assert.True(Node(main, "obj_redPoint_Shop").activeSelf);
+
+            // the server's answer to the unread-mail count the main screen asked for
+            EmailService mail = _game.Service<EmailService>(EmailService.NAME);
+            mail.netDataHandler(new Packet { Command = Command.CmdUnreadMail, Body = new AckUnreadMail { Count = 2 }.ToByteString() });
+            Assert.Equal(1, Node(main, "obj_redPoint_email").GetComponent<UISprite>().alpha);
+            Assert.Equal("2", Node(main, "obj_not_read_num").GetComponent<UILabel>().text);
+            mail.netDataHandler(new Packet { Command = Command.CmdUnreadMail, Body = new AckUnreadMail { Count = 0 }.ToByteString() });
+            Assert.Equal(0, Node(main, "obj_redPoint_email").GetComponent<UISprite>().alpha);
+
+            // the shop visited: back on the main screen its red point is gone
+            _game.Click(main, "obj_shop");
+            GameObject shop = GameRun.Started(GameRun.Canvas, "ui_4/newShop/ShopUI");
+            Assert.NotNull(shop);
+            _game.Click(shop, "obj_btn_back");
+            main = GameRun.Started(GameRun.Canvas, "ui_4/mainui/mainUI");
+            CloseGuide();
+            Assert.False(Node(main, "obj_redPoint_Shop").activeSelf);
+
+            // the hall with no disciple yet names where to get one
+            _game.Model<NewRoleModel>(NewRoleModel.NAME).DDRoles.Clear();
+            _game.Click(main, "obj_btn_mpdd");
+            Assert.Contains("请先到闻贤楼招募弟子!", Toasts);
+        }
+
+        [Fact]
+        public void HallLevelUpPopsUpTheBuildingItUnlocksAndTheMaskClosesIt()
+        {
+            DaDianModel hall = _game.Model<DaDianModel>(DaDianModel.NAME);
+            BuildUnlockModel unlocks = _game.Model<BuildUnlockModel>(BuildUnlockModel.NAME);
+            hall.lv = 5;
+            unlocks.initData();
+            _game.Model<GameModel>(GameModel.NAME).rmb = 100000;
+            // the production building as the login hands it over: its goods price the hall's level-up
+            _game.RunUntil(() => _game.Model<ConfigModel>(ConfigModel.NAME).GJGProductsVODic.Count > 0);
+            _game.Model<GJGModel>(GJGModel.NAME).initFirstData(new BuildingProductInfo { Lv = 1 });
+
+            // the hall rises to level 6 for jade: the furnace (丹炉) opens
+            _game.Service<DaDianService>(DaDianService.NAME).buildLvup(1);
+            GameObject popup = GameRun.Started(GameRun.Canvas, "ui_4/chengjiujiesuo/UnlockPopup");
+            Assert.NotNull(popup);
+            Assert.True(Node(popup, "obj_building_unlock").activeSelf);
+            Assert.Equal("丹炉", Node(popup, "obj_building_name").GetComponent<UILabel>().text);
+            Assert.Equal("炼制丹药", Node(popup, "obj_building_des").GetComponent<UILabel>().text);
+
+            // the mask closes it once it has opened out, not before
+            _game.Click(popup, "obj_zsy_bl_mask");
+            Assert.NotNull(GameRun.Started(GameRun.Canvas, "ui_4/chengjiujiesuo/UnlockPopup"));
+            _game.RunUntil(() => !popup.GetComponent<UnlockPopupView>().isChange);
+            _game.Click(popup, "obj_zsy_bl_mask");
+            Assert.Null(GameRun.Started(GameRun.Canvas, "ui_4/chengjiujiesuo/UnlockPopup"));
+            Assert.True(unlocks.UnclockDic[BuildName.DL].IsUnlock);
+        }
+
+        [Fact]
+        public void ScrollingNoticeRunsAcrossTheScreenAndGoes()
+        {
+            _game.Events.Dispatch(GlobalEvent.SHOW_LED, "恭喜道友突破元婴");
+            GameObject notice = GameRun.Started(GameRun.Canvas, "ui_4/toolui/LEDHint");
+            Assert.NotNull(notice);
+            UILabel text = Node(notice, "obj_text").GetComponent<UILabel>();
+            Assert.Equal("恭喜道友突破元婴", text.text);
+            float start = text.transform.localPosition.x;
+            PlayerLoop.RunFrames(10);
+            Assert.True(text.transform.localPosition.x < start);
+
+            Assert.True(PlayerLoop.RunUntil(() => GameRun.Canvas.Find("LEDHint(Clone)") == null, 2000));
+        }
+    }
+}
