@@ -168,5 +168,22 @@ namespace XXGame.Tests
 
             Assert.True(PlayerLoop.RunUntil(() => GameRun.Canvas.Find("LEDHint(Clone)") == null, 2000));
         }
+
+        [Fact]
+        public void ATouchShowsTheClickEffectUntilItHasPlayed()
+        {
+            Transform panel = GameRun.Canvas.Find("dianjiPanel(Clone)");
+            Assert.NotNull(panel);
+            Func<int> shown = () => panel.Cast<Transform>().Count(t => t.gameObject.activeSelf && t.name.StartsWith("dianjiobj"));
+            Assert.Equal(0, shown());
+
+            Input.mousePosition = new Vector3(200, 300, 0);
+            Input.SimulateKey(KeyCode.Mouse0, true);
+            PlayerLoop.RunFrames(3);
+            Input.SimulateKey(KeyCode.Mouse0, false);
+            Assert.Equal(1, shown());
+
+            Assert.True(PlayerLoop.RunUntil(() => shown() == 0, 600));
+        }
     }
 }
