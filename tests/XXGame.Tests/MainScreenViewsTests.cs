@@ -185,5 +185,25 @@ namespace XXGame.Tests
 
             Assert.True(PlayerLoop.RunUntil(() => shown() == 0, 600));
         }
+
+        [Fact]
+        public void MainScreenSideButtonsOpenTheirScreens()
+        {
+            foreach (string[] button in new[]
+            {
+                new[] { "obj_task", "ui_4/taskNew/Task" },
+                new[] { "obj_email", "ui/email/EmailUI" },
+                new[] { "obj_chengjiu", "ui_4/chengjiu/ChengJiuUI" },
+                new[] { "obj_welfare", "ui_4/Adventure/AdventureMainUI" },
+            })
+            {
+                GameObject main = OpenMainScreen();
+                _game.Click(main, button[0]);
+                GameObject screen = GameRun.Started(GameRun.Canvas, button[1]);
+                Assert.True(screen != null, button[0] + " opens " + button[1]);
+                GameObject.Destroy(screen);
+                PlayerLoop.RunFrames(2);
+            }
+        }
     }
 }
