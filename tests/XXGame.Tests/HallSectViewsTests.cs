@@ -392,5 +392,17 @@ namespace XXGame.Tests
             Assert.Same(role, Model<NewRoleModel>(NewRoleModel.NAME).DDRoles["r1"]);
             Assert.Null(GameRun.Canvas.Find("ZhuchuFeichuSelectRoleUI(Clone)"));
         }
+
+        [Fact]
+        public void BurialTakesTheForeverDeadDiscipleOutOfTheHall()
+        {
+            RoleVO dead = Disciple("r1", "子", 2);
+            dead.isDeath = 2;
+            GameObject burial = _game.Open("ui/dadian/DDMaiZangUI", DDMaiZangUIView.NAME, dead);
+            Assert.Equal("子", Node(burial, "obj_label_roleName").GetComponent<UILabel>().text);
+            _game.Click(burial, "obj_btn_sure");
+            Assert.False(Model<NewRoleModel>(NewRoleModel.NAME).DDRoles.ContainsKey("r1"));
+            Assert.Null(GameRun.Canvas.Find("DDMaiZangUI(Clone)"));
+        }
     }
 }
