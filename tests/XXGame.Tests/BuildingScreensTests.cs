@@ -394,6 +394,34 @@ namespace XXGame.Tests
         }
 
         [Fact]
+        public void GongfaHallListsEachKindOnItsTabAndGreysWhatTheSectLacks()
+        {
+            // the sect owns 基础剑诀 (gongfa 1) only
+            DaDianModel hall = _game.Model<DaDianModel>(DaDianModel.NAME);
+            hall.gfGetList.Clear();
+            hall.gfGetList.Add(1);
+            GameObject screen = _game.Open("ui_4/shengongmen/ShenGongMen", HotFix_XXGame.ShenGongMenUIView.NAME);
+            Transform divine = Node(screen, "obj_grid0").transform;
+            _game.RunUntil(() => divine.childCount == 3);
+            PlayerLoop.RunFrames(1);
+            UILabel[] names = divine.GetComponentsInChildren<UILabel>(true).Where(l => l.name == "obj_label_name").ToArray();
+            Assert.Equal(new[] { "功法18", "基础剑诀", "月影扶星" }, names.Select(l => l.text).OrderBy(t => t));
+            UISprite owned = names.First(l => l.text == "基础剑诀").transform.parent.Find("obj_sprite_icon").GetComponent<UISprite>();
+            UISprite lacked = names.First(l => l.text == "月影扶星").transform.parent.Find("obj_sprite_icon").GetComponent<UISprite>();
+            Assert.Null(owned.material);
+            Assert.NotNull(lacked.material);
+
+            // the movement tab: its own list, the divine one hidden
+            _game.Click(screen, "obj_nbtn_tit_1");
+            Transform movement = Node(screen, "obj_grid1").transform;
+            _game.RunUntil(() => movement.childCount == 1);
+            PlayerLoop.RunFrames(1);
+            Assert.Equal("御风术", movement.GetComponentsInChildren<UILabel>(true).First(l => l.name == "obj_label_name").text);
+            Assert.Equal(0f, Node(screen, "obj_zsy_scroll_panel0").GetComponent<UIPanel>().alpha);
+            Assert.Equal(1f, Node(screen, "obj_zsy_scroll_panel1").GetComponent<UIPanel>().alpha);
+        }
+
+        [Fact]
         public void AdventureListShowsOnlyTheStartedAdventuresAndItsMaskCloses()
         {
             // the adventures as the login hands them over: one under way since now, one not yet taken
