@@ -14,8 +14,9 @@ using Xunit;
 namespace XXGame.Tests
 {
     /// <summary>
-    /// The building screens of the retreat (JLZ: tiaoxi, breakthrough), the mountain guard array (Hushan), the herb garden
-    /// (Yaoyuan) and the adventure/dungeon entries, opened the way the program opens them, clicked through their buttons.
+    /// The building screens of the retreat (JLZ: tiaoxi, breakthrough, level-up), the mountain guard array (Hushan), the herb
+    /// garden's production lines (Yaoyuan), the valley's refining, the gongfa hall and the adventure/dungeon screens, opened
+    /// the way the program opens them, clicked through their buttons.
     /// </summary>
     public class BuildingScreensTests : IClassFixture<GameRun>, IDisposable
     {
@@ -28,6 +29,8 @@ namespace XXGame.Tests
         {
             _game = game;
             _toastsBefore = game.Toasts.Count;
+            // the server's clock, as the login hands it over
+            game.Model<GameModel>(GameModel.NAME).serverTime = DateTimeOffset.UtcNow.ToUnixTimeSeconds();
             for (int i = 0; i < GameRun.Canvas.childCount; i++)
             {
                 _before.Add(GameRun.Canvas.GetChild(i).gameObject);
@@ -83,13 +86,10 @@ namespace XXGame.Tests
             return role;
         }
 
-        /// <summary>The retreat building as the login sets it up: level 1, its seats empty, the clock the server's.</summary>
+        /// <summary>The retreat building as the login sets it up: level 1, its seats empty.</summary>
         private JLZModel Retreat()
         {
             JLZModel jlz = _game.Model<JLZModel>(JLZModel.NAME);
-            // the server's clock, as the login hands it over
-            _game.Model<GameModel>(GameModel.NAME).serverTime = DateTimeOffset.UtcNow.ToUnixTimeSeconds();
-            _game.Model<ConfigModel>(ConfigModel.NAME).JlzLvupVODic.TryAdd(1, new JlzLvupVO { Key = 1, expadd = 1 });
             _game.Model<NewRoleModel>(NewRoleModel.NAME).DDRoles.Clear();
             jlz.ClosedRoleDic.Clear();
             jlz.initFirstData(new BuildingCommonInfo { Lv = 1 });
@@ -462,7 +462,7 @@ namespace XXGame.Tests
                 config.RoleVoDic.TryAdd(mon + 1000, enemy);
             }
             // and the herb it drops
-            config.ItemVODic.TryAdd(106052, new ItemVO { itemId = 106052, name = "蛇胆草", type = 1, childType = 1 });
+            config.ItemVODic.TryAdd(106052, new ItemVO { itemId = 106052, name = "毒谷药材", type = 1, childType = 1 });
             Map.GridData gate = new Map.GridData { TouchId = 4 };
             GameObject screen = _game.Open("ui_4/mapui/DungeonEnterUI", DungeonEnterUIView.NAME, gate);
             Assert.Equal("万毒蛇谷", Text(screen, "obj_title"));
