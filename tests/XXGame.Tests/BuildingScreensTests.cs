@@ -108,13 +108,23 @@ namespace XXGame.Tests
             Assert.Null(Find(GameRun.Canvas, "ui_4/jlz/TiaoxiSelectRoleUI"));
 
             RoleVO role = Disciple("d1", "甲");
+            // one listed who cannot go: the pick refuses him
+            Disciple("d0", "丁").isDeath = 1;
             _game.Click(screen, "obj_btn_selectRole");
             GameObject select = GameRun.Started(GameRun.Canvas, "ui_4/jlz/TiaoxiSelectRoleUI");
             Assert.NotNull(select);
-            GameObject item = GameRun.Started(Node(select, "obj_grid").transform, "ui_4/jlz/TiaoxiSelectRoleItem");
-            Assert.Equal("甲", Text(item, "obj_roleName"));
+            Transform grid = Node(select, "obj_grid").transform;
+            GameRun.Started(grid, "ui_4/jlz/TiaoxiSelectRoleItem");
+            PlayerLoop.RunFrames(1);
+            GameObject[] listed = Enumerable.Range(0, grid.childCount).Select(i => grid.GetChild(i).gameObject).ToArray();
+            GameObject item = listed.Single(i => Text(i, "obj_roleName") == "甲");
+            GameObject dead = listed.Single(i => Text(i, "obj_roleName") == "丁");
             _game.Click(item, "obj_xinxiBg");
             Assert.True(Node(item, "obj_XuanZhong").activeSelf);
+            _game.Click(dead, "obj_xinxiBg");
+            Assert.Contains("弟子已死亡", Toasts);
+            Assert.True(Node(item, "obj_XuanZhong").activeSelf);
+            Assert.False(Node(dead, "obj_XuanZhong").activeSelf);
 
             _game.Click(select, "obj_btn_tiaoxi");
             Assert.Same(role, jlz.ClosedRoleDic[1]);
