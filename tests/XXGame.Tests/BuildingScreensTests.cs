@@ -14,8 +14,9 @@ using Xunit;
 namespace XXGame.Tests
 {
     /// <summary>
-    /// The building screens of the retreat (JLZ: tiaoxi, breakthrough), the mountain guard array (Hushan), the herb garden
-    /// (Yaoyuan) and the adventure/dungeon entries, opened the way the program opens them, clicked through their buttons.
+    /// The building screens of the retreat (JLZ: tiaoxi, breakthrough, level-up), the mountain guard array (Hushan), the herb
+    /// garden's production lines (Yaoyuan), the valley's refining, the gongfa hall and the adventure/dungeon screens, opened
+    /// the way the program opens them, clicked through their buttons.
     /// </summary>
     public class BuildingScreensTests : IClassFixture<GameRun>, IDisposable
     {
@@ -28,6 +29,8 @@ namespace XXGame.Tests
         {
             _game = game;
             _toastsBefore = game.Toasts.Count;
+            // the server's clock, as the login hands it over
+            game.Model<GameModel>(GameModel.NAME).serverTime = DateTimeOffset.UtcNow.ToUnixTimeSeconds();
             for (int i = 0; i < GameRun.Canvas.childCount; i++)
             {
                 _before.Add(GameRun.Canvas.GetChild(i).gameObject);
@@ -83,13 +86,10 @@ namespace XXGame.Tests
             return role;
         }
 
-        /// <summary>The retreat building as the login sets it up: level 1, its seats empty, the clock the server's.</summary>
+        /// <summary>The retreat building as the login sets it up: level 1, its seats empty.</summary>
         private JLZModel Retreat()
         {
             JLZModel jlz = _game.Model<JLZModel>(JLZModel.NAME);
-            // the server's clock, as the login hands it over
-            _game.Model<GameModel>(GameModel.NAME).serverTime = DateTimeOffset.UtcNow.ToUnixTimeSeconds();
-            _game.Model<ConfigModel>(ConfigModel.NAME).JlzLvupVODic.TryAdd(1, new JlzLvupVO { Key = 1, expadd = 1 });
             _game.Model<NewRoleModel>(NewRoleModel.NAME).DDRoles.Clear();
             jlz.ClosedRoleDic.Clear();
             jlz.initFirstData(new BuildingCommonInfo { Lv = 1 });
@@ -108,13 +108,23 @@ namespace XXGame.Tests
             Assert.Null(Find(GameRun.Canvas, "ui_4/jlz/TiaoxiSelectRoleUI"));
 
             RoleVO role = Disciple("d1", "甲");
+            // one listed who cannot go: the pick refuses him
+            Disciple("d0", "丁").isDeath = 1;
             _game.Click(screen, "obj_btn_selectRole");
             GameObject select = GameRun.Started(GameRun.Canvas, "ui_4/jlz/TiaoxiSelectRoleUI");
             Assert.NotNull(select);
-            GameObject item = GameRun.Started(Node(select, "obj_grid").transform, "ui_4/jlz/TiaoxiSelectRoleItem");
-            Assert.Equal("甲", Text(item, "obj_roleName"));
+            Transform grid = Node(select, "obj_grid").transform;
+            GameRun.Started(grid, "ui_4/jlz/TiaoxiSelectRoleItem");
+            PlayerLoop.RunFrames(1);
+            GameObject[] listed = Enumerable.Range(0, grid.childCount).Select(i => grid.GetChild(i).gameObject).ToArray();
+            GameObject item = listed.Single(i => Text(i, "obj_roleName") == "甲");
+            GameObject dead = listed.Single(i => Text(i, "obj_roleName") == "丁");
             _game.Click(item, "obj_xinxiBg");
             Assert.True(Node(item, "obj_XuanZhong").activeSelf);
+            _game.Click(dead, "obj_xinxiBg");
+            Assert.Contains("弟子已死亡", Toasts);
+            Assert.True(Node(item, "obj_XuanZhong").activeSelf);
+            Assert.False(Node(dead, "obj_XuanZhong").activeSelf);
 
             _game.Click(select, "obj_btn_tiaoxi");
             Assert.Same(role, jlz.ClosedRoleDic[1]);
@@ -394,6 +404,34 @@ namespace XXGame.Tests
         }
 
         [Fact]
+        public void GongfaHallListsEachKindOnItsTabAndGreysWhatTheSectLacks()
+        {
+            // the sect owns 基础剑诀 (gongfa 1) only
+            DaDianModel hall = _game.Model<DaDianModel>(DaDianModel.NAME);
+            hall.gfGetList.Clear();
+            hall.gfGetList.Add(1);
+            GameObject screen = _game.Open("ui_4/shengongmen/ShenGongMen", HotFix_XXGame.ShenGongMenUIView.NAME);
+            Transform divine = Node(screen, "obj_grid0").transform;
+            _game.RunUntil(() => divine.childCount == 3);
+            PlayerLoop.RunFrames(1);
+            UILabel[] names = divine.GetComponentsInChildren<UILabel>(true).Where(l => l.name == "obj_label_name").ToArray();
+            Assert.Equal(new[] { "功法18", "基础剑诀", "月影扶星" }, names.Select(l => l.text).OrderBy(t => t));
+            UISprite owned = names.First(l => l.text == "基础剑诀").transform.parent.Find("obj_sprite_icon").GetComponent<UISprite>();
+            UISprite lacked = names.First(l => l.text == "月影扶星").transform.parent.Find("obj_sprite_icon").GetComponent<UISprite>();
+            Assert.Null(owned.material);
+            Assert.NotNull(lacked.material);
+
+            // the movement tab: its own list, the divine one hidden
+            _game.Click(screen, "obj_nbtn_tit_1");
+            Transform movement = Node(screen, "obj_grid1").transform;
+            _game.RunUntil(() => movement.childCount == 1);
+            PlayerLoop.RunFrames(1);
+            Assert.Equal("御风术", movement.GetComponentsInChildren<UILabel>(true).First(l => l.name == "obj_label_name").text);
+            Assert.Equal(0f, Node(screen, "obj_zsy_scroll_panel0").GetComponent<UIPanel>().alpha);
+            Assert.Equal(1f, Node(screen, "obj_zsy_scroll_panel1").GetComponent<UIPanel>().alpha);
+        }
+
+        [Fact]
         public void AdventureListShowsOnlyTheStartedAdventuresAndItsMaskCloses()
         {
             // the adventures as the login hands them over: one under way since now, one not yet taken
@@ -434,7 +472,7 @@ namespace XXGame.Tests
                 config.RoleVoDic.TryAdd(mon + 1000, enemy);
             }
             // and the herb it drops
-            config.ItemVODic.TryAdd(106052, new ItemVO { itemId = 106052, name = "蛇胆草", type = 1, childType = 1 });
+            config.ItemVODic.TryAdd(106052, new ItemVO { itemId = 106052, name = "毒谷药材", type = 1, childType = 1 });
             Map.GridData gate = new Map.GridData { TouchId = 4 };
             GameObject screen = _game.Open("ui_4/mapui/DungeonEnterUI", DungeonEnterUIView.NAME, gate);
             Assert.Equal("万毒蛇谷", Text(screen, "obj_title"));
