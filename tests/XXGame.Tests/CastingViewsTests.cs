@@ -322,14 +322,20 @@ namespace XXGame.Tests
         }
 
         [Fact]
-        public void SettingsKeepTheMusicSwitchAndOpenTheGiftCodeScreen()
+        public void SettingsKeepTheMusicSwitchWhichSilencesThePlayingMusicAndOpenTheGiftCodeScreen()
         {
+            // the music a screen plays (the furnace's), the switch saved as muted
             PlayerPrefs.SetInt("mcc", 1);
+            _game.Events.Dispatch(GlobalEvent.PLAY_BGM, "");
+            _game.Events.Dispatch(GlobalEvent.PLAY_BGM, "bgm_danlu");
+            AudioSource music = Started(GameRun.Canvas, "music/bgm_prefab/bgm_danlu").GetComponent<AudioSource>();
+            Assert.Equal(0f, music.volume);
+
             GameObject screen = _game.Open("ui/set/setbasUIPanel", GamesetUIView.NAME);
             Assert.True(Node(screen, "obj_mcc_close").activeSelf);
-
             _game.Click(screen, "obj_mcc_close");
             Assert.Equal(0, PlayerPrefs.GetInt("mcc"));
+            Assert.Equal(1f, music.volume);
             Assert.True(Node(screen, "obj_mcc_open").activeSelf);
 
             _game.Click(screen, "obj_code_btn");
