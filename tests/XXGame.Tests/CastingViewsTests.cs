@@ -339,7 +339,10 @@ namespace XXGame.Tests
             Assert.True(Node(screen, "obj_mcc_open").activeSelf);
 
             _game.Click(screen, "obj_code_btn");
-            Started(GameRun.Canvas, "ui/set/setcode");
+            GameObject code = Started(GameRun.Canvas, "ui/set/setcode");
+            _game.Click(code, "obj_zsy_bl_xxx");
+            _game.Click(screen, "obj_zsy_bl_xxx");
+            Assert.True(screen == null && code == null);
         }
     }
 
@@ -351,6 +354,8 @@ namespace XXGame.Tests
         public AccountViewsTests(WorldGame game)
         {
             _game = game;
+            // the login's data all arrived (the teams the sect panel shows among them)
+            game.RunUntil(() => game.Service<LoginService>(LoginService.NAME).SliderValue >= 20);
             game.Toasts.Clear();
         }
 
@@ -365,6 +370,28 @@ namespace XXGame.Tests
             screen.GetComponent<MVCSView>().objDic["obj_input_id"].GetComponent<UIInput>().value = "110101199001011234";
             _game.Click(screen, "obj_sure_btn");
             _game.RunUntil(() => screen == null);
+        }
+
+        [Fact]
+        public void SectNameTypedInTheSettingsIsKeptWhenThePanelClosesAndAnEmptyOneChangesNothing()
+        {
+            GameModel gameModel = _game.Model<GameModel>(GameModel.NAME);
+            string before = gameModel.mpName;
+            GameObject settings = _game.Open("ui/set/setbasUIPanel", GamesetUIView.NAME);
+            _game.Click(settings, "obj_xinx");
+            GameObject panel = GameRun.Started(GameRun.Canvas, "ui/set/setmessageUIPanel");
+            Assert.NotNull(panel);
+            _game.Click(panel, "obj_zsy_bl_xxx");
+            Assert.Equal(before, gameModel.mpName);
+
+            settings = _game.Open("ui/set/setbasUIPanel", GamesetUIView.NAME);
+            _game.Click(settings, "obj_xinx");
+            panel = GameRun.Started(GameRun.Canvas, "ui/set/setmessageUIPanel");
+            panel.GetComponent<MVCSView>().objDic["obj_united_name"].GetComponent<UIInput>().value = "青云门";
+            _game.Click(panel, "obj_jcque_btn");
+            Assert.Equal("青云门", gameModel.mpName);
+            // the confirm goes back to the settings
+            Assert.NotNull(GameRun.Started(GameRun.Canvas, "ui/set/setbasUIPanel"));
         }
     }
 }
