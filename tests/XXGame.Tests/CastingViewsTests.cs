@@ -27,6 +27,8 @@ namespace XXGame.Tests
             _game = game;
             // a player past the beginner's guide: no guide step waits on these screens
             game.Model<GameModel>(GameModel.NAME).nowYDIndex = -1;
+            // the server's clock, which the heartbeat's answer brings (free draws and quiz ends are counted on it)
+            game.RunUntil(() => game.Model<GameModel>(GameModel.NAME).serverTime > 1000000000);
             // the teams and the production building as the login hands them over (the buildings' level-up costs are its goods)
             game.Model<TeamModel>(TeamModel.NAME).LoadData(new Xiuxian.Zhangmen.Road.BattleArray { ExInfo = "{}" });
             game.Model<GJGModel>(GJGModel.NAME).initFirstData(new Xiuxian.Zhangmen.Road.BuildingProductInfo { Lv = 1 });
@@ -301,6 +303,28 @@ namespace XXGame.Tests
             GameObject preview = Started(GameRun.Canvas, "ui/draw/DrawPreviewUI");
             GameObject card = Started(Node(preview, "obj_grid").transform, "ui/draw/DrawPreviewItem");
             Assert.Equal(config.gtDic[1001].name, Node(card, "obj_label_name").GetComponent<UILabel>().text);
+        }
+
+        [Fact]
+        public void LiveQuizTakesOneBetAmongItsTenCardsAndClosesWhenItsTimeIsUp()
+        {
+            GameModel gameModel = _game.Model<GameModel>(GameModel.NAME);
+            QuizUIData quiz = new QuizUIData(0, 1, (int)gameModel.serverTime + 600);
+            GameObject screen = _game.Open("ui_4/live/QuizUI", QuizUI.NAME, quiz);
+            QuizItem[] cards = Node(screen, "obj_grid").GetComponentsInChildren<QuizItem>();
+            Assert.Equal(10, cards.Length);
+            _game.RunUntil(() => cards.All(c => c.objDic != null));
+
+            _game.Click(cards[2].gameObject, "obj_inRoom");
+            GameObject confirm = Started(GameRun.Canvas, "ui_4/compop/ConfirmPopup");
+            Assert.True(_game.Shown("是否竞猜第3本功法为天阶功法"));
+            _game.Click(confirm, "obj_btn_sure");
+            Assert.Equal("已下注", cards[2].objDic["obj_btnLab"].GetComponent<UILabel>().text);
+            Assert.False(cards[0].objDic["obj_inRoom"].activeSelf);
+
+            quiz.endTime = (int)gameModel.serverTime - 1;
+            PlayerLoop.RunFrames(3);
+            Assert.True(screen == null);
         }
 
         [Fact]
