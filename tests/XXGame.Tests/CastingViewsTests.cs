@@ -415,7 +415,9 @@ namespace XXGame.Tests
             _game.Click(panel, "obj_jcque_btn");
             Assert.Equal("青云门", gameModel.mpName);
             // the confirm goes back to the settings
-            Assert.NotNull(GameRun.Started(GameRun.Canvas, "ui/set/setbasUIPanel"));
+            settings = GameRun.Started(GameRun.Canvas, "ui/set/setbasUIPanel");
+            Assert.NotNull(settings);
+            _game.Click(settings, "obj_zsy_bl_xxx");
         }
     }
 }
