@@ -378,5 +378,54 @@ namespace XXGame.Tests
             Assert.False(Node(training, "obj_lingqu_btn").activeSelf);
             roles.DDRoles.Remove(disciple.DBId);
         }
+            [Fact]
+        public void ANewSectNameOfOneCharacterIsRefused()
+        {
+            GameModel gameModel = _game.Model<GameModel>(GameModel.NAME);
+            string sectName = gameModel.mpName;
+            // the start opens the sect's founding for a new player
+            _game.Events.Dispatch(GlobalEvent.CREAT_OPEN_UI, new CreatObjVO("ui_4/xsyd/CreatMPUI", GameRun.Canvas, NewUIView.NAME));
+            GameObject founding = GameRun.Started(GameRun.Canvas, "ui_4/xsyd/CreatMPUI");
+            Assert.NotNull(founding);
+            _game.Click(founding, "obj_man");
+            _game.Click(founding, "obj_sexOKBtn");
+            Assert.Equal(1, Node(founding, "obj_mpname").GetComponent<UIPanel>().alpha);
+
+            Node(founding, "obj_Input").GetComponent<UIInput>().value = "门";
+            _game.Click(founding, "obj_ok");
+            Assert.Contains("门派名称不可少于2个中文字", _game.Toasts);
+            Assert.Equal(sectName, gameModel.mpName);
+            Assert.NotNull(GameRun.Started(GameRun.Canvas, "ui_4/xsyd/CreatMPUI"));
+        }
+            [Fact]
+        public void TrainingListRefreshIsConfirmedAndPaidAndRefusedWithoutTheStones()
+        {
+            GameModel gameModel = _game.Model<GameModel>(GameModel.NAME);
+            ConfigModel config = _game.Model<ConfigModel>(ConfigModel.NAME);
+            ExperienceModel experience = _game.Model<ExperienceModel>(ExperienceModel.NAME);
+            experience.refreshCount = 0;
+            _game.Events.Dispatch(GlobalEvent.CREAT_GAME_OBJ, new CreatObjVO("ui_4/renwu/renwu_list_MainUI", GameRun.Canvas, DingShiZhaiMainUIView.NAME));
+            GameObject hall = GameRun.Started(GameRun.Canvas, "ui_4/renwu/renwu_list_MainUI");
+            Assert.NotNull(hall);
+            GameObject list = GameRun.Started(Node(hall, "obj_parent_renwu").transform, "ui_4/renwu/renwu_list");
+            Assert.NotNull(list);
+            int cost = config.ExperienceRefreshData[experience.curMaxJJ][0];
+
+            // the refresh asks first; its yes is refused without the stones
+            gameModel.money = cost - 1;
+            _game.Click(list, "obj_shuaxin_btn");
+            GameObject ask = GameRun.Started(GameRun.Canvas, "ui_4/compop/ConfirmPopup");
+            Assert.NotNull(ask);
+            Assert.Contains(cost.ToString(), Node(ask, "obj_label_des").GetComponent<UILabel>().text);
+            _game.Click(ask, "obj_btn_sure");
+            Assert.Contains("灵石不足，无法刷新", _game.Toasts);
+            Assert.Equal(0, experience.refreshCount);
+
+            gameModel.money = cost + 3;
+            _game.Click(list, "obj_shuaxin_btn");
+            _game.Click(GameRun.Started(GameRun.Canvas, "ui_4/compop/ConfirmPopup"), "obj_btn_sure");
+            Assert.Equal(3, gameModel.money);
+            Assert.Equal(1, experience.refreshCount);
+        }
     }
 }
