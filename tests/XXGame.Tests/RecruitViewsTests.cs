@@ -427,5 +427,49 @@ namespace XXGame.Tests
             Assert.Equal(3, gameModel.money);
             Assert.Equal(1, experience.refreshCount);
         }
+            [Fact]
+        public void TheDaysTalentRecruitGivesACollectedTalentOnceAndNeedsACollectedMark()
+        {
+            GameModel gameModel = _game.Model<GameModel>(GameModel.NAME);
+            NewRoleModel roles = _game.Model<NewRoleModel>(NewRoleModel.NAME);
+            GetRoleModel getRole = _game.Model<GetRoleModel>(GetRoleModel.NAME);
+            DaDianModel mainHall = _game.Model<DaDianModel>(DaDianModel.NAME);
+            getRole.zmdzUseTianfuCount = 0;
+            mainHall.collectTianfuList.Clear();
+            // a candidate waiting in the hall, as the login hands him over
+            RoleVO candidate = _game.Service<NewRoleService>(NewRoleService.NAME).CreatNewRoleVo(1, 1, 0);
+            candidate.DBId = "recruit-test-talented";
+            candidate.inZMDZ = 1;
+            candidate.inZMDZPos = 2;
+            foreach (RoleVO other in roles.WXGRoles.Values.Where(r => r.inZMDZPos == 2).ToList())
+            {
+                roles.WXGRoles.Remove(other.DBId);
+            }
+            roles.RoleClassify(candidate);
+            gameModel.rmb = candidate.money;
+            GameObject detail = _game.Open("ui_4/zmdz/getRoleDetailUI_4", getRoleDetailView.NAME, new GetRoleData { roleVO = candidate, weizhi = 2 });
+
+            _game.Click(detail, "obj_tianfu");
+            Assert.Contains("未收集人道印记", _game.Toasts);
+            Assert.False(roles.DDRoles.ContainsKey(candidate.DBId));
+
+            mainHall.collectTianfuList.Add(7);
+            _game.Click(detail, "obj_tianfu");
+            Assert.True(roles.DDRoles.ContainsKey(candidate.DBId));
+            Assert.Equal(7, candidate.tfid);
+            Assert.Equal(1, getRole.zmdzUseTianfuCount);
+            Assert.Equal("tianfu-7-zi", Node(detail, "obj_tianfu_name").GetComponent<UISprite>().spriteName);
+            Assert.True(Node(detail, "obj_queding").activeSelf);
+
+            // once a day: the next candidate's talent recruit is refused
+            _game.Click(detail, "obj_queding");
+            RoleVO next = _game.Service<NewRoleService>(NewRoleService.NAME).CreatNewRoleVo(1, 1, 0);
+            next.inZMDZ = 1;
+            next.inZMDZPos = 2;
+            detail = _game.Open("ui_4/zmdz/getRoleDetailUI_4", getRoleDetailView.NAME, new GetRoleData { roleVO = next, weizhi = 2 });
+            _game.Click(detail, "obj_tianfu");
+            Assert.Contains("每日机会已使用，请等待刷新", _game.Toasts);
+            roles.DDRoles.Remove(candidate.DBId);
+        }
     }
 }
