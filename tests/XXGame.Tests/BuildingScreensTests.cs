@@ -83,10 +83,12 @@ namespace XXGame.Tests
             return role;
         }
 
-        /// <summary>The retreat building as the login sets it up: level 1, its seats empty.</summary>
+        /// <summary>The retreat building as the login sets it up: level 1, its seats empty, the clock the server's.</summary>
         private JLZModel Retreat()
         {
             JLZModel jlz = _game.Model<JLZModel>(JLZModel.NAME);
+            // the server's clock, as the login hands it over
+            _game.Model<GameModel>(GameModel.NAME).serverTime = DateTimeOffset.UtcNow.ToUnixTimeSeconds();
             _game.Model<ConfigModel>(ConfigModel.NAME).JlzLvupVODic.TryAdd(1, new JlzLvupVO { Key = 1, expadd = 1 });
             _game.Model<NewRoleModel>(NewRoleModel.NAME).DDRoles.Clear();
             jlz.ClosedRoleDic.Clear();
@@ -173,6 +175,74 @@ namespace XXGame.Tests
             Assert.Equal("乙", Text(end, "obj_label_roleName"));
             Assert.Null(jlz.ClosedRoleDic[1]);
             Assert.Equal(0, role.workType);
+        }
+
+        [Fact]
+        public void StoppingATiaoxiAsksFirstThenCostsTheDiscipleLevelsAndFreesTheSeat()
+        {
+            JLZModel jlz = Retreat();
+            RoleVO role = Disciple("d3", "丙");
+            role.lv = 20;
+            GameModel game = _game.Model<GameModel>(GameModel.NAME);
+            // a tiaoxi under way in seat 1
+            role.workType = 5;
+            role.closeIndex = 1;
+            role.closedNeedTime = 300;
+            role.startClosedTime = game.CurrentServerTime;
+            role.closedEndTime = game.CurrentServerTime + 300;
+            jlz.ClosedRoleDic[1] = role;
+            GameObject screen = _game.Open("ui_4/jlz/JuLingZhengUI", JlzUIView.NAME, 1);
+
+            _game.Click(screen, "obj_btn_Terminate");
+            GameObject popup = GameRun.Started(GameRun.Canvas, "ui_4/compop/ConfirmPopup");
+            Assert.Equal("强行终止不会返还丹药，并可能导致等级下降，是否仍要继续？", Text(popup, "obj_label_des"));
+            _game.Click(popup, "obj_btn_cancel");
+            Assert.Same(role, jlz.ClosedRoleDic[1]);
+            Assert.Equal(20, role.lv);
+
+            _game.Click(screen, "obj_btn_Terminate");
+            popup = GameRun.Started(GameRun.Canvas, "ui_4/compop/ConfirmPopup");
+            _game.Click(popup, "obj_btn_sure");
+            Assert.Null(jlz.ClosedRoleDic[1]);
+            Assert.Equal(0, role.workType);
+            Assert.InRange(role.lv, 17, 19);
+            GameObject end = GameRun.Started(GameRun.Canvas, "ui/jlz/JlzEndUI");
+            Assert.True(Node(end, "obj_tpStop").activeSelf);
+            Assert.False(Node(screen, "obj_role").activeSelf);
+        }
+
+        [Fact]
+        public void RetreatLevelUpSpendsTheValleysWoodOrAsksForJadeWhenShort()
+        {
+            JLZModel jlz = Retreat();
+            _game.Model<DaDianModel>(DaDianModel.NAME).lv = 3;
+            GJGModel gjg = _game.Model<GJGModel>(GJGModel.NAME);
+            gjg.initFirstData(new BuildingProductInfo { Lv = 1 });
+            _game.Model<GameModel>(GameModel.NAME).rmb = 0;
+            GameObject screen = _game.Open("ui_4/jlz/JuLingZhengUI", JlzUIView.NAME);
+
+            // level 2 takes 1000 wood: with 400 the upgrade asks for jade, and without jade nothing changes
+            ItemVO wood = gjg.proDic()[1];
+            wood.num = 400;
+            _game.Click(screen, "obj_lvup");
+            GameObject upgrade = GameRun.Started(screen.transform, "ui_4/BuildLvUp/BuildLvUpUI");
+            Assert.Equal("1", Text(upgrade, "obj_before_Lv"));
+            Assert.Equal("2", Text(upgrade, "obj_after_Lv"));
+            _game.Click(upgrade, "obj_btn_tisheng");
+            GameObject jade = GameRun.Started(GameRun.Canvas, "ui_4/BuildLvUp/ZuanshiLvUpUI");
+            _game.Click(jade, "obj_sure");
+            Assert.Contains("仙玉不足", Toasts);
+            Assert.Equal(1, jlz.lv);
+            Assert.Equal(400, wood.num);
+            GameObject.Destroy(jade);
+
+            wood.num = 1500;
+            _game.Click(screen, "obj_lvup");
+            upgrade = GameRun.Started(screen.transform, "ui_4/BuildLvUp/BuildLvUpUI");
+            _game.Click(upgrade, "obj_btn_tisheng");
+            Assert.Equal(2, jlz.lv);
+            Assert.Equal(500, wood.num);
+            Assert.Null(Find(screen.transform, "ui_4/BuildLvUp/BuildLvUpUI"));
         }
 
         [Fact]
@@ -263,6 +333,88 @@ namespace XXGame.Tests
             Assert.Equal(5, gjg.proDic()[need.proIdArr[0]].num);
             Assert.True(yy.proFullDic[1] > full);
             Assert.Equal(full + "/" + yy.proFullDic[1], Text(line, "obj_currentchucun_text"));
+        }
+
+        [Fact]
+        public void ValleyRefiningTurnsIronIntoTheRefinedPieceAndRefusesWhenTheIronIsShort()
+        {
+            GJGModel gjg = _game.Model<GJGModel>(GJGModel.NAME);
+            gjg.initFirstData(new BuildingProductInfo { Lv = 1 });
+            // the refined piece's row of the item table (天正彩云炉, the first refining of the valley: 1000 iron)
+            ConfigModel config = _game.Model<ConfigModel>(ConfigModel.NAME);
+            config.ItemVODic.TryAdd(103006, new ItemVO { itemId = 103006, name = "天正彩云炉", type = 1, childType = 1 });
+            NewItemService items = _game.Service<NewItemService>(NewItemService.NAME);
+            ItemVO iron = gjg.proDic().Values.First(v => v.itemId == 102001);
+            iron.num = 500;
+            GameObject screen = _game.Open("ui_4/gjg/GjgBuildUI", "GjgUIView");
+            GameObject piece = GameRun.Started(Node(screen, "obj_kjg_grid").transform, "ui_4/gjg/GjgJingLianItem");
+            Assert.Equal("天正彩云炉", Text(piece, "obj_jinglianCailao_text"));
+
+            _game.Click(piece, "obj_brn_jinglian");
+            GameObject refine = GameRun.Started(GameRun.Canvas, "ui_4/gjg/JingLianTanchuangUI");
+            Assert.Equal("1/100", Text(refine, "obj_label_btnNum"));
+            _game.Click(refine, "obj_btn_sure");
+            Assert.Contains("材料不足", Toasts);
+            Assert.Equal(0, items.GetCountByItemId(103006));
+            Assert.Equal(500, iron.num);
+            GameObject.Destroy(refine);
+
+            iron.num = 1500;
+            _game.Click(piece, "obj_brn_jinglian");
+            refine = GameRun.Started(GameRun.Canvas, "ui_4/gjg/JingLianTanchuangUI");
+            _game.Click(refine, "obj_btn_sure");
+            Assert.Equal(500, iron.num);
+            Assert.Equal(1, items.GetCountByItemId(103006));
+            Assert.Contains("天正彩云炉 +1", Toasts);
+            Assert.Equal("1", Text(refine, "obj_haveNum_lab"));
+        }
+
+        [Fact]
+        public void DungeonSideBarCountsTheSlainBossesAndFoldsAway()
+        {
+            // in the Snake Valley, as the map screen puts up its side bar
+            _game.Model<MapModel>(MapModel.NAME).curMapId = 10001;
+            GameObject bar = _game.Open("ui_4/mapui/DungeonSideBar", DungeonSideBar.NAME, 10001);
+            Transform grid = Node(bar, "obj_grid").transform;
+            Assert.Equal(3, grid.childCount);
+            Assert.Equal("五色毒虬", grid.GetChild(0).GetComponent<UILabel>().text);
+            Assert.Equal("[fcf1dc](0/1)[-]", grid.GetChild(0).Find("count").GetComponent<UILabel>().text);
+
+            // the first boss slain: the map's item service has the bar updated
+            _game.Service<DungeonService>(DungeonService.NAME).KillDungeonMon(10001);
+            _game.Events.Dispatch(GlobalEvent.MAP_UPDATE_DUNGEON_SIDEBAR);
+            PlayerLoop.RunFrames(1);
+            Assert.Equal(3, grid.childCount);
+            Assert.Equal("[22ec6e](1/1)[-]", grid.GetChild(0).Find("count").GetComponent<UILabel>().text);
+            Assert.Equal("[fcf1dc](0/1)[-]", grid.GetChild(1).Find("count").GetComponent<UILabel>().text);
+
+            _game.Click(bar, "obj_shou_btn");
+            Assert.True(Node(bar, "obj_tanchu_btn").activeSelf);
+            Assert.False(Node(bar, "obj_shou_btn").activeSelf);
+        }
+
+        [Fact]
+        public void AdventureListShowsOnlyTheStartedAdventuresAndItsMaskCloses()
+        {
+            // the adventures as the login hands them over: one under way since now, one not yet taken
+            int now = _game.Model<GameModel>(GameModel.NAME).CurrentServerTime;
+            Google.Protobuf.Collections.RepeatedField<AdventureInfo> adventures = new Google.Protobuf.Collections.RepeatedField<AdventureInfo>
+            {
+                new AdventureInfo { AdventureId = "a1", EventId = 700001, Status = 1, StartTime = now, ExInfo = "0_0" },
+                new AdventureInfo { AdventureId = "a2", EventId = 700002, Status = 0, StartTime = now, ExInfo = "0_1" }
+            };
+            _game.Model<AdventureModel>(AdventureModel.NAME).LoadData(adventures);
+            MainUIView.doNotMove = true;
+            GameObject screen = _game.Open("ui_4/Adventure/AdventureMainUI", AdventureMainUIView.NAME);
+            Transform grid = Node(screen, "obj_grid").transform;
+            GameObject item = GameRun.Started(grid, "ui_4/Adventure/AdventureItem");
+            Assert.Equal(1, grid.childCount);
+            Assert.Equal("修炼邪功", Text(item, "obj_title"));
+            Assert.Contains("修士修炼邪功", Text(item, "obj_content"));
+
+            _game.Click(screen, "obj_zsy_bl_mask");
+            Assert.Null(Find(GameRun.Canvas, "ui_4/Adventure/AdventureMainUI"));
+            Assert.False(MainUIView.doNotMove);
         }
 
         [Fact]

@@ -4,6 +4,7 @@ using System.Linq;
 using HotFix_XXGame.globals;
 using HotFix_XXGame.models;
 using HotFix_XXGame.models.vo;
+using HotFix_XXGame.services;
 using HotFix_XXGame.views;
 using ILRuntimeMVCS;
 using UnityEngine;
@@ -161,6 +162,9 @@ namespace XXGame.Tests
             _game.Click(sects.First(v => v.objDic["obj_label_mpName"].GetComponent<UILabel>().text == "摘星府").gameObject, "obj_sp_icon");
             GameObject detail = GameRun.Started(GameRun.Canvas, "ui_4/dadian/piandian/DDMenPaiDetailUI");
             Assert.NotNull(detail);
+            // gifts to a sect are not open yet: the button says so
+            _game.Click(detail, "obj_btn_songli");
+            Assert.Contains("功能暂未开放", Toasts);
 
             Func<RoleVO, bool> send = role =>
             {
@@ -178,7 +182,10 @@ namespace XXGame.Tests
             Assert.Equal(1, young.wodiMenPaiId);
             Assert.Equal("己", Node(detail, "obj_roleLab").GetComponent<UILabel>().text);
 
-            // the sect's button now opens the undercover disciple's screen; a theft without charm fails and ends in its result
+            // the sect's button now opens the undercover disciple's screen; a theft without charm fails, here only noticed
+            ConfigModel config = Model<ConfigModel>(ConfigModel.NAME);
+            WodiActionVO theft = config.WodiActionVODic.Values.First(v => v.op == 1 && v.zhiwei == 0);
+            config.WodiActionVODic[theft.Key] = new WodiActionVO { Key = theft.Key, op = 1, zhiwei = 0, successGL = theft.successGL, cd = theft.cd, extraCd = theft.extraCd, doubleValue = theft.doubleValue, dingGL = 100 };
             _game.Click(detail, "obj_btn_wodi");
             GameObject wodi = GameRun.Started(GameRun.Canvas, "ui_4/dadian/piandian/DDWoDiUI");
             Assert.NotNull(wodi);
@@ -187,9 +194,144 @@ namespace XXGame.Tests
             _game.Click(confirm, "obj_btn_sure");
             GameObject end = null;
             _game.RunUntil(() => (end = GameRun.Started(GameRun.Canvas, "ui/dadian/DDWoDiEndUI")) != null);
-            Assert.Contains("行动失败，卧底弟子", Node(end, "obj_label_failDes").GetComponent<UILabel>().text + Node(end, "obj_label_cfFailDes").GetComponent<UILabel>().text);
+            config.WodiActionVODic[theft.Key] = theft;
+            Assert.Contains("似乎已经被盯上", Node(end, "obj_label_failDes").GetComponent<UILabel>().text);
+            Assert.Contains("下次行动时间延长" + theft.extraCd + "小时", Node(end, "obj_label_failDes").GetComponent<UILabel>().text);
+            Assert.Equal(theft.cd + theft.extraCd, young.wodiCaoZuoCD);
             _game.Click(end, "obj_zsy_bl_mask");
-            Assert.Null(GameRun.Canvas.Find("DDWoDiEndUI(Clone)"));
+            _game.Click(wodi, "obj_btn_gf");
+            Assert.Contains("冷却中，暂时无法行动.", Toasts);
+            Assert.Null(GameRun.Canvas.Find("WodiActionConfirmationUI(Clone)"));
+        }
+
+        [Fact]
+        public void TravelSetsOffAndEndsEarlyForJadeIntoItsRewardButNotWithoutTheJade()
+        {
+            // a disciple as recruiting makes one, without the charm that may bring an extra find
+            RoleVO role = _game.Service<NewRoleService>(NewRoleService.NAME).CreatNewRoleVo(1, 1, 1);
+            role.DBId = "r1";
+            role.lv = 21;
+            role.baseRoleDataVO.meili = 0;
+            Model<NewRoleModel>(NewRoleModel.NAME).RoleClassify(role);
+            ConfigModel config = Model<ConfigModel>(ConfigModel.NAME);
+            // the talent bonus the detail screen reads (a global row the client does not ship)
+            config.tfNumAdd = config.tfNumAdd ?? new[] { 0, 5, 10, 15 };
+            GameModel game = Model<GameModel>(GameModel.NAME);
+            // the server's clock, as the login hands it over
+            game.serverTime = DateTimeOffset.UtcNow.ToUnixTimeSeconds();
+            DaDianModel hall = Model<DaDianModel>(DaDianModel.NAME);
+            hall.YunyouCount = 0;
+            game.rmb = 0;
+            GameObject detail = _game.Open("ui_4/dadian/roleDetail/DDRoleDetailUI", DDRoleDetailUIView.NAME, new MapToRoleDetailUtil(role, 0));
+            _game.Click(detail, "obj_btn_yunyou");
+            GameObject travel = GameRun.Started(GameRun.Canvas, "ui_4/dadian/roleDetail/DDYunYouUI");
+            _game.Click(travel, "obj_btn_yunyou");
+            Assert.Equal(300, role.workType);
+            Assert.Contains(role.yunYouNeedTime / 3600, config.YunyouVODic.Values.Select(v => v.time));
+            GameObject.Destroy(travel);
+            PlayerLoop.RunFrames(1);
+
+            _game.Click(detail, "obj_btn_yunyou");
+            travel = GameRun.Started(GameRun.Canvas, "ui_4/dadian/roleDetail/DDYunYouUI");
+            Assert.True(Node(travel, "obj_yunYou").activeSelf);
+            _game.Click(travel, "obj_btn_endEarly");
+            Assert.Contains("仙玉不足", Toasts);
+            Assert.Null(GameRun.Canvas.Find("ConfirmPopup(Clone)"));
+
+            game.rmb = 15;
+            int money = game.money;
+            _game.Click(travel, "obj_btn_endEarly");
+            GameObject confirm = GameRun.Started(GameRun.Canvas, "ui_4/compop/ConfirmPopup");
+            _game.Click(confirm, "obj_btn_sure");
+            GameObject end = GameRun.Started(GameRun.Canvas, "ui/dadian/DDYunYouEndUI");
+            Assert.NotNull(end);
+            Assert.Equal(5, game.rmb);
+            Assert.Equal(1, hall.YunyouCount);
+            Assert.Equal(0, role.workType);
+            // the whole trip's spirit stones, as if it had run its course
+            Assert.True(game.money > money);
+            Assert.Equal("x" + (game.money - money), Node(end, "obj_label_gainNum1").GetComponent<UILabel>().text);
+        }
+
+        [Fact]
+        public void ReviveRefusesAPillTheSectLacksAndWithOneCutsTheWaitByItsShare()
+        {
+            RoleVO dead = Disciple("r1", "辛", 2);
+            dead.isDeath = 1;
+            // the revive row of realm 2: 100 minutes, pills of grade 1 (a table the client reads but does not ship)
+            Model<ConfigModel>(ConfigModel.NAME).FuhuoVODic[3] = new FuhuoVO { Key = 3, jj = 2, yaoLv = 1, time = 100 };
+            Model<GameModel>(GameModel.NAME).serverTime = DateTimeOffset.UtcNow.ToUnixTimeSeconds();
+            GameObject revive = _game.Open("ui_4/dadian/fuhuo/fuhuoyouyaoUI_4", DDFuHuoZhongUI.NAME, dead);
+            _game.Click(revive, "obj_itemBg_little1");
+            Assert.Contains("所需的丹药不足", Toasts);
+            GameObject.Destroy(revive);
+            PlayerLoop.RunFrames(1);
+
+            NewItemService items = _game.Service<NewItemService>(NewItemService.NAME);
+            items.AddItem(304001, 1);
+            revive = _game.Open("ui_4/dadian/fuhuo/fuhuoyouyaoUI_4", DDFuHuoZhongUI.NAME, dead);
+            Assert.Equal("1/1", Node(revive, "obj_yaonum1").GetComponent<UILabel>().text);
+            _game.Click(revive, "obj_itemBg_little1");
+            Assert.Equal("30%", Node(revive, "obj_TimeLess").GetComponent<UILabel>().text);
+            _game.Click(revive, "obj_btn_fuhuo");
+            Assert.Equal(0, dead.isDeath);
+            Assert.Equal(100 * 60 * 70 / 100, dead.reLifeNeedTime);
+            Assert.Equal(0, items.GetCountByItemId(304001));
+            Assert.Null(GameRun.Canvas.Find("fuhuoyouyaoUI_4(Clone)"));
+        }
+
+        [Fact]
+        public void RansomBuysBackAHeldDiscipleForTheStonesOfItsRealmAndNotForLess()
+        {
+            RoleVO held = Disciple("r1", "壬", 2);
+            held.workType = 400;
+            held.kouyaTime = 1;
+            GameModel game = Model<GameModel>(GameModel.NAME);
+            int price = Model<ConfigModel>(ConfigModel.NAME).WodiShuhuiVODic[held.jj + 1].money;
+            game.money = price - 1;
+            GameObject ransom = _game.Open("ui/dadian/DDShuHuiUI", DDShuHuiUIView.NAME, held);
+            Assert.Equal("数量:" + price + "/" + (price - 1), Node(ransom, "obj_label_itemNum").GetComponent<UILabel>().text);
+            _game.Click(ransom, "obj_btn_shuhui");
+            Assert.Contains("资源不足,赎回失败", Toasts);
+            Assert.Equal(400, held.workType);
+
+            game.money = price + 10;
+            _game.Click(ransom, "obj_btn_shuhui");
+            Assert.Contains("已赎回", Toasts);
+            Assert.Equal(10, game.money);
+            Assert.Equal(0, held.workType);
+            Assert.Null(GameRun.Canvas.Find("DDShuHuiUI(Clone)"));
+        }
+
+        [Fact]
+        public void SideHallCodexShowsTheCollectedGongtiOfItsKindAndOpensItsBook()
+        {
+            DaDianModel hall = Model<DaDianModel>(DaDianModel.NAME);
+            ConfigModel config = Model<ConfigModel>(ConfigModel.NAME);
+            // the hall has collected gongti 1 (of kind 4, grade 1) as the login hands it over
+            hall.gtGetList.Clear();
+            hall.gtGetList.Add(1);
+            hall.RefreshGtGfGetDict();
+            // its battle values by rank, which its book shows (a table the client reads but does not ship)
+            config.gtFightDataDic[1] = Enumerable.Range(0, 11).ToDictionary(c => c, c => new FightDataGTVO { hp = 100 * c });
+            GameObject hallScreen = _game.Open("ui_4/dadian/DDMainUI", DDMainUIView.NAME);
+            _game.Click(hallScreen, "obj_nbtn_tit_1");
+            GameObject select = GameRun.Started(Node(hallScreen, "obj_sp_contentBg").transform, "ui_4/dadian/fudian/DDFuDianSelectUI");
+            _game.Click(select, "obj_btn_ming");
+            GameObject codex = GameRun.Started(Node(select, "obj_contentBg").transform, "ui_4/dadian/fudian/DDFuDianUI");
+            Assert.NotNull(codex);
+            _game.Click(codex, "obj_nbtn_lv_3");
+            // one row a gongti of kind 4 and grade 1: the collected one shown, the others veiled
+            int kind4 = config.gtDic.Values.Count(g => g.type == 4 && g.lv == 1);
+            Func<DDFuDianItem[]> rows = () => Node(codex, "obj_grid").GetComponentsInChildren<DDFuDianItem>().Where(r => r.objDic != null).ToArray();
+            _game.RunUntil(() => rows().Length == kind4);
+            Assert.True(kind4 > 1);
+            GameObject row = rows().Single(r => r.objDic["obj_name_label"].GetComponent<UILabel>().text == "太初道体").gameObject;
+            Assert.False(Node(row, "obj_dontShow").activeSelf);
+            Assert.All(rows().Where(r => r.gameObject != row), r => Assert.True(r.objDic["obj_dontShow"].activeSelf));
+
+            _game.Click(row, "obj_btn_icon");
+            Assert.NotNull(GameRun.Started(GameRun.Canvas, "ui_4/dadian/gtgfShu/GongTiShuDetailUI"));
         }
     }
 }

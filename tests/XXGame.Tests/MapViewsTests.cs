@@ -6,8 +6,10 @@ using HotFix_XXGame.models;
 using HotFix_XXGame.models.vo;
 using HotFix_XXGame.services;
 using HotFix_XXGame.views;
+using HotFix_XXGame.views.Tower;
 using ILRuntimeMVCS;
 using UnityEngine;
+using Google.Protobuf;
 using Xiuxian.Zhangmen.Road;
 using Xunit;
 
@@ -149,6 +151,154 @@ namespace XXGame.Tests
             Assert.Null(PlayerHost.Find("MapPlayer(Clone)"));
             Assert.Equal(0, role.workType);
             Assert.Equal("", _game.Model<MapModel>(MapModel.NAME).CurPos);
+        }
+
+        [Fact]
+        public void PickingUpAResourceSpendsShenShiForItsGoodsAndRefusesWithoutEnough()
+        {
+            EnterMap();
+            // a resource point of the map yielding wood, two at a time
+            _game.Model<ConfigModel>(ConfigModel.NAME).MapResDic[900] = new MapRes { Key = 900, name = "木材堆", propId = 101001, numArr = new[] { 2, 3 } };
+            UserAttrib attrib = _game.Model<UserAttributeModel>(UserAttributeModel.NAME).BaseUserAttrib;
+            NewItemService items = _game.Service<NewItemService>(NewItemService.NAME);
+            int wood = items.GetCountByItemId(101001);
+            attrib.ShenShi = 3;
+
+            // the player steps on the resource: the map service opens its pick screen
+            _game.Service<MapService>(MapService.NAME).TriggerEvent(new Map.GridData { Touch = 2, TouchId = 900, WordPosX = 6, WordPosY = 3 });
+            GameObject pick = GameRun.Started(GameRun.Canvas, "ui_4/mapui/MapPickUpUI");
+            Assert.True(_game.Shown("发现木材，是否采集？"));
+
+            _game.Click(pick, "obj_btn_pick");
+            Assert.Contains("神识不足", _game.Toasts);
+            Assert.Equal(wood, items.GetCountByItemId(101001));
+
+            attrib.ShenShi = 20;
+            _game.Click(pick, "obj_btn_pick");
+            Assert.Equal(wood + 2, items.GetCountByItemId(101001));
+            Assert.Equal(15, attrib.ShenShi);
+            Assert.False(pick.GetComponent<MVCSView>().objDic["obj_btnParent"].activeSelf);
+        }
+
+        [Fact]
+        public void OpeningADungeonBoxGivesItsGoodsAndClosesTheBox()
+        {
+            EnterMap();
+            ConfigModel config = _game.Model<ConfigModel>(ConfigModel.NAME);
+            config.DungeonBoxDic[900] = new DungeonBox { Key = 900, name = "试炼宝箱", detailArr = new[] { 900 } };
+            config.DungeonBoxDetailDic[900] = new DungeonBoxDetail { Key = 900, items = new[] { 301001 }, gl = new[] { 100 }, min = 2, max = 3 };
+            NewItemService items = _game.Service<NewItemService>(NewItemService.NAME);
+            int pills = items.GetCountByItemId(301001);
+
+            _game.Service<MapService>(MapService.NAME).TriggerEvent(new Map.GridData { Touch = 10, TouchId = 900, WordPosX = 6, WordPosY = 3 });
+            GameObject box = GameRun.Started(GameRun.Canvas, "ui_4/mapui/DungeonBox");
+            Assert.True(_game.Shown("试炼宝箱"));
+
+            _game.Click(box, "obj_btn_open");
+            Assert.Equal(pills + 2, items.GetCountByItemId(301001));
+            Assert.Contains("续生丹x2", _game.Toasts);
+            Assert.Null(PlayerHost.Find("DungeonBox(Clone)"));
+        }
+
+        [Fact]
+        public void TheTeamTakesAPillPickedFromTheBagAndRefusesWithoutOne()
+        {
+            EnterMap();
+            RoleVO role = _game.Model<FightReadyModel>(FightReadyModel.NAME).GetFightRoleList()[0];
+            role.nowHp = 1;
+            NewItemService items = _game.Service<NewItemService>(NewItemService.NAME);
+            items.ReduceItemByItemId(301001, items.GetCountByItemId(301001));
+            GameObject mapUI = GameRun.Started(GameRun.Canvas, "ui_4/mapui/mapUI");
+
+            _game.Click(mapUI, "obj_btn_team");
+            GameObject team = GameRun.Started(GameRun.Canvas, "ui_4/mapui/MapTeamRoleUI");
+            _game.Click(team, "obj_btn_sure");
+            Assert.Contains("未选丹药", _game.Toasts);
+
+            items.AddItem(301001, 2, false, "-10000");
+            _game.Click(team, "obj_noDanyao");
+            GameObject pills = GameRun.Started(GameRun.Canvas, "ui_4/mapui/MapDanyaoUI");
+            PlayerLoop.RunFrames(2);
+            _game.Click(pills, "obj_btn_sure");
+            Assert.Null(PlayerHost.Find("MapDanyaoUI(Clone)"));
+            Assert.Equal("续生丹", team.GetComponent<MVCSView>().objDic["obj_danyao_name"].GetComponent<UILabel>().text);
+
+            _game.Click(team, "obj_btn_sure");
+            Assert.Contains("服用成功", _game.Toasts);
+            Assert.Equal(Math.Min(201, role.hp), role.nowHp);
+            Assert.Equal(1, items.GetCountByItemId(301001));
+        }
+
+        [Fact]
+        public void TheSingleTowerRefusesWithoutATicketThenSpendsOneToFightTheNextFloor()
+        {
+            RoleVO role = Disciple("t1");
+            _game.Model<SetOutModel>(SetOutModel.NAME).teamIndex = 1;
+            _game.Model<SetOutModel>(SetOutModel.NAME).CurrentTeamData.TeamRoleDatas.Add(new TeamRoleData(role.DBId, 0, 0));
+            TowerClimbingModel tower = _game.Model<TowerClimbingModel>(TowerClimbingModel.NAME);
+            tower.CurTowerType = 1;
+            tower.SingleLevel = 0;
+            // the first floor's guard (monster 1052), a row like the wandering cultivator's
+            ConfigModel config = _game.Model<ConfigModel>(ConfigModel.NAME);
+            RoleVO guard = (RoleVO)config.RoleVoDic[1112].GetType().GetMethod("MemberwiseClone", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(config.RoleVoDic[1112], null);
+            guard.mon_name = "守塔傀儡";
+            guard.mon_gfids = new int[0];
+            guard.mon_gflv = new int[0];
+            config.RoleVoDic[1052] = guard;
+            NewItemService items = _game.Service<NewItemService>(NewItemService.NAME);
+            items.ReduceItemByItemId(800029, items.GetCountByItemId(800029));
+
+            GameObject main = _game.Open("ui_4/tower/TowerClimbingMainUI", TowerClimbingMainView.NAME);
+            GameObject item = GameRun.Started(main.GetComponent<MVCSView>().objDic["obj_role_grid"].transform, "TowerRoleItem");
+            // the first disciple's enter button shows once its figure stands
+            _game.RunUntil(() => item.GetComponent<MVCSView>().objDic["obj_btn_jnru"].activeSelf);
+            _game.Click(item, "obj_btn_jnru");
+            Assert.Contains("门票数量不足", _game.Toasts);
+            Assert.Null(PlayerHost.Find("TowerFloorDetail(Clone)"));
+
+            items.AddItem(800029, 2, false, "-10000");
+            _game.Click(item, "obj_btn_jnru");
+            Assert.Equal(1, items.GetCountByItemId(800029));
+            GameObject floor = GameRun.Started(GameRun.Canvas, "ui_4/tower/TowerFloorDetail");
+            Assert.True(_game.Shown("第一层"));
+            Assert.Null(PlayerHost.Find("TowerClimbingMainUI(Clone)"));
+
+            _game.Click(floor, "obj_btn_sure");
+            FightReadyModel fight = _game.Model<FightReadyModel>(FightReadyModel.NAME);
+            Assert.Equal(100, fight.FightType);
+            Assert.Same(role, fight.TowerRoleDic[0]);
+            Assert.NotNull(GameRun.Started(GameRun.Canvas, "ui/fighting/fightingnew/FinghtingScene"));
+        }
+
+        [Fact]
+        public void TheTowerRankListShowsTheServersRanksAndWorshipsTheFirst()
+        {
+            TowerClimbingModel tower = _game.Model<TowerClimbingModel>(TowerClimbingModel.NAME);
+            tower.CurTowerType = 2;
+            tower.Today_Likes = 0;
+            GameObject main = _game.Open("ui_4/tower/TowerClimbingMainUI", TowerClimbingMainView.NAME);
+
+            _game.Click(main, "obj_btn_paihang");
+            GameObject rank = GameRun.Started(GameRun.Canvas, "ui_4/tower/rankLIst/TowerRankListUI");
+            Dictionary<string, GameObject> nodes = rank.GetComponent<MVCSView>().objDic;
+            // the server's answer to the request (no one ranked yet)
+            _game.RunUntil(() => nodes["obj_player_ranking"].GetComponent<UILabel>().text == "未上榜");
+
+            AckGetTowerRank ranks = new AckGetTowerRank { RankId = 5, Floor = 3 };
+            ranks.RankList.Add(new TowerRankInfo { RankId = 1, Floor = 12, Uid = 20001, Menpai = "太初门", Likes = 3 });
+            ranks.RankList.Add(new TowerRankInfo { RankId = 4, Floor = 5, Uid = 20004, Menpai = "青云门" });
+            _game.Service<HotFix_XXGame.TowerClimbingService>(HotFix_XXGame.TowerClimbingService.NAME).netDataHandler(new Packet { Command = Command.CmdGetTowerRank, Body = ranks.ToByteString() });
+            Assert.Equal("5", nodes["obj_player_ranking"].GetComponent<UILabel>().text);
+            Assert.Equal("太初门", nodes["obj_first_name"].GetComponent<UILabel>().text);
+            Assert.Equal("12层", nodes["obj_first_level"].GetComponent<UILabel>().text);
+            Assert.NotNull(GameRun.Started(nodes["obj_grid"].transform, "TowerRankListItem"));
+
+            GameModel game = _game.Model<GameModel>(GameModel.NAME);
+            int money = game.money;
+            _game.Click(rank, "obj_btn_1");
+            Assert.Equal(money + 100, game.money);
+            Assert.Contains("灵石  +100", _game.Toasts);
+            Assert.Equal(1, tower.Today_Likes);
         }
     }
 }
