@@ -71,6 +71,18 @@ namespace XXGame.Tests
             PlayerLoop.RunFrames(1);
         }
 
+        /// <summary>The screen of this prefab path the click opens on the canvas (not one standing before it).</summary>
+        private GameObject Opens(string path, GameObject screen, string node)
+        {
+            string name = path.Substring(path.LastIndexOf('/') + 1) + "(Clone)";
+            Func<List<GameObject>> all = () => Enumerable.Range(0, GameRun.Canvas.childCount).Select(i => GameRun.Canvas.GetChild(i).gameObject)
+                .Where(g => g.name == name && g.GetComponent<MVCSView>()?.objDic != null).ToList();
+            List<GameObject> before = all();
+            _game.Click(screen, node);
+            PlayerLoop.RunUntil(() => all().Except(before).Any(), 120);
+            return all().Except(before).FirstOrDefault();
+        }
+
         private static GameObject Node(GameObject screen, string name)
         {
             return screen.GetComponent<MVCSView>().objDic[name];
@@ -413,8 +425,7 @@ namespace XXGame.Tests
 
             // the refresh asks first; its yes is refused without the stones
             gameModel.money = cost - 1;
-            _game.Click(list, "obj_shuaxin_btn");
-            GameObject ask = GameRun.Started(GameRun.Canvas, "ui_4/compop/ConfirmPopup");
+            GameObject ask = Opens("ui_4/compop/ConfirmPopup", list, "obj_shuaxin_btn");
             Assert.NotNull(ask);
             Assert.Contains(cost.ToString(), Node(ask, "obj_label_des").GetComponent<UILabel>().text);
             _game.Click(ask, "obj_btn_sure");
@@ -422,8 +433,7 @@ namespace XXGame.Tests
             Assert.Equal(0, experience.refreshCount);
 
             gameModel.money = cost + 3;
-            _game.Click(list, "obj_shuaxin_btn");
-            _game.Click(GameRun.Started(GameRun.Canvas, "ui_4/compop/ConfirmPopup"), "obj_btn_sure");
+            _game.Click(Opens("ui_4/compop/ConfirmPopup", list, "obj_shuaxin_btn"), "obj_btn_sure");
             Assert.Equal(3, gameModel.money);
             Assert.Equal(1, experience.refreshCount);
         }
@@ -470,6 +480,42 @@ namespace XXGame.Tests
             _game.Click(detail, "obj_tianfu");
             Assert.Contains("每日机会已使用，请等待刷新", _game.Toasts);
             roles.DDRoles.Remove(candidate.DBId);
+        }
+            [Fact]
+        public void HallLevelUpSpendsItsGoodsUnlessTheMainHallCapsIt()
+        {
+            GetRoleModel getRole = _game.Model<GetRoleModel>(GetRoleModel.NAME);
+            DaDianModel mainHall = _game.Model<DaDianModel>(DaDianModel.NAME);
+            GJGModel gjg = _game.Model<GJGModel>(GJGModel.NAME);
+            getRole.lv = 1;
+            mainHall.lv = 1;
+            _game.Events.Dispatch(GlobalEvent.CREAT_OPEN_UI, new CreatObjVO("ui_4/zmdz/GetRoleUI_1", GameRun.Canvas, GetRoleMainUIView.NAME));
+            GameObject hall = GameRun.Started(GameRun.Canvas, "ui_4/zmdz/GetRoleUI_1");
+            Assert.NotNull(hall);
+            GameObject floor = GameRun.Started(Node(hall, "obj_parent_zmdz").transform, "ui_4/zmdz/zmdz_zhulouUI");
+            Assert.NotNull(floor);
+
+            _game.Click(floor, "obj_btn_lvup");
+            Assert.Contains("建筑等级已达上限，请先提升大殿等级", _game.Toasts);
+            Assert.Null(GameRun.Started(GameRun.Canvas, "ui_4/BuildLvUp/BuildLvUpUI"));
+
+            // with the main hall a level higher and the goods in store, the upgrade takes them
+            mainHall.lv = 2;
+            LvupNeedVO need = getRole.needBuildLvup();
+            Assert.NotEmpty(need.proIdArr);
+            for (int i = 0; i < need.proIdArr.Length; i++)
+            {
+                gjg.proDic()[need.proIdArr[i]].num = need.proNumArr[i] + 1;
+            }
+            _game.Click(floor, "obj_btn_lvup");
+            GameObject upgrade = GameRun.Started(GameRun.Canvas, "ui_4/BuildLvUp/BuildLvUpUI");
+            Assert.NotNull(upgrade);
+            _game.Click(upgrade, "obj_btn_tisheng");
+            Assert.Equal(2, getRole.lv);
+            for (int i = 0; i < need.proIdArr.Length; i++)
+            {
+                Assert.Equal(1, gjg.proDic()[need.proIdArr[i]].num);
+            }
         }
     }
 }
