@@ -517,5 +517,30 @@ namespace XXGame.Tests
                 Assert.Equal(1, gjg.proDic()[need.proIdArr[i]].num);
             }
         }
+            [Fact]
+        public void GuideSkipButtonEndsTheWholeGuide()
+        {
+            GameModel gameModel = _game.Model<GameModel>(GameModel.NAME);
+            gameModel.nowYDIndex = (int)XSYDType.XS_DIZI;
+            gameModel.nowRealYDIndex = (int)XSYDType.XS_DIZI;
+            // the guide's gifts (the first body art, the alchemy and casting goods) handed out already, as the login tells
+            foreach (int gifts in new[] { 29001, 30, 391 })
+            {
+                if (!gameModel.nowYDmaterialIndex.Contains(gifts))
+                {
+                    gameModel.nowYDmaterialIndex.Add(gifts);
+                }
+            }
+            // a step of the guide pointing at the recruit building, as the main screen puts it up
+            _game.Events.Dispatch(GlobalEvent.XSYD, new XSYDDataVO((int)XSYDType.XS_DIZI, null));
+            GameObject guide = GameRun.Started(GameRun.Canvas, "ui_4/xsyd/xsydUI");
+            Assert.NotNull(guide);
+
+            _game.Click(guide, "obj_tg");
+            Assert.Empty(UnityEngine.Object.FindObjectsOfType<XsydUIView>());
+            Assert.Equal(44, gameModel.nowYDIndex);
+            Assert.Equal(44, gameModel.nowRealYDIndex);
+            Assert.False(_game.Service<XSYDService>(XSYDService.NAME).isXSYD);
+        }
     }
 }
