@@ -300,5 +300,46 @@ namespace XXGame.Tests
             Assert.Contains("灵石  +100", _game.Toasts);
             Assert.Equal(1, tower.Today_Likes);
         }
+
+        private static MapEventVo MapEvent(string id, int type, string content, params string[] next)
+        {
+            return new MapEventVo { Id = id, ActEventType = type, Content = content, Condition = "", NextIds = next, MutexProb = "" };
+        }
+
+        [Fact]
+        public void AMapPlotOffersItsChoicesAndThePickedOneRuns()
+        {
+            EnterMap();
+            // a plot point: a line, then two choices; picking the herb gives three of it
+            Dictionary<string, MapEventVo> events = _game.Model<ConfigModel>(ConfigModel.NAME).MapEventVoDic;
+            events["900001"] = MapEvent("900001", 10, "路边有一株灵草", "900002", "900003");
+            events["900002"] = MapEvent("900002", 13, "采下灵草", "900004");
+            events["900003"] = MapEvent("900003", 13, "离开");
+            MapEventVo gain = MapEvent("900004", 51, "获得灵草");
+            gain.ActEventId = 106020;
+            gain.ActEventNum = 3;
+            events["900004"] = gain;
+            NewItemService items = _game.Service<NewItemService>(NewItemService.NAME);
+            int herbs = items.GetCountByItemId(106020);
+            HotFix_XXGame.MapEventService service = _game.Service<HotFix_XXGame.MapEventService>(HotFix_XXGame.MapEventService.NAME);
+            GameObject ui = PlayerHost.Find("MapEventMainUI(Clone)");
+            Dictionary<string, GameObject> nodes = ui.GetComponent<MVCSView>().objDic;
+
+            // the player reaches the plot point: the map service hands it to the event system
+            _game.Service<MapService>(MapService.NAME).TriggerEvent(new Map.GridData { Touch = 7, TouchId = 900001, WordPosX = 6, WordPosY = 3 });
+            DZJService typer = _game.Service<DZJService>(DZJService.NAME);
+            _game.RunUntil(() => nodes["obj_content"].GetComponent<UILabel>().text == "路边有一株灵草" && !typer.isRun);
+
+            _game.Click(ui, "obj_zsy_bl_click");
+            _game.RunUntil(() => nodes["obj_btn_bg_2"].activeInHierarchy);
+            string[] choices = { nodes["obj_btn_bg_1"].GetComponentInChildren<UILabel>().text, nodes["obj_btn_bg_2"].GetComponentInChildren<UILabel>().text };
+            Assert.Contains("采下灵草", choices);
+            Assert.Contains("离开", choices);
+
+            _game.Click(ui, choices[0] == "采下灵草" ? "obj_btn_bg_1" : "obj_btn_bg_2");
+            _game.RunUntil(() => !service.IsEventRunning);
+            Assert.Equal(herbs + 3, items.GetCountByItemId(106020));
+            Assert.False(nodes["obj_btn_grid"].activeSelf);
+        }
     }
 }

@@ -444,7 +444,7 @@ namespace HotFix_XXGame.views
 				objDic["obj_btn_grid"].transform.localPosition = new Vector3(0, _btnPosition[progress != null ? 1 : 0], 0);
 				for (var i = 0; i < mapEventVos.Count; i++)
 				{
-					_btns[i].GetComponentInChildren<UILabel>().text = mapEventVos[i].Content;
+					_btns[i].GetComponentInChildren<UILabel>(true).text = mapEventVos[i].Content;
 					_btns[i].SetActive(true);
 					int index = i;
 
