@@ -126,32 +126,38 @@ namespace XXGame.Tests
         }
 
         [Fact]
-        public void HallLevelUpPopsUpTheBuildingItUnlocksAndTheMaskClosesIt()
+        public void HallLevelUpPopsUpEachBuildingItUnlocksInTurnAndTheMaskClosesThem()
         {
             DaDianModel hall = _game.Model<DaDianModel>(DaDianModel.NAME);
             BuildUnlockModel unlocks = _game.Model<BuildUnlockModel>(BuildUnlockModel.NAME);
-            hall.lv = 5;
+            hall.lv = 1;
             unlocks.initData();
             _game.Model<GameModel>(GameModel.NAME).rmb = 100000;
             // the production building as the login hands it over: its goods price the hall's level-up
             _game.RunUntil(() => _game.Model<ConfigModel>(ConfigModel.NAME).GJGProductsVODic.Count > 0);
             _game.Model<GJGModel>(GJGModel.NAME).initFirstData(new BuildingProductInfo { Lv = 1 });
 
-            // the hall rises to level 6 for jade: the furnace (丹炉) opens
+            // the hall rises to level 2 for jade: the mine valley (庚金谷) and the store (仓库) open
             _game.Service<DaDianService>(DaDianService.NAME).buildLvup(1);
             GameObject popup = GameRun.Started(GameRun.Canvas, "ui_4/chengjiujiesuo/UnlockPopup");
             Assert.NotNull(popup);
             Assert.True(Node(popup, "obj_building_unlock").activeSelf);
-            Assert.Equal("丹炉", Node(popup, "obj_building_name").GetComponent<UILabel>().text);
-            Assert.Equal("炼制丹药", Node(popup, "obj_building_des").GetComponent<UILabel>().text);
+            Assert.Equal("庚金谷", Node(popup, "obj_building_name").GetComponent<UILabel>().text);
+            Assert.Equal("产出矿产，并精炼作为炼器的原料", Node(popup, "obj_building_des").GetComponent<UILabel>().text);
 
-            // the mask closes it once it has opened out, not before
+            // the mask closes it once it has opened out, not before; then the next one shows
             _game.Click(popup, "obj_zsy_bl_mask");
-            Assert.NotNull(GameRun.Started(GameRun.Canvas, "ui_4/chengjiujiesuo/UnlockPopup"));
+            Assert.Same(popup, GameRun.Started(GameRun.Canvas, "ui_4/chengjiujiesuo/UnlockPopup"));
+            _game.RunUntil(() => !popup.GetComponent<UnlockPopupView>().isChange);
+            _game.Click(popup, "obj_zsy_bl_mask");
+            PlayerLoop.RunFrames(2);
+            popup = GameRun.Started(GameRun.Canvas, "ui_4/chengjiujiesuo/UnlockPopup");
+            Assert.Equal("仓库", Node(popup, "obj_building_name").GetComponent<UILabel>().text);
+
             _game.RunUntil(() => !popup.GetComponent<UnlockPopupView>().isChange);
             _game.Click(popup, "obj_zsy_bl_mask");
             Assert.Null(GameRun.Started(GameRun.Canvas, "ui_4/chengjiujiesuo/UnlockPopup"));
-            Assert.True(unlocks.UnclockDic[BuildName.DL].IsUnlock);
+            Assert.True(unlocks.UnclockDic[BuildName.GJG].IsUnlock && unlocks.UnclockDic[BuildName.Slot].IsUnlock);
         }
 
         [Fact]
@@ -204,6 +210,27 @@ namespace XXGame.Tests
                 GameObject.Destroy(screen);
                 PlayerLoop.RunFrames(2);
             }
+        }
+
+        [Fact]
+        public void WorldChatStripOfTheMainScreenShowsTheLastThreeMessagesPushed()
+        {
+            GameObject main = OpenMainScreen();
+            Transform strip = Node(main, "obj_chat").transform.Find("obj_main_ui_world_chat");
+            Assert.NotNull(strip);
+
+            // the server's pushes of world messages, as WebSocketService hands them on
+            ChatService chat = _game.Service<ChatService>(ChatService.NAME);
+            for (int i = 1; i <= 4; i++)
+            {
+                GroupChatMsg msg = new GroupChatMsg { MsgId = 500 + i, GroupId = 0, Content = "第" + i + "句", SendTime = 100 + i, Sender = new ChatUserInfo { Uid = 20001, Menpai = "太初门", Avatar = "" } };
+                chat.netDataHandler(new Packet { Command = Command.CmdPushGroupChat, Body = msg.ToByteString() });
+            }
+
+            string shown = Node(strip.gameObject, "obj_chat_table").GetComponent<UILabel>().text;
+            Assert.DoesNotContain("第1句", shown);
+            Assert.Contains("太初门", shown);
+            Assert.True(shown.IndexOf("第2句") < shown.IndexOf("第3句") && shown.IndexOf("第3句") < shown.IndexOf("第4句") && shown.IndexOf("第2句") >= 0);
         }
     }
 }
