@@ -172,6 +172,13 @@ namespace XXGame.Tests
             PlayerLoop.RunFrames(10);
             Assert.True(text.transform.localPosition.x < start);
 
+            // a newer notice takes the place of the one running
+            _game.Events.Dispatch(GlobalEvent.SHOW_LED, "天机阁开启");
+            PlayerLoop.RunFrames(3);
+            notice = GameRun.Started(GameRun.Canvas, "ui_4/toolui/LEDHint");
+            Assert.Single(GameRun.Canvas.Cast<Transform>(), t => t.name == "LEDHint(Clone)");
+            Assert.Equal("天机阁开启", Node(notice, "obj_text").GetComponent<UILabel>().text);
+
             Assert.True(PlayerLoop.RunUntil(() => GameRun.Canvas.Find("LEDHint(Clone)") == null, 2000));
         }
 
@@ -231,6 +238,40 @@ namespace XXGame.Tests
             Assert.DoesNotContain("第1句", shown);
             Assert.Contains("太初门", shown);
             Assert.True(shown.IndexOf("第2句") < shown.IndexOf("第3句") && shown.IndexOf("第3句") < shown.IndexOf("第4句") && shown.IndexOf("第2句") >= 0);
+        }
+
+        [Fact]
+        public void AHitInAFightFloatsItsDamageOverTheRoleUntilTheNumberFades()
+        {
+            // two roles set out as the fight-ready model holds them; the fight screen takes their fight data from their attributes
+            FightReadyModel ready = _game.Model<FightReadyModel>(FightReadyModel.NAME);
+            FightingRunService fight = _game.Service<FightingRunService>(FightingRunService.NAME);
+            RoleVO a = new RoleVO { roleId = 1, name = "r1", mon_name = "m1", tfid = 0 };
+            RoleVO x = new RoleVO { roleId = 1001, name = "r1001", mon_name = "m1001", tfid = 0 };
+            a.baseRoleDataVO.tipo = 100; a.baseRoleDataVO.gengu = 60; a.baseRoleDataVO.shenshi = 100; a.mon_speed = 100; a.nowHp = a.hp;
+            x.baseRoleDataVO.tipo = 10; x.mon_at = 5; x.mon_mz = 100; x.mon_speed = 100; x.nowHp = x.hp;
+            ready.FightType = FightType.Normal;
+            for (int i = 0; i < 4; i++)
+            {
+                ready.FightRoleDic[i] = i == 0 ? a : null;
+                ready.EnemyDic[i] = i == 0 ? x : null;
+            }
+            a.fightPos = 0;
+            fight.initData();
+            _game.Events.Dispatch(GlobalEvent.CREAT_GAME_OBJ, new CreatObjVO("ui/fighting/fightingnew/FinghtingScene", GameRun.Canvas, NewFightingUIView.NAME));
+            Transform scene = GameRun.Started(GameRun.Canvas, "ui/fighting/fightingnew/FinghtingScene").transform;
+
+            Func<UILabel> floating = () => scene.GetComponentsInChildren<UILabel>().FirstOrDefault(l => l.text != "" && (l.transform.parent.name == "subHp(Clone)" || l.transform.parent.name == "bjSubHp(Clone)"));
+            Assert.True(PlayerLoop.RunUntil(() => floating() != null, 6000));
+            UILabel number = floating();
+            Assert.StartsWith("-", number.text);
+            float y = number.transform.parent.localPosition.y;
+            PlayerLoop.RunFrames(5);
+            Assert.True(number.transform.parent.localPosition.y > y);
+
+            // it fades and goes back to its pool
+            Assert.True(PlayerLoop.RunUntil(() => !number.gameObject.activeInHierarchy, 600));
+            fight.isOver = true;
         }
     }
 }

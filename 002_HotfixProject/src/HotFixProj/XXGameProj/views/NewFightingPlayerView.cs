@@ -328,7 +328,7 @@ namespace HotFix_XXGame.views
                 if (defRoleDataVO.hurtNum > 0)
                 {
                     string animationIndex = this.animation.AnimationName;
-                    dispatchEvent(GlobalEvent.CREAT_GAME_OBJ, new CreatObjVO("pg/obj/tysj", transform.parent, NewTYSJView.NAME, gameObject));
+                    dispatchEvent(GlobalEvent.CREAT_GAME_OBJ, new CreatObjVO("pg/obj/tysj", transform.parent, NewTYSJView.NAME, gameObject, true));
                     if (defRoleDataVO.isBJ)
                     {
                         subHP(defRoleDataVO.hurtNum, defRoleDataVO.sjHurtNum, 1);
@@ -737,7 +737,7 @@ namespace HotFix_XXGame.views
                     {
                         subHP(defRoleDataVO.hurtNum, defRoleDataVO.sjHurtNum, 0);
                     }
-                    dispatchEvent(GlobalEvent.CREAT_GAME_OBJ, new CreatObjVO("pg/obj/tysj", transform.parent, NewTYSJView.NAME, gameObject));
+                    dispatchEvent(GlobalEvent.CREAT_GAME_OBJ, new CreatObjVO("pg/obj/tysj", transform.parent, NewTYSJView.NAME, gameObject, true));
                     if (roleVO.roleFightVO.showHp <= 0)
                     {
                         waitXTHurtOverHandler(null);
@@ -991,7 +991,7 @@ namespace HotFix_XXGame.views
                     {
                         subHP(defRoleDataVO.hurtNum, defRoleDataVO.sjHurtNum, 0);
                     }
-                    dispatchEvent(GlobalEvent.CREAT_GAME_OBJ, new CreatObjVO("pg/obj/tysj", transform.parent, NewTYSJView.NAME, gameObject));
+                    dispatchEvent(GlobalEvent.CREAT_GAME_OBJ, new CreatObjVO("pg/obj/tysj", transform.parent, NewTYSJView.NAME, gameObject, true));
                     if (roleVO.roleFightVO.showHp <= 0)
                     {
                         waitFJHurtOverHandler();
@@ -1324,19 +1324,19 @@ namespace HotFix_XXGame.views
 
         private void piaoSubHP(PiaoNumVO piaoNumVO)
         {
-            dispatchEvent(GlobalEvent.CREAT_GAME_OBJ, new CreatObjVO("ui/fighting/fightingnew/piaozi/subHp", transform.parent, NewFightingPiaoNumView.NAME, piaoNumVO));
+            dispatchEvent(GlobalEvent.CREAT_GAME_OBJ, new CreatObjVO("ui/fighting/fightingnew/piaozi/subHp", transform.parent, NewFightingPiaoNumView.NAME, piaoNumVO, true));
         }
         private void piaoBJSubHP(PiaoNumVO piaoNumVO)
         {
-            dispatchEvent(GlobalEvent.CREAT_GAME_OBJ, new CreatObjVO("ui/fighting/fightingnew/piaozi/bjSubHp", transform.parent, NewFightingPiaoNumView.NAME, piaoNumVO));
+            dispatchEvent(GlobalEvent.CREAT_GAME_OBJ, new CreatObjVO("ui/fighting/fightingnew/piaozi/bjSubHp", transform.parent, NewFightingPiaoNumView.NAME, piaoNumVO, true));
         }
         private void piaoAddJLT(PiaoNumVO piaoNumVO)
         {
-            dispatchEvent(GlobalEvent.CREAT_GAME_OBJ, new CreatObjVO("ui/fighting/fightingnew/piaozi/juling", transform.parent, NewFightingPiaoNumView.NAME, piaoNumVO));
+            dispatchEvent(GlobalEvent.CREAT_GAME_OBJ, new CreatObjVO("ui/fighting/fightingnew/piaozi/juling", transform.parent, NewFightingPiaoNumView.NAME, piaoNumVO, true));
         }
         private void piaoAddHP(PiaoNumVO piaoNumVO)
         {
-            dispatchEvent(GlobalEvent.CREAT_GAME_OBJ, new CreatObjVO("ui/fighting/fightingnew/piaozi/addHp", transform.parent, NewFightingPiaoNumView.NAME, piaoNumVO));
+            dispatchEvent(GlobalEvent.CREAT_GAME_OBJ, new CreatObjVO("ui/fighting/fightingnew/piaozi/addHp", transform.parent, NewFightingPiaoNumView.NAME, piaoNumVO, true));
         }
         private void piaoWord(int type)
         {
