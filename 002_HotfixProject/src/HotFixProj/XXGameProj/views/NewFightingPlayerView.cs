@@ -239,7 +239,7 @@ namespace HotFix_XXGame.views
             {
                 if (roleVO.roleFightVO.iFBFight.fbID > 0)
                 {
-                    dispatchEvent(GlobalEvent.CREAT_GAME_OBJ, new CreatObjVO("ui/fighting/fightingnew/typeobj/fabaoName", transform, NewFBNameView.NAME, roleVO.roleFightVO.iFBFight.fbID));
+                    dispatchEvent(GlobalEvent.CREAT_GAME_OBJ, new CreatObjVO("ui/fighting/fightingnew/typeobj/fabaoName", transform, NewFBNameView.NAME, roleVO.roleFightVO.iFBFight.fbID, true));
                 }
                 roleVO.roleFightVO.iFBFight.isShowFBName = false;
             }
