@@ -161,6 +161,27 @@ namespace XXGame.Tests
         }
 
         [Fact]
+        public void AnAchievementReachedMarksTheMainScreenAndItsPopupGoesByItself()
+        {
+            GameObject main = OpenMainScreen();
+            Assert.False(Node(main, "obj_redPoint_ChengJiu").activeSelf);
+
+            // the count of an achievement reaches its first stage
+            AchievementVo achievement = new AchievementVo(90001, "广纳门徒", 1, "招募_名弟子", new[] { 1, 5 }, new[] { 0, 0 }, 0, new List<int> { -1, -1 }, 1, new List<string>());
+            _game.Service<AchievementService>(AchievementService.NAME).AchievementStatus(achievement);
+
+            GameObject popup = GameRun.Started(GameRun.Canvas, "ui_4/chengjiujiesuo/UnlockPopup");
+            Assert.NotNull(popup);
+            Assert.True(Node(popup, "obj_chengjiu").activeSelf);
+            Assert.Equal("招募1名弟子!", Node(popup, "obj_content").GetComponent<UILabel>().text);
+            Assert.True(Node(main, "obj_redPoint_ChengJiu").activeSelf);
+            Assert.Equal(new List<int> { 0, -1 }, achievement.m_status);
+
+            // unlike a building's, it needs no click
+            Assert.True(PlayerLoop.RunUntil(() => GameRun.Canvas.Find("UnlockPopup(Clone)") == null, 600));
+        }
+
+        [Fact]
         public void ScrollingNoticeRunsAcrossTheScreenAndGoes()
         {
             _game.Events.Dispatch(GlobalEvent.SHOW_LED, "恭喜道友突破元婴");
