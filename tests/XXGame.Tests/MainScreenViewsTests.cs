@@ -126,32 +126,59 @@ namespace XXGame.Tests
         }
 
         [Fact]
-        public void HallLevelUpPopsUpTheBuildingItUnlocksAndTheMaskClosesIt()
+        public void HallLevelUpPopsUpEachBuildingItUnlocksInTurnAndTheMaskClosesThem()
         {
             DaDianModel hall = _game.Model<DaDianModel>(DaDianModel.NAME);
             BuildUnlockModel unlocks = _game.Model<BuildUnlockModel>(BuildUnlockModel.NAME);
-            hall.lv = 5;
+            hall.lv = 1;
             unlocks.initData();
             _game.Model<GameModel>(GameModel.NAME).rmb = 100000;
             // the production building as the login hands it over: its goods price the hall's level-up
             _game.RunUntil(() => _game.Model<ConfigModel>(ConfigModel.NAME).GJGProductsVODic.Count > 0);
             _game.Model<GJGModel>(GJGModel.NAME).initFirstData(new BuildingProductInfo { Lv = 1 });
 
-            // the hall rises to level 6 for jade: the furnace (丹炉) opens
+            // the hall rises to level 2 for jade: the mine valley (庚金谷) and the store (仓库) open
             _game.Service<DaDianService>(DaDianService.NAME).buildLvup(1);
             GameObject popup = GameRun.Started(GameRun.Canvas, "ui_4/chengjiujiesuo/UnlockPopup");
             Assert.NotNull(popup);
             Assert.True(Node(popup, "obj_building_unlock").activeSelf);
-            Assert.Equal("丹炉", Node(popup, "obj_building_name").GetComponent<UILabel>().text);
-            Assert.Equal("炼制丹药", Node(popup, "obj_building_des").GetComponent<UILabel>().text);
+            Assert.Equal("庚金谷", Node(popup, "obj_building_name").GetComponent<UILabel>().text);
+            Assert.Equal("产出矿产，并精炼作为炼器的原料", Node(popup, "obj_building_des").GetComponent<UILabel>().text);
 
-            // the mask closes it once it has opened out, not before
+            // the mask closes it once it has opened out, not before; then the next one shows
             _game.Click(popup, "obj_zsy_bl_mask");
-            Assert.NotNull(GameRun.Started(GameRun.Canvas, "ui_4/chengjiujiesuo/UnlockPopup"));
+            Assert.Same(popup, GameRun.Started(GameRun.Canvas, "ui_4/chengjiujiesuo/UnlockPopup"));
+            _game.RunUntil(() => !popup.GetComponent<UnlockPopupView>().isChange);
+            _game.Click(popup, "obj_zsy_bl_mask");
+            PlayerLoop.RunFrames(2);
+            popup = GameRun.Started(GameRun.Canvas, "ui_4/chengjiujiesuo/UnlockPopup");
+            Assert.Equal("仓库", Node(popup, "obj_building_name").GetComponent<UILabel>().text);
+
             _game.RunUntil(() => !popup.GetComponent<UnlockPopupView>().isChange);
             _game.Click(popup, "obj_zsy_bl_mask");
             Assert.Null(GameRun.Started(GameRun.Canvas, "ui_4/chengjiujiesuo/UnlockPopup"));
-            Assert.True(unlocks.UnclockDic[BuildName.DL].IsUnlock);
+            Assert.True(unlocks.UnclockDic[BuildName.GJG].IsUnlock && unlocks.UnclockDic[BuildName.Slot].IsUnlock);
+        }
+
+        [Fact]
+        public void AnAchievementReachedMarksTheMainScreenAndItsPopupGoesByItself()
+        {
+            GameObject main = OpenMainScreen();
+            Assert.False(Node(main, "obj_redPoint_ChengJiu").activeSelf);
+
+            // the count of an achievement reaches its first stage
+            AchievementVo achievement = new AchievementVo(90001, "广纳门徒", 1, "招募_名弟子", new[] { 1, 5 }, new[] { 0, 0 }, 0, new List<int> { -1, -1 }, 1, new List<string>());
+            _game.Service<AchievementService>(AchievementService.NAME).AchievementStatus(achievement);
+
+            GameObject popup = GameRun.Started(GameRun.Canvas, "ui_4/chengjiujiesuo/UnlockPopup");
+            Assert.NotNull(popup);
+            Assert.True(Node(popup, "obj_chengjiu").activeSelf);
+            Assert.Equal("招募1名弟子!", Node(popup, "obj_content").GetComponent<UILabel>().text);
+            Assert.True(Node(main, "obj_redPoint_ChengJiu").activeSelf);
+            Assert.Equal(new List<int> { 0, -1 }, achievement.m_status);
+
+            // unlike a building's, it needs no click
+            Assert.True(PlayerLoop.RunUntil(() => GameRun.Canvas.Find("UnlockPopup(Clone)") == null, 600));
         }
 
         [Fact]
@@ -165,6 +192,13 @@ namespace XXGame.Tests
             float start = text.transform.localPosition.x;
             PlayerLoop.RunFrames(10);
             Assert.True(text.transform.localPosition.x < start);
+
+            // a newer notice takes the place of the one running
+            _game.Events.Dispatch(GlobalEvent.SHOW_LED, "天机阁开启");
+            PlayerLoop.RunFrames(3);
+            notice = GameRun.Started(GameRun.Canvas, "ui_4/toolui/LEDHint");
+            Assert.Single(GameRun.Canvas.Cast<Transform>(), t => t.name == "LEDHint(Clone)");
+            Assert.Equal("天机阁开启", Node(notice, "obj_text").GetComponent<UILabel>().text);
 
             Assert.True(PlayerLoop.RunUntil(() => GameRun.Canvas.Find("LEDHint(Clone)") == null, 2000));
         }
@@ -204,6 +238,61 @@ namespace XXGame.Tests
                 GameObject.Destroy(screen);
                 PlayerLoop.RunFrames(2);
             }
+        }
+
+        [Fact]
+        public void WorldChatStripOfTheMainScreenShowsTheLastThreeMessagesPushed()
+        {
+            GameObject main = OpenMainScreen();
+            Transform strip = Node(main, "obj_chat").transform.Find("obj_main_ui_world_chat");
+            Assert.NotNull(strip);
+
+            // the server's pushes of world messages, as WebSocketService hands them on
+            ChatService chat = _game.Service<ChatService>(ChatService.NAME);
+            for (int i = 1; i <= 4; i++)
+            {
+                GroupChatMsg msg = new GroupChatMsg { MsgId = 500 + i, GroupId = 0, Content = "第" + i + "句", SendTime = 100 + i, Sender = new ChatUserInfo { Uid = 20001, Menpai = "太初门", Avatar = "" } };
+                chat.netDataHandler(new Packet { Command = Command.CmdPushGroupChat, Body = msg.ToByteString() });
+            }
+
+            string shown = Node(strip.gameObject, "obj_chat_table").GetComponent<UILabel>().text;
+            Assert.DoesNotContain("第1句", shown);
+            Assert.Contains("太初门", shown);
+            Assert.True(shown.IndexOf("第2句") < shown.IndexOf("第3句") && shown.IndexOf("第3句") < shown.IndexOf("第4句") && shown.IndexOf("第2句") >= 0);
+        }
+
+        [Fact]
+        public void AHitInAFightFloatsItsDamageOverTheRoleUntilTheNumberFades()
+        {
+            // two roles set out as the fight-ready model holds them; the fight screen takes their fight data from their attributes
+            FightReadyModel ready = _game.Model<FightReadyModel>(FightReadyModel.NAME);
+            FightingRunService fight = _game.Service<FightingRunService>(FightingRunService.NAME);
+            RoleVO a = new RoleVO { roleId = 1, name = "r1", mon_name = "m1", tfid = 0 };
+            RoleVO x = new RoleVO { roleId = 1001, name = "r1001", mon_name = "m1001", tfid = 0 };
+            a.baseRoleDataVO.tipo = 100; a.baseRoleDataVO.gengu = 60; a.baseRoleDataVO.shenshi = 100; a.mon_speed = 100; a.nowHp = a.hp;
+            x.baseRoleDataVO.tipo = 10; x.mon_at = 5; x.mon_mz = 100; x.mon_speed = 100; x.nowHp = x.hp;
+            ready.FightType = FightType.Normal;
+            for (int i = 0; i < 4; i++)
+            {
+                ready.FightRoleDic[i] = i == 0 ? a : null;
+                ready.EnemyDic[i] = i == 0 ? x : null;
+            }
+            a.fightPos = 0;
+            fight.initData();
+            _game.Events.Dispatch(GlobalEvent.CREAT_GAME_OBJ, new CreatObjVO("ui/fighting/fightingnew/FinghtingScene", GameRun.Canvas, NewFightingUIView.NAME));
+            Transform scene = GameRun.Started(GameRun.Canvas, "ui/fighting/fightingnew/FinghtingScene").transform;
+
+            Func<UILabel> floating = () => scene.GetComponentsInChildren<UILabel>().FirstOrDefault(l => l.text != "" && (l.transform.parent.name == "subHp(Clone)" || l.transform.parent.name == "bjSubHp(Clone)"));
+            Assert.True(PlayerLoop.RunUntil(() => floating() != null, 6000));
+            UILabel number = floating();
+            Assert.StartsWith("-", number.text);
+            float y = number.transform.parent.localPosition.y;
+            PlayerLoop.RunFrames(5);
+            Assert.True(number.transform.parent.localPosition.y > y);
+
+            // it fades and goes back to its pool
+            Assert.True(PlayerLoop.RunUntil(() => !number.gameObject.activeInHierarchy, 600));
+            fight.isOver = true;
         }
     }
 }
