@@ -31,7 +31,7 @@ namespace XXGame.Tests
             Assert.Equal("木材", _config.ItemVODic[101001].name);
             Assert.Equal("icon_101001", _config.ItemVODic[101001].pic);
             Assert.Equal(36, _config.RoleVoDic[2].minBaseRoleDataVO.tipo); // _tipo 40 at the low end of base_random (90%)
-            Assert.Contains(1001, _config.gtVOClassifiedDict[4][1]);
+            Assert.Contains(2, _config.gtVOClassifiedDict[4][1]);
             Assert.Equal(50, _config.gjgMaxLv);
             Assert.Equal("山间有位老者向你招手", _config.MapEventVoDic["10000101"].Content); // a repeated id is skipped
             // the tables written in code, in the same pass, and what OnInitData builds from them

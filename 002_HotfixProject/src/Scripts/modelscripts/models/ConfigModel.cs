@@ -8,6 +8,10 @@ namespace HotFix_XXGame.models
             this.InitData += InitData_global;
             this.InitData += InitData_jjxs;
             this.InitData += InitData_fightPos;
+            this.InitData += InitData_gtFightData;
+            this.InitData += InitData_itemData;
+            this.InitData += InitData_skillNum;
+            this.InitData += InitData_skillLv;
             this.InitData += InitData_AdvEnemyCfg;
             this.InitData += InitData_AdventureAward;
             this.InitData += InitData_AdventureVo;

@@ -1,0 +1,71 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using HotFix_XXGame.models;
+using HotFix_XXGame.models.vo;
+using HotFix_XXGame.services;
+using HotFix_XXGame.views;
+using ILRuntimeMVCS;
+using UnityEngine;
+using Xunit;
+
+namespace XXGame.Tests
+{
+    /// <summary>
+    /// The fight tables the start loads from the shipped config (gongti values, equipment values, gongfa values
+    /// and top levels) and the jobs that read them.
+    /// </summary>
+    public class ConfigTablesTests : IClassFixture<GameRun>, IDisposable
+    {
+        private readonly GameRun _game;
+        private readonly HashSet<GameObject> _before;
+
+        public ConfigTablesTests(GameRun game)
+        {
+            _game = game;
+            _before = new HashSet<GameObject>(Screens());
+        }
+
+        private static IEnumerable<GameObject> Screens()
+        {
+            return Enumerable.Range(0, GameRun.Canvas.childCount).Select(i => GameRun.Canvas.GetChild(i).gameObject);
+        }
+
+        public void Dispose()
+        {
+            foreach (GameObject screen in Screens().Where(s => !_before.Contains(s)).ToList())
+            {
+                UnityEngine.Object.DestroyImmediate(screen);
+            }
+        }
+
+        [Fact]
+        public void TheBookDetailTheNewWeaponAndTheDisciplesPowerReadTheShippedFightTables()
+        {
+            ConfigModel config = _game.Model<ConfigModel>(ConfigModel.NAME);
+            NewItemService items = _game.Service<NewItemService>(NewItemService.NAME);
+
+            // a gongfa book's detail, opened as the sect's resource list opens it: gongfa 1 heals one (skillMsg 1),
+            // its heal shown at the top level of its grade (level 10)
+            ItemVO book = items.AddItem(1100101, 1)[0];
+            GameObject detail = _game.Open("ui_4/dadian/gtgfShu/FajueShuDetailUI", FajueShuDetailUI.NAME,
+                new FajueShuDetailData { comeType = BackpackItemType.See, itemVO = book, skill = config.skillDic[1] });
+            Assert.Equal("80", detail.GetComponent<MVCSView>().objDic["obj_attack_num"].GetComponent<UILabel>().text);
+
+            // a new weapon rolls its attack within 0.8..1.2 of its realm and grade's value (20)
+            ItemVO sword = items.AddItem(201001, 1)[0];
+            Assert.Equal(16, sword.minBaseFightData.at);
+            Assert.Equal(24, sword.maxBaseFightData.at);
+
+            // a disciple with a shipped gongti on reckons its power (its gongti's fight class, its rank's values)
+            RoleVO role = _game.Service<NewRoleService>(NewRoleService.NAME).CreatNewRoleVo(1, 1, 1);
+            int bare = role.Zhanli;
+            foreach (int key in new[] { 2, 3, 4 })
+            {
+                role.gtArr[0] = config.creatNewGT(key);
+                role.gtArr[0].nowChong = 5;
+                Assert.True(role.Zhanli > bare, "gongti " + key);
+            }
+        }
+    }
+}
