@@ -12,6 +12,8 @@ namespace HotFix_XXGame.models
             this.InitData += InitData_itemData;
             this.InitData += InitData_skillNum;
             this.InitData += InitData_skillLv;
+            this.InitData += InitData_fuMoData;
+            this.InitData += InitData_zbPrice;
             this.InitData += InitData_AdvEnemyCfg;
             this.InitData += InitData_AdventureAward;
             this.InitData += InitData_AdventureVo;
