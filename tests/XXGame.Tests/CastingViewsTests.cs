@@ -292,7 +292,7 @@ namespace XXGame.Tests
             Assert.Contains("灵石不足", _game.Toasts);
 
             // the preview lists the pool's cards (the start builds the pool from the item table's cards)
-            draw.gtDrawPoolA.Add(new ItemVO { itemId = 600001, type = 1000, lv = 1, gtId = 1001 });
+            draw.gtDrawPoolA.Add(new ItemVO { itemId = 600001, type = 1000, lv = 1, gtId = 2 });
             foreach (int prize in new[] { 112001, 112002, 801010, 801011, 112003 })
             {
                 Row(prize, "道具" + prize, 800, 1, 1);
@@ -300,7 +300,7 @@ namespace XXGame.Tests
             _game.Click(screen, "obj_btn_preview");
             GameObject preview = Started(GameRun.Canvas, "ui/draw/DrawPreviewUI");
             GameObject card = Started(Node(preview, "obj_grid").transform, "ui/draw/DrawPreviewItem");
-            Assert.Equal(config.gtDic[1001].name, Node(card, "obj_label_name").GetComponent<UILabel>().text);
+            Assert.Equal(config.gtDic[2].name, Node(card, "obj_label_name").GetComponent<UILabel>().text);
         }
 
         [Fact]
