@@ -106,6 +106,11 @@ namespace XXGame.Tests
             SetOutModel setOut = _game.Model<SetOutModel>(SetOutModel.NAME);
             setOut.teamIndex = 1;
             setOut.CurrentTeamData.TeamRoleDatas.Add(new TeamRoleData(role.DBId, 0, 0));
+            // a first visit: the player at the entrance, the fog whole
+            MapModel mapModel = _game.Model<MapModel>(MapModel.NAME);
+            mapModel.curMapId = 100;
+            mapModel.CurPos = "";
+            mapModel.SaveMapCloudFog("");
             _game.Events.Dispatch(GlobalEvent.CREAT_GAME_OBJ, new CreatObjVO("ui_4/mapui/MapLoadingUI", GameRun.Canvas, MapLoadingUIView.NAME, new MapLoadData { mapID = 100, fromID = 1 }));
             GameObject player = null;
             _game.RunUntil(() => (player = PlayerHost.Find("MapPlayer(Clone)")) != null && player.GetComponent<MapPlayer>().objDic != null
@@ -340,6 +345,23 @@ namespace XXGame.Tests
             _game.RunUntil(() => !service.IsEventRunning);
             Assert.Equal(herbs + 3, items.GetCountByItemId(106020));
             Assert.False(nodes["obj_btn_grid"].activeSelf);
+        }
+
+        [Fact]
+        public void WalkingBackToTheEntranceOffersTheWayHome()
+        {
+            GameObject player = EnterMap();
+            SingleMapModel map = _game.Model<SingleMapModel>(SingleMapModel.NAME);
+            Vector2 entrance = map.getCenterPointByWordPoint(new Vector2(3, 0));
+            List<Vector2> away = new[] { 4, 5 }.Select(x => map.getCenterPointByWordPoint(new Vector2(x, 0))).ToList();
+            Vector2 end = away[1];
+            _game.Events.Dispatch(GlobalEvent.MAP_PLAY_MOVE_ANIMATION, away);
+            _game.RunUntil(() => (Vector2)player.transform.localPosition == end);
+            Assert.Null(PlayerHost.Find("ConfirmPopup(Clone)"));
+
+            _game.Events.Dispatch(GlobalEvent.MAP_PLAY_MOVE_ANIMATION, new List<Vector2> { map.getCenterPointByWordPoint(new Vector2(4, 0)), entrance });
+            _game.RunUntil(() => GameRun.Started(GameRun.Canvas, "ui_4/compop/ConfirmPopup") != null);
+            Assert.True(_game.Shown("是否返回门派？"));
         }
     }
 }

@@ -87,6 +87,7 @@ namespace Map
                 case 1: return 0;   // 怪物
                 case 2: return 1;   // 资源
                 case 3: return 2;   // NPC
+                case 4:             // 起始点（回门派的传送点）
                 case 5:
                 case 9: return 3;   // 传送点
                 case 6: return 1;   // 隐藏物体（采摘，全部拾取）
