@@ -62,12 +62,12 @@ namespace XXGame.Tests
         }
 
         /// <summary>A disciple of the hall, as the login's disciple list makes one.</summary>
-        private RoleVO Disciple(string id, int tili = 100)
+        private RoleVO Disciple(string id)
         {
             RoleVO role = _game.Service<NewRoleService>(NewRoleService.NAME).CreatNewRoleVo(1, 1);
             role.DBId = id;
             role.name = "弟子" + id;
-            role.tili = tili;
+            role.tili = 100;
             _game.Model<NewRoleModel>(NewRoleModel.NAME).RoleClassify(role);
             return role;
         }
