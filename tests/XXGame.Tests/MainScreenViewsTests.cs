@@ -238,6 +238,12 @@ namespace XXGame.Tests
                 GameObject.Destroy(screen);
                 PlayerLoop.RunFrames(2);
             }
+
+            // the gathering array opens with the first disciple's retreat, not before
+            _game.Model<DaDianModel>(DaDianModel.NAME).jlzUnclock = 0;
+            _game.Click(OpenMainScreen(), "obj_btn_jlz");
+            Assert.Contains("首位弟子闭关解锁", Toasts);
+            Assert.Null(GameRun.Started(GameRun.Canvas, "ui_4/jlz/JuLingZhengUI"));
         }
 
         [Fact]
