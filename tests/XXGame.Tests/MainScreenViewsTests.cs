@@ -292,12 +292,15 @@ namespace XXGame.Tests
             Assert.True(PlayerLoop.RunUntil(() => floating() != null, 6000));
             UILabel number = floating();
             Assert.StartsWith("-", number.text);
+            Func<bool> hitEffect = () => scene.GetComponentsInChildren<Transform>().Any(t => t.name == "tysj(Clone)");
+            Assert.True(hitEffect());
             float y = number.transform.parent.localPosition.y;
             PlayerLoop.RunFrames(5);
             Assert.True(number.transform.parent.localPosition.y > y);
 
-            // it fades and goes back to its pool
+            // it fades and goes back to its pool, as does the hit effect once played
             Assert.True(PlayerLoop.RunUntil(() => !number.gameObject.activeInHierarchy, 600));
+            Assert.True(PlayerLoop.RunUntil(() => !hitEffect(), 600));
             fight.isOver = true;
         }
     }
