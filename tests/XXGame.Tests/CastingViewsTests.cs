@@ -27,6 +27,8 @@ namespace XXGame.Tests
             _game = game;
             // a player past the beginner's guide: no guide step waits on these screens
             game.Model<GameModel>(GameModel.NAME).nowYDIndex = -1;
+            // the server's clock, which the heartbeat's answer brings (free draws and quiz ends are counted on it)
+            game.RunUntil(() => game.Model<GameModel>(GameModel.NAME).serverTime > 1000000000);
             // the teams and the production building as the login hands them over (the buildings' level-up costs are its goods)
             game.Model<TeamModel>(TeamModel.NAME).LoadData(new Xiuxian.Zhangmen.Road.BattleArray { ExInfo = "{}" });
             game.Model<GJGModel>(GJGModel.NAME).initFirstData(new Xiuxian.Zhangmen.Road.BuildingProductInfo { Lv = 1 });
@@ -304,6 +306,28 @@ namespace XXGame.Tests
         }
 
         [Fact]
+        public void LiveQuizTakesOneBetAmongItsTenCardsAndClosesWhenItsTimeIsUp()
+        {
+            GameModel gameModel = _game.Model<GameModel>(GameModel.NAME);
+            QuizUIData quiz = new QuizUIData(0, 1, (int)gameModel.serverTime + 600);
+            GameObject screen = _game.Open("ui_4/live/QuizUI", QuizUI.NAME, quiz);
+            QuizItem[] cards = Node(screen, "obj_grid").GetComponentsInChildren<QuizItem>();
+            Assert.Equal(10, cards.Length);
+            _game.RunUntil(() => cards.All(c => c.objDic != null));
+
+            _game.Click(cards[2].gameObject, "obj_inRoom");
+            GameObject confirm = Started(GameRun.Canvas, "ui_4/compop/ConfirmPopup");
+            Assert.True(_game.Shown("是否竞猜第3本功法为天阶功法"));
+            _game.Click(confirm, "obj_btn_sure");
+            Assert.Equal("已下注", cards[2].objDic["obj_btnLab"].GetComponent<UILabel>().text);
+            Assert.False(cards[0].objDic["obj_inRoom"].activeSelf);
+
+            quiz.endTime = (int)gameModel.serverTime - 1;
+            PlayerLoop.RunFrames(3);
+            Assert.True(screen == null);
+        }
+
+        [Fact]
         public void RechargeListsTheOffersAndAsksBeforeBuying()
         {
             GameModel gameModel = _game.Model<GameModel>(GameModel.NAME);
@@ -322,18 +346,27 @@ namespace XXGame.Tests
         }
 
         [Fact]
-        public void SettingsKeepTheMusicSwitchAndOpenTheGiftCodeScreen()
+        public void SettingsKeepTheMusicSwitchWhichSilencesThePlayingMusicAndOpenTheGiftCodeScreen()
         {
+            // the music a screen plays (the furnace's), the switch saved as muted
             PlayerPrefs.SetInt("mcc", 1);
+            _game.Events.Dispatch(GlobalEvent.PLAY_BGM, "");
+            _game.Events.Dispatch(GlobalEvent.PLAY_BGM, "bgm_danlu");
+            AudioSource music = Started(GameRun.Canvas, "music/bgm_prefab/bgm_danlu").GetComponent<AudioSource>();
+            Assert.Equal(0f, music.volume);
+
             GameObject screen = _game.Open("ui/set/setbasUIPanel", GamesetUIView.NAME);
             Assert.True(Node(screen, "obj_mcc_close").activeSelf);
-
             _game.Click(screen, "obj_mcc_close");
             Assert.Equal(0, PlayerPrefs.GetInt("mcc"));
+            Assert.Equal(1f, music.volume);
             Assert.True(Node(screen, "obj_mcc_open").activeSelf);
 
             _game.Click(screen, "obj_code_btn");
-            Started(GameRun.Canvas, "ui/set/setcode");
+            GameObject code = Started(GameRun.Canvas, "ui/set/setcode");
+            _game.Click(code, "obj_zsy_bl_xxx");
+            _game.Click(screen, "obj_zsy_bl_xxx");
+            Assert.True(screen == null && code == null);
         }
     }
 
@@ -345,6 +378,8 @@ namespace XXGame.Tests
         public AccountViewsTests(WorldGame game)
         {
             _game = game;
+            // the login's data all arrived (the teams the sect panel shows among them)
+            game.RunUntil(() => game.Service<LoginService>(LoginService.NAME).SliderValue >= 20);
             game.Toasts.Clear();
         }
 
@@ -359,6 +394,30 @@ namespace XXGame.Tests
             screen.GetComponent<MVCSView>().objDic["obj_input_id"].GetComponent<UIInput>().value = "110101199001011234";
             _game.Click(screen, "obj_sure_btn");
             _game.RunUntil(() => screen == null);
+        }
+
+        [Fact]
+        public void SectNameTypedInTheSettingsIsKeptWhenThePanelClosesAndAnEmptyOneChangesNothing()
+        {
+            GameModel gameModel = _game.Model<GameModel>(GameModel.NAME);
+            string before = gameModel.mpName;
+            GameObject settings = _game.Open("ui/set/setbasUIPanel", GamesetUIView.NAME);
+            _game.Click(settings, "obj_xinx");
+            GameObject panel = GameRun.Started(GameRun.Canvas, "ui/set/setmessageUIPanel");
+            Assert.NotNull(panel);
+            _game.Click(panel, "obj_zsy_bl_xxx");
+            Assert.Equal(before, gameModel.mpName);
+
+            settings = _game.Open("ui/set/setbasUIPanel", GamesetUIView.NAME);
+            _game.Click(settings, "obj_xinx");
+            panel = GameRun.Started(GameRun.Canvas, "ui/set/setmessageUIPanel");
+            panel.GetComponent<MVCSView>().objDic["obj_united_name"].GetComponent<UIInput>().value = "青云门";
+            _game.Click(panel, "obj_jcque_btn");
+            Assert.Equal("青云门", gameModel.mpName);
+            // the confirm goes back to the settings
+            settings = GameRun.Started(GameRun.Canvas, "ui/set/setbasUIPanel");
+            Assert.NotNull(settings);
+            _game.Click(settings, "obj_zsy_bl_xxx");
         }
     }
 }

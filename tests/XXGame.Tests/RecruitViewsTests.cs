@@ -71,6 +71,18 @@ namespace XXGame.Tests
             PlayerLoop.RunFrames(1);
         }
 
+        /// <summary>The screen of this prefab path the click opens on the canvas (not one standing before it).</summary>
+        private GameObject Opens(string path, GameObject screen, string node)
+        {
+            string name = path.Substring(path.LastIndexOf('/') + 1) + "(Clone)";
+            Func<List<GameObject>> all = () => Enumerable.Range(0, GameRun.Canvas.childCount).Select(i => GameRun.Canvas.GetChild(i).gameObject)
+                .Where(g => g.name == name && g.GetComponent<MVCSView>()?.objDic != null).ToList();
+            List<GameObject> before = all();
+            _game.Click(screen, node);
+            PlayerLoop.RunUntil(() => all().Except(before).Any(), 120);
+            return all().Except(before).FirstOrDefault();
+        }
+
         private static GameObject Node(GameObject screen, string name)
         {
             return screen.GetComponent<MVCSView>().objDic[name];
@@ -377,6 +389,158 @@ namespace XXGame.Tests
             Assert.Equal(0, disciple.workType);
             Assert.False(Node(training, "obj_lingqu_btn").activeSelf);
             roles.DDRoles.Remove(disciple.DBId);
+        }
+            [Fact]
+        public void ANewSectNameOfOneCharacterIsRefused()
+        {
+            GameModel gameModel = _game.Model<GameModel>(GameModel.NAME);
+            string sectName = gameModel.mpName;
+            // the start opens the sect's founding for a new player
+            _game.Events.Dispatch(GlobalEvent.CREAT_OPEN_UI, new CreatObjVO("ui_4/xsyd/CreatMPUI", GameRun.Canvas, NewUIView.NAME));
+            GameObject founding = GameRun.Started(GameRun.Canvas, "ui_4/xsyd/CreatMPUI");
+            Assert.NotNull(founding);
+            _game.Click(founding, "obj_man");
+            _game.Click(founding, "obj_sexOKBtn");
+            Assert.Equal(1, Node(founding, "obj_mpname").GetComponent<UIPanel>().alpha);
+
+            Node(founding, "obj_Input").GetComponent<UIInput>().value = "门";
+            _game.Click(founding, "obj_ok");
+            Assert.Contains("门派名称不可少于2个中文字", _game.Toasts);
+            Assert.Equal(sectName, gameModel.mpName);
+            Assert.NotNull(GameRun.Started(GameRun.Canvas, "ui_4/xsyd/CreatMPUI"));
+        }
+            [Fact]
+        public void TrainingListRefreshIsConfirmedAndPaidAndRefusedWithoutTheStones()
+        {
+            GameModel gameModel = _game.Model<GameModel>(GameModel.NAME);
+            ConfigModel config = _game.Model<ConfigModel>(ConfigModel.NAME);
+            ExperienceModel experience = _game.Model<ExperienceModel>(ExperienceModel.NAME);
+            experience.refreshCount = 0;
+            _game.Events.Dispatch(GlobalEvent.CREAT_GAME_OBJ, new CreatObjVO("ui_4/renwu/renwu_list_MainUI", GameRun.Canvas, DingShiZhaiMainUIView.NAME));
+            GameObject hall = GameRun.Started(GameRun.Canvas, "ui_4/renwu/renwu_list_MainUI");
+            Assert.NotNull(hall);
+            GameObject list = GameRun.Started(Node(hall, "obj_parent_renwu").transform, "ui_4/renwu/renwu_list");
+            Assert.NotNull(list);
+            int cost = config.ExperienceRefreshData[experience.curMaxJJ][0];
+
+            // the refresh asks first; its yes is refused without the stones
+            gameModel.money = cost - 1;
+            GameObject ask = Opens("ui_4/compop/ConfirmPopup", list, "obj_shuaxin_btn");
+            Assert.NotNull(ask);
+            Assert.Contains(cost.ToString(), Node(ask, "obj_label_des").GetComponent<UILabel>().text);
+            _game.Click(ask, "obj_btn_sure");
+            Assert.Contains("灵石不足，无法刷新", _game.Toasts);
+            Assert.Equal(0, experience.refreshCount);
+
+            gameModel.money = cost + 3;
+            _game.Click(Opens("ui_4/compop/ConfirmPopup", list, "obj_shuaxin_btn"), "obj_btn_sure");
+            Assert.Equal(3, gameModel.money);
+            Assert.Equal(1, experience.refreshCount);
+        }
+            [Fact]
+        public void TheDaysTalentRecruitGivesACollectedTalentOnceAndNeedsACollectedMark()
+        {
+            GameModel gameModel = _game.Model<GameModel>(GameModel.NAME);
+            NewRoleModel roles = _game.Model<NewRoleModel>(NewRoleModel.NAME);
+            GetRoleModel getRole = _game.Model<GetRoleModel>(GetRoleModel.NAME);
+            DaDianModel mainHall = _game.Model<DaDianModel>(DaDianModel.NAME);
+            getRole.zmdzUseTianfuCount = 0;
+            mainHall.collectTianfuList.Clear();
+            // a candidate waiting in the hall, as the login hands him over
+            RoleVO candidate = _game.Service<NewRoleService>(NewRoleService.NAME).CreatNewRoleVo(1, 1, 0);
+            candidate.DBId = "recruit-test-talented";
+            candidate.inZMDZ = 1;
+            candidate.inZMDZPos = 2;
+            foreach (RoleVO other in roles.WXGRoles.Values.Where(r => r.inZMDZPos == 2).ToList())
+            {
+                roles.WXGRoles.Remove(other.DBId);
+            }
+            roles.RoleClassify(candidate);
+            gameModel.rmb = candidate.money;
+            GameObject detail = _game.Open("ui_4/zmdz/getRoleDetailUI_4", getRoleDetailView.NAME, new GetRoleData { roleVO = candidate, weizhi = 2 });
+
+            _game.Click(detail, "obj_tianfu");
+            Assert.Contains("未收集人道印记", _game.Toasts);
+            Assert.False(roles.DDRoles.ContainsKey(candidate.DBId));
+
+            mainHall.collectTianfuList.Add(7);
+            _game.Click(detail, "obj_tianfu");
+            Assert.True(roles.DDRoles.ContainsKey(candidate.DBId));
+            Assert.Equal(7, candidate.tfid);
+            Assert.Equal(1, getRole.zmdzUseTianfuCount);
+            Assert.Equal("tianfu-7-zi", Node(detail, "obj_tianfu_name").GetComponent<UISprite>().spriteName);
+            Assert.True(Node(detail, "obj_queding").activeSelf);
+
+            // once a day: the next candidate's talent recruit is refused
+            _game.Click(detail, "obj_queding");
+            RoleVO next = _game.Service<NewRoleService>(NewRoleService.NAME).CreatNewRoleVo(1, 1, 0);
+            next.inZMDZ = 1;
+            next.inZMDZPos = 2;
+            detail = _game.Open("ui_4/zmdz/getRoleDetailUI_4", getRoleDetailView.NAME, new GetRoleData { roleVO = next, weizhi = 2 });
+            _game.Click(detail, "obj_tianfu");
+            Assert.Contains("每日机会已使用，请等待刷新", _game.Toasts);
+            roles.DDRoles.Remove(candidate.DBId);
+        }
+            [Fact]
+        public void HallLevelUpSpendsItsGoodsUnlessTheMainHallCapsIt()
+        {
+            GetRoleModel getRole = _game.Model<GetRoleModel>(GetRoleModel.NAME);
+            DaDianModel mainHall = _game.Model<DaDianModel>(DaDianModel.NAME);
+            GJGModel gjg = _game.Model<GJGModel>(GJGModel.NAME);
+            getRole.lv = 1;
+            mainHall.lv = 1;
+            _game.Events.Dispatch(GlobalEvent.CREAT_OPEN_UI, new CreatObjVO("ui_4/zmdz/GetRoleUI_1", GameRun.Canvas, GetRoleMainUIView.NAME));
+            GameObject hall = GameRun.Started(GameRun.Canvas, "ui_4/zmdz/GetRoleUI_1");
+            Assert.NotNull(hall);
+            GameObject floor = GameRun.Started(Node(hall, "obj_parent_zmdz").transform, "ui_4/zmdz/zmdz_zhulouUI");
+            Assert.NotNull(floor);
+
+            _game.Click(floor, "obj_btn_lvup");
+            Assert.Contains("建筑等级已达上限，请先提升大殿等级", _game.Toasts);
+            Assert.Null(GameRun.Started(GameRun.Canvas, "ui_4/BuildLvUp/BuildLvUpUI"));
+
+            // with the main hall a level higher and the goods in store, the upgrade takes them
+            mainHall.lv = 2;
+            LvupNeedVO need = getRole.needBuildLvup();
+            Assert.NotEmpty(need.proIdArr);
+            for (int i = 0; i < need.proIdArr.Length; i++)
+            {
+                gjg.proDic()[need.proIdArr[i]].num = need.proNumArr[i] + 1;
+            }
+            _game.Click(floor, "obj_btn_lvup");
+            GameObject upgrade = GameRun.Started(GameRun.Canvas, "ui_4/BuildLvUp/BuildLvUpUI");
+            Assert.NotNull(upgrade);
+            _game.Click(upgrade, "obj_btn_tisheng");
+            Assert.Equal(2, getRole.lv);
+            for (int i = 0; i < need.proIdArr.Length; i++)
+            {
+                Assert.Equal(1, gjg.proDic()[need.proIdArr[i]].num);
+            }
+        }
+            [Fact]
+        public void GuideSkipButtonEndsTheWholeGuide()
+        {
+            GameModel gameModel = _game.Model<GameModel>(GameModel.NAME);
+            gameModel.nowYDIndex = (int)XSYDType.XS_DIZI;
+            gameModel.nowRealYDIndex = (int)XSYDType.XS_DIZI;
+            // the guide's gifts (the first body art, the alchemy and casting goods) handed out already, as the login tells
+            foreach (int gifts in new[] { 29001, 30, 391 })
+            {
+                if (!gameModel.nowYDmaterialIndex.Contains(gifts))
+                {
+                    gameModel.nowYDmaterialIndex.Add(gifts);
+                }
+            }
+            // a step of the guide pointing at the recruit building, as the main screen puts it up
+            _game.Events.Dispatch(GlobalEvent.XSYD, new XSYDDataVO((int)XSYDType.XS_DIZI, null));
+            GameObject guide = GameRun.Started(GameRun.Canvas, "ui_4/xsyd/xsydUI");
+            Assert.NotNull(guide);
+
+            _game.Click(guide, "obj_tg");
+            Assert.Empty(UnityEngine.Object.FindObjectsOfType<XsydUIView>());
+            Assert.Equal(44, gameModel.nowYDIndex);
+            Assert.Equal(44, gameModel.nowRealYDIndex);
+            Assert.False(_game.Service<XSYDService>(XSYDService.NAME).isXSYD);
         }
     }
 }
