@@ -238,6 +238,12 @@ namespace XXGame.Tests
                 GameObject.Destroy(screen);
                 PlayerLoop.RunFrames(2);
             }
+
+            // the gathering array opens with the first disciple's retreat, not before
+            _game.Model<DaDianModel>(DaDianModel.NAME).jlzUnclock = 0;
+            _game.Click(OpenMainScreen(), "obj_btn_jlz");
+            Assert.Contains("首位弟子闭关解锁", Toasts);
+            Assert.Null(GameRun.Started(GameRun.Canvas, "ui_4/jlz/JuLingZhengUI"));
         }
 
         [Fact]
@@ -286,12 +292,15 @@ namespace XXGame.Tests
             Assert.True(PlayerLoop.RunUntil(() => floating() != null, 6000));
             UILabel number = floating();
             Assert.StartsWith("-", number.text);
+            Func<bool> hitEffect = () => scene.GetComponentsInChildren<Transform>().Any(t => t.name == "tysj(Clone)");
+            Assert.True(hitEffect());
             float y = number.transform.parent.localPosition.y;
             PlayerLoop.RunFrames(5);
             Assert.True(number.transform.parent.localPosition.y > y);
 
-            // it fades and goes back to its pool
+            // it fades and goes back to its pool, as does the hit effect once played
             Assert.True(PlayerLoop.RunUntil(() => !number.gameObject.activeInHierarchy, 600));
+            Assert.True(PlayerLoop.RunUntil(() => !hitEffect(), 600));
             fight.isOver = true;
         }
     }
