@@ -542,5 +542,41 @@ namespace XXGame.Tests
             Assert.Equal(44, gameModel.nowRealYDIndex);
             Assert.False(_game.Service<XSYDService>(XSYDService.NAME).isXSYD);
         }
+            [Fact]
+        public void RecallingADiscipleFromATrainingIsConfirmedAndFailsTheTraining()
+        {
+            GameModel gameModel = _game.Model<GameModel>(GameModel.NAME);
+            ConfigModel config = _game.Model<ConfigModel>(ConfigModel.NAME);
+            NewRoleModel roles = _game.Model<NewRoleModel>(NewRoleModel.NAME);
+            ExperienceModel experience = _game.Model<ExperienceModel>(ExperienceModel.NAME);
+            // the login hands over a disciple half-way through the day's first training
+            gameModel.serverTime = DateTimeOffset.UtcNow.ToUnixTimeSeconds();
+            RoleVO disciple = _game.Service<NewRoleService>(NewRoleService.NAME).CreatNewRoleVo(1, 1, 0);
+            disciple.DBId = "recruit-test-training";
+            disciple.workType = 600;
+            disciple.workChildType = 0;
+            disciple.weipaiStartTime = gameModel.CurrentServerTime;
+            disciple.weipaiNeedTime = 3600;
+            roles.RoleClassify(disciple);
+            experience.InitData("{\"maxjj\":0,\"showCount\":1,\"refNum\":0,\"refTime\":" + (gameModel.CurrentServerTime + 86400)
+                + ",\"Extra\":[{\"Id\":0,\"Status\":0,\"EndTime\":60,\"ExperienceId\":" + config.ExperienceVODic.Keys.First() + ",\"Jj\":0,\"DiZiName\":\"\"}]}");
+
+            _game.Events.Dispatch(GlobalEvent.CREAT_GAME_OBJ, new CreatObjVO("ui_4/renwu/renwu_list_MainUI", GameRun.Canvas, DingShiZhaiMainUIView.NAME));
+            GameObject hall = GameRun.Started(GameRun.Canvas, "ui_4/renwu/renwu_list_MainUI");
+            Assert.NotNull(hall);
+            GameObject list = GameRun.Started(Node(hall, "obj_parent_renwu").transform, "ui_4/renwu/renwu_list");
+            GameObject training = GameRun.Started(Node(list, "obj_renwu_Grid").transform, "ui_4/renwu/renwu_item_4");
+            Assert.NotNull(training);
+            Assert.True(Node(training, "obj_zhaohui_btn").activeSelf);
+
+            GameObject ask = Opens("ui_4/compop/ConfirmPopup", training, "obj_zhaohui_btn");
+            Assert.NotNull(ask);
+            Assert.Equal(600, disciple.workType);
+            _game.Click(ask, "obj_btn_sure");
+            Assert.Equal(1, experience.ExperienceDataDic[0].Status);
+            Assert.Equal(0, disciple.workType);
+            Assert.False(Node(training, "obj_zhaohui_btn").activeSelf);
+            roles.DDRoles.Remove(disciple.DBId);
+        }
     }
 }
