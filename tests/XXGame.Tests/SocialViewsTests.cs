@@ -248,15 +248,7 @@ namespace XXGame.Tests
         {
             LotDrawModel lot = _game.Model<LotDrawModel>(LotDrawModel.NAME);
             lot.LastDrawTime = 0;
-            // the main screen, on the empty battle array the server gives a new guest
-            _game.Model<TeamModel>(TeamModel.NAME).LoadData(new BattleArray { ExInfo = "{}" });
-            // and the guide's tasks that the main screen asks after, as the server lists them once done
-            TaskModel tasks = _game.Model<TaskModel>(TaskModel.NAME);
-            _game.RunUntil(() => _game.Model<DailyTaskModel>(DailyTaskModel.NAME).dailyTaskVos.Count > 0);
-            foreach (int id in new[] { 100000, 100023, 100029 })
-                tasks.TaskVoDic[id] = new TaskVo(new HotFix_XXGame.models.vo.Task { Key = id }, 2, "", false, false, 0, 0, 0);
-            _game.Events.Dispatch(GlobalEvent.CREAT_OPEN_UI, new CreatObjVO("ui_4/mainui/mainUI", GameRun.Canvas, MainUIView.NAME, null, true));
-            GameObject main = GameRun.Started(GameRun.Canvas, "ui_4/mainui/mainUI");
+            GameObject main = OpenMainScreen();
 
             _game.Click(main, "obj_qiyun");
             GameObject draw = GameRun.Started(GameRun.Canvas, "ui/Lot/LotMainUI");
@@ -275,18 +267,33 @@ namespace XXGame.Tests
         }
 
         [Fact]
+        public void MainScreenChatShowsAnotherPlayersWorldMessage()
+        {
+            GameObject main = OpenMainScreen();
+            // the chat bar names itself once started
+            _game.RunUntil(() => main.transform.Find("obj_chat/obj_main_ui_world_chat") != null);
+            Transform chat = main.transform.Find("obj_chat/obj_main_ui_world_chat");
+            using (ClientWebSocket talker = OtherPlayer("talker", "青城派"))
+            {
+                Send(talker, new Packet { Command = Command.CmdSendGroupChat, Body = new ReqSendGroupChat { GroupId = 0, Content = "道友好" }.ToByteString() });
+                UILabel table = chat.transform.Find("obj_chat_table").GetComponent<UILabel>();
+                _game.RunUntil(() => table.text.Contains("道友好"));
+                Assert.Equal(MainUIWorldChat.NAME_COLOR + "青城派: " + MainUIWorldChat.CONTENT_COLOR + "道友好", table.text);
+            }
+        }
+
+        [Fact]
         public void LiveListEntersAnotherPlayersStreamAndLeavesIt()
         {
-            using (ClientWebSocket anchor = new ClientWebSocket())
+            using (ClientWebSocket anchor = OtherPlayer("anchor", "玄天宗"))
             {
-                anchor.ConnectAsync(new Uri("ws://127.0.0.1:" + _game.Server.Port), CancellationToken.None).Wait();
-                Send(anchor, new Packet { Command = Command.CmdLogin, Body = new ReqLogin { LoginType = LoginType.GuestLogin, ThirdId = "anchor" }.ToByteString() });
                 Send(anchor, new Packet { Command = Command.CmdLiveCreate });
 
                 GameObject list = _game.Open("ui_4/live/LiveListUI", LiveListUI.NAME);
                 _game.RunUntil(() => GameRun.Started(list.transform.Find("obj_grid"), "ui_4/live/LiveItem") != null);
                 GameObject item = GameRun.Started(list.transform.Find("obj_grid"), "ui_4/live/LiveItem");
                 Assert.Equal(1, list.transform.Find("obj_grid").childCount);
+                Assert.Equal("玄天宗", item.transform.Find("obj_des").GetComponent<UILabel>().text);
 
                 _game.Click(item, "obj_inRoom");
                 _game.RunUntil(() => PlayerHost.Find("uiCanvas/LiveStreamUI(Clone)") != null && PlayerHost.Find("uiCanvas/LivePopBtn(Clone)") != null);
@@ -307,11 +314,8 @@ namespace XXGame.Tests
         [Fact]
         public void FriendApplyIsAcceptedAndTheFriendGoesToTheBlacklistAndOutOfIt()
         {
-            using (ClientWebSocket suitor = new ClientWebSocket())
+            using (ClientWebSocket suitor = OtherPlayer("suitor", "太初门"))
             {
-                suitor.ConnectAsync(new Uri("ws://127.0.0.1:" + _game.Server.Port), CancellationToken.None).Wait();
-                Send(suitor, new Packet { Command = Command.CmdLogin, Body = new ReqLogin { LoginType = LoginType.GuestLogin, ThirdId = "suitor" }.ToByteString() });
-                Send(suitor, new Packet { Command = Command.CmdSaveBaseInfo, Body = new UserBaseInfo { Menpai = "太初门", Sex = (Sex)1 }.ToByteString() });
                 Send(suitor, new Packet { Command = Command.CmdAddFriendApply, Body = new ReqAddFriendApply { FriendIds = { _gameModel.UID } }.ToByteString() });
 
                 GameObject friends = _game.Open("ui/FriendSystem/FriendMainUI", "FriendMainUIView");
@@ -329,14 +333,38 @@ namespace XXGame.Tests
                 _game.Click(friend, "obj_tx");
                 GameObject detail = GameRun.Started(GameRun.Canvas, "ui/FriendSystem/FriendDetail");
                 _game.Click(detail, "obj_btn_6");
+                // the server's answer lists the friends again: none left
+                _game.RunUntil(() => friends.transform.Find("obj_friendCount").GetComponent<UILabel>().text.StartsWith("0/"));
 
                 _game.Click(friends, "obj_btn_4");
                 _game.RunUntil(() => GameRun.Started(friends.transform.Find("obj_grid_4"), "ui/FriendSystem/BlackListItem") != null);
                 _game.Click(GameRun.Started(friends.transform.Find("obj_grid_4"), "ui/FriendSystem/BlackListItem"), "obj_yc");
                 _game.RunUntil(() => friends.transform.Find("obj_NoBlackListContent").gameObject.activeSelf);
-                _game.Click(friends, "obj_btn_1");
-                _game.RunUntil(() => friends.transform.Find("obj_friendCount").GetComponent<UILabel>().text.StartsWith("0/"));
             }
+        }
+
+        /// <summary>The main screen, as the game opens it once the guest is in.</summary>
+        private GameObject OpenMainScreen()
+        {
+            // on the empty battle array the server gives a new guest
+            _game.Model<TeamModel>(TeamModel.NAME).LoadData(new BattleArray { ExInfo = "{}" });
+            // and the guide's tasks that the main screen asks after, as the server lists them once done
+            TaskModel tasks = _game.Model<TaskModel>(TaskModel.NAME);
+            _game.RunUntil(() => _game.Model<DailyTaskModel>(DailyTaskModel.NAME).dailyTaskVos.Count > 0);
+            foreach (int id in new[] { 100000, 100023, 100029 })
+                tasks.TaskVoDic[id] = new TaskVo(new HotFix_XXGame.models.vo.Task { Key = id }, 2, "", false, false, 0, 0, 0);
+            _game.Events.Dispatch(GlobalEvent.CREAT_OPEN_UI, new CreatObjVO("ui_4/mainui/mainUI", GameRun.Canvas, MainUIView.NAME, null, true));
+            return GameRun.Started(GameRun.Canvas, "ui_4/mainui/mainUI");
+        }
+
+        /// <summary>Another player's client, logged in as a guest with its sect's name.</summary>
+        private ClientWebSocket OtherPlayer(string device, string menpai)
+        {
+            ClientWebSocket other = new ClientWebSocket();
+            other.ConnectAsync(new Uri("ws://127.0.0.1:" + _game.Server.Port), CancellationToken.None).Wait();
+            Send(other, new Packet { Command = Command.CmdLogin, Body = new ReqLogin { LoginType = LoginType.GuestLogin, ThirdId = device }.ToByteString() });
+            Send(other, new Packet { Command = Command.CmdSaveBaseInfo, Body = new UserBaseInfo { Menpai = menpai, Sex = (Sex)1 }.ToByteString() });
+            return other;
         }
 
         /// <summary>Another player's client: sends the packet and waits for the server's answer to it.</summary>
