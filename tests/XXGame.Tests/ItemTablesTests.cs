@@ -1,0 +1,83 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using HotFix_XXGame.models;
+using HotFix_XXGame.models.vo;
+using HotFix_XXGame.services;
+using HotFix_XXGame.views;
+using ILRuntimeMVCS;
+using UnityEngine;
+using Xiuxian.Zhangmen.Road;
+using Xunit;
+
+namespace XXGame.Tests
+{
+    /// <summary>
+    /// The shipped item table (config/items.xml) holds the rows the refining tabs ask for: the herb garden's refining
+    /// tab opens on them, lists one line per refining kind and its popup shows the refined item.
+    /// </summary>
+    public class ItemTablesTests : IClassFixture<GameRun>, IDisposable
+    {
+        private readonly GameRun _game;
+        private readonly HashSet<GameObject> _before = new HashSet<GameObject>();
+
+        public ItemTablesTests(GameRun game)
+        {
+            _game = game;
+            for (int i = 0; i < GameRun.Canvas.childCount; i++)
+            {
+                _before.Add(GameRun.Canvas.GetChild(i).gameObject);
+            }
+        }
+
+        public void Dispose()
+        {
+            Transform canvas = GameRun.Canvas;
+            for (int i = canvas.childCount - 1; i >= 0; i--)
+            {
+                GameObject screen = canvas.GetChild(i).gameObject;
+                MVCSObjectData objectData = screen.GetComponent<MVCSObjectData>();
+                if (!_before.Contains(screen) && (objectData == null || objectData.poolVO == null))
+                {
+                    GameObject.Destroy(screen);
+                }
+            }
+            PlayerLoop.RunFrames(2);
+        }
+
+        private static string Text(GameObject screen, string name)
+        {
+            return screen.GetComponent<MVCSView>().objDic[name].GetComponent<UILabel>().text;
+        }
+
+        [Fact]
+        public void HerbGardenRefiningTabListsTheRefiningKindsFromTheShippedRows()
+        {
+            _game.Model<GJGModel>(GJGModel.NAME).initFirstData(new BuildingProductInfo { Lv = 1 });
+            _game.Model<YaoyuanModel>(YaoyuanModel.NAME).initFirstData(new BuildingProductInfo { Lv = 1 });
+            ConfigModel config = _game.Model<ConfigModel>(ConfigModel.NAME);
+            GameObject screen = _game.Open("ui_4/gjg/GjgBuildUI", YYUIView.NAME);
+            PlayerLoop.RunFrames(2);
+            Transform grid = screen.GetComponent<MVCSView>().objDic["obj_kjg_grid"].transform;
+            List<GameObject> lines = new List<GameObject>();
+            for (int i = 0; i < grid.childCount; i++)
+            {
+                lines.Add(grid.GetChild(i).gameObject);
+            }
+            Assert.NotEmpty(lines);
+            Assert.Contains("凝血草精粹", lines.Select(l => Text(l, "obj_jinglianCailao_text")));
+            Assert.All(lines, l => Assert.Contains("药园精炼的", Text(l, "obj_jianjie")));
+
+            // a line's button opens the refining popup of that kind; a grade picked shows its refined item
+            GameObject line = lines.First(l => Text(l, "obj_jinglianCailao_text") == "凝血草精粹");
+            _game.Click(line, "obj_brn_jinglian");
+            GameObject refine = GameRun.Started(GameRun.Canvas, "ui_4/gjg/JingLianTanchuangUI");
+            _game.Click(refine, "obj_nbtn_pj_2");
+            Assert.Equal(config.ItemVODic[106022].name, Text(refine, "obj_lab_iconName"));
+            int toasts = _game.Toasts.Count;
+            _game.Click(refine, "obj_btn_sure");
+            Assert.Contains("材料不足", _game.Toasts.Skip(toasts));
+            Assert.Equal(0, _game.Service<NewItemService>(NewItemService.NAME).GetCountByItemId(106022));
+        }
+    }
+}
