@@ -78,6 +78,11 @@ namespace XXGame.Tests
             _game.Click(refine, "obj_btn_sure");
             Assert.Contains("材料不足", _game.Toasts.Skip(toasts));
             Assert.Equal(0, _game.Service<NewItemService>(NewItemService.NAME).GetCountByItemId(106022));
+
+            // a material of the popup tells where it comes from (the shipped ItemFrom rows)
+            Transform materials = refine.GetComponent<MVCSView>().objDic["obj_grid"].transform;
+            _game.Click(materials.GetChild(0).gameObject, "obj_itemBg_big");
+            Assert.NotNull(GameRun.Canvas.Find("ItemFormPopup(Clone)"));
         }
     }
 }
