@@ -213,7 +213,7 @@ namespace HotFix_XXGame.views
             for (int i = 0; i < num; i++)
             {
                 dispatchEvent(GlobalEvent.FIGHT_PALY_GT_BDJN_EFF, bdjns[i]);
-                dispatchEvent(GlobalEvent.CREAT_GAME_OBJ, new CreatObjVO("ui/fighting/fightingnew/typeobj/gtName", transform, NewGTNameView.NAME, bdjns[i]));
+                dispatchEvent(GlobalEvent.CREAT_GAME_OBJ, new CreatObjVO("ui/fighting/fightingnew/typeobj/gtName", transform, NewGTNameView.NAME, bdjns[i], true));
             }
             bdjns.Clear();
         }
@@ -221,7 +221,7 @@ namespace HotFix_XXGame.views
         {
             if (roleVO.roleFightVO.iTFFight.isShowTFName)
             {
-                dispatchEvent(GlobalEvent.CREAT_GAME_OBJ, new CreatObjVO("ui/fighting/fightingnew/typeobj/tfName", transform, NewTFNameView.NAME, roleVO));
+                dispatchEvent(GlobalEvent.CREAT_GAME_OBJ, new CreatObjVO("ui/fighting/fightingnew/typeobj/tfName", transform, NewTFNameView.NAME, roleVO, true));
                 roleVO.roleFightVO.iTFFight.isShowTFName = false;
             }
         }
@@ -319,11 +319,11 @@ namespace HotFix_XXGame.views
                 if (defRoleDataVO.sjBDJN != null)
                 {
                     
-                    dispatchEvent(GlobalEvent.CREAT_GAME_OBJ, new CreatObjVO("bd/obj/bd_" + defRoleDataVO.sjBDJN.Key + "_" + defRoleDataVO.sjBDJN.showNum, transform, NewBDDefView.NAME, null));
+                    dispatchEvent(GlobalEvent.CREAT_GAME_OBJ, new CreatObjVO("bd/obj/bd_" + defRoleDataVO.sjBDJN.Key + "_" + defRoleDataVO.sjBDJN.showNum, transform, NewBDDefView.NAME, null, true));
                 }
                 if(defRoleDataVO.atSJBDJN != null)
                 {
-                    dispatchEvent(GlobalEvent.CREAT_GAME_OBJ, new CreatObjVO("bd/obj/bd_" + defRoleDataVO.atSJBDJN.Key + "_" + defRoleDataVO.atSJBDJN.showNum, defRoleDataVO.attRoleVO.roleFightVO.obj.transform, NewBDDefView.NAME, null));
+                    dispatchEvent(GlobalEvent.CREAT_GAME_OBJ, new CreatObjVO("bd/obj/bd_" + defRoleDataVO.atSJBDJN.Key + "_" + defRoleDataVO.atSJBDJN.showNum, defRoleDataVO.attRoleVO.roleFightVO.obj.transform, NewBDDefView.NAME, null, true));
                 }
                 if (defRoleDataVO.hurtNum > 0)
                 {
@@ -500,7 +500,7 @@ namespace HotFix_XXGame.views
             {
                 if (attRoleDataVO.skillVO != null && attRoleDataVO.skillVO.issftx > 0)
                 {
-                    dispatchEvent(GlobalEvent.CREAT_GAME_OBJ, new CreatObjVO("skill/obj/sf_" + attRoleDataVO.skillVO.Key, transform, SkillSFView.NAME, attRoleDataVO.skillVO));
+                    dispatchEvent(GlobalEvent.CREAT_GAME_OBJ, new CreatObjVO("skill/obj/sf_" + attRoleDataVO.skillVO.Key, transform, SkillSFView.NAME, attRoleDataVO.skillVO, true));
                 }
             }
             if (e.Data.Name == "fire")
@@ -514,12 +514,12 @@ namespace HotFix_XXGame.views
                 {
                     if (attRoleDataVO.skillVO.hurtType == 1 || attRoleDataVO.skillVO.hurtType == 2 || attRoleDataVO.skillVO.hurtType == 6)
                     {
-                        dispatchEvent(GlobalEvent.CREAT_GAME_OBJ, new CreatObjVO("skill/obj/fly_" + attRoleDataVO.skillVO.Key, transform.parent, NewSkillFlyView.NAME, new FlySkillData(roleVO.roleFightVO.POS, attRoleDataVO.defRoleDataVOList[0].roleVO.roleFightVO.POS)));
+                        dispatchEvent(GlobalEvent.CREAT_GAME_OBJ, new CreatObjVO("skill/obj/fly_" + attRoleDataVO.skillVO.Key, transform.parent, NewSkillFlyView.NAME, new FlySkillData(roleVO.roleFightVO.POS, attRoleDataVO.defRoleDataVOList[0].roleVO.roleFightVO.POS), true));
                     }
                 }
                 if(attRoleDataVO.skillVO == null && roleVO.isYC == 1)
                 {
-                    dispatchEvent(GlobalEvent.CREAT_GAME_OBJ, new CreatObjVO("pg/obj/pg_"+roleVO.roleId, transform.parent, NewSkillFlyView.NAME, new FlySkillData(roleVO.roleFightVO.POS, attRoleDataVO.defRoleDataVOList[0].roleVO.roleFightVO.POS)));
+                    dispatchEvent(GlobalEvent.CREAT_GAME_OBJ, new CreatObjVO("pg/obj/pg_"+roleVO.roleId, transform.parent, NewSkillFlyView.NAME, new FlySkillData(roleVO.roleFightVO.POS, attRoleDataVO.defRoleDataVOList[0].roleVO.roleFightVO.POS), true));
                 }
                 if (attRoleDataVO.skillVO != null)
                 {
@@ -545,13 +545,13 @@ namespace HotFix_XXGame.views
                             }
                             break;
                         case 1://靠近攻击
-                            dispatchEvent(GlobalEvent.CREAT_GAME_OBJ, new CreatObjVO("skill/obj/gj_" + attRoleDataVO.skillVO.Key, transform.parent, NewSkillGJView.NAME, new SkillMsgVO(attRoleDataVO.skillVO, roleVO)));
+                            dispatchEvent(GlobalEvent.CREAT_GAME_OBJ, new CreatObjVO("skill/obj/gj_" + attRoleDataVO.skillVO.Key, transform.parent, NewSkillGJView.NAME, new SkillMsgVO(attRoleDataVO.skillVO, roleVO), true));
                             break;
                         case 2://直线攻击
                             num = attRoleDataVO.skillVO.clipNum;
                             for (int i = 0; i < num; i++)
                             {
-                                dispatchEvent(GlobalEvent.CREAT_GAME_OBJ, new CreatObjVO("skill/obj/gj_" + attRoleDataVO.skillVO.Key, transform.parent, NewSkillGJView.NAME, new SkillMsgVO(attRoleDataVO.skillVO, roleVO)));
+                                dispatchEvent(GlobalEvent.CREAT_GAME_OBJ, new CreatObjVO("skill/obj/gj_" + attRoleDataVO.skillVO.Key, transform.parent, NewSkillGJView.NAME, new SkillMsgVO(attRoleDataVO.skillVO, roleVO), true));
                             }
                             break;
                     }
@@ -573,7 +573,7 @@ namespace HotFix_XXGame.views
             SkillMsgVO skillMsgVO = (SkillMsgVO)evt.data;
             if (skillMsgVO.roleVO == roleVO)
             {
-                dispatchEvent(GlobalEvent.CREAT_GAME_OBJ, new CreatObjVO("skill/obj/gj_" + skillMsgVO.skillVO.Key, transform, NewSkillGJView.NAME, skillMsgVO));
+                dispatchEvent(GlobalEvent.CREAT_GAME_OBJ, new CreatObjVO("skill/obj/gj_" + skillMsgVO.skillVO.Key, transform, NewSkillGJView.NAME, skillMsgVO, true));
             }
         }
 
@@ -701,7 +701,7 @@ namespace HotFix_XXGame.views
         {
             if (e.Data.Name == "fire")
             {
-                dispatchEvent(GlobalEvent.CREAT_GAME_OBJ, new CreatObjVO("pg/obj/pg_" + roleVO.roleId, transform.parent, NewSkillFlyView.NAME, new FlySkillData(roleVO.roleFightVO.POS, attXTRoleDataVO.defRoleDataVOList[0].roleVO.roleFightVO.POS)));
+                dispatchEvent(GlobalEvent.CREAT_GAME_OBJ, new CreatObjVO("pg/obj/pg_" + roleVO.roleId, transform.parent, NewSkillFlyView.NAME, new FlySkillData(roleVO.roleFightVO.POS, attXTRoleDataVO.defRoleDataVOList[0].roleVO.roleFightVO.POS), true));
             }
             if (e.Data.Name == "at")
             {
@@ -716,11 +716,11 @@ namespace HotFix_XXGame.views
             {
                 if (defRoleDataVO.sjBDJN != null)
                 {
-                    dispatchEvent(GlobalEvent.CREAT_GAME_OBJ, new CreatObjVO("bd/obj/bd_" + defRoleDataVO.sjBDJN.Key + "_" + defRoleDataVO.sjBDJN.showNum, transform, NewBDDefView.NAME, null));
+                    dispatchEvent(GlobalEvent.CREAT_GAME_OBJ, new CreatObjVO("bd/obj/bd_" + defRoleDataVO.sjBDJN.Key + "_" + defRoleDataVO.sjBDJN.showNum, transform, NewBDDefView.NAME, null, true));
                 }
                 if (defRoleDataVO.atSJBDJN != null)
                 {
-                    dispatchEvent(GlobalEvent.CREAT_GAME_OBJ, new CreatObjVO("bd/obj/bd_" + defRoleDataVO.atSJBDJN.Key + "_" + defRoleDataVO.atSJBDJN.showNum, defRoleDataVO.attRoleVO.roleFightVO.obj.transform, NewBDDefView.NAME, null));
+                    dispatchEvent(GlobalEvent.CREAT_GAME_OBJ, new CreatObjVO("bd/obj/bd_" + defRoleDataVO.atSJBDJN.Key + "_" + defRoleDataVO.atSJBDJN.showNum, defRoleDataVO.attRoleVO.roleFightVO.obj.transform, NewBDDefView.NAME, null, true));
                 }
                 playGTEff(roleVO.roleFightVO.iGTFight.getDefbdjnList());
                 playTFName();
@@ -847,11 +847,11 @@ namespace HotFix_XXGame.views
             {
                 if (defRoleDataVO.sjBDJN != null)
                 {
-                    dispatchEvent(GlobalEvent.CREAT_GAME_OBJ, new CreatObjVO("bd/obj/bd_" + defRoleDataVO.sjBDJN.Key + "_" + defRoleDataVO.sjBDJN.showNum, transform, NewBDDefView.NAME, null));
+                    dispatchEvent(GlobalEvent.CREAT_GAME_OBJ, new CreatObjVO("bd/obj/bd_" + defRoleDataVO.sjBDJN.Key + "_" + defRoleDataVO.sjBDJN.showNum, transform, NewBDDefView.NAME, null, true));
                 }
                 if (defRoleDataVO.atSJBDJN != null)
                 {
-                    dispatchEvent(GlobalEvent.CREAT_GAME_OBJ, new CreatObjVO("bd/obj/bd_" + defRoleDataVO.atSJBDJN.Key + "_" + defRoleDataVO.atSJBDJN.showNum, defRoleDataVO.attRoleVO.roleFightVO.obj.transform, NewBDDefView.NAME, null));
+                    dispatchEvent(GlobalEvent.CREAT_GAME_OBJ, new CreatObjVO("bd/obj/bd_" + defRoleDataVO.atSJBDJN.Key + "_" + defRoleDataVO.atSJBDJN.showNum, defRoleDataVO.attRoleVO.roleFightVO.obj.transform, NewBDDefView.NAME, null, true));
                 }
                 playGTEff(roleVO.roleFightVO.iGTFight.getAtbdjnList());
                 playTFName();
@@ -913,7 +913,7 @@ namespace HotFix_XXGame.views
                 {
                     if (fjDefRoleDataVO.skillVO != null && fjDefRoleDataVO.skillVO.issftx > 0)
                     {
-                        dispatchEvent(GlobalEvent.CREAT_GAME_OBJ, new CreatObjVO("skill/obj/sf_" + fjDefRoleDataVO.skillVO.Key, transform, SkillSFView.NAME, fjDefRoleDataVO.skillVO));
+                        dispatchEvent(GlobalEvent.CREAT_GAME_OBJ, new CreatObjVO("skill/obj/sf_" + fjDefRoleDataVO.skillVO.Key, transform, SkillSFView.NAME, fjDefRoleDataVO.skillVO, true));
                     }
                 }
             }
@@ -925,7 +925,7 @@ namespace HotFix_XXGame.views
                     {
                         if (fjDefRoleDataVO.skillVO.hurtType == 1 || fjDefRoleDataVO.skillVO.hurtType == 2 || fjDefRoleDataVO.skillVO.hurtType == 6)
                         {
-                            dispatchEvent(GlobalEvent.CREAT_GAME_OBJ, new CreatObjVO("skill/obj/fly_" + fjDefRoleDataVO.skillVO.Key, transform.parent, NewSkillFlyView.NAME, new FlySkillData(roleVO.roleFightVO.POS, fjDefRoleDataVO.attRoleVO.roleFightVO.POS)));
+                            dispatchEvent(GlobalEvent.CREAT_GAME_OBJ, new CreatObjVO("skill/obj/fly_" + fjDefRoleDataVO.skillVO.Key, transform.parent, NewSkillFlyView.NAME, new FlySkillData(roleVO.roleFightVO.POS, fjDefRoleDataVO.attRoleVO.roleFightVO.POS), true));
                         }
                     }
                     int num;
@@ -950,20 +950,20 @@ namespace HotFix_XXGame.views
                             }
                             break;
                         case 1://靠近攻击
-                            dispatchEvent(GlobalEvent.CREAT_GAME_OBJ, new CreatObjVO("skill/obj/gj_" + fjDefRoleDataVO.skillVO.Key, transform.parent, NewSkillGJView.NAME, new SkillMsgVO(fjDefRoleDataVO.skillVO, fjDefRoleDataVO.attRoleVO)));
+                            dispatchEvent(GlobalEvent.CREAT_GAME_OBJ, new CreatObjVO("skill/obj/gj_" + fjDefRoleDataVO.skillVO.Key, transform.parent, NewSkillGJView.NAME, new SkillMsgVO(fjDefRoleDataVO.skillVO, fjDefRoleDataVO.attRoleVO), true));
                             break;
                         case 2://直线攻击
                             num = fjDefRoleDataVO.skillVO.clipNum;
                             for (int i = 0; i < num; i++)
                             {
-                                dispatchEvent(GlobalEvent.CREAT_GAME_OBJ, new CreatObjVO("skill/obj/gj_" + fjDefRoleDataVO.skillVO.Key, transform.parent, NewSkillGJView.NAME, new SkillMsgVO(fjDefRoleDataVO.skillVO, fjDefRoleDataVO.attRoleVO)));
+                                dispatchEvent(GlobalEvent.CREAT_GAME_OBJ, new CreatObjVO("skill/obj/gj_" + fjDefRoleDataVO.skillVO.Key, transform.parent, NewSkillGJView.NAME, new SkillMsgVO(fjDefRoleDataVO.skillVO, fjDefRoleDataVO.attRoleVO), true));
                             }
                             break;
                     }
                 }
                 else if (fjDefRoleDataVO.attRoleVO != null)
                 {
-                    dispatchEvent(GlobalEvent.CREAT_GAME_OBJ, new CreatObjVO("pg/obj/pg_" + roleVO.roleId, transform.parent, NewSkillFlyView.NAME, new FlySkillData(roleVO.roleFightVO.POS, fjDefRoleDataVO.attRoleVO.roleFightVO.POS)));
+                    dispatchEvent(GlobalEvent.CREAT_GAME_OBJ, new CreatObjVO("pg/obj/pg_" + roleVO.roleId, transform.parent, NewSkillFlyView.NAME, new FlySkillData(roleVO.roleFightVO.POS, fjDefRoleDataVO.attRoleVO.roleFightVO.POS), true));
                 }
             }
             if (e.Data.Name == "at")
@@ -1342,7 +1342,7 @@ namespace HotFix_XXGame.views
         {
             if(this != null && transform != null)
             {
-                dispatchEvent(GlobalEvent.CREAT_GAME_OBJ, new CreatObjVO("ui/fighting/fightingnew/typeobj/" + typeNameArr[type], transform, NewFightingTypeObjView.NAME, null));
+                dispatchEvent(GlobalEvent.CREAT_GAME_OBJ, new CreatObjVO("ui/fighting/fightingnew/typeobj/" + typeNameArr[type], transform, NewFightingTypeObjView.NAME, null, true));
             }
         }
 

@@ -114,8 +114,8 @@ namespace HotFix_XXGame.services
                         subHpVO.sjSubNum = sjSubNum;
 
                         fightingRunService.dispatchEventRun(GlobalEvent.FIGHT_DEBUF_SUBHP, subHpVO);
-                        fightingRunService.dispatchEventRun(GlobalEvent.CREAT_GAME_OBJ, new CreatObjVO("bd/obj/bd_" + mybdjnList[2].Key + "_" + mybdjnList[2].showNum, defRoleVO.roleFightVO.obj.transform, NewBDDefView.NAME));
-                        fightingRunService.dispatchEventRun(GlobalEvent.CREAT_GAME_OBJ, new CreatObjVO("ui/fighting/fightingnew/typeobj/gtName", roleVO.roleFightVO.obj.transform, NewGTNameView.NAME, mybdjnList[2]));
+                        fightingRunService.dispatchEventRun(GlobalEvent.CREAT_GAME_OBJ, new CreatObjVO("bd/obj/bd_" + mybdjnList[2].Key + "_" + mybdjnList[2].showNum, defRoleVO.roleFightVO.obj.transform, NewBDDefView.NAME, null, true));
+                        fightingRunService.dispatchEventRun(GlobalEvent.CREAT_GAME_OBJ, new CreatObjVO("ui/fighting/fightingnew/typeobj/gtName", roleVO.roleFightVO.obj.transform, NewGTNameView.NAME, mybdjnList[2], true));
 
                         sendSetMsg(atGetName(roleVO) + "发动" + setColorYellow("功体") + setColorBlue(mybdjnList[2].name) + "，对" + defGetName(defRoleVO) + "造成" + setColorRed(subHp + "") + setColorYellow("伤害"));
                     }
