@@ -108,6 +108,7 @@ namespace HotFix_XXGame
             bindingCommand(GlobalEvent.CREAT_GO_FOR_VIEW, typeof(CreatObjCommand));
             bindingCommand(GlobalEvent.CREAT_GO_FOR_VIEW1, typeof(CreatOpenUICommand));
             bindingCommand(GlobalEvent.SHOW_LED, typeof(LEDHintCommand));
+            bindingCommand(GlobalEvent.START_PICKUP, typeof(PickUpCommand));
             bindingCommand(GlobalEvent.TEST_FIGHT_MSG, typeof(TestFightCommand));
         }
 

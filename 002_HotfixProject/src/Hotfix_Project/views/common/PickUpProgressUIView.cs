@@ -16,7 +16,7 @@ namespace HotFix_XXGame.views
             obj.AddComponent<PickUpProgressUIView>();
         }
 
-        private void init()
+        public override void init()
         {
             _showAni = false;
             _curProgress = 0;

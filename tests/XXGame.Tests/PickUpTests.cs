@@ -1,0 +1,96 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using HotFix_XXGame.globals;
+using HotFix_XXGame.models;
+using HotFix_XXGame.models.vo;
+using HotFix_XXGame.services;
+using HotFix_XXGame.views;
+using ILRuntimeMVCS;
+using UnityEngine;
+using Xiuxian.Zhangmen.Road;
+using Xunit;
+
+namespace XXGame.Tests
+{
+    /// <summary>The map's pick-up carried to its end: the pick screen's START_PICKUP opens the progress bar, whose end gives the goods' toast and takes the resource off the map.</summary>
+    public class PickUpTests : IClassFixture<WorldGame>, IDisposable
+    {
+        private readonly WorldGame _game;
+        private readonly HashSet<GameObject> _before = new HashSet<GameObject>();
+
+        public PickUpTests(WorldGame game)
+        {
+            _game = game;
+            _game.RunUntil(() => _game.Service<WebSocketService>(WebSocketService.NAME).firsetConnectComplete);
+            _game.Model<GameModel>(GameModel.NAME).nowYDIndex = -1;
+            _game.Model<NewRoleModel>(NewRoleModel.NAME).DDRoles.Clear();
+            _game.Model<TeamModel>(TeamModel.NAME).LoadData(new BattleArray { ExInfo = "{}" });
+            _before.UnionWith(Screens());
+        }
+
+        public void Dispose()
+        {
+            foreach (GameObject screen in Screens().Where(s => !_before.Contains(s)))
+            {
+                MVCSObjectData objectData = screen.GetComponent<MVCSObjectData>();
+                if (objectData == null || objectData.poolVO == null)
+                {
+                    GameObject.Destroy(screen);
+                }
+            }
+            PlayerLoop.RunFrames(2);
+        }
+
+        private static List<GameObject> Screens()
+        {
+            List<GameObject> screens = PlayerLoop.Roots.ToList();
+            for (int i = 0; i < GameRun.Canvas.childCount; i++)
+            {
+                screens.Add(GameRun.Canvas.GetChild(i).gameObject);
+            }
+            return screens;
+        }
+
+        [Fact]
+        public void APickedResourceFillsItsBarThenToastsTheGoodsAndLeavesTheMap()
+        {
+            // a team of one disciple on map 100, entered as the map choice sends it
+            RoleVO role = _game.Service<NewRoleService>(NewRoleService.NAME).CreatNewRoleVo(1, 1);
+            role.DBId = "p1";
+            role.tili = 100;
+            _game.Model<NewRoleModel>(NewRoleModel.NAME).RoleClassify(role);
+            SetOutModel setOut = _game.Model<SetOutModel>(SetOutModel.NAME);
+            setOut.teamIndex = 1;
+            setOut.CurrentTeamData.TeamRoleDatas.Add(new TeamRoleData(role.DBId, 0, 0));
+            MapModel mapModel = _game.Model<MapModel>(MapModel.NAME);
+            mapModel.curMapId = 100;
+            mapModel.CurPos = "";
+            mapModel.SaveMapCloudFog("");
+            _game.Events.Dispatch(GlobalEvent.CREAT_GAME_OBJ, new CreatObjVO("ui_4/mapui/MapLoadingUI", GameRun.Canvas, MapLoadingUIView.NAME, new MapLoadData { mapID = 100, fromID = 1 }));
+            _game.RunUntil(() => PlayerHost.Find("MapPlayer(Clone)") != null && PlayerHost.Find("MapLoadingUI(Clone)") == null);
+
+            _game.Model<ConfigModel>(ConfigModel.NAME).MapResDic[901] = new MapRes { Key = 901, name = "木材堆", propId = 101001, numArr = new[] { 2, 3 } };
+            _game.Model<UserAttributeModel>(UserAttributeModel.NAME).BaseUserAttrib.ShenShi = 20;
+            List<MapEleVo> changes = new List<MapEleVo>();
+            Action<GEvent> onChange = evt => changes.Add((MapEleVo)evt.data);
+            _game.Events.On(GlobalEvent.MAP_ELE_CHANGE, onChange);
+            try
+            {
+                _game.Service<MapService>(MapService.NAME).TriggerEvent(new Map.GridData { Touch = 2, TouchId = 901, WordPosX = 7, WordPosY = 3 });
+                GameObject pick = GameRun.Started(GameRun.Canvas, "ui_4/mapui/MapPickUpUI");
+                _game.Click(pick, "obj_btn_pick");
+
+                GameObject bar = GameRun.Started(GameRun.Canvas, "ui_4/mapui/PickUpProgressUI");
+                Assert.IsType<PickUpProgressUIView>(bar?.GetComponent<MVCSView>());
+                _game.RunUntil(() => _game.Toasts.Contains("木材x2"));
+                _game.RunUntil(() => PlayerHost.Find("MapPickUpUI(Clone)") == null && PlayerHost.Find("PickUpProgressUI(Clone)") == null);
+                Assert.Contains(changes, c => c.EleKey == "7_3" && c.ChangeType == -2);
+            }
+            finally
+            {
+                _game.Events.Off(GlobalEvent.MAP_ELE_CHANGE, onChange);
+            }
+        }
+    }
+}
