@@ -58,6 +58,9 @@ namespace XXGame.Tests
             DailyTaskVo done = tasks.dailyTaskVos[0];
             DailyTaskVo open = tasks.dailyTaskVos[1];
             done.m_dailyTaskTimeNum = done.m_finashTaskNum;
+            done.m_status = -1;
+            open.m_dailyTaskTimeNum = 0;
+            open.m_status = -1;
             done.m_awardType = "-1";
             done.m_awardCount = "50";
             _gameModel.money = 100;
@@ -207,12 +210,7 @@ namespace XXGame.Tests
         public void SignInClaimsTheFirstDayOnceFromTheActivityScreen()
         {
             ActivityModel activity = _game.Model<ActivityModel>(ActivityModel.NAME);
-            // the seven days' rewards in items the item table holds: 仙玉 and 灵石
-            foreach (XSLoginAward row in _game.Model<ConfigModel>(ConfigModel.NAME).XSLoginAwardDic.Values)
-            {
-                row.itemID1 = 1;
-                row.itemID2 = 2;
-            }
+            ActivityRewardsInHeldItems();
             GameObject main = _game.Open("ui_4/Activity/ActivityUI", ActivityMainUI.NAME);
             activity.daysData[1].xs = XSDayGetState.locked;
             _game.Click(main, "obj_ActivityItem3");
@@ -340,6 +338,17 @@ namespace XXGame.Tests
                 _game.RunUntil(() => GameRun.Started(friends.transform.Find("obj_grid_4"), "ui/FriendSystem/BlackListItem") != null);
                 _game.Click(GameRun.Started(friends.transform.Find("obj_grid_4"), "ui/FriendSystem/BlackListItem"), "obj_yc");
                 _game.RunUntil(() => friends.transform.Find("obj_NoBlackListContent").gameObject.activeSelf);
+            }
+        }
+
+        /// <summary>The sign-in days' rewards in items the item table holds: 仙玉 and 灵石.</summary>
+        private void ActivityRewardsInHeldItems()
+        {
+            ConfigModel config = _game.Model<ConfigModel>(ConfigModel.NAME);
+            foreach (XSLoginAward row in config.XSLoginAwardDic.Values)
+            {
+                row.itemID1 = 1;
+                row.itemID2 = 2;
             }
         }
 
