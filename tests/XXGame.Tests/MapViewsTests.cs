@@ -6,8 +6,10 @@ using HotFix_XXGame.models;
 using HotFix_XXGame.models.vo;
 using HotFix_XXGame.services;
 using HotFix_XXGame.views;
+using HotFix_XXGame.views.Tower;
 using ILRuntimeMVCS;
 using UnityEngine;
+using Google.Protobuf;
 using Xiuxian.Zhangmen.Road;
 using Xunit;
 
@@ -60,12 +62,12 @@ namespace XXGame.Tests
         }
 
         /// <summary>A disciple of the hall, as the login's disciple list makes one.</summary>
-        private RoleVO Disciple(string id, int tili = 100)
+        private RoleVO Disciple(string id)
         {
             RoleVO role = _game.Service<NewRoleService>(NewRoleService.NAME).CreatNewRoleVo(1, 1);
             role.DBId = id;
             role.name = "弟子" + id;
-            role.tili = tili;
+            role.tili = 100;
             _game.Model<NewRoleModel>(NewRoleModel.NAME).RoleClassify(role);
             return role;
         }
@@ -104,6 +106,11 @@ namespace XXGame.Tests
             SetOutModel setOut = _game.Model<SetOutModel>(SetOutModel.NAME);
             setOut.teamIndex = 1;
             setOut.CurrentTeamData.TeamRoleDatas.Add(new TeamRoleData(role.DBId, 0, 0));
+            // a first visit: the player at the entrance, the fog whole
+            MapModel mapModel = _game.Model<MapModel>(MapModel.NAME);
+            mapModel.curMapId = 100;
+            mapModel.CurPos = "";
+            mapModel.SaveMapCloudFog("");
             _game.Events.Dispatch(GlobalEvent.CREAT_GAME_OBJ, new CreatObjVO("ui_4/mapui/MapLoadingUI", GameRun.Canvas, MapLoadingUIView.NAME, new MapLoadData { mapID = 100, fromID = 1 }));
             GameObject player = null;
             _game.RunUntil(() => (player = PlayerHost.Find("MapPlayer(Clone)")) != null && player.GetComponent<MapPlayer>().objDic != null
@@ -225,6 +232,136 @@ namespace XXGame.Tests
             Assert.Contains("服用成功", _game.Toasts);
             Assert.Equal(Math.Min(201, role.hp), role.nowHp);
             Assert.Equal(1, items.GetCountByItemId(301001));
+        }
+
+        [Fact]
+        public void TheSingleTowerRefusesWithoutATicketThenSpendsOneToFightTheNextFloor()
+        {
+            RoleVO role = Disciple("t1");
+            _game.Model<SetOutModel>(SetOutModel.NAME).teamIndex = 1;
+            _game.Model<SetOutModel>(SetOutModel.NAME).CurrentTeamData.TeamRoleDatas.Add(new TeamRoleData(role.DBId, 0, 0));
+            TowerClimbingModel tower = _game.Model<TowerClimbingModel>(TowerClimbingModel.NAME);
+            tower.CurTowerType = 1;
+            tower.SingleLevel = 0;
+            // the first floor's guard (monster 1052), a row like the wandering cultivator's
+            ConfigModel config = _game.Model<ConfigModel>(ConfigModel.NAME);
+            RoleVO guard = (RoleVO)config.RoleVoDic[1112].GetType().GetMethod("MemberwiseClone", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(config.RoleVoDic[1112], null);
+            guard.mon_name = "守塔傀儡";
+            guard.mon_gfids = new int[0];
+            guard.mon_gflv = new int[0];
+            config.RoleVoDic[1052] = guard;
+            NewItemService items = _game.Service<NewItemService>(NewItemService.NAME);
+            items.ReduceItemByItemId(800029, items.GetCountByItemId(800029));
+
+            GameObject main = _game.Open("ui_4/tower/TowerClimbingMainUI", TowerClimbingMainView.NAME);
+            GameObject item = GameRun.Started(main.GetComponent<MVCSView>().objDic["obj_role_grid"].transform, "TowerRoleItem");
+            // the first disciple's enter button shows once its figure stands
+            _game.RunUntil(() => item.GetComponent<MVCSView>().objDic["obj_btn_jnru"].activeSelf);
+            _game.Click(item, "obj_btn_jnru");
+            Assert.Contains("门票数量不足", _game.Toasts);
+            Assert.Null(PlayerHost.Find("TowerFloorDetail(Clone)"));
+
+            items.AddItem(800029, 2, false, "-10000");
+            _game.Click(item, "obj_btn_jnru");
+            Assert.Equal(1, items.GetCountByItemId(800029));
+            GameObject floor = GameRun.Started(GameRun.Canvas, "ui_4/tower/TowerFloorDetail");
+            Assert.True(_game.Shown("第一层"));
+            Assert.Null(PlayerHost.Find("TowerClimbingMainUI(Clone)"));
+
+            _game.Click(floor, "obj_btn_sure");
+            FightReadyModel fight = _game.Model<FightReadyModel>(FightReadyModel.NAME);
+            Assert.Equal(100, fight.FightType);
+            Assert.Same(role, fight.TowerRoleDic[0]);
+            Assert.NotNull(GameRun.Started(GameRun.Canvas, "ui/fighting/fightingnew/FinghtingScene"));
+        }
+
+        [Fact]
+        public void TheTowerRankListShowsTheServersRanksAndWorshipsTheFirst()
+        {
+            TowerClimbingModel tower = _game.Model<TowerClimbingModel>(TowerClimbingModel.NAME);
+            tower.CurTowerType = 2;
+            tower.Today_Likes = 0;
+            GameObject main = _game.Open("ui_4/tower/TowerClimbingMainUI", TowerClimbingMainView.NAME);
+
+            _game.Click(main, "obj_btn_paihang");
+            GameObject rank = GameRun.Started(GameRun.Canvas, "ui_4/tower/rankLIst/TowerRankListUI");
+            Dictionary<string, GameObject> nodes = rank.GetComponent<MVCSView>().objDic;
+            // the server's answer to the request (no one ranked yet)
+            _game.RunUntil(() => nodes["obj_player_ranking"].GetComponent<UILabel>().text == "未上榜");
+
+            AckGetTowerRank ranks = new AckGetTowerRank { RankId = 5, Floor = 3 };
+            ranks.RankList.Add(new TowerRankInfo { RankId = 1, Floor = 12, Uid = 20001, Menpai = "太初门", Likes = 3 });
+            ranks.RankList.Add(new TowerRankInfo { RankId = 4, Floor = 5, Uid = 20004, Menpai = "青云门" });
+            _game.Service<HotFix_XXGame.TowerClimbingService>(HotFix_XXGame.TowerClimbingService.NAME).netDataHandler(new Packet { Command = Command.CmdGetTowerRank, Body = ranks.ToByteString() });
+            Assert.Equal("5", nodes["obj_player_ranking"].GetComponent<UILabel>().text);
+            Assert.Equal("太初门", nodes["obj_first_name"].GetComponent<UILabel>().text);
+            Assert.Equal("12层", nodes["obj_first_level"].GetComponent<UILabel>().text);
+            Assert.NotNull(GameRun.Started(nodes["obj_grid"].transform, "TowerRankListItem"));
+
+            GameModel game = _game.Model<GameModel>(GameModel.NAME);
+            int money = game.money;
+            _game.Click(rank, "obj_btn_1");
+            Assert.Equal(money + 100, game.money);
+            Assert.Contains("灵石  +100", _game.Toasts);
+            Assert.Equal(1, tower.Today_Likes);
+        }
+
+        private static MapEventVo MapEvent(string id, int type, string content, params string[] next)
+        {
+            return new MapEventVo { Id = id, ActEventType = type, Content = content, Condition = "", NextIds = next, MutexProb = "" };
+        }
+
+        [Fact]
+        public void AMapPlotOffersItsChoicesAndThePickedOneRuns()
+        {
+            EnterMap();
+            // a plot point: a line, then two choices; picking the herb gives three of it
+            Dictionary<string, MapEventVo> events = _game.Model<ConfigModel>(ConfigModel.NAME).MapEventVoDic;
+            events["900001"] = MapEvent("900001", 10, "路边有一株灵草", "900002", "900003");
+            events["900002"] = MapEvent("900002", 13, "采下灵草", "900004");
+            events["900003"] = MapEvent("900003", 13, "离开");
+            MapEventVo gain = MapEvent("900004", 51, "获得灵草");
+            gain.ActEventId = 106020;
+            gain.ActEventNum = 3;
+            events["900004"] = gain;
+            NewItemService items = _game.Service<NewItemService>(NewItemService.NAME);
+            int herbs = items.GetCountByItemId(106020);
+            HotFix_XXGame.MapEventService service = _game.Service<HotFix_XXGame.MapEventService>(HotFix_XXGame.MapEventService.NAME);
+            GameObject ui = PlayerHost.Find("MapEventMainUI(Clone)");
+            Dictionary<string, GameObject> nodes = ui.GetComponent<MVCSView>().objDic;
+
+            // the player reaches the plot point: the map service hands it to the event system
+            _game.Service<MapService>(MapService.NAME).TriggerEvent(new Map.GridData { Touch = 7, TouchId = 900001, WordPosX = 6, WordPosY = 3 });
+            DZJService typer = _game.Service<DZJService>(DZJService.NAME);
+            _game.RunUntil(() => nodes["obj_content"].GetComponent<UILabel>().text == "路边有一株灵草" && !typer.isRun);
+
+            _game.Click(ui, "obj_zsy_bl_click");
+            _game.RunUntil(() => nodes["obj_btn_bg_2"].activeInHierarchy);
+            string[] choices = { nodes["obj_btn_bg_1"].GetComponentInChildren<UILabel>().text, nodes["obj_btn_bg_2"].GetComponentInChildren<UILabel>().text };
+            Assert.Contains("采下灵草", choices);
+            Assert.Contains("离开", choices);
+
+            _game.Click(ui, choices[0] == "采下灵草" ? "obj_btn_bg_1" : "obj_btn_bg_2");
+            _game.RunUntil(() => !service.IsEventRunning);
+            Assert.Equal(herbs + 3, items.GetCountByItemId(106020));
+            Assert.False(nodes["obj_btn_grid"].activeSelf);
+        }
+
+        [Fact]
+        public void WalkingBackToTheEntranceOffersTheWayHome()
+        {
+            GameObject player = EnterMap();
+            SingleMapModel map = _game.Model<SingleMapModel>(SingleMapModel.NAME);
+            Vector2 entrance = map.getCenterPointByWordPoint(new Vector2(3, 0));
+            List<Vector2> away = new[] { 4, 5 }.Select(x => map.getCenterPointByWordPoint(new Vector2(x, 0))).ToList();
+            Vector2 end = away[1];
+            _game.Events.Dispatch(GlobalEvent.MAP_PLAY_MOVE_ANIMATION, away);
+            _game.RunUntil(() => (Vector2)player.transform.localPosition == end);
+            Assert.Null(PlayerHost.Find("ConfirmPopup(Clone)"));
+
+            _game.Events.Dispatch(GlobalEvent.MAP_PLAY_MOVE_ANIMATION, new List<Vector2> { map.getCenterPointByWordPoint(new Vector2(4, 0)), entrance });
+            _game.RunUntil(() => GameRun.Started(GameRun.Canvas, "ui_4/compop/ConfirmPopup") != null);
+            Assert.True(_game.Shown("是否返回门派？"));
         }
     }
 }
