@@ -184,8 +184,8 @@ namespace XXGame.Tests
 
             // the sect's button now opens the undercover disciple's screen; a theft without charm fails, here only noticed
             ConfigModel config = Model<ConfigModel>(ConfigModel.NAME);
-            WodiActionVO theft = config.WodiActionVODic.Values.First(v => v.op == 1 && v.zhiwei == 0);
-            config.WodiActionVODic[theft.Key] = new WodiActionVO { Key = theft.Key, op = 1, zhiwei = 0, successGL = theft.successGL, cd = theft.cd, extraCd = theft.extraCd, doubleValue = theft.doubleValue, dingGL = 100 };
+            WodiActionVO theft = config.WodiActionVODic.Values.First(v => v.op == 1 && v.zhiwei == young.wodiZhiwei);
+            config.WodiActionVODic[theft.Key] = new WodiActionVO { Key = theft.Key, op = 1, zhiwei = theft.zhiwei, successGL = theft.successGL, cd = theft.cd, extraCd = theft.extraCd, doubleValue = theft.doubleValue, dingGL = 100 };
             _game.Click(detail, "obj_btn_wodi");
             GameObject wodi = GameRun.Started(GameRun.Canvas, "ui_4/dadian/piandian/DDWoDiUI");
             Assert.NotNull(wodi);
