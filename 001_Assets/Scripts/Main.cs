@@ -47,6 +47,12 @@ public class Main : MonoBehaviour
     void Awake()
     {
         instance = this;
+        // 界面都建在场景的 UI 相机 Camera 下（热更层按 "Camera/界面名" 查找）
+        Transform uiCamera = transform.Find("Camera");
+        if (uiCamera != null)
+        {
+            uiCanvas = uiCamera.gameObject;
+        }
         if (gameWebSocket == null)
         {
             gameWebSocket = gameObject.AddComponent<GameWebSocket>();

@@ -226,18 +226,7 @@ namespace XXGame.Tests
             _game.Click(hall, "obj_nbtn_tit_1");
             GameObject floor = GameRun.Started(Node(hall, "obj_parent_zmdz").transform, "ui_4/zmdz/zmdz_fulouUI");
             Assert.NotNull(floor);
-            // the floor finds the hall under the game's NGUI camera by its scene name, "Camera" (the stand-in scene
-            // names the node after Main's field)
-            string canvasName = GameRun.Canvas.name;
-            GameRun.Canvas.name = "Camera";
-            try
-            {
-                _game.Click(floor, "obj_btn_JL");
-            }
-            finally
-            {
-                GameRun.Canvas.name = canvasName;
-            }
+            _game.Click(floor, "obj_btn_JL");
             GameObject rewards = GameRun.Started(GameRun.Canvas, "ui_4/zmdz/zmdz_fuloujiangli");
             Assert.NotNull(rewards);
             Assert.Equal(0, hall.GetComponent<UIPanel>().alpha);

@@ -251,7 +251,7 @@ namespace XXGame.Tests
             _game.Click(main, "obj_qiyun");
             GameObject draw = GameRun.Started(GameRun.Canvas, "ui/Lot/LotMainUI");
             _game.Click(draw, "obj_btn");
-            _game.RunUntil(() => PlayerHost.Find("uiCanvas/LotEndUI(Clone)") != null);
+            _game.RunUntil(() => PlayerHost.Find("Camera/LotEndUI(Clone)") != null);
             Assert.NotNull(lot.CurrentLotDrawVo);
             Assert.True(lot.EffectLeftTime > 0);
             GameObject end = GameRun.Started(GameRun.Canvas, "ui/Lot/LotEndUI");
@@ -261,7 +261,7 @@ namespace XXGame.Tests
             main = GameRun.Started(GameRun.Canvas, "ui_4/mainui/mainUI");
             _game.Click(main, "obj_qiyun");
             Assert.NotNull(GameRun.Started(GameRun.Canvas, "ui/Lot/LotEndUI"));
-            Assert.Null(PlayerHost.Find("uiCanvas/LotMainUI(Clone)"));
+            Assert.Null(PlayerHost.Find("Camera/LotMainUI(Clone)"));
         }
 
         [Fact]
@@ -294,8 +294,8 @@ namespace XXGame.Tests
                 Assert.Equal("玄天宗", item.transform.Find("obj_des").GetComponent<UILabel>().text);
 
                 _game.Click(item, "obj_inRoom");
-                _game.RunUntil(() => PlayerHost.Find("uiCanvas/LiveStreamUI(Clone)") != null && PlayerHost.Find("uiCanvas/LivePopBtn(Clone)") != null);
-                Assert.Null(PlayerHost.Find("uiCanvas/LiveListUI(Clone)"));
+                _game.RunUntil(() => PlayerHost.Find("Camera/LiveStreamUI(Clone)") != null && PlayerHost.Find("Camera/LivePopBtn(Clone)") != null);
+                Assert.Null(PlayerHost.Find("Camera/LiveListUI(Clone)"));
 
                 GameObject pop = GameRun.Started(GameRun.Canvas, "ui_4/live/LivePopBtn");
                 _game.Click(pop, "obj_quizBtn");
@@ -303,8 +303,8 @@ namespace XXGame.Tests
 
                 _game.Click(pop, "obj_quitBtn");
                 _game.Click(GameRun.Started(GameRun.Canvas, "ui_4/compop/ConfirmPopup"), "obj_btn_sure");
-                Assert.Null(PlayerHost.Find("uiCanvas/LiveStreamUI(Clone)"));
-                Assert.Null(PlayerHost.Find("uiCanvas/LivePopBtn(Clone)"));
+                Assert.Null(PlayerHost.Find("Camera/LiveStreamUI(Clone)"));
+                Assert.Null(PlayerHost.Find("Camera/LivePopBtn(Clone)"));
                 Assert.Equal("", DataManager.roomId);
             }
         }

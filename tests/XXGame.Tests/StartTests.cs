@@ -43,20 +43,20 @@ namespace XXGame.Tests
                 PlayerLoop.Reset();
                 PlayerHost player = new PlayerHost();
                 player.Start("Main");
-                Assert.True(PlayerLoop.RunUntil(() => PlayerHost.Find("uiCanvas/LoginUI(Clone)") != null && Main.instance.gameWebSocket.isConnect, 600, true));
+                Assert.True(PlayerLoop.RunUntil(() => PlayerHost.Find("Camera/LoginUI(Clone)") != null && Main.instance.gameWebSocket.isConnect, 600, true));
                 // the start screen's guest login; a new guest names its sect, then the main screen opens
                 player.Wait(10);
-                Assert.Equal("", player.Execute("click uiCanvas/LoginUI(Clone)/obj_login"));
-                Assert.True(PlayerLoop.RunUntil(() => PlayerHost.Find("uiCanvas/CreatMPUI(Clone)") != null, 1200, true));
+                Assert.Equal("", player.Execute("click Camera/LoginUI(Clone)/obj_login"));
+                Assert.True(PlayerLoop.RunUntil(() => PlayerHost.Find("Camera/CreatMPUI(Clone)") != null, 1200, true));
                 player.Wait(10);
-                Assert.Equal("", player.Execute("click uiCanvas/CreatMPUI(Clone)/obj_man"));
-                Assert.Equal("", player.Execute("click uiCanvas/CreatMPUI(Clone)/obj_sexOKBtn"));
-                Assert.Equal("", player.Execute("type uiCanvas/CreatMPUI(Clone)/obj_Input 青云门"));
-                Assert.Equal("", player.Execute("click uiCanvas/CreatMPUI(Clone)/obj_ok"));
-                Assert.True(PlayerLoop.RunUntil(() => PlayerHost.Find("uiCanvas/mainUI(Clone)") != null, 300, true));
+                Assert.Equal("", player.Execute("click Camera/CreatMPUI(Clone)/obj_man"));
+                Assert.Equal("", player.Execute("click Camera/CreatMPUI(Clone)/obj_sexOKBtn"));
+                Assert.Equal("", player.Execute("type Camera/CreatMPUI(Clone)/obj_Input 青云门"));
+                Assert.Equal("", player.Execute("click Camera/CreatMPUI(Clone)/obj_ok"));
+                Assert.True(PlayerLoop.RunUntil(() => PlayerHost.Find("Camera/mainUI(Clone)") != null, 300, true));
                 player.Wait(10);
-                Assert.NotNull(PlayerHost.Find("uiCanvas/mainUI(Clone)").GetComponent<MainUIView>());
-                Assert.Equal("青云门", PlayerHost.TextOf(PlayerHost.Find("uiCanvas/mainUI(Clone)/obj_nickName")));
+                Assert.NotNull(PlayerHost.Find("Camera/mainUI(Clone)").GetComponent<MainUIView>());
+                Assert.Equal("青云门", PlayerHost.TextOf(PlayerHost.Find("Camera/mainUI(Clone)/obj_nickName")));
             }
             finally
             {
