@@ -67,5 +67,27 @@ namespace XXGame.Tests
                 Assert.True(role.Zhanli > bare, "gongti " + key);
             }
         }
+
+        [Fact]
+        public void TheShopRefreshCostsTheShippedJadeOfItsCountAndIsRefusedWithoutIt()
+        {
+            ConfigModel config = _game.Model<ConfigModel>(ConfigModel.NAME);
+            GameModel gameModel = _game.Model<GameModel>(GameModel.NAME);
+            ShopModel shop = _game.Model<ShopModel>(ShopModel.NAME);
+            shop.UpdateCountLS = 0;
+            int cost = config.UpdateLSShop[0];
+            gameModel.rmb = cost - 1;
+            GameObject screen = _game.Open("ui_4/newShop/ShopUI", ShopUIView.NAME);
+
+            _game.Click(screen, "obj_btn_update");
+            Assert.Contains("仙玉不足", _game.Toasts);
+            Assert.Equal(0, shop.UpdateCountLS);
+
+            gameModel.rmb = cost + 5;
+            _game.Click(screen, "obj_btn_update");
+            _game.Click(GameRun.Started(GameRun.Canvas, "ui_4/compop/ConfirmPopup"), "obj_btn_sure");
+            Assert.Equal(5, gameModel.rmb);
+            Assert.Equal(1, shop.UpdateCountLS);
+        }
     }
 }
