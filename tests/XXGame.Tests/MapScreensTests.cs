@@ -1,0 +1,112 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using HotFix_XXGame.globals;
+using HotFix_XXGame.models;
+using HotFix_XXGame.models.vo;
+using HotFix_XXGame.services;
+using HotFix_XXGame.views;
+using ILRuntimeMVCS;
+using UnityEngine;
+using Xiuxian.Zhangmen.Road;
+using Xunit;
+
+namespace XXGame.Tests
+{
+    /// <summary>
+    /// The map's smaller screens: the task sidebar and its items, the transfer points; opened as the program opens
+    /// them (the map screen's sidebar, the map item service), on a guest taken into map 100 as MapViewsTests does.
+    /// </summary>
+    public class MapScreensTests : IClassFixture<WorldGame>, IDisposable
+    {
+        private readonly WorldGame _game;
+        private readonly HashSet<GameObject> _before = new HashSet<GameObject>();
+
+        public MapScreensTests(WorldGame game)
+        {
+            _game = game;
+            _game.RunUntil(() => _game.Service<WebSocketService>(WebSocketService.NAME).firsetConnectComplete);
+            _game.Model<GameModel>(GameModel.NAME).nowYDIndex = -1;
+            _game.Model<NewRoleModel>(NewRoleModel.NAME).DDRoles.Clear();
+            _game.Model<TeamModel>(TeamModel.NAME).LoadData(new BattleArray { ExInfo = "{}" });
+            _before.UnionWith(Screens());
+        }
+
+        public void Dispose()
+        {
+            foreach (GameObject screen in Screens())
+            {
+                MVCSObjectData objectData = screen.GetComponent<MVCSObjectData>();
+                if (!_before.Contains(screen) && (objectData == null || objectData.poolVO == null))
+                {
+                    GameObject.Destroy(screen);
+                }
+            }
+            PlayerLoop.RunFrames(2);
+        }
+
+        private static List<GameObject> Screens()
+        {
+            List<GameObject> screens = PlayerLoop.Roots.ToList();
+            for (int i = 0; i < GameRun.Canvas.childCount; i++)
+            {
+                screens.Add(GameRun.Canvas.GetChild(i).gameObject);
+            }
+            return screens;
+        }
+
+        /// <summary>A team of one disciple taken into map 100 as the map choice sends it (MapViewsTests' way); the map screen.</summary>
+        private GameObject EnterMap()
+        {
+            RoleVO role = _game.Service<NewRoleService>(NewRoleService.NAME).CreatNewRoleVo(1, 1);
+            role.DBId = "ms1";
+            role.tili = 100;
+            _game.Model<NewRoleModel>(NewRoleModel.NAME).RoleClassify(role);
+            SetOutModel setOut = _game.Model<SetOutModel>(SetOutModel.NAME);
+            setOut.teamIndex = 1;
+            setOut.CurrentTeamData.TeamRoleDatas.Add(new TeamRoleData(role.DBId, 0, 0));
+            MapModel mapModel = _game.Model<MapModel>(MapModel.NAME);
+            mapModel.curMapId = 100;
+            mapModel.CurPos = "";
+            mapModel.SaveMapCloudFog("");
+            _game.Events.Dispatch(GlobalEvent.CREAT_GAME_OBJ, new CreatObjVO("ui_4/mapui/MapLoadingUI", GameRun.Canvas, MapLoadingUIView.NAME, new MapLoadData { mapID = 100, fromID = 1 }));
+            GameObject player = null;
+            _game.RunUntil(() => (player = PlayerHost.Find("MapPlayer(Clone)")) != null && player.GetComponent<MapPlayer>().objDic != null
+                && PlayerHost.Find("MapLoadingUI(Clone)") == null);
+            return GameRun.Started(GameRun.Canvas, "ui_4/mapui/mapUI");
+        }
+
+        [Fact]
+        public void TheTaskSidebarListsTheFollowedTaskOpensItsDetailAndFolds()
+        {
+            // a received, followed main task, its row as the task table gives it
+            HotFix_XXGame.models.vo.Task row = new HotFix_XXGame.models.vo.Task
+            {
+                Key = 900101, type = 1, IsShow = true, name = "寻访灵脉", msg1 = "前往灵脉", msg2 = "去地图寻访灵脉",
+                childid = new int[0], itemids = new int[0], itemnum = new int[0], monids = new int[0], monnum = new int[0],
+                getzs = 100, getitemids = new int[0], getitemnum = new int[0]
+            };
+            TaskModel tasks = _game.Model<TaskModel>(TaskModel.NAME);
+            foreach (TaskVo other in tasks.TaskVoDic.Values)
+                other.IsFollow = false;
+            tasks.TaskVoDic[row.Key] = new TaskVo(row, 0, "", true, false, 0, 0, 0);
+
+            GameObject mapUI = EnterMap();
+            GameObject sidebar = GameRun.Started(mapUI.GetComponent<MVCSView>().objDic["obj_sideBar"].transform, "ui_4/mapui/MapTaskSideBar");
+            Dictionary<string, GameObject> nodes = sidebar.GetComponent<MVCSView>().objDic;
+            GameObject item = GameRun.Started(nodes["obj_grid"].transform, "ui_4/mapui/MapTaskItem");
+            Assert.Equal("[fcf1dc]寻访灵脉[-]", item.GetComponent<MVCSView>().objDic["obj_item_name"].GetComponent<UILabel>().text);
+
+            _game.Click(item, "obj_item_bg");
+            Assert.NotNull(GameRun.Started(GameRun.Canvas, "ui_4/taskNew/jq/JQTaskDetail"));
+            Assert.True(_game.Shown("去地图寻访灵脉"));
+
+            _game.Click(sidebar, "obj_shou_btn");
+            Assert.False(nodes["obj_grid"].activeSelf);
+            Assert.True(nodes["obj_tanchu_btn"].activeSelf);
+            _game.Click(sidebar, "obj_tanchu_btn");
+            Assert.True(nodes["obj_grid"].activeSelf);
+            Assert.False(nodes["obj_tanchu_btn"].activeSelf);
+        }
+    }
+}
