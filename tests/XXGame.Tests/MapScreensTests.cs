@@ -14,8 +14,8 @@ using Xunit;
 namespace XXGame.Tests
 {
     /// <summary>
-    /// The map's smaller screens: the task sidebar and its items, the transfer points; opened as the program opens
-    /// them (the map screen's sidebar, the map item service), on a guest taken into map 100 as MapViewsTests does.
+    /// The map's smaller screens: the task sidebar and its items, and the casting blueprint list; opened as the program opens
+    /// them (the map screen's sidebar, the forge's blueprint button), on a guest taken into map 100 as MapViewsTests does.
     /// </summary>
     public class MapScreensTests : IClassFixture<WorldGame>, IDisposable
     {
@@ -107,6 +107,31 @@ namespace XXGame.Tests
             _game.Click(sidebar, "obj_tanchu_btn");
             Assert.True(nodes["obj_grid"].activeSelf);
             Assert.False(nodes["obj_tanchu_btn"].activeSelf);
+        }
+
+        [Fact]
+        public void TheBlueprintListShowsThePickedBlueprintAndHandsItOnWhenSure()
+        {
+            // opened as the talisman forge's change-blueprint button opens it (castingType 6)
+            GameObject list = _game.Open("ui/casting/CastingMapListUI", CastingMapListUIView.NAME, new CastingMapListInPosData { castingType = 6 });
+            ItemVO blueprint = _game.Model<ConfigModel>(ConfigModel.NAME).ItemVODic[101001];
+            object handed = null;
+            Action<GEvent> onSure = e => handed = e.data;
+            _game.Events.On(GlobalEvent.CASTING_MAP_SUREPICK, onSure);
+            try
+            {
+                // a list item picked (type 2: a talisman blueprint)
+                _game.Events.Dispatch(GlobalEvent.CASTING_MAP_PICK, new CastingGradeData { itemVo = blueprint, type = 2 });
+                Assert.Equal(blueprint.name, list.GetComponent<MVCSView>().objDic["obj_map_name"].GetComponent<UILabel>().text);
+
+                _game.Click(list, "obj_btn_sure");
+                Assert.Equal(blueprint.itemId, handed);
+                Assert.Null(PlayerHost.Find("CastingMapListUI(Clone)"));
+            }
+            finally
+            {
+                _game.Events.Off(GlobalEvent.CASTING_MAP_SUREPICK, onSure);
+            }
         }
     }
 }
