@@ -1,0 +1,152 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using HotFix_XXGame.globals;
+using HotFix_XXGame.models;
+using HotFix_XXGame.models.vo;
+using HotFix_XXGame.services;
+using HotFix_XXGame.views;
+using HotFix_XXGame.views.Tower;
+using ILRuntimeMVCS;
+using UnityEngine;
+using Xunit;
+
+namespace XXGame.Tests
+{
+    /// <summary>
+    /// World screens (issue 9): the tower floor's reward preview, the map event asking for an item and the map bag,
+    /// opened as the program opens them on a logged-in guest (the WorldGame fixture, entered as MapViewsTests enters).
+    /// </summary>
+    public class WorldScreensTests : IClassFixture<WorldGame>, IDisposable
+    {
+        private readonly WorldGame _game;
+        private readonly HashSet<GameObject> _before = new HashSet<GameObject>();
+
+        public WorldScreensTests(WorldGame game)
+        {
+            _game = game;
+            _game.RunUntil(() => _game.Service<WebSocketService>(WebSocketService.NAME).firsetConnectComplete);
+            _game.Model<GameModel>(GameModel.NAME).nowYDIndex = -1;
+            _game.Model<NewRoleModel>(NewRoleModel.NAME).DDRoles.Clear();
+            _game.Model<TeamModel>(TeamModel.NAME).LoadData(new Xiuxian.Zhangmen.Road.BattleArray { ExInfo = "{}" });
+            _before.UnionWith(Screens());
+        }
+
+        public void Dispose()
+        {
+            foreach (GameObject screen in Screens())
+            {
+                MVCSObjectData objectData = screen.GetComponent<MVCSObjectData>();
+                if (!_before.Contains(screen) && (objectData == null || objectData.poolVO == null))
+                {
+                    GameObject.Destroy(screen);
+                }
+            }
+            PlayerLoop.RunFrames(2);
+        }
+
+        private static List<GameObject> Screens()
+        {
+            List<GameObject> screens = PlayerLoop.Roots.ToList();
+            for (int i = 0; i < GameRun.Canvas.childCount; i++)
+            {
+                screens.Add(GameRun.Canvas.GetChild(i).gameObject);
+            }
+            return screens;
+        }
+
+        [Fact]
+        public void TheFloorsPreviewButtonOpensItsRewardsAndTheMaskClosesThem()
+        {
+            TowerClimbingModel tower = _game.Model<TowerClimbingModel>(TowerClimbingModel.NAME);
+            tower.CurTowerType = 1;
+            tower.SingleLevel = 0;
+            TowerVO next = tower.GetNextLevel();
+            tower.CurTowerVo = next;
+            GameObject floor = _game.Open("ui_4/tower/TowerFloorDetail", TowerFloorDetail.NAME, next);
+
+            _game.Click(floor, "obj_btn_yulan");
+            GameObject award = GameRun.Started(GameRun.Canvas, "ui_4/tower/floorAward/TowerFloorAwardUI");
+            Assert.NotNull(award);
+
+            _game.Click(award, "obj_zsy_bl_mask");
+            Assert.Null(PlayerHost.Find("TowerFloorAwardUI(Clone)"));
+            Assert.NotNull(PlayerHost.Find("TowerFloorDetail(Clone)"));
+        }
+            /// <summary>A team of one disciple taken into map 100 as the map choice sends it (as MapViewsTests enters).</summary>
+        private void EnterMap()
+        {
+            RoleVO role = _game.Service<NewRoleService>(NewRoleService.NAME).CreatNewRoleVo(1, 1);
+            role.DBId = "w1";
+            role.tili = 100;
+            _game.Model<NewRoleModel>(NewRoleModel.NAME).RoleClassify(role);
+            SetOutModel setOut = _game.Model<SetOutModel>(SetOutModel.NAME);
+            setOut.teamIndex = 1;
+            setOut.CurrentTeamData.TeamRoleDatas.Add(new TeamRoleData(role.DBId, 0, 0));
+            MapModel mapModel = _game.Model<MapModel>(MapModel.NAME);
+            mapModel.curMapId = 100;
+            mapModel.CurPos = "";
+            mapModel.SaveMapCloudFog("");
+            _game.Events.Dispatch(GlobalEvent.CREAT_GAME_OBJ, new CreatObjVO("ui_4/mapui/MapLoadingUI", GameRun.Canvas, MapLoadingUIView.NAME, new MapLoadData { mapID = 100, fromID = 1 }));
+            GameObject player = null;
+            _game.RunUntil(() => (player = PlayerHost.Find("MapPlayer(Clone)")) != null && player.GetComponent<MapPlayer>().objDic != null
+                && PlayerHost.Find("MapLoadingUI(Clone)") == null);
+        }
+
+        [Fact]
+        public void AMapEventAskingForAnItemRefusesNoChoiceThenTakesThePickedOne()
+        {
+            EnterMap();
+            // an event asking for two herbs
+            _game.Model<ConfigModel>(ConfigModel.NAME).MapEventVoDic["900101"] = new MapEventVo { Id = "900101", ActEventType = 53, Content = "", Condition = "", NextIds = new string[0], MutexProb = "", ActEventId = 106020, ActEventNum = 2 };
+            NewItemService items = _game.Service<NewItemService>(NewItemService.NAME);
+            items.AddItem(106020, 3, false, "-10000");
+            int herbs = items.GetCountByItemId(106020);
+            HotFix_XXGame.MapEventService service = _game.Service<HotFix_XXGame.MapEventService>(HotFix_XXGame.MapEventService.NAME);
+
+            _game.Service<MapService>(MapService.NAME).TriggerEvent(new Map.GridData { Touch = 7, TouchId = 900101, WordPosX = 6, WordPosY = 3 });
+            GameObject give = GameRun.Started(GameRun.Canvas, "ui_4/mapEvent/MapEventItemGive");
+            Assert.NotNull(give);
+
+            _game.Click(give, "obj_btn_sure");
+            Assert.Contains("请选择一个物品", _game.Toasts);
+
+            string name = items.GetNameByItemId(106020);
+            Transform grid = give.GetComponent<MVCSView>().objDic["obj_grid"].transform;
+            PlayerLoop.RunFrames(2);
+            GameObject cell = Enumerable.Range(0, grid.childCount).Select(i => grid.GetChild(i).gameObject)
+                .First(c => c.GetComponent<MVCSView>().objDic["obj_label_name"].GetComponent<UILabel>().text == name);
+            _game.Click(cell, "obj_danyao_Icon");
+            _game.Click(give, "obj_btn_sure");
+            Assert.Equal(herbs - 2, items.GetCountByItemId(106020));
+            Assert.Contains("失去物品" + name + "x2", _game.Toasts);
+            _game.RunUntil(() => PlayerHost.Find("MapEventItemGive(Clone)") == null && !service.IsEventRunning);
+        }
+
+        [Fact]
+        public void TheMapBagListsTheBagsGoodsAndItsMaskGivesTheMapBack()
+        {
+            EnterMap();
+            NewItemService items = _game.Service<NewItemService>(NewItemService.NAME);
+            // a pill of the bag, its row as the bag's filter reads the kinds (pills 300)
+            _game.Model<ConfigModel>(ConfigModel.NAME).ItemVODic[390001] = new ItemVO { itemId = 390001, name = "行囊丹", type = 300, childType = 1, isInbag = 1, lv = 1, is_add = 1, maxAdd = 999 };
+            items.AddItem(390001, 2, false, "-10000");
+            GameObject mapUI = GameRun.Started(GameRun.Canvas, "ui_4/mapui/mapUI");
+
+            _game.Click(mapUI, "obj_btn_bag");
+            GameObject bag = GameRun.Started(GameRun.Canvas, "ui_4/jiezidai/najie");
+            Transform grid = bag.GetComponent<MVCSView>().objDic["obj_grid"].transform;
+            string name = "行囊丹";
+            _game.RunUntil(() => Enumerable.Range(0, grid.childCount).Any(i => grid.GetChild(i).GetComponent<MVCSView>()?.objDic?["obj_label_name"].GetComponent<UILabel>().text == name));
+            Assert.StartsWith("容量:", bag.GetComponent<MVCSView>().objDic["obj_label_volume"].GetComponent<UILabel>().text);
+
+            bool touch = false;
+            Action<GEvent> onTouch = e => touch = (bool)e.data;
+            _game.Events.On(GlobalEvent.MAP_TOUCH, onTouch);
+            _game.Click(bag, "obj_zsy_bl_mask");
+            _game.Events.Off(GlobalEvent.MAP_TOUCH, onTouch);
+            Assert.True(touch);
+            Assert.Null(PlayerHost.Find("najie(Clone)"));
+        }
+    }
+}
