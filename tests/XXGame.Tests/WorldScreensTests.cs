@@ -124,7 +124,7 @@ namespace XXGame.Tests
         }
 
         [Fact]
-        public void TheMapBagListsTheBagsGoodsAndItsMaskGivesTheMapBack()
+        public void TheMapBagListsTheBagsGoodsByTabAndItsMaskGivesTheMapBack()
         {
             EnterMap();
             NewItemService items = _game.Service<NewItemService>(NewItemService.NAME);
@@ -137,8 +137,16 @@ namespace XXGame.Tests
             GameObject bag = GameRun.Started(GameRun.Canvas, "ui_4/jiezidai/najie");
             Transform grid = bag.GetComponent<MVCSView>().objDic["obj_grid"].transform;
             string name = "行囊丹";
-            _game.RunUntil(() => Enumerable.Range(0, grid.childCount).Any(i => grid.GetChild(i).GetComponent<MVCSView>()?.objDic?["obj_label_name"].GetComponent<UILabel>().text == name));
+            Func<bool> listed = () => Enumerable.Range(0, grid.childCount).Any(i => grid.GetChild(i).GetComponent<MVCSView>()?.objDic?["obj_label_name"].GetComponent<UILabel>().text == name);
+            _game.RunUntil(listed);
             Assert.StartsWith("容量:", bag.GetComponent<MVCSView>().objDic["obj_label_volume"].GetComponent<UILabel>().text);
+
+            // the equipment tab leaves the pill out, the pills' tab shows it again
+            _game.Click(bag, "obj_nbtn_jzd_1");
+            PlayerLoop.RunFrames(20);
+            Assert.False(listed());
+            _game.Click(bag, "obj_nbtn_jzd_3");
+            _game.RunUntil(listed);
 
             bool touch = false;
             Action<GEvent> onTouch = e => touch = (bool)e.data;
