@@ -1,0 +1,137 @@
+using System;
+using System.Linq;
+using HotFix_XXGame.models;
+using HotFix_XXGame.models.vo;
+using HotFix_XXGame.views.ActivityUI;
+using ILRuntimeMVCS;
+using UnityEngine;
+using Xunit;
+
+namespace XXGame.Tests
+{
+    /// <summary>
+    /// The activity screen's daily activeness awards and level awards of a logged-in guest, opened from the activity screen's buttons.
+    /// </summary>
+    public class ActivityViewsTests : IClassFixture<WorldGame>, IDisposable
+    {
+        private readonly WorldGame _game;
+        private readonly GameModel _gameModel;
+        private readonly ConfigModel _config;
+
+        public ActivityViewsTests(WorldGame game)
+        {
+            _game = game;
+            _gameModel = game.Model<GameModel>(GameModel.NAME);
+            _config = game.Model<ConfigModel>(ConfigModel.NAME);
+        }
+
+        public void Dispose()
+        {
+            foreach (Transform screen in GameRun.Canvas.Cast<Transform>().ToList())
+                if (screen.name != "mainUI(Clone)" && screen.GetComponent<MVCSView>() != null)
+                    UnityEngine.Object.Destroy(screen.gameObject);
+            PlayerLoop.RunFrames(2);
+        }
+
+        /// <summary>The list's items once each has started (its view looked its nodes up).</summary>
+        private Transform[] StartedItems(GameObject screen, int count)
+        {
+            Transform grid = screen.transform.Find("obj_grid");
+            _game.RunUntil(() => grid.childCount == count && grid.Cast<Transform>().All(t => t.GetComponent<MVCSView>()?.objDic != null));
+            return grid.Cast<Transform>().ToArray();
+        }
+
+        /// <summary>The sign-in days' rewards (that the activity screen's model takes in) in items the item table holds.</summary>
+        private void SignInRewardsInHeldItems()
+        {
+            foreach (XSLoginAward row in _config.XSLoginAwardDic.Values)
+            {
+                row.itemID1 = 1;
+                row.itemID2 = 2;
+            }
+        }
+
+        [Fact]
+        public void ActiveAwardIsClaimedOnceTheDaysActivenessReachesIt()
+        {
+            ActivityModel activity = _game.Model<ActivityModel>(ActivityModel.NAME);
+            DailyTaskModel tasks = _game.Model<DailyTaskModel>(DailyTaskModel.NAME);
+            _game.RunUntil(() => tasks.dailyTaskVos.Count > 0);
+            // a finished daily task worth 50 activeness, as the server's task list gives it
+            tasks.dailyTaskVos[0].m_status = 1;
+            tasks.dailyTaskVos[0].m_livenessNum = 50;
+            ActiveAward first = _config.ActiveAwardDic.Values.First(a => a.activeNum == 50);
+            ActiveAward second = _config.ActiveAwardDic.Values.First(a => a.activeNum == 100);
+            first.SetItemData(301001, 304001, 2);
+
+            SignInRewardsInHeldItems();
+            GameObject main = _game.Open("ui_4/Activity/ActivityUI", ActivityMainUI.NAME);
+            _game.RunUntil(() => activity.activeSum == 50 && first.xs == XSDayGetState.canGet);
+            first.xs = XSDayGetState.locked;
+            _game.Click(main, "obj_ActivityItem2");
+            GameObject screen = GameRun.Started(GameRun.Canvas, "ui_4/Activity/ActiveActivity");
+            Transform[] items = StartedItems(screen, _config.ActiveAwardDic.Count);
+            // the screen's own request answered (its items started): the award offered
+            _game.RunUntil(() => first.xs == XSDayGetState.canGet && first.get.activeSelf);
+            Transform firstItem = items[_config.ActiveAwardDic.Values.ToList().IndexOf(first)];
+            Transform secondItem = items[_config.ActiveAwardDic.Values.ToList().IndexOf(second)];
+            Assert.Equal("活跃度：50/50", firstItem.Find("obj_jindu").GetComponent<UILabel>().text);
+            // not reached yet: no claim offered
+            Assert.True(secondItem.Find("obj_nolive").gameObject.activeSelf);
+            Assert.False(secondItem.Find("obj_btn_get").gameObject.activeSelf);
+
+            int money = _gameModel.money;
+            _game.Click(firstItem.gameObject, "obj_btn_get");
+            Assert.Equal(money + first.num3, _gameModel.money);
+            Assert.Contains("成功领取", _game.Toasts);
+            Assert.True(firstItem.Find("obj_had").gameObject.activeSelf);
+            Assert.False(firstItem.Find("obj_btn_get").gameObject.activeSelf);
+
+            // opened again: the server keeps the award as claimed
+            UnityEngine.Object.Destroy(screen);
+            PlayerLoop.RunFrames(2);
+            first.xs = XSDayGetState.canGet;
+            _game.Click(main, "obj_ActivityItem2");
+            screen = GameRun.Started(GameRun.Canvas, "ui_4/Activity/ActiveActivity");
+            items = StartedItems(screen, _config.ActiveAwardDic.Count);
+            _game.RunUntil(() => first.xs == XSDayGetState.had);
+            Assert.True(first.had.activeSelf);
+        }
+
+        [Fact]
+        public void LevelAwardIsClaimedForAReachedRealmAndLockedAboveIt()
+        {
+            ActivityModel activity = _game.Model<ActivityModel>(ActivityModel.NAME);
+            LevelAward first = _config.LevelAwardDic[1];
+            LevelAward second = _config.LevelAwardDic[2];
+            first.item1 = 301001;
+            first.num1 = 2;
+            SignInRewardsInHeldItems();
+
+            GameObject main = _game.Open("ui_4/Activity/ActivityUI", ActivityMainUI.NAME);
+            _game.Click(main, "obj_ActivityItem1");
+            GameObject screen = GameRun.Started(GameRun.Canvas, "ui_4/Activity/TargetActivity");
+            Transform[] items = StartedItems(screen, _config.LevelAwardDic.Count);
+            Transform firstItem = items[0], secondItem = items[1];
+            Assert.True(firstItem.Find("obj_btn_get1").gameObject.activeSelf);
+            // the realm of the second row not reached: locked
+            Assert.True(secondItem.Find("obj_item_lock1").gameObject.activeSelf);
+            Assert.False(secondItem.Find("obj_btn_get1").gameObject.activeSelf);
+
+            _game.Click(firstItem.gameObject, "obj_btn_get1");
+            Assert.Equal(XSDayGetState.had, first.xs1);
+            Assert.True(firstItem.Find("obj_item_had1").gameObject.activeSelf);
+            Assert.False(firstItem.Find("obj_btn_get1").gameObject.activeSelf);
+            Assert.True(firstItem.Find("obj_btn_get2").gameObject.activeSelf);
+
+            // opened again: the server keeps the award as claimed
+            UnityEngine.Object.Destroy(screen);
+            UnityEngine.Object.Destroy(main);
+            PlayerLoop.RunFrames(2);
+            first.xs1 = XSDayGetState.locked;
+            main = _game.Open("ui_4/Activity/ActivityUI", ActivityMainUI.NAME);
+            _game.RunUntil(() => first.xs1 == XSDayGetState.had);
+            Assert.Equal(XSDayGetState.locked, second.xs1);
+        }
+    }
+}
