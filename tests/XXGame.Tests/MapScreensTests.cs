@@ -17,42 +17,10 @@ namespace XXGame.Tests
     /// The map's smaller screens: the task sidebar and its items, and the casting blueprint list; opened as the program opens
     /// them (the map screen's sidebar, the forge's blueprint button), on a guest taken into map 100 as MapViewsTests does.
     /// </summary>
-    public class MapScreensTests : IClassFixture<WorldGame>, IDisposable
+    public class MapScreensTests : MapScreensSetup, IClassFixture<WorldGame>
     {
-        private readonly WorldGame _game;
-        private readonly HashSet<GameObject> _before = new HashSet<GameObject>();
-
-        public MapScreensTests(WorldGame game)
+        public MapScreensTests(WorldGame game) : base(game)
         {
-            _game = game;
-            _game.RunUntil(() => _game.Service<WebSocketService>(WebSocketService.NAME).firsetConnectComplete);
-            _game.Model<GameModel>(GameModel.NAME).nowYDIndex = -1;
-            _game.Model<NewRoleModel>(NewRoleModel.NAME).DDRoles.Clear();
-            _game.Model<TeamModel>(TeamModel.NAME).LoadData(new BattleArray { ExInfo = "{}" });
-            _before.UnionWith(Screens());
-        }
-
-        public void Dispose()
-        {
-            foreach (GameObject screen in Screens())
-            {
-                MVCSObjectData objectData = screen.GetComponent<MVCSObjectData>();
-                if (!_before.Contains(screen) && (objectData == null || objectData.poolVO == null))
-                {
-                    GameObject.Destroy(screen);
-                }
-            }
-            PlayerLoop.RunFrames(2);
-        }
-
-        private static List<GameObject> Screens()
-        {
-            List<GameObject> screens = PlayerLoop.Roots.ToList();
-            for (int i = 0; i < GameRun.Canvas.childCount; i++)
-            {
-                screens.Add(GameRun.Canvas.GetChild(i).gameObject);
-            }
-            return screens;
         }
 
         /// <summary>A team of one disciple taken into map 100 as the map choice sends it (MapViewsTests' way); the map screen.</summary>

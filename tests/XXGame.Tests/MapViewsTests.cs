@@ -16,22 +16,21 @@ using Xunit;
 namespace XXGame.Tests
 {
     /// <summary>
-    /// Setting out and the map: the screens opened as the program opens them (CREAT_GAME_OBJ with the prefab path and
-    /// the view's name, or from the button of the screen before), on a logged-in guest with disciples made as the login makes them.
+    /// The map's test classes: a logged-in guest past the beginner's guide, with no disciples and no teams until a test
+    /// makes them (as a login with none hands them over); each test closes the screens it opened.
     /// </summary>
-    public class MapViewsTests : IClassFixture<WorldGame>, IDisposable
+    public abstract class MapScreensSetup : IDisposable
     {
-        private readonly WorldGame _game;
+        protected readonly WorldGame _game;
         // the screens standing before the test (the start's global ones); the test closes the rest
         private readonly HashSet<GameObject> _before = new HashSet<GameObject>();
 
-        public MapViewsTests(WorldGame game)
+        protected MapScreensSetup(WorldGame game)
         {
             _game = game;
             // the login's whole sequence done (its last answers would load the teams and the maps again)
             _game.RunUntil(() => _game.Service<WebSocketService>(WebSocketService.NAME).firsetConnectComplete);
             _game.Model<GameModel>(GameModel.NAME).nowYDIndex = -1;
-            // each test makes its own disciples and teams, as a login with none hands them over
             _game.Model<NewRoleModel>(NewRoleModel.NAME).DDRoles.Clear();
             _game.Model<TeamModel>(TeamModel.NAME).LoadData(new BattleArray { ExInfo = "{}" });
             _before.UnionWith(Screens());
@@ -51,7 +50,7 @@ namespace XXGame.Tests
         }
 
         /// <summary>The screens on the canvas and the scene's roots (the map stands beside the canvas).</summary>
-        private static List<GameObject> Screens()
+        protected static List<GameObject> Screens()
         {
             List<GameObject> screens = PlayerLoop.Roots.ToList();
             for (int i = 0; i < GameRun.Canvas.childCount; i++)
@@ -59,6 +58,17 @@ namespace XXGame.Tests
                 screens.Add(GameRun.Canvas.GetChild(i).gameObject);
             }
             return screens;
+        }
+    }
+
+    /// <summary>
+    /// Setting out and the map: the screens opened as the program opens them (CREAT_GAME_OBJ with the prefab path and
+    /// the view's name, or from the button of the screen before), on a logged-in guest with disciples made as the login makes them.
+    /// </summary>
+    public class MapViewsTests : MapScreensSetup, IClassFixture<WorldGame>
+    {
+        public MapViewsTests(WorldGame game) : base(game)
+        {
         }
 
         /// <summary>A disciple of the hall, as the login's disciple list makes one.</summary>

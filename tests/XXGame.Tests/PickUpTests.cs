@@ -14,42 +14,10 @@ using Xunit;
 namespace XXGame.Tests
 {
     /// <summary>The map's pick-up carried to its end: the pick screen's START_PICKUP opens the progress bar, whose end gives the goods' toast and takes the resource off the map.</summary>
-    public class PickUpTests : IClassFixture<WorldGame>, IDisposable
+    public class PickUpTests : MapScreensSetup, IClassFixture<WorldGame>
     {
-        private readonly WorldGame _game;
-        private readonly HashSet<GameObject> _before = new HashSet<GameObject>();
-
-        public PickUpTests(WorldGame game)
+        public PickUpTests(WorldGame game) : base(game)
         {
-            _game = game;
-            _game.RunUntil(() => _game.Service<WebSocketService>(WebSocketService.NAME).firsetConnectComplete);
-            _game.Model<GameModel>(GameModel.NAME).nowYDIndex = -1;
-            _game.Model<NewRoleModel>(NewRoleModel.NAME).DDRoles.Clear();
-            _game.Model<TeamModel>(TeamModel.NAME).LoadData(new BattleArray { ExInfo = "{}" });
-            _before.UnionWith(Screens());
-        }
-
-        public void Dispose()
-        {
-            foreach (GameObject screen in Screens().Where(s => !_before.Contains(s)))
-            {
-                MVCSObjectData objectData = screen.GetComponent<MVCSObjectData>();
-                if (objectData == null || objectData.poolVO == null)
-                {
-                    GameObject.Destroy(screen);
-                }
-            }
-            PlayerLoop.RunFrames(2);
-        }
-
-        private static List<GameObject> Screens()
-        {
-            List<GameObject> screens = PlayerLoop.Roots.ToList();
-            for (int i = 0; i < GameRun.Canvas.childCount; i++)
-            {
-                screens.Add(GameRun.Canvas.GetChild(i).gameObject);
-            }
-            return screens;
         }
 
         [Fact]

@@ -17,42 +17,10 @@ namespace XXGame.Tests
     /// World screens (issue 9): the tower floor's reward preview, the map event asking for an item and the map bag,
     /// opened as the program opens them on a logged-in guest (the WorldGame fixture, entered as MapViewsTests enters).
     /// </summary>
-    public class WorldScreensTests : IClassFixture<WorldGame>, IDisposable
+    public class WorldScreensTests : MapScreensSetup, IClassFixture<WorldGame>
     {
-        private readonly WorldGame _game;
-        private readonly HashSet<GameObject> _before = new HashSet<GameObject>();
-
-        public WorldScreensTests(WorldGame game)
+        public WorldScreensTests(WorldGame game) : base(game)
         {
-            _game = game;
-            _game.RunUntil(() => _game.Service<WebSocketService>(WebSocketService.NAME).firsetConnectComplete);
-            _game.Model<GameModel>(GameModel.NAME).nowYDIndex = -1;
-            _game.Model<NewRoleModel>(NewRoleModel.NAME).DDRoles.Clear();
-            _game.Model<TeamModel>(TeamModel.NAME).LoadData(new Xiuxian.Zhangmen.Road.BattleArray { ExInfo = "{}" });
-            _before.UnionWith(Screens());
-        }
-
-        public void Dispose()
-        {
-            foreach (GameObject screen in Screens())
-            {
-                MVCSObjectData objectData = screen.GetComponent<MVCSObjectData>();
-                if (!_before.Contains(screen) && (objectData == null || objectData.poolVO == null))
-                {
-                    GameObject.Destroy(screen);
-                }
-            }
-            PlayerLoop.RunFrames(2);
-        }
-
-        private static List<GameObject> Screens()
-        {
-            List<GameObject> screens = PlayerLoop.Roots.ToList();
-            for (int i = 0; i < GameRun.Canvas.childCount; i++)
-            {
-                screens.Add(GameRun.Canvas.GetChild(i).gameObject);
-            }
-            return screens;
         }
 
         [Fact]
