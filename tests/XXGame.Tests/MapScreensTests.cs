@@ -23,27 +23,6 @@ namespace XXGame.Tests
         {
         }
 
-        /// <summary>A team of one disciple taken into map 100 as the map choice sends it (MapViewsTests' way); the map screen.</summary>
-        private GameObject EnterMap()
-        {
-            RoleVO role = _game.Service<NewRoleService>(NewRoleService.NAME).CreatNewRoleVo(1, 1);
-            role.DBId = "ms1";
-            role.tili = 100;
-            _game.Model<NewRoleModel>(NewRoleModel.NAME).RoleClassify(role);
-            SetOutModel setOut = _game.Model<SetOutModel>(SetOutModel.NAME);
-            setOut.teamIndex = 1;
-            setOut.CurrentTeamData.TeamRoleDatas.Add(new TeamRoleData(role.DBId, 0, 0));
-            MapModel mapModel = _game.Model<MapModel>(MapModel.NAME);
-            mapModel.curMapId = 100;
-            mapModel.CurPos = "";
-            mapModel.SaveMapCloudFog("");
-            _game.Events.Dispatch(GlobalEvent.CREAT_GAME_OBJ, new CreatObjVO("ui_4/mapui/MapLoadingUI", GameRun.Canvas, MapLoadingUIView.NAME, new MapLoadData { mapID = 100, fromID = 1 }));
-            GameObject player = null;
-            _game.RunUntil(() => (player = PlayerHost.Find("MapPlayer(Clone)")) != null && player.GetComponent<MapPlayer>().objDic != null
-                && PlayerHost.Find("MapLoadingUI(Clone)") == null);
-            return GameRun.Started(GameRun.Canvas, "ui_4/mapui/mapUI");
-        }
-
         [Fact]
         public void TheTaskSidebarListsTheFollowedTaskOpensItsDetailAndFolds()
         {
@@ -59,7 +38,8 @@ namespace XXGame.Tests
                 other.IsFollow = false;
             tasks.TaskVoDic[row.Key] = new TaskVo(row, 0, "", true, false, 0, 0, 0);
 
-            GameObject mapUI = EnterMap();
+            EnterMap();
+            GameObject mapUI = GameRun.Started(GameRun.Canvas, "ui_4/mapui/mapUI");
             GameObject sidebar = GameRun.Started(mapUI.GetComponent<MVCSView>().objDic["obj_sideBar"].transform, "ui_4/mapui/MapTaskSideBar");
             Dictionary<string, GameObject> nodes = sidebar.GetComponent<MVCSView>().objDic;
             GameObject item = GameRun.Started(nodes["obj_grid"].transform, "ui_4/mapui/MapTaskItem");

@@ -49,6 +49,36 @@ namespace XXGame.Tests
             PlayerLoop.RunFrames(2);
         }
 
+        /// <summary>A disciple of the hall, as the login's disciple list makes one.</summary>
+        protected RoleVO Disciple(string id)
+        {
+            RoleVO role = _game.Service<NewRoleService>(NewRoleService.NAME).CreatNewRoleVo(1, 1);
+            role.DBId = id;
+            role.name = "弟子" + id;
+            role.tili = 100;
+            _game.Model<NewRoleModel>(NewRoleModel.NAME).RoleClassify(role);
+            return role;
+        }
+
+        /// <summary>A team of one disciple taken into map 100 the way the map choice sends it (the loading screen, fromID 1).</summary>
+        protected GameObject EnterMap()
+        {
+            RoleVO role = Disciple("m1");
+            SetOutModel setOut = _game.Model<SetOutModel>(SetOutModel.NAME);
+            setOut.teamIndex = 1;
+            setOut.CurrentTeamData.TeamRoleDatas.Add(new TeamRoleData(role.DBId, 0, 0));
+            // a first visit: the player at the entrance, the fog whole
+            MapModel mapModel = _game.Model<MapModel>(MapModel.NAME);
+            mapModel.curMapId = 100;
+            mapModel.CurPos = "";
+            mapModel.SaveMapCloudFog("");
+            _game.Events.Dispatch(GlobalEvent.CREAT_GAME_OBJ, new CreatObjVO("ui_4/mapui/MapLoadingUI", GameRun.Canvas, MapLoadingUIView.NAME, new MapLoadData { mapID = 100, fromID = 1 }));
+            GameObject player = null;
+            _game.RunUntil(() => (player = PlayerHost.Find("MapPlayer(Clone)")) != null && player.GetComponent<MapPlayer>().objDic != null
+                && PlayerHost.Find("MapLoadingUI(Clone)") == null);
+            return player;
+        }
+
         /// <summary>The screens on the canvas and the scene's roots (the map stands beside the canvas).</summary>
         protected static List<GameObject> Screens()
         {
@@ -69,17 +99,6 @@ namespace XXGame.Tests
     {
         public MapViewsTests(WorldGame game) : base(game)
         {
-        }
-
-        /// <summary>A disciple of the hall, as the login's disciple list makes one.</summary>
-        private RoleVO Disciple(string id)
-        {
-            RoleVO role = _game.Service<NewRoleService>(NewRoleService.NAME).CreatNewRoleVo(1, 1);
-            role.DBId = id;
-            role.name = "弟子" + id;
-            role.tili = 100;
-            _game.Model<NewRoleModel>(NewRoleModel.NAME).RoleClassify(role);
-            return role;
         }
 
         [Fact]
@@ -107,25 +126,6 @@ namespace XXGame.Tests
             Assert.Equal(200, role.workType);
             Assert.NotNull(GameRun.Started(GameRun.Canvas, "ui_4/mapui/mapUI"));
             Assert.Equal(100, _game.Model<MapModel>(MapModel.NAME).curMapId);
-        }
-
-        /// <summary>A team of one disciple taken into map 100 the way the map choice sends it (the loading screen, fromID 1).</summary>
-        private GameObject EnterMap()
-        {
-            RoleVO role = Disciple("m1");
-            SetOutModel setOut = _game.Model<SetOutModel>(SetOutModel.NAME);
-            setOut.teamIndex = 1;
-            setOut.CurrentTeamData.TeamRoleDatas.Add(new TeamRoleData(role.DBId, 0, 0));
-            // a first visit: the player at the entrance, the fog whole
-            MapModel mapModel = _game.Model<MapModel>(MapModel.NAME);
-            mapModel.curMapId = 100;
-            mapModel.CurPos = "";
-            mapModel.SaveMapCloudFog("");
-            _game.Events.Dispatch(GlobalEvent.CREAT_GAME_OBJ, new CreatObjVO("ui_4/mapui/MapLoadingUI", GameRun.Canvas, MapLoadingUIView.NAME, new MapLoadData { mapID = 100, fromID = 1 }));
-            GameObject player = null;
-            _game.RunUntil(() => (player = PlayerHost.Find("MapPlayer(Clone)")) != null && player.GetComponent<MapPlayer>().objDic != null
-                && PlayerHost.Find("MapLoadingUI(Clone)") == null);
-            return player;
         }
 
         [Fact]

@@ -23,20 +23,7 @@ namespace XXGame.Tests
         [Fact]
         public void APickedResourceFillsItsBarThenToastsTheGoodsAndLeavesTheMap()
         {
-            // a team of one disciple on map 100, entered as the map choice sends it
-            RoleVO role = _game.Service<NewRoleService>(NewRoleService.NAME).CreatNewRoleVo(1, 1);
-            role.DBId = "p1";
-            role.tili = 100;
-            _game.Model<NewRoleModel>(NewRoleModel.NAME).RoleClassify(role);
-            SetOutModel setOut = _game.Model<SetOutModel>(SetOutModel.NAME);
-            setOut.teamIndex = 1;
-            setOut.CurrentTeamData.TeamRoleDatas.Add(new TeamRoleData(role.DBId, 0, 0));
-            MapModel mapModel = _game.Model<MapModel>(MapModel.NAME);
-            mapModel.curMapId = 100;
-            mapModel.CurPos = "";
-            mapModel.SaveMapCloudFog("");
-            _game.Events.Dispatch(GlobalEvent.CREAT_GAME_OBJ, new CreatObjVO("ui_4/mapui/MapLoadingUI", GameRun.Canvas, MapLoadingUIView.NAME, new MapLoadData { mapID = 100, fromID = 1 }));
-            _game.RunUntil(() => PlayerHost.Find("MapPlayer(Clone)") != null && PlayerHost.Find("MapLoadingUI(Clone)") == null);
+            EnterMap();
 
             _game.Model<ConfigModel>(ConfigModel.NAME).MapResDic[901] = new MapRes { Key = 901, name = "木材堆", propId = 101001, numArr = new[] { 2, 3 } };
             _game.Model<UserAttributeModel>(UserAttributeModel.NAME).BaseUserAttrib.ShenShi = 20;

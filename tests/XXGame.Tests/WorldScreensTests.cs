@@ -41,25 +41,6 @@ namespace XXGame.Tests
             Assert.Null(PlayerHost.Find("TowerFloorAwardUI(Clone)"));
             Assert.NotNull(PlayerHost.Find("TowerFloorDetail(Clone)"));
         }
-            /// <summary>A team of one disciple taken into map 100 as the map choice sends it (as MapViewsTests enters).</summary>
-        private void EnterMap()
-        {
-            RoleVO role = _game.Service<NewRoleService>(NewRoleService.NAME).CreatNewRoleVo(1, 1);
-            role.DBId = "w1";
-            role.tili = 100;
-            _game.Model<NewRoleModel>(NewRoleModel.NAME).RoleClassify(role);
-            SetOutModel setOut = _game.Model<SetOutModel>(SetOutModel.NAME);
-            setOut.teamIndex = 1;
-            setOut.CurrentTeamData.TeamRoleDatas.Add(new TeamRoleData(role.DBId, 0, 0));
-            MapModel mapModel = _game.Model<MapModel>(MapModel.NAME);
-            mapModel.curMapId = 100;
-            mapModel.CurPos = "";
-            mapModel.SaveMapCloudFog("");
-            _game.Events.Dispatch(GlobalEvent.CREAT_GAME_OBJ, new CreatObjVO("ui_4/mapui/MapLoadingUI", GameRun.Canvas, MapLoadingUIView.NAME, new MapLoadData { mapID = 100, fromID = 1 }));
-            GameObject player = null;
-            _game.RunUntil(() => (player = PlayerHost.Find("MapPlayer(Clone)")) != null && player.GetComponent<MapPlayer>().objDic != null
-                && PlayerHost.Find("MapLoadingUI(Clone)") == null);
-        }
 
         [Fact]
         public void AMapEventAskingForAnItemRefusesNoChoiceThenTakesThePickedOne()
