@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using HotFix_XXGame.globals;
 using HotFix_XXGame.models;
 using HotFix_XXGame.models.vo;
@@ -52,6 +53,7 @@ namespace HotFix_XXGame.views
             Vector2 startPos = _singleMapModel.GetStartPos();
             dispatchEvent(GlobalEvent.CREAT_GAME_OBJ, new CreatObjVO("map/MapPlayer", objDic["obj_playerContent"].transform, MapPlayer.NAME, new global::unitls.Vector2Util(startPos)));
             _fogCloudService.InitMapCloudFog(startPos);
+            UIEventListener.Get(objDic["obj_mapBg"]).onClick = mapClickHandler;
 
             dispatchEvent(GlobalEvent.MAP_LOADING_CLOSE);
         }
@@ -59,16 +61,53 @@ namespace HotFix_XXGame.views
         public override void OnRegister()
         {
             addEventListener(GlobalEvent.MAP_CLOSE, closeHandler);
+            addEventListener(GlobalEvent.MAP_TOUCH, touchStateHandler);
         }
 
         public override void OnRemove()
         {
             removeEventListener(GlobalEvent.MAP_CLOSE, closeHandler);
+            removeEventListener(GlobalEvent.MAP_TOUCH, touchStateHandler);
         }
 
         private void closeHandler(GEvent evt)
         {
             Destroy(gameObject);
+        }
+
+        //地图可否点击：弹窗、事件进行中为 false（MAP_TOUCH）
+        private bool _canTouch = true;
+
+        private void touchStateHandler(GEvent evt)
+        {
+            _canTouch = (bool)evt.data;
+        }
+
+        /// <summary>
+        /// 点击地图：点中的格子，从小人所在格子 A* 寻路过去，路径各格的中心点（不含起点）交给小人行走（同地图编辑器 OnSearchSelect）
+        /// </summary>
+        private void mapClickHandler(GameObject go)
+        {
+            if (!_canTouch) return;
+            Transform playerContent = objDic["obj_playerContent"].transform;
+            Vector3 worldPoint = UICamera.currentCamera.ScreenToWorldPoint(UICamera.mouse0.pos);
+            string toPosKey = _singleMapModel.getCurrentClickedRoadKey(playerContent.InverseTransformPoint(worldPoint));
+            string currentPosKey = _singleMapModel.getCurrentClickedRoadKey(playerContent.GetChild(0).localPosition);
+            Dictionary<string, global::Map.RoadNode> roadNodes = _singleMapModel.RoadNodesDictionary;
+            //点在格子之外
+            if (!roadNodes.ContainsKey(toPosKey)) return;
+
+            List<global::Map.RoadNode> roadList;
+            global::Map.AStarRoadSeeker.Result result = new global::Map.AStarRoadSeeker(roadNodes).SeekPath(roadNodes[currentPosKey], roadNodes[toPosKey], out roadList);
+            if (result != global::Map.AStarRoadSeeker.Result.OutOfStepRange && roadList.Count > 1)
+            {
+                List<Vector2> posList = new List<Vector2>();
+                for (int i = 1; i < roadList.Count; i++)
+                {
+                    posList.Add(_singleMapModel.getCenterPointByWordPoint(new Vector2(roadList[i].Cx, roadList[i].Cy)));
+                }
+                dispatchEvent(GlobalEvent.MAP_PLAY_MOVE_ANIMATION, posList);
+            }
         }
     }
 }

@@ -109,7 +109,7 @@ public abstract partial class UITweener : MonoBehaviour
         comp.mFactor = 0f;
         comp.mAmountPerDelta = Mathf.Abs(comp.amountPerDelta);
         comp.style = Style.Once;
-        comp.onFinished.Clear();
+        comp.onFinished = new List<EventDelegate>(); // a new list: begun again from its own onFinished, the list running is not changed
         comp.enabled = true;
         return comp;
     }

@@ -1,0 +1,87 @@
+using System.Collections.Generic;
+using System.Linq;
+using HotFix_XXGame.globals;
+using HotFix_XXGame.models;
+using HotFix_XXGame.services;
+using ILRuntimeMVCS;
+using UnityEngine;
+using Xunit;
+
+namespace XXGame.Tests
+{
+    /// <summary>
+    /// The map's touch: a tap on the map's ground (map/mapMain) finds the road from the player's cell to the tapped
+    /// one and walks the player along it.
+    /// </summary>
+    public class MapTouchTests : MapScreensSetup, IClassFixture<WorldGame>
+    {
+        // the player's positions (MapModel.CurPos) at the end of each step it takes after a touch
+        private readonly List<string> _steps = new List<string>();
+        private bool _hearing;
+
+        public MapTouchTests(WorldGame game) : base(game)
+        {
+        }
+
+        private SingleMapModel Map
+        {
+            get { return _game.Model<SingleMapModel>(SingleMapModel.NAME); }
+        }
+
+        /// <summary>A tap on the map's ground where the camera shows the centre of the cell x_y.</summary>
+        private void Touch(int x, int y)
+        {
+            if (!_hearing)
+            {
+                _hearing = true;
+                _game.Events.On(GlobalEvent.MAP_POS_CHANGE, evt => _steps.Add(_game.Model<MapModel>(MapModel.NAME).CurPos));
+            }
+            GameObject mapMain = PlayerHost.Find("mapMain(Clone)");
+            Transform content = mapMain.GetComponent<MVCSView>().objDic["obj_playerContent"].transform;
+            Vector3 before = Input.mousePosition;
+            Input.mousePosition = UICamera.currentCamera.WorldToScreenPoint(content.TransformPoint(Map.getCenterPointByWordPoint(new Vector2(x, y))));
+            _game.Click(mapMain, "obj_mapBg");
+            Input.mousePosition = before;
+        }
+
+        /// <summary>The player's position at the centre of the cell x_y, as the map keeps it.</summary>
+        private string At(int x, int y)
+        {
+            Vector2 centre = Map.getCenterPointByWordPoint(new Vector2(x, y));
+            return centre.x + "_" + centre.y;
+        }
+
+        [Fact]
+        public void ATouchOnACellWalksThePlayerThereAlongTheRoadAndLiftsTheFog()
+        {
+            EnterMap();
+            FogCloudService fog = _game.Service<FogCloudService>(FogCloudService.NAME);
+            Assert.True(fog.ShowCloudDic.ContainsKey("6_3"));
+
+            // from the entrance 3_0 to 6_3: a cell a step
+            Touch(6, 3);
+            _game.RunUntil(() => _steps.Count == 3 && fog.HideCloudDic.ContainsKey("6_3"));
+            Assert.Equal(new[] { At(4, 1), At(5, 2), At(6, 3) }, _steps);
+            Assert.False(fog.ShowCloudDic.ContainsKey("6_3"));
+        }
+
+        [Fact]
+        public void NoWalkWhileAScreenIsOpenAndATouchOnWaterStopsAtTheNearestCell()
+        {
+            EnterMap();
+            GameObject mapUI = GameRun.Started(GameRun.Canvas, "ui_4/mapui/mapUI");
+            _game.Click(mapUI, "obj_btn_team");
+            GameObject team = GameRun.Started(GameRun.Canvas, "ui_4/mapui/MapTeamRoleUI");
+            Touch(5, 0);
+            PlayerLoop.RunFrames(60);
+            Assert.Empty(_steps);
+
+            // the map's lake at 3_3 (land 3) cannot be walked on: the road ends beside it
+            _game.Click(team, "obj_zsy_bl_mask");
+            Touch(3, 3);
+            _game.RunUntil(() => _steps.Count == 2);
+            PlayerLoop.RunFrames(60);
+            Assert.Equal(new[] { At(3, 1), At(3, 2) }, _steps);
+        }
+    }
+}
