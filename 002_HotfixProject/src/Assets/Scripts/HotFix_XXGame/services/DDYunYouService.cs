@@ -81,8 +81,8 @@ namespace HotFix_XXGame.services
             int rateTotal = 0;
             foreach (KeyValuePair<int, YunyouVO> kvp in configModel.YunyouVODic)
             {
-                probability[kvp.Key - 1] = kvp.Value.time;
-                rateTotal += kvp.Value.time;
+                probability[kvp.Key - 1] = kvp.Value.timeGL;
+                rateTotal += kvp.Value.timeGL;
             }
             int randomIndex = Rand(probability, rateTotal);
             var yyVo = configModel.YunyouVODic[randomIndex + 1];
