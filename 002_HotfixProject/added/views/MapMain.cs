@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using HotFix_XXGame.globals;
 using HotFix_XXGame.models;
 using HotFix_XXGame.models.vo;
@@ -10,7 +11,8 @@ namespace HotFix_XXGame.views
     /// <summary>
     /// 藏宝谷地图（map/mapMain，数据为地图 id）：读入该地图的格子数据（地图编辑器存下的 json，map/data/地图id），
     /// 交给 SingleMapModel 解析并生成寻路节点；把元素、云雾的父节点交给 MapItemService、FogCloudService；
-    /// 在起始点放上玩家（MapPlayer），散开脚下的云雾，然后关闭地图的 loading（MapLoadingUIView）。
+    /// 按格子摆放地图元素（MapItemService）；在起始点放上玩家（MapPlayer），散开脚下的云雾；
+    /// 启动跟随玩家的地图相机（CameraService），打开任务指引（MapTaskGuide），然后关闭地图的 loading（MapLoadingUIView）。
     /// </summary>
     public class MapMain : MVCSView
     {
@@ -20,6 +22,7 @@ namespace HotFix_XXGame.views
         private SingleMapModel _singleMapModel;
         private MapItemService _mapItemService;
         private FogCloudService _fogCloudService;
+        private CameraService _cameraService;
 
         public override void addComponent(GameObject obj)
         {
@@ -32,6 +35,7 @@ namespace HotFix_XXGame.views
             _singleMapModel = getModel(SingleMapModel.NAME) as SingleMapModel;
             _mapItemService = getService(MapItemService.NAME) as MapItemService;
             _fogCloudService = getService(FogCloudService.NAME) as FogCloudService;
+            _cameraService = getService(CameraService.NAME) as CameraService;
             int mapId = (int)data;
 
             TextAsset mapJson = resLoader.Load<TextAsset>("map/data/" + mapId);
@@ -45,13 +49,17 @@ namespace HotFix_XXGame.views
                 _singleMapModel.MapHeight = Mathf.Max(_singleMapModel.MapHeight, center.y);
             }
             _singleMapModel.AnalyzeDbMapData(mapId);
+            _singleMapModel.AnalyzeRegionData();
 
             _mapItemService.InitData(objDic["obj_itemContent"].transform);
+            createMapItems(mapId);
             _fogCloudService.InitMapCloudFogData(gameObject);
 
             Vector2 startPos = _singleMapModel.GetStartPos();
             dispatchEvent(GlobalEvent.CREAT_GAME_OBJ, new CreatObjVO("map/MapPlayer", objDic["obj_playerContent"].transform, MapPlayer.NAME, new global::unitls.Vector2Util(startPos)));
             _fogCloudService.InitMapCloudFog(startPos);
+            initMapCamera(startPos);
+            dispatchEvent(GlobalEvent.CREAT_GAME_OBJ, new CreatObjVO("map/MapTaskGuide", objDic["obj_playerContent"].transform, MapTaskGuide.NAME));
 
             dispatchEvent(GlobalEvent.MAP_LOADING_CLOSE);
         }
@@ -64,6 +72,46 @@ namespace HotFix_XXGame.views
         public override void OnRemove()
         {
             removeEventListener(GlobalEvent.MAP_CLOSE, closeHandler);
+            // 地图关闭：相机不再跟随
+            _cameraService?.ClearMapCamera();
+        }
+
+        /// <summary>
+        /// 摆放地图元素：带元素的格子（剧情点没有物体）按其类型交给 MapItemService 创建，名字为格子的 key（x_y）
+        /// </summary>
+        private void createMapItems(int mapId)
+        {
+            foreach (KeyValuePair<string, global::Map.GridData> kvp in _singleMapModel.GridDataDictionary)
+            {
+                int type = kvp.Value.GetElementType();
+                if (type == -1 || type == (int)MapItemType.Plot)
+                {
+                    continue;
+                }
+                MapItemData itemData = new MapItemData
+                {
+                    itemName = kvp.Key,
+                    localPosition = _singleMapModel.getCenterPointByWordPoint(new Vector2(kvp.Value.WordPosX, kvp.Value.WordPosY)),
+                    mapId = mapId,
+                    type = type,
+                    id = kvp.Value.GetElementID(),
+                    extraInfo = kvp.Value.ExtraInfo,
+                    isShow = kvp.Value.CanInteractive,  //隐藏物体现身后才显示
+                };
+                _mapItemService.CreateMapItemGO(type, itemData);
+            }
+        }
+
+        /// <summary>
+        /// 地图相机：跟随玩家。CameraService 让相机在其父节点内、以父节点为中心按地图宽高限位，所以父节点放在地图中心
+        /// </summary>
+        private void initMapCamera(Vector2 startPos)
+        {
+            GameObject mapCamera = objDic["obj_camera"];
+            Vector2 center = new Vector2(_singleMapModel.MapWidth / 2, _singleMapModel.MapHeight / 2);
+            mapCamera.transform.parent.localPosition = center;
+            GameObject player = objDic["obj_playerContent"].transform.GetChild(0).gameObject;
+            _cameraService.InitCamera(player, mapCamera, gameObject, _singleMapModel.MapWidth, _singleMapModel.MapHeight, startPos - center);
         }
 
         private void closeHandler(GEvent evt)

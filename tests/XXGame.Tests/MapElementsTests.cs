@@ -1,0 +1,137 @@
+using System;
+using System.Collections.Generic;
+using HotFix_XXGame.globals;
+using HotFix_XXGame.models;
+using HotFix_XXGame.models.vo;
+using HotFix_XXGame.services;
+using HotFix_XXGame.views;
+using ILRuntimeMVCS;
+using Spine.Unity;
+using UnityEngine;
+using Xunit;
+
+namespace XXGame.Tests
+{
+    /// <summary>
+    /// The map's start (issue 9): the elements of map 100's grid placed at their cells (the entrance, a wood pile, a wolf),
+    /// the map camera following the player, the task guide; entered as MapViewsTests enters (the loading screen).
+    /// </summary>
+    public class MapElementsTests : MapScreensSetup, IClassFixture<WorldGame>
+    {
+        public MapElementsTests(WorldGame game) : base(game)
+        {
+        }
+
+        private static Dictionary<string, GameObject> MapNodes()
+        {
+            return PlayerHost.Find("mapMain(Clone)").GetComponent<MVCSView>().objDic;
+        }
+
+        /// <summary>Where a node stands in the map's own coordinates (those of the cells' centre points).</summary>
+        private static Vector2 OnMap(GameObject go)
+        {
+            return PlayerHost.Find("mapMain(Clone)").transform.InverseTransformPoint(go.transform.position);
+        }
+
+        [Fact]
+        public void EnteringPlacesTheGridsElementsAndTheCameraFollowsThePlayer()
+        {
+            GameObject player = EnterMap();
+            SingleMapModel map = _game.Model<SingleMapModel>(SingleMapModel.NAME);
+            Transform items = MapNodes()["obj_itemContent"].transform;
+
+            GameObject entrance = items.Find("3_0").gameObject;
+            Assert.IsType<MapItemTransfer>(entrance.GetComponent<MVCSView>());
+            Assert.Equal(map.getCenterPointByWordPoint(new Vector2(3, 0)), (Vector2)entrance.transform.localPosition);
+            Assert.Equal(map.getCenterPointByWordPoint(new Vector2(12, 4)), (Vector2)items.Find("12_4").localPosition);
+            Assert.Contains("狼", items.Find("14_8/obj_monName").GetComponent<UILabel>().text);
+            Assert.Equal(3, items.childCount);
+
+            // the player starts at the map's corner: the camera stops at the map's edge (its view 720x1280 wide)
+            GameObject camera = MapNodes()["obj_camera"];
+            Assert.Equal(new Vector2(360, 640), OnMap(camera));
+            // carried to the middle of the map, the player is followed
+            _game.Events.Dispatch(GlobalEvent.MAP_TRANSFER_TO_CUR_MAP_POS, new Map.GridData { WordPosX = 45, WordPosY = 15 });
+            Vector2 middle = map.getCenterPointByWordPoint(new Vector2(45, 15));
+            Assert.Equal(middle, (Vector2)player.transform.localPosition);
+            Assert.True(PlayerLoop.RunUntil(() => Vector2.Distance(OnMap(camera), middle) < 1, 600));
+        }
+
+        [Fact]
+        public void TheTransfersStartPlaysItsAnimationThenHidesIt()
+        {
+            EnterMap();
+            Dictionary<string, GameObject> nodes = MapNodes()["obj_itemContent"].transform.Find("3_0").GetComponent<MVCSView>().objDic;
+            GameObject up = nodes["obj_transfer_up"];
+
+            _game.Events.Dispatch(GlobalEvent.MAP_START_TRANSFER, "3_0");
+            Assert.True(up.activeSelf);
+            Assert.Equal("1", up.GetComponent<SkeletonAnimation>().state.GetCurrent(0).Animation.Name);
+            _game.RunUntil(() => !up.activeSelf);
+        }
+
+        [Fact]
+        public void AnElementRemovedForGoodLeavesTheMapAndIsNotPlacedOnTheNextEntry()
+        {
+            EnterMap();
+            MapModel mapModel = _game.Model<MapModel>(MapModel.NAME);
+            try
+            {
+                // a finished pick of the whole wood pile
+                _game.Service<MapService>(MapService.NAME).DeleteItem("12_4", true);
+                PlayerLoop.RunFrames(1);
+                Assert.Null(MapNodes()["obj_itemContent"].transform.Find("12_4"));
+                Assert.Contains(mapModel.DbMapDatas[100], d => d.Key == "12_4" && d.Touch == 2 && d.TouchId == 1 && d.IsDel);
+
+                // the map entered again (as a transfer enters it)
+                _game.Events.Dispatch(GlobalEvent.MAP_CLOSE);
+                _game.Events.Dispatch(GlobalEvent.CREAT_GAME_OBJ, new CreatObjVO("ui_4/mapui/MapLoadingUI", GameRun.Canvas, MapLoadingUIView.NAME,
+                    new MapLoadData { mapID = 100, lastMapID = 100, fromID = 2, isCreateUI = false }));
+                _game.RunUntil(() => PlayerHost.Find("MapLoadingUI(Clone)") == null && PlayerHost.Find("MapPlayer(Clone)")?.GetComponent<MVCSView>().objDic != null);
+                Transform items = MapNodes()["obj_itemContent"].transform;
+                Assert.Null(items.Find("12_4"));
+                Assert.NotNull(items.Find("14_8"));
+            }
+            finally
+            {
+                mapModel.DbMapDatas[100].RemoveAll(d => d.Key == "12_4");
+            }
+        }
+
+        [Fact]
+        public void TheTaskGuidePointsAtTheTasksDestinationAndHidesWhenItIsInView()
+        {
+            TaskModel tasks = _game.Model<TaskModel>(TaskModel.NAME);
+            TaskVo followed = tasks.CurrentMainTaskVo;
+            // two main tasks of this map as the task table gives them: one far off, one near the entrance
+            Func<int, string, HotFix_XXGame.models.vo.Task> row = (key, dest) => new HotFix_XXGame.models.vo.Task
+            {
+                Key = key, type = 1, IsShow = true, name = "寻路", msg1 = "", msg2 = "", recnpc = "", tonpc = "", Dest = dest,
+                childid = new int[0], itemids = new int[0], itemnum = new int[0], monids = new int[0], monnum = new int[0], getitemids = new int[0], getitemnum = new int[0]
+            };
+            tasks.TaskVoDic[900301] = new TaskVo(row(900301, "100_79_27"), -1, "", false, false, 0, 0, 0);
+            tasks.TaskVoDic[900302] = new TaskVo(row(900302, "100_12_4"), -1, "", false, false, 0, 0, 0);
+            try
+            {
+                EnterMap();
+                SingleMapModel map = _game.Model<SingleMapModel>(SingleMapModel.NAME);
+                GameObject guide = GameRun.Started(MapNodes()["obj_playerContent"].transform, "map/MapTaskGuide");
+                TaskService taskService = _game.Service<TaskService>(TaskService.NAME);
+
+                taskService.ReceiveTask(900301);
+                Vector2 way = map.getCenterPointByWordPoint(new Vector2(79, 27)) - map.getCenterPointByWordPoint(new Vector2(3, 0));
+                Assert.Equal(1f, guide.GetComponent<UIPanel>().alpha);
+                Assert.True(Vector2.Distance(way.normalized, guide.transform.rotation * Vector3.up) < 0.01f);
+
+                taskService.ReceiveTask(900302);
+                Assert.Equal(0f, guide.GetComponent<UIPanel>().alpha);
+            }
+            finally
+            {
+                tasks.TaskVoDic.Remove(900301);
+                tasks.TaskVoDic.Remove(900302);
+                tasks.CurrentMainTaskVo = followed;
+            }
+        }
+    }
+}
