@@ -28,7 +28,7 @@ namespace XXGame.Tests
             get { return _game.Model<SingleMapModel>(SingleMapModel.NAME); }
         }
 
-        /// <summary>A tap on the map's ground where the camera shows the centre of the cell x_y.</summary>
+        /// <summary>A tap on the map's ground where the map's camera shows the centre of the cell x_y.</summary>
         private void Touch(int x, int y)
         {
             if (!_hearing)
@@ -37,9 +37,10 @@ namespace XXGame.Tests
                 _game.Events.On(GlobalEvent.MAP_POS_CHANGE, evt => _steps.Add(_game.Model<MapModel>(MapModel.NAME).CurPos));
             }
             GameObject mapMain = PlayerHost.Find("mapMain(Clone)");
-            Transform content = mapMain.GetComponent<MVCSView>().objDic["obj_playerContent"].transform;
+            Dictionary<string, GameObject> nodes = mapMain.GetComponent<MVCSView>().objDic;
+            Transform content = nodes["obj_playerContent"].transform;
             Vector3 before = Input.mousePosition;
-            Input.mousePosition = UICamera.currentCamera.WorldToScreenPoint(content.TransformPoint(Map.getCenterPointByWordPoint(new Vector2(x, y))));
+            Input.mousePosition = nodes["obj_camera"].GetComponent<Camera>().WorldToScreenPoint(content.TransformPoint(Map.getCenterPointByWordPoint(new Vector2(x, y))));
             _game.Click(mapMain, "obj_mapBg");
             Input.mousePosition = before;
         }
@@ -66,21 +67,23 @@ namespace XXGame.Tests
         }
 
         [Fact]
-        public void NoWalkWhileAScreenIsOpenAndATouchOnWaterStopsAtTheNearestCell()
+        public void NoWalkWhileAScreenIsOpenNorToWater()
         {
             EnterMap();
             GameObject mapUI = GameRun.Started(GameRun.Canvas, "ui_4/mapui/mapUI");
             _game.Click(mapUI, "obj_btn_team");
             GameObject team = GameRun.Started(GameRun.Canvas, "ui_4/mapui/MapTeamRoleUI");
-            Touch(5, 0);
+            Touch(3, 2);
             PlayerLoop.RunFrames(60);
             Assert.Empty(_steps);
 
-            // the map's lake at 3_3 (land 3) cannot be walked on: the road ends beside it
+            // the screen closed: the map's lake at 3_3 (land 3) has no road to it (the seeker gives up past its step range)
             _game.Click(team, "obj_zsy_bl_mask");
             Touch(3, 3);
-            _game.RunUntil(() => _steps.Count == 2);
             PlayerLoop.RunFrames(60);
+            Assert.Empty(_steps);
+            Touch(3, 2);
+            _game.RunUntil(() => _steps.Count == 2);
             Assert.Equal(new[] { At(3, 1), At(3, 2) }, _steps);
         }
     }

@@ -11,7 +11,8 @@ namespace HotFix_XXGame.views
     /// <summary>
     /// 藏宝谷地图（map/mapMain，数据为地图 id）：读入该地图的格子数据（地图编辑器存下的 json，map/data/地图id），
     /// 交给 SingleMapModel 解析并生成寻路节点；把元素、云雾的父节点交给 MapItemService、FogCloudService；
-    /// 在起始点放上玩家（MapPlayer），散开脚下的云雾，然后关闭地图的 loading（MapLoadingUIView）。
+    /// 按格子摆放地图元素（MapItemService）；在起始点放上玩家（MapPlayer），散开脚下的云雾；
+    /// 启动跟随玩家的地图相机（CameraService），打开任务指引（MapTaskGuide），然后关闭地图的 loading（MapLoadingUIView）。
     /// </summary>
     public class MapMain : MVCSView
     {
@@ -21,6 +22,7 @@ namespace HotFix_XXGame.views
         private SingleMapModel _singleMapModel;
         private MapItemService _mapItemService;
         private FogCloudService _fogCloudService;
+        private CameraService _cameraService;
 
         public override void addComponent(GameObject obj)
         {
@@ -33,6 +35,7 @@ namespace HotFix_XXGame.views
             _singleMapModel = getModel(SingleMapModel.NAME) as SingleMapModel;
             _mapItemService = getService(MapItemService.NAME) as MapItemService;
             _fogCloudService = getService(FogCloudService.NAME) as FogCloudService;
+            _cameraService = getService(CameraService.NAME) as CameraService;
             int mapId = (int)data;
 
             TextAsset mapJson = resLoader.Load<TextAsset>("map/data/" + mapId);
@@ -46,13 +49,17 @@ namespace HotFix_XXGame.views
                 _singleMapModel.MapHeight = Mathf.Max(_singleMapModel.MapHeight, center.y);
             }
             _singleMapModel.AnalyzeDbMapData(mapId);
+            _singleMapModel.AnalyzeRegionData();
 
             _mapItemService.InitData(objDic["obj_itemContent"].transform);
+            createMapItems(mapId);
             _fogCloudService.InitMapCloudFogData(gameObject);
 
             Vector2 startPos = _singleMapModel.GetStartPos();
             dispatchEvent(GlobalEvent.CREAT_GAME_OBJ, new CreatObjVO("map/MapPlayer", objDic["obj_playerContent"].transform, MapPlayer.NAME, new global::unitls.Vector2Util(startPos)));
             _fogCloudService.InitMapCloudFog(startPos);
+            initMapCamera(startPos);
+            dispatchEvent(GlobalEvent.CREAT_GAME_OBJ, new CreatObjVO("map/MapTaskGuide", objDic["obj_playerContent"].transform, MapTaskGuide.NAME));
             UIEventListener.Get(objDic["obj_mapBg"]).onClick = mapClickHandler;
 
             dispatchEvent(GlobalEvent.MAP_LOADING_CLOSE);
@@ -68,6 +75,46 @@ namespace HotFix_XXGame.views
         {
             removeEventListener(GlobalEvent.MAP_CLOSE, closeHandler);
             removeEventListener(GlobalEvent.MAP_TOUCH, touchStateHandler);
+            // 地图关闭：相机不再跟随
+            _cameraService?.ClearMapCamera();
+        }
+
+        /// <summary>
+        /// 摆放地图元素：带元素的格子（剧情点没有物体）按其类型交给 MapItemService 创建，名字为格子的 key（x_y）
+        /// </summary>
+        private void createMapItems(int mapId)
+        {
+            foreach (KeyValuePair<string, global::Map.GridData> kvp in _singleMapModel.GridDataDictionary)
+            {
+                int type = kvp.Value.GetElementType();
+                if (type == -1 || type == (int)MapItemType.Plot)
+                {
+                    continue;
+                }
+                MapItemData itemData = new MapItemData
+                {
+                    itemName = kvp.Key,
+                    localPosition = _singleMapModel.getCenterPointByWordPoint(new Vector2(kvp.Value.WordPosX, kvp.Value.WordPosY)),
+                    mapId = mapId,
+                    type = type,
+                    id = kvp.Value.GetElementID(),
+                    extraInfo = kvp.Value.ExtraInfo,
+                    isShow = kvp.Value.CanInteractive,  //隐藏物体现身后才显示
+                };
+                _mapItemService.CreateMapItemGO(type, itemData);
+            }
+        }
+
+        /// <summary>
+        /// 地图相机：跟随玩家。CameraService 让相机在其父节点内、以父节点为中心按地图宽高限位，所以父节点放在地图中心
+        /// </summary>
+        private void initMapCamera(Vector2 startPos)
+        {
+            GameObject mapCamera = objDic["obj_camera"];
+            Vector2 center = new Vector2(_singleMapModel.MapWidth / 2, _singleMapModel.MapHeight / 2);
+            mapCamera.transform.parent.localPosition = center;
+            GameObject player = objDic["obj_playerContent"].transform.GetChild(0).gameObject;
+            _cameraService.InitCamera(player, mapCamera, gameObject, _singleMapModel.MapWidth, _singleMapModel.MapHeight, startPos - center);
         }
 
         private void closeHandler(GEvent evt)
@@ -90,7 +137,8 @@ namespace HotFix_XXGame.views
         {
             if (!_canTouch) return;
             Transform playerContent = objDic["obj_playerContent"].transform;
-            Vector3 worldPoint = UICamera.currentCamera.ScreenToWorldPoint(UICamera.mouse0.pos);
+            //点击位置经地图相机转到地图坐标
+            Vector3 worldPoint = objDic["obj_camera"].GetComponent<Camera>().ScreenToWorldPoint(UICamera.mouse0.pos);
             string toPosKey = _singleMapModel.getCurrentClickedRoadKey(playerContent.InverseTransformPoint(worldPoint));
             string currentPosKey = _singleMapModel.getCurrentClickedRoadKey(playerContent.GetChild(0).localPosition);
             Dictionary<string, global::Map.RoadNode> roadNodes = _singleMapModel.RoadNodesDictionary;
