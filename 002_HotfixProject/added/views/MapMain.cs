@@ -140,7 +140,7 @@ namespace HotFix_XXGame.views
             //点击位置经地图相机转到地图坐标
             Vector3 worldPoint = objDic["obj_camera"].GetComponent<Camera>().ScreenToWorldPoint(UICamera.mouse0.pos);
             string toPosKey = _singleMapModel.getCurrentClickedRoadKey(playerContent.InverseTransformPoint(worldPoint));
-            string currentPosKey = _singleMapModel.getCurrentClickedRoadKey(playerContent.GetChild(0).localPosition);
+            string currentPosKey = _singleMapModel.getCurrentClickedRoadKey(playerContent.GetComponentInChildren<MapPlayer>().transform.localPosition);
             Dictionary<string, global::Map.RoadNode> roadNodes = _singleMapModel.RoadNodesDictionary;
             //点在格子之外
             if (!roadNodes.ContainsKey(toPosKey)) return;
