@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using System.Linq;
 using HotFix_XXGame.globals;
 using HotFix_XXGame.models;
 using HotFix_XXGame.services;
