@@ -13,8 +13,8 @@ using Xunit;
 namespace XXGame.Tests
 {
     /// <summary>
-    /// The map's start (issue 9): the elements of map 100's grid placed at their cells (the entrance, a wood pile, a wolf),
-    /// the map camera following the player, the task guide; entered as MapViewsTests enters (the loading screen).
+    /// The map's start (issue 9): the elements of map 100's grid placed at their cells (the entrance, a wood pile, a wolf,
+    /// a hidden pile), the map camera following the player, the probe, the task guide; entered as MapViewsTests enters (the loading screen).
     /// </summary>
     public class MapElementsTests : MapScreensSetup, IClassFixture<WorldGame>
     {
@@ -45,7 +45,7 @@ namespace XXGame.Tests
             Assert.Equal(map.getCenterPointByWordPoint(new Vector2(3, 0)), (Vector2)entrance.transform.localPosition);
             Assert.Equal(map.getCenterPointByWordPoint(new Vector2(12, 4)), (Vector2)items.Find("12_4").localPosition);
             Assert.Contains("狼", items.Find("14_8/obj_monName").GetComponent<UILabel>().text);
-            Assert.Equal(3, items.childCount);
+            Assert.Equal(4, items.childCount);
 
             // the player starts at the map's corner: the camera stops at the map's edge (its view 720x1280 wide)
             GameObject camera = MapNodes()["obj_camera"];
@@ -96,6 +96,22 @@ namespace XXGame.Tests
             {
                 mapModel.DbMapDatas[100].RemoveAll(d => d.Key == "12_4");
             }
+        }
+
+        [Fact]
+        public void TheProbeShowsTheHiddenElementNearThePlayerUntilItsTimeEnds()
+        {
+            EnterMap();
+            Map.GridData cell = _game.Model<SingleMapModel>(SingleMapModel.NAME).GridDataDictionary["4_2"];
+            UIPanel hidden = MapNodes()["obj_itemContent"].transform.Find("4_2").GetComponent<UIPanel>();
+            Assert.Equal(0f, hidden.alpha);
+            Assert.False(cell.CanInteractive);
+
+            _game.Click(GameRun.Started(GameRun.Canvas, "ui_4/mapui/mapUI"), "obj_btn_select");
+            Assert.True(PlayerLoop.RunUntil(() => hidden.alpha == 1f, 120));
+            Assert.True(cell.CanInteractive);
+            Assert.True(PlayerLoop.RunUntil(() => hidden.alpha == 0f, 900));
+            Assert.False(cell.CanInteractive);
         }
 
         [Fact]

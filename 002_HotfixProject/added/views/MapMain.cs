@@ -12,7 +12,7 @@ namespace HotFix_XXGame.views
     /// 藏宝谷地图（map/mapMain，数据为地图 id）：读入该地图的格子数据（地图编辑器存下的 json，map/data/地图id），
     /// 交给 SingleMapModel 解析并生成寻路节点；把元素、云雾的父节点交给 MapItemService、FogCloudService；
     /// 按格子摆放地图元素（MapItemService）；在起始点放上玩家（MapPlayer），散开脚下的云雾；
-    /// 启动跟随玩家的地图相机（CameraService），打开任务指引（MapTaskGuide），然后关闭地图的 loading（MapLoadingUIView）。
+    /// 启动跟随玩家的地图相机（CameraService）与神识探索（MapProbeService），打开任务指引（MapTaskGuide），然后关闭地图的 loading（MapLoadingUIView）。
     /// </summary>
     public class MapMain : MVCSView
     {
@@ -23,6 +23,7 @@ namespace HotFix_XXGame.views
         private MapItemService _mapItemService;
         private FogCloudService _fogCloudService;
         private CameraService _cameraService;
+        private MapProbeService _mapProbeService;
 
         public override void addComponent(GameObject obj)
         {
@@ -36,12 +37,15 @@ namespace HotFix_XXGame.views
             _mapItemService = getService(MapItemService.NAME) as MapItemService;
             _fogCloudService = getService(FogCloudService.NAME) as FogCloudService;
             _cameraService = getService(CameraService.NAME) as CameraService;
+            _mapProbeService = getService(MapProbeService.NAME) as MapProbeService;
             int mapId = (int)data;
 
             TextAsset mapJson = resLoader.Load<TextAsset>("map/data/" + mapId);
             _singleMapModel.InitMapData(mapJson.text);
             _singleMapModel.InitRoadNodes();
             // 地图的像素范围：格子中心点的最大值（小人只在其内移动）
+            _singleMapModel.MapWidth = 0;
+            _singleMapModel.MapHeight = 0;
             foreach (global::Map.GridData grid in _singleMapModel.GridDataDictionary.Values)
             {
                 Vector2 center = _singleMapModel.getCenterPointByWordPoint(new Vector2(grid.WordPosX, grid.WordPosY));
@@ -58,7 +62,10 @@ namespace HotFix_XXGame.views
             Vector2 startPos = _singleMapModel.GetStartPos();
             dispatchEvent(GlobalEvent.CREAT_GAME_OBJ, new CreatObjVO("map/MapPlayer", objDic["obj_playerContent"].transform, MapPlayer.NAME, new global::unitls.Vector2Util(startPos)));
             _fogCloudService.InitMapCloudFog(startPos);
-            initMapCamera(startPos);
+            GameObject player = objDic["obj_playerContent"].transform.GetChild(0).gameObject;
+            initMapCamera(player, startPos);
+            //神识探索：以玩家为中心显出附近的隐藏物体
+            _mapProbeService.InitProbe(player, gameObject, objDic["obj_probeOuter"].transform);
             dispatchEvent(GlobalEvent.CREAT_GAME_OBJ, new CreatObjVO("map/MapTaskGuide", objDic["obj_playerContent"].transform, MapTaskGuide.NAME));
 
             dispatchEvent(GlobalEvent.MAP_LOADING_CLOSE);
@@ -72,8 +79,9 @@ namespace HotFix_XXGame.views
         public override void OnRemove()
         {
             removeEventListener(GlobalEvent.MAP_CLOSE, closeHandler);
-            // 地图关闭：相机不再跟随
+            // 地图关闭：相机不再跟随，神识探索关闭
             _cameraService?.ClearMapCamera();
+            _mapProbeService?.CloseProbe();
         }
 
         /// <summary>
@@ -105,12 +113,11 @@ namespace HotFix_XXGame.views
         /// <summary>
         /// 地图相机：跟随玩家。CameraService 让相机在其父节点内、以父节点为中心按地图宽高限位，所以父节点放在地图中心
         /// </summary>
-        private void initMapCamera(Vector2 startPos)
+        private void initMapCamera(GameObject player, Vector2 startPos)
         {
             GameObject mapCamera = objDic["obj_camera"];
             Vector2 center = new Vector2(_singleMapModel.MapWidth / 2, _singleMapModel.MapHeight / 2);
             mapCamera.transform.parent.localPosition = center;
-            GameObject player = objDic["obj_playerContent"].transform.GetChild(0).gameObject;
             _cameraService.InitCamera(player, mapCamera, gameObject, _singleMapModel.MapWidth, _singleMapModel.MapHeight, startPos - center);
         }
 
