@@ -14,7 +14,8 @@ namespace XXGame.Tests
 {
     /// <summary>
     /// The map's start (issue 9): the elements of map 100's grid placed at their cells (the entrance, a wood pile, a wolf,
-    /// a hidden pile), the map camera following the player, the probe, the task guide; entered as MapViewsTests enters (the loading screen).
+    /// a hidden pile, the transfer to the village), the map camera following the player, the probe, the task guide;
+    /// entered as MapViewsTests enters (the loading screen).
     /// </summary>
     public class MapElementsTests : MapScreensSetup, IClassFixture<WorldGame>
     {
@@ -45,7 +46,7 @@ namespace XXGame.Tests
             Assert.Equal(map.getCenterPointByWordPoint(new Vector2(3, 0)), (Vector2)entrance.transform.localPosition);
             Assert.Equal(map.getCenterPointByWordPoint(new Vector2(12, 4)), (Vector2)items.Find("12_4").localPosition);
             Assert.Contains("狼", items.Find("14_8/obj_monName").GetComponent<UILabel>().text);
-            Assert.Equal(4, items.childCount);
+            Assert.Equal(5, items.childCount);
 
             // the player starts at the map's corner: the camera stops at the map's edge (its view 720x1280 wide)
             GameObject camera = MapNodes()["obj_camera"];
@@ -115,37 +116,45 @@ namespace XXGame.Tests
         }
 
         [Fact]
-        public void TheTaskGuidePointsAtTheTasksDestinationAndHidesWhenItIsInView()
+        public void TheTaskGuidePointsAtTheDestinationOrTheTransferTowardsItAndHidesWhenItIsInView()
         {
             TaskModel tasks = _game.Model<TaskModel>(TaskModel.NAME);
             TaskVo followed = tasks.CurrentMainTaskVo;
-            // two main tasks of this map as the task table gives them: one far off, one near the entrance
-            Func<int, string, HotFix_XXGame.models.vo.Task> row = (key, dest) => new HotFix_XXGame.models.vo.Task
+            // main tasks as the task table gives them: far off on this map, in the village (map 101, reached through the transfer at 60_15), by the entrance
+            string[] dests = { "100_79_27", "101_26_15", "100_12_4" };
+            for (int i = 0; i < dests.Length; i++)
             {
-                Key = key, type = 1, IsShow = true, name = "寻路", msg1 = "", msg2 = "", recnpc = "", tonpc = "", Dest = dest,
-                childid = new int[0], itemids = new int[0], itemnum = new int[0], monids = new int[0], monnum = new int[0], getitemids = new int[0], getitemnum = new int[0]
-            };
-            tasks.TaskVoDic[900301] = new TaskVo(row(900301, "100_79_27"), -1, "", false, false, 0, 0, 0);
-            tasks.TaskVoDic[900302] = new TaskVo(row(900302, "100_12_4"), -1, "", false, false, 0, 0, 0);
+                tasks.TaskVoDic[900301 + i] = new TaskVo(new HotFix_XXGame.models.vo.Task
+                {
+                    Key = 900301 + i, type = 1, IsShow = true, name = "寻路", msg1 = "", msg2 = "", recnpc = "", tonpc = "", Dest = dests[i],
+                    childid = new int[0], itemids = new int[0], itemnum = new int[0], monids = new int[0], monnum = new int[0], getitemids = new int[0], getitemnum = new int[0]
+                }, -1, "", false, false, 0, 0, 0);
+            }
             try
             {
                 EnterMap();
                 SingleMapModel map = _game.Model<SingleMapModel>(SingleMapModel.NAME);
                 GameObject guide = GameRun.Started(MapNodes()["obj_playerContent"].transform, "map/MapTaskGuide");
+                GameObject tip = MapNodes()["obj_itemContent"].transform.Find("60_15").GetComponent<MVCSView>().objDic["obj_sp_tip"];
                 TaskService taskService = _game.Service<TaskService>(TaskService.NAME);
+                Func<int, int, bool> pointsAt = (x, y) => guide.GetComponent<UIPanel>().alpha == 1f && Vector2.Distance(
+                    (map.getCenterPointByWordPoint(new Vector2(x, y)) - map.getCenterPointByWordPoint(new Vector2(3, 0))).normalized, guide.transform.rotation * Vector3.up) < 0.01f;
 
                 taskService.ReceiveTask(900301);
-                Vector2 way = map.getCenterPointByWordPoint(new Vector2(79, 27)) - map.getCenterPointByWordPoint(new Vector2(3, 0));
-                Assert.Equal(1f, guide.GetComponent<UIPanel>().alpha);
-                Assert.True(Vector2.Distance(way.normalized, guide.transform.rotation * Vector3.up) < 0.01f);
-
+                Assert.True(pointsAt(79, 27));
                 taskService.ReceiveTask(900302);
+                Assert.True(pointsAt(60, 15));
+                Assert.True(tip.activeSelf);
+                taskService.ReceiveTask(900303);
                 Assert.Equal(0f, guide.GetComponent<UIPanel>().alpha);
+                Assert.False(tip.activeSelf);
             }
             finally
             {
-                tasks.TaskVoDic.Remove(900301);
-                tasks.TaskVoDic.Remove(900302);
+                for (int i = 0; i < dests.Length; i++)
+                {
+                    tasks.TaskVoDic.Remove(900301 + i);
+                }
                 tasks.CurrentMainTaskVo = followed;
             }
         }
