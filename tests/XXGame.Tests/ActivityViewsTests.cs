@@ -14,25 +14,15 @@ namespace XXGame.Tests
     /// <summary>
     /// The activity screen's daily activeness awards and level awards of a logged-in guest, opened from the activity screen's buttons.
     /// </summary>
-    public class ActivityViewsTests : IClassFixture<WorldGame>, IDisposable
+    public class ActivityViewsTests : ScreensSetup, IClassFixture<WorldGame>
     {
-        private readonly WorldGame _game;
         private readonly GameModel _gameModel;
         private readonly ConfigModel _config;
 
-        public ActivityViewsTests(WorldGame game)
+        public ActivityViewsTests(WorldGame game) : base(game)
         {
-            _game = game;
-            _gameModel = game.Model<GameModel>(GameModel.NAME);
-            _config = game.Model<ConfigModel>(ConfigModel.NAME);
-        }
-
-        public void Dispose()
-        {
-            foreach (Transform screen in GameRun.Canvas.Cast<Transform>().ToList())
-                if (screen.name != "mainUI(Clone)" && screen.GetComponent<MVCSView>() != null)
-                    UnityEngine.Object.Destroy(screen.gameObject);
-            PlayerLoop.RunFrames(2);
+            _gameModel = Model<GameModel>(GameModel.NAME);
+            _config = Model<ConfigModel>(ConfigModel.NAME);
         }
 
         /// <summary>The list's items once each has started (its view looked its nodes up).</summary>
@@ -56,8 +46,8 @@ namespace XXGame.Tests
         [Fact]
         public void ActiveAwardIsClaimedOnceTheDaysActivenessReachesIt()
         {
-            ActivityModel activity = _game.Model<ActivityModel>(ActivityModel.NAME);
-            DailyTaskModel tasks = _game.Model<DailyTaskModel>(DailyTaskModel.NAME);
+            ActivityModel activity = Model<ActivityModel>(ActivityModel.NAME);
+            DailyTaskModel tasks = Model<DailyTaskModel>(DailyTaskModel.NAME);
             _game.RunUntil(() => tasks.dailyTaskVos.Count > 0);
             // a finished daily task worth 50 activeness, as the server's task list gives it
             tasks.dailyTaskVos[0].m_status = 1;
@@ -85,7 +75,7 @@ namespace XXGame.Tests
             int money = _gameModel.money;
             _game.Click(firstItem.gameObject, "obj_btn_get");
             Assert.Equal(money + first.num3, _gameModel.money);
-            Assert.Contains("成功领取", _game.Toasts);
+            Assert.Contains("成功领取", Toasts);
             Assert.True(firstItem.Find("obj_had").gameObject.activeSelf);
             Assert.False(firstItem.Find("obj_btn_get").gameObject.activeSelf);
 
@@ -103,7 +93,7 @@ namespace XXGame.Tests
         [Fact]
         public void LevelAwardIsClaimedForAReachedRealmAndLockedAboveIt()
         {
-            ActivityModel activity = _game.Model<ActivityModel>(ActivityModel.NAME);
+            ActivityModel activity = Model<ActivityModel>(ActivityModel.NAME);
             LevelAward first = _config.LevelAwardDic[1];
             LevelAward second = _config.LevelAwardDic[2];
             first.item1 = 301001;
@@ -139,7 +129,7 @@ namespace XXGame.Tests
         [Fact]
         public void QuizReadOnlyListsTheGuestsBetsAndFollowsTheirChange()
         {
-            LiveStreamModel live = _game.Model<LiveStreamModel>(LiveStreamModel.NAME);
+            LiveStreamModel live = Model<LiveStreamModel>(LiveStreamModel.NAME);
             // the bets of the room's quiz, as the live stream's server push gives them
             live.CdcGuestDetailList.Clear();
             live.CdcGuestDetailList.AddRange(new[] { 3, 5 });

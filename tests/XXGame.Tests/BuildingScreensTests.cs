@@ -18,49 +18,12 @@ namespace XXGame.Tests
     /// garden's production lines (Yaoyuan), the valley's refining, the gongfa hall and the adventure/dungeon screens, opened
     /// the way the program opens them, clicked through their buttons.
     /// </summary>
-    public class BuildingScreensTests : IClassFixture<GameRun>, IDisposable
+    public class BuildingScreensTests : ScreensSetup, IClassFixture<GameRun>
     {
-        private readonly GameRun _game;
-        private readonly int _toastsBefore;
-        // the screens standing before the test (the start's global ones); the test closes the rest
-        private readonly HashSet<GameObject> _before = new HashSet<GameObject>();
-
-        public BuildingScreensTests(GameRun game)
+        public BuildingScreensTests(GameRun game) : base(game)
         {
-            _game = game;
-            _toastsBefore = game.Toasts.Count;
             // the server's clock, as the login hands it over
-            game.Model<GameModel>(GameModel.NAME).serverTime = DateTimeOffset.UtcNow.ToUnixTimeSeconds();
-            for (int i = 0; i < GameRun.Canvas.childCount; i++)
-            {
-                _before.Add(GameRun.Canvas.GetChild(i).gameObject);
-            }
-        }
-
-        public void Dispose()
-        {
-            Transform canvas = GameRun.Canvas;
-            for (int i = canvas.childCount - 1; i >= 0; i--)
-            {
-                GameObject screen = canvas.GetChild(i).gameObject;
-                MVCSObjectData objectData = screen.GetComponent<MVCSObjectData>();
-                if (!_before.Contains(screen) && (objectData == null || objectData.poolVO == null))
-                {
-                    GameObject.Destroy(screen);
-                }
-            }
-            PlayerLoop.RunFrames(2);
-        }
-
-        /// <summary>The toasts shown since the test began.</summary>
-        private List<string> Toasts
-        {
-            get { return _game.Toasts.Skip(_toastsBefore).ToList(); }
-        }
-
-        private static GameObject Node(GameObject screen, string name)
-        {
-            return screen.GetComponent<MVCSView>().objDic[name];
+            Model<GameModel>(GameModel.NAME).serverTime = DateTimeOffset.UtcNow.ToUnixTimeSeconds();
         }
 
         private static string Text(GameObject screen, string name)
@@ -68,29 +31,20 @@ namespace XXGame.Tests
             return Node(screen, name).GetComponent<UILabel>().text;
         }
 
-        private static GameObject Find(Transform parent, string path)
-        {
-            Transform found = parent.Find(path.Substring(path.LastIndexOf('/') + 1) + "(Clone)");
-            return found == null ? null : found.gameObject;
-        }
-
         /// <summary>A disciple of the sect as the login hands it over: free, at the peak of his realm (ready for a retreat).</summary>
         private RoleVO Disciple(string id, string name)
         {
-            RoleVO role = _game.Service<NewRoleService>(NewRoleService.NAME).CreatNewRoleVo(1, 1, 1);
-            role.DBId = id;
-            role.name = name;
+            RoleVO role = base.Disciple(id, name);
             role.lv = 10;
             role.lvupType = 2;
-            _game.Model<NewRoleModel>(NewRoleModel.NAME).DDRoles[id] = role;
             return role;
         }
 
         /// <summary>The retreat building as the login sets it up: level 1, its seats empty.</summary>
         private JLZModel Retreat()
         {
-            JLZModel jlz = _game.Model<JLZModel>(JLZModel.NAME);
-            _game.Model<NewRoleModel>(NewRoleModel.NAME).DDRoles.Clear();
+            JLZModel jlz = Model<JLZModel>(JLZModel.NAME);
+            Model<NewRoleModel>(NewRoleModel.NAME).DDRoles.Clear();
             jlz.ClosedRoleDic.Clear();
             jlz.initFirstData(new BuildingCommonInfo { Lv = 1 });
             return jlz;
@@ -136,12 +90,12 @@ namespace XXGame.Tests
             Assert.True(Node(screen, "obj_tiaoxi").activeSelf);
 
             // the retreat's own screen: a pill of tiaoxi halves the time left
-            NewItemService items = _game.Service<NewItemService>(NewItemService.NAME);
+            NewItemService items = Service<NewItemService>(NewItemService.NAME);
             items.AddItem(308001, 1);
             _game.Click(screen, "obj_btn_tiaoxizhong");
             GameObject tiaoxi = GameRun.Started(GameRun.Canvas, "ui_4/jlz/TiaoXizhongUI");
             Assert.Equal("甲", Text(tiaoxi, "obj_label_roleName"));
-            int left = role.closedEndTime - _game.Model<GameModel>(GameModel.NAME).CurrentServerTime;
+            int left = role.closedEndTime - Model<GameModel>(GameModel.NAME).CurrentServerTime;
             _game.Click(tiaoxi, "obj_btn_jiasu");
             Assert.Equal(0, items.GetCountByItemId(308001));
             Assert.Equal(left / 2, role.closedNeedTime);
@@ -152,10 +106,10 @@ namespace XXGame.Tests
         public void BreakthroughOffersThePillOnlyWhenOwnedSpendsItAndEndsTheRetreat()
         {
             JLZModel jlz = Retreat();
-            _game.Model<UserAttributeModel>(UserAttributeModel.NAME).LoadData(new UserAttrib(), null);
+            Model<UserAttributeModel>(UserAttributeModel.NAME).LoadData(new UserAttrib(), null);
             RoleVO role = Disciple("d2", "乙");
             role.lv = 20;
-            GameModel game = _game.Model<GameModel>(GameModel.NAME);
+            GameModel game = Model<GameModel>(GameModel.NAME);
             // a retreat over: the disciple waits in seat 1 for his breakthrough
             role.workType = 5;
             role.closeIndex = 1;
@@ -173,7 +127,7 @@ namespace XXGame.Tests
             GameObject.Destroy(pojing);
             PlayerLoop.RunFrames(1);
 
-            NewItemService items = _game.Service<NewItemService>(NewItemService.NAME);
+            NewItemService items = Service<NewItemService>(NewItemService.NAME);
             items.AddItem(305001, 1);
             _game.Click(screen, "obj_btn_pojing");
             pojing = GameRun.Started(GameRun.Canvas, "ui_4/jlz/PojingUI");
@@ -193,7 +147,7 @@ namespace XXGame.Tests
             JLZModel jlz = Retreat();
             RoleVO role = Disciple("d3", "丙");
             role.lv = 20;
-            GameModel game = _game.Model<GameModel>(GameModel.NAME);
+            GameModel game = Model<GameModel>(GameModel.NAME);
             // a tiaoxi under way in seat 1
             role.workType = 5;
             role.closeIndex = 1;
@@ -225,10 +179,10 @@ namespace XXGame.Tests
         public void RetreatLevelUpSpendsTheValleysWoodOrAsksForJadeWhenShort()
         {
             JLZModel jlz = Retreat();
-            _game.Model<DaDianModel>(DaDianModel.NAME).lv = 3;
-            GJGModel gjg = _game.Model<GJGModel>(GJGModel.NAME);
+            Model<DaDianModel>(DaDianModel.NAME).lv = 3;
+            GJGModel gjg = Model<GJGModel>(GJGModel.NAME);
             gjg.initFirstData(new BuildingProductInfo { Lv = 1 });
-            _game.Model<GameModel>(GameModel.NAME).rmb = 0;
+            Model<GameModel>(GameModel.NAME).rmb = 0;
             GameObject screen = _game.Open("ui_4/jlz/JuLingZhengUI", JlzUIView.NAME);
 
             // level 2 takes 1000 wood: with 400 the upgrade asks for jade, and without jade nothing changes
@@ -259,12 +213,12 @@ namespace XXGame.Tests
         public void GuardArrayOpensForItsDailyStonesAndStaysShutWhenTheyAreShort()
         {
             // the array as the login hands it over: level 1 (500 stones a day), shut
-            HushanModel hushan = _game.Model<HushanModel>(HushanModel.NAME);
+            HushanModel hushan = Model<HushanModel>(HushanModel.NAME);
             hushan.initFirstData(new BuildingCommonInfo { Lv = 1, ExInfo = "{}" });
-            GameModel game = _game.Model<GameModel>(GameModel.NAME);
+            GameModel game = Model<GameModel>(GameModel.NAME);
             game.money = 499;
             // its clock runs from the login on (SERVICE_RUN)
-            _game.Service<HushanService>(HushanService.NAME).isRun = true;
+            Service<HushanService>(HushanService.NAME).isRun = true;
             GameObject screen = _game.Open("ui/hushan/hushanUI", HushanUIView.NAME);
             Assert.Equal("500", Text(screen, "obj_lab_xiaohao"));
 
@@ -294,10 +248,10 @@ namespace XXGame.Tests
         public void HerbLineProducesWithThePowerGivenStopsWhenFullAndItsStoreGrowsForGoodsOrAsksForJade()
         {
             // the material and herb buildings as the login hands them over: level 1, no power given, no disciple in
-            _game.Model<GJGModel>(GJGModel.NAME).initFirstData(new BuildingProductInfo { Lv = 1 });
-            YaoyuanModel yy = _game.Model<YaoyuanModel>(YaoyuanModel.NAME);
+            Model<GJGModel>(GJGModel.NAME).initFirstData(new BuildingProductInfo { Lv = 1 });
+            YaoyuanModel yy = Model<YaoyuanModel>(YaoyuanModel.NAME);
             yy.initFirstData(new BuildingProductInfo { Lv = 1 });
-            _game.Model<GameModel>(GameModel.NAME).rmb = 0;
+            Model<GameModel>(GameModel.NAME).rmb = 0;
             GameObject screen = _game.Open("ui_4/gjg/GjgBuildUI", YYUIView.NAME);
             GameObject line = GameRun.Started(Node(screen, "obj_gjg_grid").transform, "ui_4/gjg/gjgshengchanpanel");
             Assert.Equal("谷精草", Text(line, "obj_Cailao_text"));
@@ -307,7 +261,7 @@ namespace XXGame.Tests
             Assert.Equal(yy.proPow, yy.proPowDic[1]);
             Assert.Equal(0, yy.proPowLess);
             Assert.Equal(yy.proPow.ToString(), Text(line, "obj_shegnchanli_yifenpei"));
-            _game.Service<YaoyuanService>(YaoyuanService.NAME).isRun = true;
+            Service<YaoyuanService>(YaoyuanService.NAME).isRun = true;
             yy.nextTimeLess = 0.01f;
             _game.RunUntil(() => yy.proDic()[1].num > 0);
             int harvest = yy.proDic()[1].num;
@@ -322,7 +276,7 @@ namespace XXGame.Tests
 
             // a bigger store: short of goods it asks for jade, and without jade it stays. The herb table's expansion rows
             // name no goods (its material-valley twin names wood): the test gives the row it needs
-            _game.Model<ConfigModel>(ConfigModel.NAME).YaoyuanWhLvupVODicDic[1][2].proIdArr = new[] { 101001 };
+            Model<ConfigModel>(ConfigModel.NAME).YaoyuanWhLvupVODicDic[1][2].proIdArr = new[] { 101001 };
             int full = yy.proFullDic[1];
             _game.Click(line, "obj_brn_kuorong");
             GameObject dilatation = GameRun.Started(GameRun.Canvas, "ui_4/gjg/ProductLineDilatationUI");
@@ -334,7 +288,7 @@ namespace XXGame.Tests
             GameObject.Destroy(jade);
 
             LvupNeedVO need = yy.needWhLvup(1);
-            GJGModel gjg = _game.Model<GJGModel>(GJGModel.NAME);
+            GJGModel gjg = Model<GJGModel>(GJGModel.NAME);
             gjg.proDic()[need.proIdArr[0]].num = need.proNumArr[0] + 5;
             _game.Click(line, "obj_brn_kuorong");
             dilatation = GameRun.Started(GameRun.Canvas, "ui_4/gjg/ProductLineDilatationUI");
@@ -348,12 +302,12 @@ namespace XXGame.Tests
         [Fact]
         public void ValleyRefiningTurnsIronIntoTheRefinedPieceAndRefusesWhenTheIronIsShort()
         {
-            GJGModel gjg = _game.Model<GJGModel>(GJGModel.NAME);
+            GJGModel gjg = Model<GJGModel>(GJGModel.NAME);
             gjg.initFirstData(new BuildingProductInfo { Lv = 1 });
             // the refined piece's row of the item table (天正彩云炉, the first refining of the valley: 1000 iron)
-            ConfigModel config = _game.Model<ConfigModel>(ConfigModel.NAME);
+            ConfigModel config = Model<ConfigModel>(ConfigModel.NAME);
             config.ItemVODic.TryAdd(103006, new ItemVO { itemId = 103006, name = "天正彩云炉", type = 1, childType = 1 });
-            NewItemService items = _game.Service<NewItemService>(NewItemService.NAME);
+            NewItemService items = Service<NewItemService>(NewItemService.NAME);
             ItemVO iron = gjg.proDic().Values.First(v => v.itemId == 102001);
             iron.num = 500;
             GameObject screen = _game.Open("ui_4/gjg/GjgBuildUI", "GjgUIView");
@@ -383,7 +337,7 @@ namespace XXGame.Tests
         public void DungeonSideBarCountsTheSlainBossesAndFoldsAway()
         {
             // in the Snake Valley, as the map screen puts up its side bar
-            _game.Model<MapModel>(MapModel.NAME).curMapId = 10001;
+            Model<MapModel>(MapModel.NAME).curMapId = 10001;
             GameObject bar = _game.Open("ui_4/mapui/DungeonSideBar", DungeonSideBar.NAME, 10001);
             Transform grid = Node(bar, "obj_grid").transform;
             Assert.Equal(3, grid.childCount);
@@ -391,7 +345,7 @@ namespace XXGame.Tests
             Assert.Equal("[fcf1dc](0/1)[-]", grid.GetChild(0).Find("count").GetComponent<UILabel>().text);
 
             // the first boss slain: the map's item service has the bar updated
-            _game.Service<DungeonService>(DungeonService.NAME).KillDungeonMon(10001);
+            Service<DungeonService>(DungeonService.NAME).KillDungeonMon(10001);
             _game.Events.Dispatch(GlobalEvent.MAP_UPDATE_DUNGEON_SIDEBAR);
             PlayerLoop.RunFrames(1);
             Assert.Equal(3, grid.childCount);
@@ -407,7 +361,7 @@ namespace XXGame.Tests
         public void GongfaHallListsEachKindOnItsTabAndGreysWhatTheSectLacks()
         {
             // the sect owns 基础剑诀 (gongfa 1) only
-            DaDianModel hall = _game.Model<DaDianModel>(DaDianModel.NAME);
+            DaDianModel hall = Model<DaDianModel>(DaDianModel.NAME);
             hall.gfGetList.Clear();
             hall.gfGetList.Add(1);
             GameObject screen = _game.Open("ui_4/shengongmen/ShenGongMen", HotFix_XXGame.ShenGongMenUIView.NAME);
@@ -435,13 +389,13 @@ namespace XXGame.Tests
         public void AdventureListShowsOnlyTheStartedAdventuresAndItsMaskCloses()
         {
             // the adventures as the login hands them over: one under way since now, one not yet taken
-            int now = _game.Model<GameModel>(GameModel.NAME).CurrentServerTime;
+            int now = Model<GameModel>(GameModel.NAME).CurrentServerTime;
             Google.Protobuf.Collections.RepeatedField<AdventureInfo> adventures = new Google.Protobuf.Collections.RepeatedField<AdventureInfo>
             {
                 new AdventureInfo { AdventureId = "a1", EventId = 700001, Status = 1, StartTime = now, ExInfo = "0_0" },
                 new AdventureInfo { AdventureId = "a2", EventId = 700002, Status = 0, StartTime = now, ExInfo = "0_1" }
             };
-            _game.Model<AdventureModel>(AdventureModel.NAME).LoadData(adventures);
+            Model<AdventureModel>(AdventureModel.NAME).LoadData(adventures);
             MainUIView.doNotMove = true;
             GameObject screen = _game.Open("ui_4/Adventure/AdventureMainUI", AdventureMainUIView.NAME);
             Transform grid = Node(screen, "obj_grid").transform;
@@ -459,11 +413,11 @@ namespace XXGame.Tests
         public void DungeonEntryCountsTheDailyExploreAndOffersAResetForJade()
         {
             // the map's gate to the Snake Valley (transfer 4), as the map service opens its entry
-            GameModel game = _game.Model<GameModel>(GameModel.NAME);
+            GameModel game = Model<GameModel>(GameModel.NAME);
             game.rmb = 0;
             // its enemies' rows of the role table (the recommended power is theirs): an adventure enemy's row, no gongfa,
             // stands for them
-            ConfigModel config = _game.Model<ConfigModel>(ConfigModel.NAME);
+            ConfigModel config = Model<ConfigModel>(ConfigModel.NAME);
             RoleVO enemy = config.RoleVoDic[1112];
             enemy.mon_gfids = enemy.mon_gfids ?? new int[0];
             enemy.mon_gflv = enemy.mon_gflv ?? new int[0];
@@ -478,7 +432,7 @@ namespace XXGame.Tests
             Assert.Equal("万毒蛇谷", Text(screen, "obj_title"));
             Assert.Equal("0/1", Text(screen, "obj_exploreCount"));
             _game.Click(screen, "obj_OkBtn");
-            SingleDungeonData dungeon = _game.Model<DungeonModel>(DungeonModel.NAME).DungeonDic[10001];
+            SingleDungeonData dungeon = Model<DungeonModel>(DungeonModel.NAME).DungeonDic[10001];
             Assert.Equal(1, dungeon.ExploreCount);
             Assert.Null(Find(GameRun.Canvas, "ui_4/mapui/DungeonEnterUI"));
 

@@ -16,51 +16,15 @@ namespace XXGame.Tests
     /// The casting hall (weapons, enchanting), the alchemy recipe picker, the card draw, recharge and the settings,
     /// opened the way the program opens them and clicked through their buttons.
     /// </summary>
-    public class CastingViewsTests : IClassFixture<GameRun>, IDisposable
+    public class CastingViewsTests : ScreensSetup, IClassFixture<GameRun>
     {
-        private readonly GameRun _game;
-        // the screens standing before the test (the start's global ones); the test closes the rest
-        private readonly HashSet<GameObject> _before = new HashSet<GameObject>();
-
-        public CastingViewsTests(GameRun game)
+        public CastingViewsTests(GameRun game) : base(game, pastGuide: true)
         {
-            _game = game;
-            // a player past the beginner's guide: no guide step waits on these screens
-            game.Model<GameModel>(GameModel.NAME).nowYDIndex = -1;
             // the server's clock, which the heartbeat's answer brings (free draws and quiz ends are counted on it)
-            game.RunUntil(() => game.Model<GameModel>(GameModel.NAME).serverTime > 1000000000);
+            game.RunUntil(() => Model<GameModel>(GameModel.NAME).serverTime > 1000000000);
             // the teams and the production building as the login hands them over (the buildings' level-up costs are its goods)
-            game.Model<TeamModel>(TeamModel.NAME).LoadData(new Xiuxian.Zhangmen.Road.BattleArray { ExInfo = "{}" });
-            game.Model<GJGModel>(GJGModel.NAME).initFirstData(new Xiuxian.Zhangmen.Road.BuildingProductInfo { Lv = 1 });
-            foreach (XsydUIView guide in UnityEngine.Object.FindObjectsOfType<XsydUIView>())
-            {
-                GameObject.Destroy(guide.gameObject);
-            }
-            PlayerLoop.RunFrames(1);
-            game.Toasts.Clear();
-            for (int i = 0; i < GameRun.Canvas.childCount; i++)
-            {
-                _before.Add(GameRun.Canvas.GetChild(i).gameObject);
-            }
-        }
-
-        public void Dispose()
-        {
-            for (int i = GameRun.Canvas.childCount - 1; i >= 0; i--)
-            {
-                GameObject screen = GameRun.Canvas.GetChild(i).gameObject;
-                MVCSObjectData objectData = screen.GetComponent<MVCSObjectData>();
-                if (!_before.Contains(screen) && (objectData == null || objectData.poolVO == null))
-                {
-                    GameObject.Destroy(screen);
-                }
-            }
-            PlayerLoop.RunFrames(2);
-        }
-
-        private static GameObject Node(GameObject screen, string name)
-        {
-            return screen.GetComponent<MVCSView>().objDic[name];
+            Model<TeamModel>(TeamModel.NAME).LoadData(new Xiuxian.Zhangmen.Road.BattleArray { ExInfo = "{}" });
+            Model<GJGModel>(GJGModel.NAME).initFirstData(new Xiuxian.Zhangmen.Road.BuildingProductInfo { Lv = 1 });
         }
 
         private GameObject Started(Transform parent, string path)
@@ -72,7 +36,7 @@ namespace XXGame.Tests
 
         private ConfigModel Config
         {
-            get { return _game.Model<ConfigModel>(ConfigModel.NAME); }
+            get { return Model<ConfigModel>(ConfigModel.NAME); }
         }
 
         private void Row(int id, string name, int type, int childType, int lv, int isAdd = 1)
@@ -102,7 +66,7 @@ namespace XXGame.Tests
         /// <summary>A disciple of the sect at work in the casting hall, as the login hands it over.</summary>
         private RoleVO Smith()
         {
-            NewRoleModel roles = _game.Model<NewRoleModel>(NewRoleModel.NAME);
+            NewRoleModel roles = Model<NewRoleModel>(NewRoleModel.NAME);
             RoleVO smith = new RoleVO { DBId = "casting-smith", name = "铁匠", pic = "1", lv = 1, workType = 4, workChildType = 100 };
             roles.DDRoles[smith.DBId] = smith;
             return smith;
@@ -111,12 +75,12 @@ namespace XXGame.Tests
         [Fact]
         public void CastingAWeaponSpendsItsMaterialsAndShowsTheItemMadeThenRefusesWhenShort()
         {
-            GameModel gameModel = _game.Model<GameModel>(GameModel.NAME);
-            NewItemService items = _game.Service<NewItemService>(NewItemService.NAME);
-            _game.Model<CastingModel>(CastingModel.NAME).lv = 1;
+            GameModel gameModel = Model<GameModel>(GameModel.NAME);
+            NewItemService items = Service<NewItemService>(NewItemService.NAME);
+            Model<CastingModel>(CastingModel.NAME).lv = 1;
             CastingTables();
             Smith();
-            CastVO recipe = _game.Model<ConfigModel>(ConfigModel.NAME).CastVODic[0];
+            CastVO recipe = Model<ConfigModel>(ConfigModel.NAME).CastVODic[0];
             gameModel.money = recipe.needINumArr[0] + 100;
             items.AddItem(recipe.needItemIdArr[1], recipe.needINumArr[1]);
 
@@ -125,10 +89,10 @@ namespace XXGame.Tests
             GameObject select = Started(Node(build, "obj_sp_contentBg").transform, "ui_4/cast/CastingSelectUi");
             // talismans and treasures are not cast in this version
             _game.Click(select, "obj_btn_fuzhou");
-            Assert.Equal("暂未开放", _game.Toasts.Last());
+            Assert.Equal("暂未开放", Toasts.Last());
             _game.Click(select, "obj_btn_wuqi");
             GameObject equip = Started(GameRun.Canvas, "ui_4/cast/CastingEquipUI");
-            Dictionary<string, ItemVO> equipment = _game.Model<NewItemModel>(NewItemModel.NAME).EquipItemVos;
+            Dictionary<string, ItemVO> equipment = Model<NewItemModel>(NewItemModel.NAME).EquipItemVos;
             HashSet<string> before = new HashSet<string>(equipment.Keys);
 
             _game.Click(equip, "obj_btn_Casting");
@@ -138,7 +102,7 @@ namespace XXGame.Tests
             Started(GameRun.Canvas, "ui_4/cast/CastingGainUI");
 
             _game.Click(equip, "obj_btn_Casting");
-            Assert.Contains("材料不足", _game.Toasts);
+            Assert.Contains("材料不足", Toasts);
 
             // the preview lists the best grade the smith can make
             _game.Click(equip, "obj_btn_result");
@@ -150,9 +114,9 @@ namespace XXGame.Tests
         [Fact]
         public void CastingWithTheChosenOptionalMaterialSpendsItToo()
         {
-            GameModel gameModel = _game.Model<GameModel>(GameModel.NAME);
-            NewItemService items = _game.Service<NewItemService>(NewItemService.NAME);
-            _game.Model<CastingModel>(CastingModel.NAME).lv = 1;
+            GameModel gameModel = Model<GameModel>(GameModel.NAME);
+            NewItemService items = Service<NewItemService>(NewItemService.NAME);
+            Model<CastingModel>(CastingModel.NAME).lv = 1;
             CastingTables();
             // a smith of the third realm: his recipe takes an optional material that raises the grade
             Smith().lv = 21;
@@ -184,9 +148,9 @@ namespace XXGame.Tests
         [Fact]
         public void EnchantingAJustMadeWeaponSpendsTheSlotsMaterialsAndRefusesWhenShort()
         {
-            CastingModel casting = _game.Model<CastingModel>(CastingModel.NAME);
-            NewItemService items = _game.Service<NewItemService>(NewItemService.NAME);
-            GameModel gameModel = _game.Model<GameModel>(GameModel.NAME);
+            CastingModel casting = Model<CastingModel>(CastingModel.NAME);
+            NewItemService items = Service<NewItemService>(NewItemService.NAME);
+            GameModel gameModel = Model<GameModel>(GameModel.NAME);
             casting.lv = 9;
             CastingTables();
             // a weapon of the second grade just made (it has an enchanting slot), the slot's first enchanting row
@@ -207,7 +171,7 @@ namespace XXGame.Tests
             _game.Click(fumo, "obj_btn_1");
             GameObject info = Started(GameRun.Canvas, "ui_4/cast/FuMoInfoUI");
             _game.Click(info, "obj_btn_fumo");
-            Assert.Contains("材料不足", _game.Toasts);
+            Assert.Contains("材料不足", Toasts);
             Assert.Equal(0, weapon.KongFumoCount);
             GameObject.Destroy(info);
             PlayerLoop.RunFrames(2);
@@ -225,7 +189,7 @@ namespace XXGame.Tests
         public void AlchemyPickerChoosesARecipeWhichStartsWithItsMaterialsAndStopsGivingThemBack()
         {
             // the furnace at its first level, its first recipe open; the herb and the pill of the recipe as the table holds them
-            HotFix_XXGame.AlchemyModel alchemy = _game.Model<HotFix_XXGame.AlchemyModel>(HotFix_XXGame.AlchemyModel.NAME);
+            HotFix_XXGame.AlchemyModel alchemy = Model<HotFix_XXGame.AlchemyModel>(HotFix_XXGame.AlchemyModel.NAME);
             alchemy.lv = 1;
             alchemy.openAlchemy();
             AlchemysVO recipeRow = Config.AlchemysVODic[1];
@@ -246,14 +210,14 @@ namespace XXGame.Tests
             Assert.True(Node(furnace, "obj_cailiao_pos0").transform.childCount + Node(furnace, "obj_cailiao_pos1").transform.childCount > 0);
 
             _game.Click(furnace, "obj_btn_immediate");
-            Assert.Contains("INSUFFICIENTRAWMATERIALS", _game.Toasts);
+            Assert.Contains("INSUFFICIENTRAWMATERIALS", Toasts);
 
             // with the herb and an alchemist at the furnace one pill starts; stopping it gives the herb back
-            NewItemService items = _game.Service<NewItemService>(NewItemService.NAME);
+            NewItemService items = Service<NewItemService>(NewItemService.NAME);
             int herb = recipeRow.itemIdArr[0];
             items.AddItem(herb, recipeRow.itemNumArr[0]);
             RoleVO alchemist = new RoleVO { DBId = "alchemist", name = "丹师", pic = "1", lv = 1, workType = 3 };
-            _game.Model<NewRoleModel>(NewRoleModel.NAME).DDRoles[alchemist.DBId] = alchemist;
+            Model<NewRoleModel>(NewRoleModel.NAME).DDRoles[alchemist.DBId] = alchemist;
             _game.Click(furnace, "obj_btn_jia");
             _game.Click(furnace, "obj_btn_immediate");
             Assert.Equal(0, items.GetCountByItemId(herb));
@@ -270,9 +234,9 @@ namespace XXGame.Tests
         [Fact]
         public void DrawingACardSpendsSpiritStonesAndShowsTheCardThenRefusesWhenShort()
         {
-            GameModel gameModel = _game.Model<GameModel>(GameModel.NAME);
-            ConfigModel config = _game.Model<ConfigModel>(ConfigModel.NAME);
-            DrawCardModel draw = _game.Model<DrawCardModel>(DrawCardModel.NAME);
+            GameModel gameModel = Model<GameModel>(GameModel.NAME);
+            ConfigModel config = Model<ConfigModel>(ConfigModel.NAME);
+            DrawCardModel draw = Model<DrawCardModel>(DrawCardModel.NAME);
             // the free draw of the day already taken
             draw.GtLSFreeDrawTime = Math.Max(1, (int)gameModel.serverTime);
             // the draw values of the global table and the spirit-stone pool's first prize
@@ -291,7 +255,7 @@ namespace XXGame.Tests
             // the button takes taps again a second after a draw
             PlayerLoop.RunUntil(() => false, 90);
             _game.Click(screen, "obj_btn_once");
-            Assert.Contains("灵石不足", _game.Toasts);
+            Assert.Contains("灵石不足", Toasts);
 
             // the preview lists the pool's cards (the start builds the pool from the item table's cards)
             draw.gtDrawPoolA.Add(new ItemVO { itemId = 600001, type = 1000, lv = 1, gtId = 2 });
@@ -308,7 +272,7 @@ namespace XXGame.Tests
         [Fact]
         public void LiveQuizTakesOneBetAmongItsTenCardsAndClosesWhenItsTimeIsUp()
         {
-            GameModel gameModel = _game.Model<GameModel>(GameModel.NAME);
+            GameModel gameModel = Model<GameModel>(GameModel.NAME);
             QuizUIData quiz = new QuizUIData(0, 1, (int)gameModel.serverTime + 600);
             GameObject screen = _game.Open("ui_4/live/QuizUI", QuizUI.NAME, quiz);
             QuizItem[] cards = Node(screen, "obj_grid").GetComponentsInChildren<QuizItem>();
@@ -330,8 +294,8 @@ namespace XXGame.Tests
         [Fact]
         public void RechargeListsTheOffersAndAsksBeforeBuying()
         {
-            GameModel gameModel = _game.Model<GameModel>(GameModel.NAME);
-            ConfigModel config = _game.Model<ConfigModel>(ConfigModel.NAME);
+            GameModel gameModel = Model<GameModel>(GameModel.NAME);
+            ConfigModel config = Model<ConfigModel>(ConfigModel.NAME);
             config.rechargeConfig[60] = 6f;
             int rmb = gameModel.rmb;
             GameObject screen = _game.Open("ui_4/recharge/RechargeUI", RechargeUIView.NAME);
@@ -371,13 +335,10 @@ namespace XXGame.Tests
     }
 
     /// <summary>The real-name check of a logged-in player, as the login opens it.</summary>
-    public class AccountViewsTests : IClassFixture<WorldGame>
+    public class AccountViewsTests : ScreensSetup, IClassFixture<WorldGame>
     {
-        private readonly WorldGame _game;
-
-        public AccountViewsTests(WorldGame game)
+        public AccountViewsTests(WorldGame game) : base(game)
         {
-            _game = game;
             // the login's data all arrived (the teams the sect panel shows among them)
             game.RunUntil(() => game.Service<LoginService>(LoginService.NAME).SliderValue >= 20);
             game.Toasts.Clear();
@@ -388,10 +349,10 @@ namespace XXGame.Tests
         {
             GameObject screen = _game.Open("ui_4/Loginui/RealNameUI", RealNameUI.NAME);
             _game.Click(screen, "obj_sure_btn");
-            Assert.Contains("身份信息有误，请正确输入信息", _game.Toasts);
+            Assert.Contains("身份信息有误，请正确输入信息", Toasts);
 
-            screen.GetComponent<MVCSView>().objDic["obj_input_name"].GetComponent<UIInput>().value = "张三";
-            screen.GetComponent<MVCSView>().objDic["obj_input_id"].GetComponent<UIInput>().value = "110101199001011234";
+            Node(screen, "obj_input_name").GetComponent<UIInput>().value = "张三";
+            Node(screen, "obj_input_id").GetComponent<UIInput>().value = "110101199001011234";
             _game.Click(screen, "obj_sure_btn");
             _game.RunUntil(() => screen == null);
         }
@@ -399,7 +360,7 @@ namespace XXGame.Tests
         [Fact]
         public void SectNameTypedInTheSettingsIsKeptWhenThePanelClosesAndAnEmptyOneChangesNothing()
         {
-            GameModel gameModel = _game.Model<GameModel>(GameModel.NAME);
+            GameModel gameModel = Model<GameModel>(GameModel.NAME);
             string before = gameModel.mpName;
             GameObject settings = _game.Open("ui/set/setbasUIPanel", GamesetUIView.NAME);
             _game.Click(settings, "obj_xinx");
@@ -411,7 +372,7 @@ namespace XXGame.Tests
             settings = _game.Open("ui/set/setbasUIPanel", GamesetUIView.NAME);
             _game.Click(settings, "obj_xinx");
             panel = GameRun.Started(GameRun.Canvas, "ui/set/setmessageUIPanel");
-            panel.GetComponent<MVCSView>().objDic["obj_united_name"].GetComponent<UIInput>().value = "青云门";
+            Node(panel, "obj_united_name").GetComponent<UIInput>().value = "青云门";
             _game.Click(panel, "obj_jcque_btn");
             Assert.Equal("青云门", gameModel.mpName);
             // the confirm goes back to the settings

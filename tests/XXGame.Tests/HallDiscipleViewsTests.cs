@@ -17,46 +17,16 @@ namespace XXGame.Tests
     /// The hall's disciple screens (detail, gongti/gongfa, chuan gong, pills, equipment), opened the way the program
     /// opens them, on disciples added as the recruit screen adds them (NewRoleService.AddDiZi, the server keeping them).
     /// </summary>
-    public class HallDiscipleViewsTests : IClassFixture<GameRun>, IDisposable
+    public class HallDiscipleViewsTests : ScreensSetup, IClassFixture<GameRun>
     {
-        private readonly GameRun _game;
-        private readonly int _toastsBefore;
-        private readonly List<Transform> _screensBefore;
-
-        public HallDiscipleViewsTests(GameRun game)
+        public HallDiscipleViewsTests(GameRun game) : base(game, logIn: true)
         {
-            _game = game;
-            _toastsBefore = game.Toasts.Count;
-            if (game.Model<GameModel>(GameModel.NAME).UID == 0)
-            {
-                // a guest logs in, as the start screen does: the server then keeps what the client saves
-                game.RunUntil(() => game.Main.gameWebSocket != null && game.Main.gameWebSocket.isConnect);
-                bool done = false;
-                Action<GEvent> complete = evt => done = true;
-                game.Events.On(GlobalEvent.LOGIN_COMPLETE, complete);
-                game.Events.Dispatch(GlobalEvent.LOGIN_TEMP);
-                game.RunUntil(() => done);
-                game.Events.Off(GlobalEvent.LOGIN_COMPLETE, complete);
-            }
-            _screensBefore = GameRun.Canvas.Cast<Transform>().ToList();
         }
-
-        public void Dispose()
-        {
-            // the screens this test opened
-            foreach (Transform t in GameRun.Canvas.Cast<Transform>().Except(_screensBefore).ToList())
-            {
-                GameObject.Destroy(t.gameObject);
-            }
-            PlayerLoop.RunFrames(2);
-        }
-
-        private List<string> Toasts { get { return _game.Toasts.Skip(_toastsBefore).ToList(); } }
 
         /// <summary>A new disciple of the hall, as recruiting adds one (a free worker, level 1).</summary>
         private RoleVO Disciple()
         {
-            NewRoleService roles = _game.Service<NewRoleService>(NewRoleService.NAME);
+            NewRoleService roles = Service<NewRoleService>(NewRoleService.NAME);
             RoleVO role = roles.CreatNewRoleVo(1, 1, 1);
             role.lv = 1;
             roles.AddDiZi(new List<RoleVO> { role });
@@ -109,7 +79,7 @@ namespace XXGame.Tests
         /// <summary>The gongti battle values by grade and rank, a table the client reads but does not ship.</summary>
         private void GongtiBattleValues()
         {
-            _game.Model<ConfigModel>(ConfigModel.NAME).gtFightDataDic[1] = Enumerable.Range(0, 11).ToDictionary(c => c, c => new FightDataGTVO { hp = 100 * c });
+            Model<ConfigModel>(ConfigModel.NAME).gtFightDataDic[1] = Enumerable.Range(0, 11).ToDictionary(c => c, c => new FightDataGTVO { hp = 100 * c });
         }
 
         [Fact]
@@ -117,7 +87,7 @@ namespace XXGame.Tests
         {
             GongtiBattleValues();
             RoleVO role = Disciple();
-            NewItemService items = _game.Service<NewItemService>(NewItemService.NAME);
+            NewItemService items = Service<NewItemService>(NewItemService.NAME);
             items.AddItem(1000101, 2);
             int books = items.GetCountByItemId(1000101);
             GameObject detail = Detail(role);
@@ -150,11 +120,11 @@ namespace XXGame.Tests
         {
             GongtiBattleValues();
             RoleVO role = Disciple();
-            ConfigModel config = _game.Model<ConfigModel>(ConfigModel.NAME);
+            ConfigModel config = Model<ConfigModel>(ConfigModel.NAME);
             gt gongti = config.creatNewGT(1);
             role.learnGtList.Add(gongti);
             for (int i = 0; i < role.gtArr.Length; i++) role.gtArr[i] = gongti;
-            NewItemService items = _game.Service<NewItemService>(NewItemService.NAME);
+            NewItemService items = Service<NewItemService>(NewItemService.NAME);
             items.ReduceItemByItemId(1000101, items.GetCountByItemId(1000101));
             items.AddItem(1000101, 1);
             GameObject detail = Detail(role);
@@ -188,7 +158,7 @@ namespace XXGame.Tests
         {
             RoleVO role = Disciple();
             role.tili = 50;
-            NewItemService items = _game.Service<NewItemService>(NewItemService.NAME);
+            NewItemService items = Service<NewItemService>(NewItemService.NAME);
             items.AddItem(302001, 3);
             int pills = items.GetCountByItemId(302001);
             GameObject detail = Detail(role);
@@ -212,9 +182,9 @@ namespace XXGame.Tests
         public void AWeaponChosenForTheEmptySlotIsPutOnAndABusyDiscipleGetsNoChoice()
         {
             // the equipment values by realm and grade, a table the client reads but does not ship
-            _game.Model<ConfigModel>(ConfigModel.NAME).itemDataDic.TryAdd(0, Enumerable.Range(1, 5).ToDictionary(lv => lv, lv => new FightDataVO { at = 20 * lv, acc = 10 * lv }));
+            Model<ConfigModel>(ConfigModel.NAME).itemDataDic.TryAdd(0, Enumerable.Range(1, 5).ToDictionary(lv => lv, lv => new FightDataVO { at = 20 * lv, acc = 10 * lv }));
             RoleVO role = Disciple();
-            ItemVO sword = _game.Service<NewItemService>(NewItemService.NAME).AddItem(201001, 1)[0];
+            ItemVO sword = Service<NewItemService>(NewItemService.NAME).AddItem(201001, 1)[0];
             GameObject detail = Detail(role);
 
             role.workType = 100;
@@ -237,10 +207,10 @@ namespace XXGame.Tests
             GongtiBattleValues();
             RoleVO giver = Disciple(), taker = Disciple();
             taker.name = "传功乙";
-            gt gongti = _game.Model<ConfigModel>(ConfigModel.NAME).creatNewGT(1);
+            gt gongti = Model<ConfigModel>(ConfigModel.NAME).creatNewGT(1);
             gongti.nowChong = 4;
             giver.learnGtList.Add(gongti);
-            NewItemService items = _game.Service<NewItemService>(NewItemService.NAME);
+            NewItemService items = Service<NewItemService>(NewItemService.NAME);
             items.ReduceItemByItemId(300036, items.GetCountByItemId(300036));
             items.AddItem(300036, 2);
             GameObject detail = Detail(giver);
@@ -270,7 +240,7 @@ namespace XXGame.Tests
         /// <summary>A yellow gongfa's top layer and its numbers by layer, tables the client reads but does not ship.</summary>
         private ConfigModel GongfaTables()
         {
-            ConfigModel config = _game.Model<ConfigModel>(ConfigModel.NAME);
+            ConfigModel config = Model<ConfigModel>(ConfigModel.NAME);
             config.gjzlSkillMaxLv.TryAdd(1, 10);
             config.skillDataNum.TryAdd(1, Enumerable.Range(0, 11).ToDictionary(l => l, l => new SkillNumDataVO(100 + 10 * l, 50 + 5 * l, 0, 0)));
             config.gjzlSkillGLVODic.TryAdd(1, new List<SkillGLVO>());
@@ -282,7 +252,7 @@ namespace XXGame.Tests
         {
             ConfigModel config = GongfaTables();
             RoleVO role = Disciple();
-            NewItemService items = _game.Service<NewItemService>(NewItemService.NAME);
+            NewItemService items = Service<NewItemService>(NewItemService.NAME);
             items.AddItem(1100101, 1);
             int books = items.GetCountByItemId(1100101);
             GameObject detail = Detail(role);
@@ -362,7 +332,7 @@ namespace XXGame.Tests
         [Fact]
         public void TheHallItemsBreakthroughButtonRaisesAFullDiscipleALevelWithItsEffect()
         {
-            ConfigModel config = _game.Model<ConfigModel>(ConfigModel.NAME);
+            ConfigModel config = Model<ConfigModel>(ConfigModel.NAME);
             RoleVO role = Disciple();
             role.exp = config.ExpVODic[1].all_exp;
             role.lvupType = 1;

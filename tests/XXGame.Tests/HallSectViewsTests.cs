@@ -17,45 +17,18 @@ namespace XXGame.Tests
     /// way the program opens them (CREAT_GAME_OBJ with the prefab path and the view's name, or the button of the screen
     /// before) on disciples the test hands over as the login does, clicked through their buttons.
     /// </summary>
-    public class HallSectViewsTests : IClassFixture<GameRun>, IDisposable
+    public class HallSectViewsTests : ScreensSetup, IClassFixture<GameRun>
     {
-        private readonly GameRun _game;
-        private readonly int _toastsBefore;
-        // the screens standing before the test (the start's global ones); the test closes the rest
-        private readonly HashSet<GameObject> _before = new HashSet<GameObject>();
-
-        public HallSectViewsTests(GameRun game)
+        public HallSectViewsTests(GameRun game) : base(game, pastGuide: true)
         {
-            _game = game;
-            _toastsBefore = game.Toasts.Count;
-            Model<GameModel>(GameModel.NAME).nowYDIndex = -1;
-            for (int i = 0; i < GameRun.Canvas.childCount; i++)
-            {
-                _before.Add(GameRun.Canvas.GetChild(i).gameObject);
-            }
         }
 
-        public void Dispose()
+        public override void Dispose()
         {
-            for (int i = GameRun.Canvas.childCount - 1; i >= 0; i--)
-            {
-                GameObject screen = GameRun.Canvas.GetChild(i).gameObject;
-                MVCSObjectData objectData = screen.GetComponent<MVCSObjectData>();
-                if (!_before.Contains(screen) && (objectData == null || objectData.poolVO == null))
-                {
-                    GameObject.Destroy(screen);
-                }
-            }
             Model<NewRoleModel>(NewRoleModel.NAME).DDRoles.Clear();
             Model<NewRoleModel>(NewRoleModel.NAME).MPRoles.Clear();
-            PlayerLoop.RunFrames(2);
+            base.Dispose();
         }
-
-        private T Model<T>(string name) { return _game.Model<T>(name); }
-
-        private List<string> Toasts { get { return _game.Toasts.Skip(_toastsBefore).ToList(); } }
-
-        private static GameObject Node(GameObject screen, string name) { return screen.GetComponent<MVCSView>().objDic[name]; }
 
         /// <summary>A disciple of the hall as the login hands it over (free, alive, no post).</summary>
         private RoleVO Disciple(string id, string name, int jj)
@@ -208,11 +181,9 @@ namespace XXGame.Tests
         public void TravelSetsOffAndEndsEarlyForJadeIntoItsRewardButNotWithoutTheJade()
         {
             // a disciple as recruiting makes one, without the charm that may bring an extra find
-            RoleVO role = _game.Service<NewRoleService>(NewRoleService.NAME).CreatNewRoleVo(1, 1, 1);
-            role.DBId = "r1";
+            RoleVO role = Disciple("r1");
             role.lv = 21;
             role.baseRoleDataVO.meili = 0;
-            Model<NewRoleModel>(NewRoleModel.NAME).RoleClassify(role);
             ConfigModel config = Model<ConfigModel>(ConfigModel.NAME);
             // the talent bonus the detail screen reads (a global row the client does not ship)
             config.tfNumAdd = config.tfNumAdd ?? new[] { 0, 5, 10, 15 };
@@ -267,7 +238,7 @@ namespace XXGame.Tests
             GameObject.Destroy(revive);
             PlayerLoop.RunFrames(1);
 
-            NewItemService items = _game.Service<NewItemService>(NewItemService.NAME);
+            NewItemService items = Service<NewItemService>(NewItemService.NAME);
             items.AddItem(304001, 1);
             revive = _game.Open("ui_4/dadian/fuhuo/fuhuoyouyaoUI_4", DDFuHuoZhongUI.NAME, dead);
             Assert.Equal("1/1", Node(revive, "obj_yaonum1").GetComponent<UILabel>().text);
@@ -372,10 +343,8 @@ namespace XXGame.Tests
         [Fact]
         public void AbolishingCultivationSendsThePickedDiscipleBackToTheFirstLevelAndKeepsHim()
         {
-            RoleVO role = _game.Service<NewRoleService>(NewRoleService.NAME).CreatNewRoleVo(1, 1, 1);
-            role.DBId = "r1";
+            RoleVO role = Disciple("r1");
             role.lv = 35;
-            Model<NewRoleModel>(NewRoleModel.NAME).RoleClassify(role);
             GameObject affairs = _game.Open("ui_4/dadian/DDZongMenShiWuUI", DDZongMenShiWuUIView.NAME);
             _game.Click(affairs, "obj_feichu");
             GameObject select = GameRun.Started(GameRun.Canvas, "ui_4/dadian/ZhuchuFeichuSelectRoleUI");

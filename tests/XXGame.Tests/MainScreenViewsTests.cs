@@ -20,90 +20,23 @@ namespace XXGame.Tests
     /// The main screen's side widgets (red points) and the common screens over it (unlock popups, the scrolling
     /// notice), opened the way the program opens them, on data filled as the login and the server fill it.
     /// </summary>
-    public class MainScreenViewsTests : IClassFixture<GameRun>, IDisposable
+    public class MainScreenViewsTests : ScreensSetup, IClassFixture<GameRun>
     {
-        private readonly GameRun _game;
-        private readonly int _toastsBefore;
-        private readonly List<Transform> _screensBefore;
-
-        public MainScreenViewsTests(GameRun game)
+        public MainScreenViewsTests(GameRun game) : base(game, logIn: true, pastGuide: true)
         {
-            _game = game;
-            _toastsBefore = game.Toasts.Count;
-            if (game.Model<GameModel>(GameModel.NAME).UID == 0)
-            {
-                // a guest logs in, as the start screen does: the login fills the player's models
-                game.RunUntil(() => game.Main.gameWebSocket != null && game.Main.gameWebSocket.isConnect);
-                bool done = false;
-                Action<GEvent> complete = evt => done = true;
-                game.Events.On(GlobalEvent.LOGIN_COMPLETE, complete);
-                game.Events.Dispatch(GlobalEvent.LOGIN_TEMP);
-                game.RunUntil(() => done);
-                game.Events.Off(GlobalEvent.LOGIN_COMPLETE, complete);
-            }
-            // a player past the beginner's guide: no guide step waits on these screens
-            game.Model<GameModel>(GameModel.NAME).nowYDIndex = -1;
-            CloseGuide();
-            _screensBefore = GameRun.Canvas.Cast<Transform>().ToList();
-        }
-
-        public void Dispose()
-        {
-            foreach (Transform t in GameRun.Canvas.Cast<Transform>().Except(_screensBefore).ToList())
-            {
-                MVCSObjectData objectData = t.GetComponent<MVCSObjectData>();
-                // pooled screens (the main screen) stay for the pool to hand out again
-                if (objectData == null || objectData.poolVO == null)
-                {
-                    GameObject.Destroy(t.gameObject);
-                }
-            }
-            PlayerLoop.RunFrames(2);
-        }
-
-        private List<string> Toasts { get { return _game.Toasts.Skip(_toastsBefore).ToList(); } }
-
-        private static void CloseGuide()
-        {
-            foreach (XsydUIView guide in UnityEngine.Object.FindObjectsOfType<XsydUIView>())
-            {
-                GameObject.Destroy(guide.gameObject);
-            }
-            PlayerLoop.RunFrames(1);
-        }
-
-        /// <summary>The main screen as the login opens it, on a player whose guide story tasks are done.</summary>
-        private GameObject OpenMainScreen()
-        {
-            _game.Model<TeamModel>(TeamModel.NAME).LoadData(new BattleArray { ExInfo = "{}" });
-            TaskModel tasks = _game.Model<TaskModel>(TaskModel.NAME);
-            foreach (int id in new[] { 100000, 100023, 100029 })
-            {
-                tasks.TaskVoDic[id] = new TaskVo(new HotFix_XXGame.models.vo.Task { Key = id }, 2, "", false, false, 0, 0, 0);
-            }
-            _game.Events.Dispatch(GlobalEvent.CREAT_OPEN_UI, new CreatObjVO("ui_4/mainui/mainUI", GameRun.Canvas, MainUIView.NAME, null, true));
-            GameObject main = GameRun.Started(GameRun.Canvas, "ui_4/mainui/mainUI");
-            Assert.NotNull(main);
-            CloseGuide();
-            return main;
-        }
-
-        private static GameObject Node(GameObject screen, string name)
-        {
-            return screen.GetComponent<MVCSView>().objDic[name];
         }
 
         [Fact]
         public void MainScreenRedPointsShowUnreadMailAndAShopNotVisitedTodayUntilTheyAreCleared()
         {
-            GameModel gameModel = _game.Model<GameModel>(GameModel.NAME);
+            GameModel gameModel = Model<GameModel>(GameModel.NAME);
             gameModel.serverTime = DateTimeOffset.UtcNow.ToUnixTimeSeconds();
             LocalData.SetInt("Shop_red", 0);
             GameObject main = OpenMainScreen();
             Assert.True(Node(main, "obj_redPoint_Shop").activeSelf);
 
             // the server's answer to the unread-mail count the main screen asked for
-            EmailService mail = _game.Service<EmailService>(EmailService.NAME);
+            EmailService mail = Service<EmailService>(EmailService.NAME);
             mail.netDataHandler(new Packet { Command = Command.CmdUnreadMail, Body = new AckUnreadMail { Count = 2 }.ToByteString() });
             Assert.Equal(1, Node(main, "obj_redPoint_email").GetComponent<UISprite>().alpha);
             Assert.Equal("2", Node(main, "obj_not_read_num").GetComponent<UILabel>().text);
@@ -120,7 +53,7 @@ namespace XXGame.Tests
             Assert.False(Node(main, "obj_redPoint_Shop").activeSelf);
 
             // the hall with no disciple yet names where to get one
-            _game.Model<NewRoleModel>(NewRoleModel.NAME).DDRoles.Clear();
+            Model<NewRoleModel>(NewRoleModel.NAME).DDRoles.Clear();
             _game.Click(main, "obj_btn_mpdd");
             Assert.Contains("请先到闻贤楼招募弟子!", Toasts);
         }
@@ -128,17 +61,17 @@ namespace XXGame.Tests
         [Fact]
         public void HallLevelUpPopsUpEachBuildingItUnlocksInTurnAndTheMaskClosesThem()
         {
-            DaDianModel hall = _game.Model<DaDianModel>(DaDianModel.NAME);
-            BuildUnlockModel unlocks = _game.Model<BuildUnlockModel>(BuildUnlockModel.NAME);
+            DaDianModel hall = Model<DaDianModel>(DaDianModel.NAME);
+            BuildUnlockModel unlocks = Model<BuildUnlockModel>(BuildUnlockModel.NAME);
             hall.lv = 1;
             unlocks.initData();
-            _game.Model<GameModel>(GameModel.NAME).rmb = 100000;
+            Model<GameModel>(GameModel.NAME).rmb = 100000;
             // the production building as the login hands it over: its goods price the hall's level-up
-            _game.RunUntil(() => _game.Model<ConfigModel>(ConfigModel.NAME).GJGProductsVODic.Count > 0);
-            _game.Model<GJGModel>(GJGModel.NAME).initFirstData(new BuildingProductInfo { Lv = 1 });
+            _game.RunUntil(() => Model<ConfigModel>(ConfigModel.NAME).GJGProductsVODic.Count > 0);
+            Model<GJGModel>(GJGModel.NAME).initFirstData(new BuildingProductInfo { Lv = 1 });
 
             // the hall rises to level 2 for jade: the mine valley (庚金谷) and the store (仓库) open
-            _game.Service<DaDianService>(DaDianService.NAME).buildLvup(1);
+            Service<DaDianService>(DaDianService.NAME).buildLvup(1);
             GameObject popup = GameRun.Started(GameRun.Canvas, "ui_4/chengjiujiesuo/UnlockPopup");
             Assert.NotNull(popup);
             Assert.True(Node(popup, "obj_building_unlock").activeSelf);
@@ -168,7 +101,7 @@ namespace XXGame.Tests
 
             // the count of an achievement reaches its first stage
             AchievementVo achievement = new AchievementVo(90001, "广纳门徒", 1, "招募_名弟子", new[] { 1, 5 }, new[] { 0, 0 }, 0, new List<int> { -1, -1 }, 1, new List<string>());
-            _game.Service<AchievementService>(AchievementService.NAME).AchievementStatus(achievement);
+            Service<AchievementService>(AchievementService.NAME).AchievementStatus(achievement);
 
             GameObject popup = GameRun.Started(GameRun.Canvas, "ui_4/chengjiujiesuo/UnlockPopup");
             Assert.NotNull(popup);
@@ -240,7 +173,7 @@ namespace XXGame.Tests
             }
 
             // the gathering array opens with the first disciple's retreat, not before
-            _game.Model<DaDianModel>(DaDianModel.NAME).jlzUnclock = 0;
+            Model<DaDianModel>(DaDianModel.NAME).jlzUnclock = 0;
             _game.Click(OpenMainScreen(), "obj_btn_jlz");
             Assert.Contains("首位弟子闭关解锁", Toasts);
             Assert.Null(GameRun.Started(GameRun.Canvas, "ui_4/jlz/JuLingZhengUI"));
@@ -254,7 +187,7 @@ namespace XXGame.Tests
             Assert.NotNull(strip);
 
             // the server's pushes of world messages, as WebSocketService hands them on
-            ChatService chat = _game.Service<ChatService>(ChatService.NAME);
+            ChatService chat = Service<ChatService>(ChatService.NAME);
             for (int i = 1; i <= 4; i++)
             {
                 GroupChatMsg msg = new GroupChatMsg { MsgId = 500 + i, GroupId = 0, Content = "第" + i + "句", SendTime = 100 + i, Sender = new ChatUserInfo { Uid = 20001, Menpai = "太初门", Avatar = "" } };
@@ -271,8 +204,8 @@ namespace XXGame.Tests
         public void AHitInAFightFloatsItsDamageOverTheRoleUntilTheNumberFades()
         {
             // two roles set out as the fight-ready model holds them; the fight screen takes their fight data from their attributes
-            FightReadyModel ready = _game.Model<FightReadyModel>(FightReadyModel.NAME);
-            FightingRunService fight = _game.Service<FightingRunService>(FightingRunService.NAME);
+            FightReadyModel ready = Model<FightReadyModel>(FightReadyModel.NAME);
+            FightingRunService fight = Service<FightingRunService>(FightingRunService.NAME);
             RoleVO a = new RoleVO { roleId = 1, name = "r1", mon_name = "m1", tfid = 0 };
             RoleVO x = new RoleVO { roleId = 1001, name = "r1001", mon_name = "m1001", tfid = 0 };
             a.baseRoleDataVO.tipo = 100; a.baseRoleDataVO.gengu = 60; a.baseRoleDataVO.shenshi = 100; a.mon_speed = 100; a.nowHp = a.hp;

@@ -17,58 +17,20 @@ namespace XXGame.Tests
     /// The recruiting hall (闻贤楼), the training hall (定世斋) and the beginner's guide, opened the way the program
     /// opens them and clicked through their buttons.
     /// </summary>
-    public class RecruitViewsTests : IClassFixture<GameRun>, IDisposable
+    public class RecruitViewsTests : ScreensSetup, IClassFixture<GameRun>
     {
-        private readonly GameRun _game;
-        // the screens standing before the test (the start's global ones); the test closes the rest
-        private readonly HashSet<GameObject> _before = new HashSet<GameObject>();
-
-        public RecruitViewsTests(GameRun game)
+        public RecruitViewsTests(GameRun game) : base(game, pastGuide: true)
         {
-            _game = game;
             // the production building as the login hands it over: the level-up costs of the buildings are its goods
-            _game.Model<GJGModel>(GJGModel.NAME).initFirstData(new BuildingProductInfo { Lv = 1 });
+            Model<GJGModel>(GJGModel.NAME).initFirstData(new BuildingProductInfo { Lv = 1 });
             // the main hall as the login hands it over (once a game): its level sets how many disciples it holds
-            DaDianModel mainHall = _game.Model<DaDianModel>(DaDianModel.NAME);
+            DaDianModel mainHall = Model<DaDianModel>(DaDianModel.NAME);
             if (mainHall.MaxRoleNum == 0)
             {
                 mainHall.initFirstData(new BuildingCommonInfo { Lv = 1, ExInfo = "{}" });
             }
             // the player's attributes as the server hands them to a new user
-            _game.Model<UserAttributeModel>(UserAttributeModel.NAME).LoadData(new UserAttrib(), new Google.Protobuf.Collections.RepeatedField<UserAttribTemp>());
-            // a player past the beginner's guide: no guide step waits on these screens
-            _game.Model<GameModel>(GameModel.NAME).nowYDIndex = -1;
-            CloseGuide();
-            _game.Toasts.Clear();
-            for (int i = 0; i < GameRun.Canvas.childCount; i++)
-            {
-                _before.Add(GameRun.Canvas.GetChild(i).gameObject);
-            }
-        }
-
-        public void Dispose()
-        {
-            for (int i = GameRun.Canvas.childCount - 1; i >= 0; i--)
-            {
-                GameObject screen = GameRun.Canvas.GetChild(i).gameObject;
-                MVCSObjectData objectData = screen.GetComponent<MVCSObjectData>();
-                // pooled screens (the main screen, the opening curtain) stay for the pool to hand out again
-                if (!_before.Contains(screen) && (objectData == null || objectData.poolVO == null))
-                {
-                    GameObject.Destroy(screen);
-                }
-            }
-            PlayerLoop.RunFrames(2);
-        }
-
-        /// <summary>Closes the beginner's guide screen a step of the start may have put up.</summary>
-        private static void CloseGuide()
-        {
-            foreach (XsydUIView guide in UnityEngine.Object.FindObjectsOfType<XsydUIView>())
-            {
-                GameObject.Destroy(guide.gameObject);
-            }
-            PlayerLoop.RunFrames(1);
+            Model<UserAttributeModel>(UserAttributeModel.NAME).LoadData(new UserAttrib(), new Google.Protobuf.Collections.RepeatedField<UserAttribTemp>());
         }
 
         /// <summary>The screen of this prefab path the click opens on the canvas (not one standing before it).</summary>
@@ -83,24 +45,44 @@ namespace XXGame.Tests
             return all().Except(before).FirstOrDefault();
         }
 
-        private static GameObject Node(GameObject screen, string name)
+        /// <summary>The recruiting hall as the recruit building of the main screen opens it, on its main floor of candidates.</summary>
+        private GameObject Floor(out GameObject hall)
         {
-            return screen.GetComponent<MVCSView>().objDic[name];
+            _game.Events.Dispatch(GlobalEvent.CREAT_OPEN_UI, new CreatObjVO("ui_4/zmdz/GetRoleUI_1", GameRun.Canvas, GetRoleMainUIView.NAME));
+            hall = GameRun.Started(GameRun.Canvas, "ui_4/zmdz/GetRoleUI_1");
+            Assert.NotNull(hall);
+            GameObject floor = GameRun.Started(Node(hall, "obj_parent_zmdz").transform, "ui_4/zmdz/zmdz_zhulouUI");
+            Assert.NotNull(floor);
+            return floor;
+        }
+
+        /// <summary>The training hall as the training building of the main screen opens it: its list of the day's trainings.</summary>
+        private GameObject Trainings()
+        {
+            _game.Events.Dispatch(GlobalEvent.CREAT_GAME_OBJ, new CreatObjVO("ui_4/renwu/renwu_list_MainUI", GameRun.Canvas, DingShiZhaiMainUIView.NAME));
+            GameObject hall = GameRun.Started(GameRun.Canvas, "ui_4/renwu/renwu_list_MainUI");
+            Assert.NotNull(hall);
+            GameObject list = GameRun.Started(Node(hall, "obj_parent_renwu").transform, "ui_4/renwu/renwu_list");
+            Assert.NotNull(list);
+            return list;
+        }
+
+        /// <summary>The first training of the training hall's list.</summary>
+        private GameObject Training()
+        {
+            GameObject training = GameRun.Started(Node(Trainings(), "obj_renwu_Grid").transform, "ui_4/renwu/renwu_item_4");
+            Assert.NotNull(training);
+            return training;
         }
 
         [Fact]
         public void RecruitingACandidateSpendsHisJadeAndPutsHimInTheHallUnlessTheJadeIsShort()
         {
-            GameModel gameModel = _game.Model<GameModel>(GameModel.NAME);
-            NewRoleModel roles = _game.Model<NewRoleModel>(NewRoleModel.NAME);
-            GetRoleModel getRole = _game.Model<GetRoleModel>(GetRoleModel.NAME);
+            GameModel gameModel = Model<GameModel>(GameModel.NAME);
+            NewRoleModel roles = Model<NewRoleModel>(NewRoleModel.NAME);
+            GetRoleModel getRole = Model<GetRoleModel>(GetRoleModel.NAME);
             getRole.refreshNum = 0;
-            // the recruit building of the main screen opens the hall on its main floor
-            _game.Events.Dispatch(GlobalEvent.CREAT_OPEN_UI, new CreatObjVO("ui_4/zmdz/GetRoleUI_1", GameRun.Canvas, GetRoleMainUIView.NAME));
-            GameObject hall = GameRun.Started(GameRun.Canvas, "ui_4/zmdz/GetRoleUI_1");
-            Assert.NotNull(hall);
-            GameObject floor = GameRun.Started(Node(hall, "obj_parent_zmdz").transform, "ui_4/zmdz/zmdz_zhulouUI");
-            Assert.NotNull(floor);
+            GameObject floor = Floor(out _);
 
             // the free refresh calls three candidates from the role table to the three places
             _game.Click(floor, "obj_btn_change");
@@ -119,7 +101,7 @@ namespace XXGame.Tests
 
             gameModel.rmb = candidate.money - 1;
             _game.Click(detail, "obj_zm0");
-            Assert.Contains("仙玉不足，无法招募", _game.Toasts);
+            Assert.Contains("仙玉不足，无法招募", Toasts);
             Assert.False(roles.DDRoles.ContainsKey(candidate.DBId));
             Assert.Equal(candidate.money - 1, gameModel.rmb);
 
@@ -131,29 +113,19 @@ namespace XXGame.Tests
             Assert.Null(GameRun.Started(GameRun.Canvas, "ui_4/zmdz/getRoleDetailUI_4"));
             Assert.Equal(0, Node(floor, "obj_pos0").transform.childCount);
         }
-            [Fact]
+        [Fact]
         public void TrainingHallSendsAPickedDiscipleOnATrainingOfHisRealmAndRefusesOneFarAboveIt()
         {
-            NewRoleModel roles = _game.Model<NewRoleModel>(NewRoleModel.NAME);
-            ExperienceModel experience = _game.Model<ExperienceModel>(ExperienceModel.NAME);
+            ExperienceModel experience = Model<ExperienceModel>(ExperienceModel.NAME);
             // a disciple of the hall as the login hands him over, free of work
-            RoleVO disciple = _game.Service<NewRoleService>(NewRoleService.NAME).CreatNewRoleVo(1, 1, 0);
-            disciple.DBId = "recruit-test-trainee";
-            disciple.name = "试炼弟子";
-            roles.RoleClassify(disciple);
+            RoleVO disciple = Disciple("recruit-test-trainee", "试炼弟子", 0);
             experience.ExperienceDataDic.Clear();
             experience.RefreshTime = 0;
             experience.curMaxJJ = 0;
 
-            // the training building of the main screen opens the hall; its list draws the day's trainings
-            _game.Events.Dispatch(GlobalEvent.CREAT_GAME_OBJ, new CreatObjVO("ui_4/renwu/renwu_list_MainUI", GameRun.Canvas, DingShiZhaiMainUIView.NAME));
-            GameObject hall = GameRun.Started(GameRun.Canvas, "ui_4/renwu/renwu_list_MainUI");
-            Assert.NotNull(hall);
-            GameObject list = GameRun.Started(Node(hall, "obj_parent_renwu").transform, "ui_4/renwu/renwu_list");
-            Assert.NotNull(list);
+            // the training hall's list draws the day's trainings
+            GameObject training = Training();
             Assert.True(experience.ExperienceDataDic.Count > 0);
-            GameObject training = GameRun.Started(Node(list, "obj_renwu_Grid").transform, "ui_4/renwu/renwu_item_4");
-            Assert.NotNull(training);
             int trainingId = training.GetComponent<RenWuItem>().dat.expVosId;
 
             // its place opens the pick of the free disciples
@@ -169,7 +141,7 @@ namespace XXGame.Tests
             int realm = experience.ExperienceDataDic[trainingId].Jj;
             disciple.lv = 201;
             _game.Click(pick, "obj_btn_sure");
-            Assert.Contains("弟子境界未满足历练境界要求", _game.Toasts);
+            Assert.Contains("弟子境界未满足历练境界要求", Toasts);
             Assert.Equal(0, disciple.workType);
 
             disciple.lv = realm * 10 + 1;
@@ -178,27 +150,17 @@ namespace XXGame.Tests
             Assert.Equal(trainingId, disciple.workChildType);
             Assert.Equal(0, experience.ExperienceDataDic[trainingId].Status);
             Assert.True(Node(training, "obj_zhaohui_btn").activeSelf);
-            roles.DDRoles.Remove(disciple.DBId);
         }
-            [Fact]
+        [Fact]
         public void GuideStepOnTheRecruitBuildingClosesWithItsButtonAndTheGuideMovesOn()
         {
-            GameModel gameModel = _game.Model<GameModel>(GameModel.NAME);
-            ConfigModel config = _game.Model<ConfigModel>(ConfigModel.NAME);
-            // what the login hands over to a new player: the teams, the guide story tasks the main screen asks after,
-            // the guide at its first step (recruit disciples)
-            _game.Model<TeamModel>(TeamModel.NAME).LoadData(new BattleArray { ExInfo = "{}" });
-            TaskModel tasks = _game.Model<TaskModel>(TaskModel.NAME);
-            foreach (int id in new[] { 100000, 100023, 100029 })
-            {
-                tasks.TaskVoDic[id] = new TaskVo(new HotFix_XXGame.models.vo.Task { Key = id }, 2, "", false, false, 0, 0, 0);
-            }
+            GameModel gameModel = Model<GameModel>(GameModel.NAME);
+            ConfigModel config = Model<ConfigModel>(ConfigModel.NAME);
+            // a new player's guide at its first step (recruit disciples)
             gameModel.nowYDIndex = (int)XSYDType.XS_DIZI;
             gameModel.nowRealYDIndex = (int)XSYDType.XS_DIZI;
 
-            _game.Events.Dispatch(GlobalEvent.CREAT_OPEN_UI, new CreatObjVO("ui_4/mainui/mainUI", GameRun.Canvas, MainUIView.NAME, null, true));
-            GameObject main = GameRun.Started(GameRun.Canvas, "ui_4/mainui/mainUI");
-            Assert.NotNull(main);
+            GameObject main = OpenMainScreen();
             Assert.NotNull(GameRun.Started(GameRun.Canvas, "ui_4/xsyd/xsydUI"));
 
             // the pointed-at recruit building closes the step, opens the hall and the guide goes on to its next step
@@ -207,20 +169,17 @@ namespace XXGame.Tests
             Assert.Equal(config.XsydNodeVODic[(int)XSYDType.XS_DIZI].next[0], gameModel.nowYDIndex);
             Assert.NotNull(GameRun.Started(GameRun.Canvas, "ui_4/zmdz/GetRoleUI_1"));
         }
-            [Fact]
+        [Fact]
         public void HallUpperFloorGivesTheTalentMarkRewardOnlyOnceThreeMarksAreCollected()
         {
-            GameModel gameModel = _game.Model<GameModel>(GameModel.NAME);
-            GetRoleModel getRole = _game.Model<GetRoleModel>(GetRoleModel.NAME);
-            DaDianModel mainHall = _game.Model<DaDianModel>(DaDianModel.NAME);
-            ConfigModel config = _game.Model<ConfigModel>(ConfigModel.NAME);
+            GameModel gameModel = Model<GameModel>(GameModel.NAME);
+            GetRoleModel getRole = Model<GetRoleModel>(GetRoleModel.NAME);
+            DaDianModel mainHall = Model<DaDianModel>(DaDianModel.NAME);
+            ConfigModel config = Model<ConfigModel>(ConfigModel.NAME);
             getRole.CollectStage = 0;
             mainHall.collectTianfuList.Clear();
             mainHall.collectTianfuList.AddRange(new[] { 1, 2 });
-            _game.Events.Dispatch(GlobalEvent.CREAT_OPEN_UI, new CreatObjVO("ui_4/zmdz/GetRoleUI_1", GameRun.Canvas, GetRoleMainUIView.NAME));
-            GameObject hall = GameRun.Started(GameRun.Canvas, "ui_4/zmdz/GetRoleUI_1");
-            Assert.NotNull(hall);
-            Assert.NotNull(GameRun.Started(Node(hall, "obj_parent_zmdz").transform, "ui_4/zmdz/zmdz_zhulouUI"));
+            Floor(out GameObject hall);
 
             // the second tab shows the upper floor, whose reward button opens the rewards of the collected marks
             _game.Click(hall, "obj_nbtn_tit_1");
@@ -237,7 +196,7 @@ namespace XXGame.Tests
 
             int jade = gameModel.rmb;
             _game.Click(rewards, "obj_lingqu_btn");
-            Assert.Contains("你还未达到领取该奖励的天赋数目", _game.Toasts);
+            Assert.Contains("你还未达到领取该奖励的天赋数目", Toasts);
             Assert.Equal(0, getRole.CollectStage);
             Assert.Equal(jade, gameModel.rmb);
 
@@ -246,22 +205,14 @@ namespace XXGame.Tests
             Assert.Equal(1, getRole.CollectStage);
             Assert.Equal(jade + config.TianfuCollectVODic[1].moneyCount, gameModel.rmb);
         }
-            [Fact]
+        [Fact]
         public void ProductionHeadIsPickedFromTheFreeDisciplesAndOneInTrainingIsRefused()
         {
-            NewRoleModel roles = _game.Model<NewRoleModel>(NewRoleModel.NAME);
-            NewRoleService roleService = _game.Service<NewRoleService>(NewRoleService.NAME);
-            GJGModel gjg = _game.Model<GJGModel>(GJGModel.NAME);
+            GJGModel gjg = Model<GJGModel>(GJGModel.NAME);
             // two disciples of the hall as the login hands them over: one away on a training, one free
-            RoleVO away = roleService.CreatNewRoleVo(1, 1, 0);
-            away.DBId = "recruit-test-away";
-            away.name = "历练弟子";
+            RoleVO away = Disciple("recruit-test-away", "历练弟子", 0);
             away.workType = 600;
-            RoleVO free = roleService.CreatNewRoleVo(1, 1, 0);
-            free.DBId = "recruit-test-free";
-            free.name = "空闲弟子";
-            roles.RoleClassify(away);
-            roles.RoleClassify(free);
+            RoleVO free = Disciple("recruit-test-free", "空闲弟子", 0);
 
             // the production building's head place opens the pick of disciples
             GameObject building = _game.Open("ui_4/gjg/GjgBuildUI", "GjgUIView");
@@ -274,7 +225,7 @@ namespace XXGame.Tests
                 .Select(v => v.gameObject).First(g => Node(g, "obj_roleName").GetComponent<UILabel>().text == role.name);
 
             _game.Click(itemOf(away), "obj_xinxiBg");
-            Assert.Contains("弟子历练中,无法操作", _game.Toasts);
+            Assert.Contains("弟子历练中,无法操作", Toasts);
 
             _game.Click(itemOf(free), "obj_xinxiBg");
             Assert.True(Node(pick, "obj_shengchan_allAdd").activeSelf);
@@ -283,43 +234,16 @@ namespace XXGame.Tests
             Assert.Equal(1, free.workType);
             Assert.Same(free, gjg.firstRole);
             Assert.Equal(600, away.workType);
-            roles.DDRoles.Remove(away.DBId);
-            roles.DDRoles.Remove(free.DBId);
         }
-            [Fact]
-        public void UnlockPopupsComeOneAfterAnotherAndCloseOnlyOnceOpened()
-        {
-            HotFix_XXGame.UnlockService unlock = _game.Service<HotFix_XXGame.UnlockService>(HotFix_XXGame.UnlockService.NAME);
-            // two buildings unlocked at once, as the main hall's level-up queues them
-            unlock.AddNewUnlockPopup(new UnlockPopupInfo(UnlockPopupType.Building, "聚灵阵"));
-            unlock.AddNewUnlockPopup(new UnlockPopupInfo(UnlockPopupType.Building, "仓库"));
-            GameObject first = GameRun.Started(GameRun.Canvas, "ui_4/chengjiujiesuo/UnlockPopup");
-            Assert.NotNull(first);
-            Assert.Equal("聚灵阵", Node(first, "obj_building_name").GetComponent<UILabel>().text);
-
-            // a click while it still opens leaves it; once open it closes and the next one comes
-            _game.Click(first, "obj_zsy_bl_mask");
-            Assert.True(first != null);
-            _game.RunUntil(() => !first.GetComponent<MVCSView>().isChange);
-            _game.Click(first, "obj_zsy_bl_mask");
-            GameObject second = GameRun.Started(GameRun.Canvas, "ui_4/chengjiujiesuo/UnlockPopup");
-            Assert.NotNull(second);
-            Assert.Equal("仓库", Node(second, "obj_building_name").GetComponent<UILabel>().text);
-            Assert.Single(unlock.Popups);
-        }
-            [Fact]
+        [Fact]
         public void RefreshingPastTheFreeOnesCostsSpiritStonesAndIsRefusedWithoutThem()
         {
-            GameModel gameModel = _game.Model<GameModel>(GameModel.NAME);
-            NewRoleModel roles = _game.Model<NewRoleModel>(NewRoleModel.NAME);
-            GetRoleModel getRole = _game.Model<GetRoleModel>(GetRoleModel.NAME);
+            GameModel gameModel = Model<GameModel>(GameModel.NAME);
+            NewRoleModel roles = Model<NewRoleModel>(NewRoleModel.NAME);
+            GetRoleModel getRole = Model<GetRoleModel>(GetRoleModel.NAME);
             getRole.refreshNum = 0;
             gameModel.money = 0;
-            _game.Events.Dispatch(GlobalEvent.CREAT_OPEN_UI, new CreatObjVO("ui_4/zmdz/GetRoleUI_1", GameRun.Canvas, GetRoleMainUIView.NAME));
-            GameObject hall = GameRun.Started(GameRun.Canvas, "ui_4/zmdz/GetRoleUI_1");
-            Assert.NotNull(hall);
-            GameObject floor = GameRun.Started(Node(hall, "obj_parent_zmdz").transform, "ui_4/zmdz/zmdz_zhulouUI");
-            Assert.NotNull(floor);
+            GameObject floor = Floor(out _);
 
             // the day's two free refreshes, then the third one's price
             _game.Click(floor, "obj_btn_change");
@@ -332,7 +256,7 @@ namespace XXGame.Tests
 
             gameModel.money = cost - 1;
             _game.Click(floor, "obj_btn_change");
-            Assert.Contains("灵石不足，无法刷新", _game.Toasts);
+            Assert.Contains("灵石不足，无法刷新", Toasts);
             Assert.Equal(2, getRole.refreshNum);
             Assert.Equal(before, roles.WXGRoles.Keys.ToList());
 
@@ -343,19 +267,15 @@ namespace XXGame.Tests
             Assert.Equal(3, roles.WXGRoles.Count);
             Assert.Empty(roles.WXGRoles.Keys.Intersect(before));
         }
-            [Fact]
+        [Fact]
         public void AFinishedTrainingPaysItsSpiritStonesAndFreesItsDisciple()
         {
-            GameModel gameModel = _game.Model<GameModel>(GameModel.NAME);
-            ConfigModel config = _game.Model<ConfigModel>(ConfigModel.NAME);
-            NewRoleModel roles = _game.Model<NewRoleModel>(NewRoleModel.NAME);
-            ExperienceModel experience = _game.Model<ExperienceModel>(ExperienceModel.NAME);
+            GameModel gameModel = Model<GameModel>(GameModel.NAME);
+            ConfigModel config = Model<ConfigModel>(ConfigModel.NAME);
+            ExperienceModel experience = Model<ExperienceModel>(ExperienceModel.NAME);
             // the login hands over a disciple back from a training and the day's trainings, the first one done
-            RoleVO disciple = _game.Service<NewRoleService>(NewRoleService.NAME).CreatNewRoleVo(1, 1, 0);
-            disciple.DBId = "recruit-test-returned";
+            RoleVO disciple = Disciple("recruit-test-returned", tfid: 0);
             disciple.workType = 600;
-            disciple.workChildType = 0;
-            roles.RoleClassify(disciple);
             int trainingId = config.ExperienceVODic.Keys.First();
             gameModel.serverTime = DateTimeOffset.UtcNow.ToUnixTimeSeconds();
             experience.InitData("{\"maxjj\":0,\"showCount\":1,\"refNum\":0,\"refTime\":" + (gameModel.CurrentServerTime + 86400)
@@ -363,26 +283,20 @@ namespace XXGame.Tests
             int pay = config.ExperienceVODic[trainingId].awardCount[0] + config.ExperienceBaseAward[0];
             gameModel.money = 5;
 
-            _game.Events.Dispatch(GlobalEvent.CREAT_GAME_OBJ, new CreatObjVO("ui_4/renwu/renwu_list_MainUI", GameRun.Canvas, DingShiZhaiMainUIView.NAME));
-            GameObject hall = GameRun.Started(GameRun.Canvas, "ui_4/renwu/renwu_list_MainUI");
-            Assert.NotNull(hall);
-            GameObject list = GameRun.Started(Node(hall, "obj_parent_renwu").transform, "ui_4/renwu/renwu_list");
-            GameObject training = GameRun.Started(Node(list, "obj_renwu_Grid").transform, "ui_4/renwu/renwu_item_4");
-            Assert.NotNull(training);
+            GameObject training = Training();
             Assert.True(Node(training, "obj_lingqu_btn").activeSelf);
 
             _game.Click(training, "obj_lingqu_btn");
             Assert.Equal(5 + pay, gameModel.money);
-            Assert.Contains("灵石  +" + pay, _game.Toasts);
+            Assert.Contains("灵石  +" + pay, Toasts);
             Assert.Equal(3, experience.ExperienceDataDic[0].Status);
             Assert.Equal(0, disciple.workType);
             Assert.False(Node(training, "obj_lingqu_btn").activeSelf);
-            roles.DDRoles.Remove(disciple.DBId);
         }
-            [Fact]
+        [Fact]
         public void ANewSectNameOfOneCharacterIsRefused()
         {
-            GameModel gameModel = _game.Model<GameModel>(GameModel.NAME);
+            GameModel gameModel = Model<GameModel>(GameModel.NAME);
             string sectName = gameModel.mpName;
             // the start opens the sect's founding for a new player
             _game.Events.Dispatch(GlobalEvent.CREAT_OPEN_UI, new CreatObjVO("ui_4/xsyd/CreatMPUI", GameRun.Canvas, NewUIView.NAME));
@@ -394,22 +308,18 @@ namespace XXGame.Tests
 
             Node(founding, "obj_Input").GetComponent<UIInput>().value = "门";
             _game.Click(founding, "obj_ok");
-            Assert.Contains("门派名称不可少于2个中文字", _game.Toasts);
+            Assert.Contains("门派名称不可少于2个中文字", Toasts);
             Assert.Equal(sectName, gameModel.mpName);
             Assert.NotNull(GameRun.Started(GameRun.Canvas, "ui_4/xsyd/CreatMPUI"));
         }
-            [Fact]
+        [Fact]
         public void TrainingListRefreshIsConfirmedAndPaidAndRefusedWithoutTheStones()
         {
-            GameModel gameModel = _game.Model<GameModel>(GameModel.NAME);
-            ConfigModel config = _game.Model<ConfigModel>(ConfigModel.NAME);
-            ExperienceModel experience = _game.Model<ExperienceModel>(ExperienceModel.NAME);
+            GameModel gameModel = Model<GameModel>(GameModel.NAME);
+            ConfigModel config = Model<ConfigModel>(ConfigModel.NAME);
+            ExperienceModel experience = Model<ExperienceModel>(ExperienceModel.NAME);
             experience.refreshCount = 0;
-            _game.Events.Dispatch(GlobalEvent.CREAT_GAME_OBJ, new CreatObjVO("ui_4/renwu/renwu_list_MainUI", GameRun.Canvas, DingShiZhaiMainUIView.NAME));
-            GameObject hall = GameRun.Started(GameRun.Canvas, "ui_4/renwu/renwu_list_MainUI");
-            Assert.NotNull(hall);
-            GameObject list = GameRun.Started(Node(hall, "obj_parent_renwu").transform, "ui_4/renwu/renwu_list");
-            Assert.NotNull(list);
+            GameObject list = Trainings();
             int cost = config.ExperienceRefreshData[experience.curMaxJJ][0];
 
             // the refresh asks first; its yes is refused without the stones
@@ -418,7 +328,7 @@ namespace XXGame.Tests
             Assert.NotNull(ask);
             Assert.Contains(cost.ToString(), Node(ask, "obj_label_des").GetComponent<UILabel>().text);
             _game.Click(ask, "obj_btn_sure");
-            Assert.Contains("灵石不足，无法刷新", _game.Toasts);
+            Assert.Contains("灵石不足，无法刷新", Toasts);
             Assert.Equal(0, experience.refreshCount);
 
             gameModel.money = cost + 3;
@@ -426,30 +336,27 @@ namespace XXGame.Tests
             Assert.Equal(3, gameModel.money);
             Assert.Equal(1, experience.refreshCount);
         }
-            [Fact]
+        [Fact]
         public void TheDaysTalentRecruitGivesACollectedTalentOnceAndNeedsACollectedMark()
         {
-            GameModel gameModel = _game.Model<GameModel>(GameModel.NAME);
-            NewRoleModel roles = _game.Model<NewRoleModel>(NewRoleModel.NAME);
-            GetRoleModel getRole = _game.Model<GetRoleModel>(GetRoleModel.NAME);
-            DaDianModel mainHall = _game.Model<DaDianModel>(DaDianModel.NAME);
+            GameModel gameModel = Model<GameModel>(GameModel.NAME);
+            NewRoleModel roles = Model<NewRoleModel>(NewRoleModel.NAME);
+            GetRoleModel getRole = Model<GetRoleModel>(GetRoleModel.NAME);
+            DaDianModel mainHall = Model<DaDianModel>(DaDianModel.NAME);
             getRole.zmdzUseTianfuCount = 0;
             mainHall.collectTianfuList.Clear();
             // a candidate waiting in the hall, as the login hands him over
-            RoleVO candidate = _game.Service<NewRoleService>(NewRoleService.NAME).CreatNewRoleVo(1, 1, 0);
-            candidate.DBId = "recruit-test-talented";
-            candidate.inZMDZ = 1;
-            candidate.inZMDZPos = 2;
             foreach (RoleVO other in roles.WXGRoles.Values.Where(r => r.inZMDZPos == 2).ToList())
             {
                 roles.WXGRoles.Remove(other.DBId);
             }
-            roles.RoleClassify(candidate);
+            RoleVO candidate = Disciple("recruit-test-talented", tfid: 0, inZMDZ: 1);
+            candidate.inZMDZPos = 2;
             gameModel.rmb = candidate.money;
             GameObject detail = _game.Open("ui_4/zmdz/getRoleDetailUI_4", getRoleDetailView.NAME, new GetRoleData { roleVO = candidate, weizhi = 2 });
 
             _game.Click(detail, "obj_tianfu");
-            Assert.Contains("未收集人道印记", _game.Toasts);
+            Assert.Contains("未收集人道印记", Toasts);
             Assert.False(roles.DDRoles.ContainsKey(candidate.DBId));
 
             mainHall.collectTianfuList.Add(7);
@@ -462,30 +369,25 @@ namespace XXGame.Tests
 
             // once a day: the next candidate's talent recruit is refused
             _game.Click(detail, "obj_queding");
-            RoleVO next = _game.Service<NewRoleService>(NewRoleService.NAME).CreatNewRoleVo(1, 1, 0);
+            RoleVO next = Service<NewRoleService>(NewRoleService.NAME).CreatNewRoleVo(1, 1, 0);
             next.inZMDZ = 1;
             next.inZMDZPos = 2;
             detail = _game.Open("ui_4/zmdz/getRoleDetailUI_4", getRoleDetailView.NAME, new GetRoleData { roleVO = next, weizhi = 2 });
             _game.Click(detail, "obj_tianfu");
-            Assert.Contains("每日机会已使用，请等待刷新", _game.Toasts);
-            roles.DDRoles.Remove(candidate.DBId);
+            Assert.Contains("每日机会已使用，请等待刷新", Toasts);
         }
-            [Fact]
+        [Fact]
         public void HallLevelUpSpendsItsGoodsUnlessTheMainHallCapsIt()
         {
-            GetRoleModel getRole = _game.Model<GetRoleModel>(GetRoleModel.NAME);
-            DaDianModel mainHall = _game.Model<DaDianModel>(DaDianModel.NAME);
-            GJGModel gjg = _game.Model<GJGModel>(GJGModel.NAME);
+            GetRoleModel getRole = Model<GetRoleModel>(GetRoleModel.NAME);
+            DaDianModel mainHall = Model<DaDianModel>(DaDianModel.NAME);
+            GJGModel gjg = Model<GJGModel>(GJGModel.NAME);
             getRole.lv = 1;
             mainHall.lv = 1;
-            _game.Events.Dispatch(GlobalEvent.CREAT_OPEN_UI, new CreatObjVO("ui_4/zmdz/GetRoleUI_1", GameRun.Canvas, GetRoleMainUIView.NAME));
-            GameObject hall = GameRun.Started(GameRun.Canvas, "ui_4/zmdz/GetRoleUI_1");
-            Assert.NotNull(hall);
-            GameObject floor = GameRun.Started(Node(hall, "obj_parent_zmdz").transform, "ui_4/zmdz/zmdz_zhulouUI");
-            Assert.NotNull(floor);
+            GameObject floor = Floor(out _);
 
             _game.Click(floor, "obj_btn_lvup");
-            Assert.Contains("建筑等级已达上限，请先提升大殿等级", _game.Toasts);
+            Assert.Contains("建筑等级已达上限，请先提升大殿等级", Toasts);
             Assert.Null(GameRun.Started(GameRun.Canvas, "ui_4/BuildLvUp/BuildLvUpUI"));
 
             // with the main hall a level higher and the goods in store, the upgrade takes them
@@ -506,10 +408,10 @@ namespace XXGame.Tests
                 Assert.Equal(1, gjg.proDic()[need.proIdArr[i]].num);
             }
         }
-            [Fact]
+        [Fact]
         public void GuideSkipButtonEndsTheWholeGuide()
         {
-            GameModel gameModel = _game.Model<GameModel>(GameModel.NAME);
+            GameModel gameModel = Model<GameModel>(GameModel.NAME);
             gameModel.nowYDIndex = (int)XSYDType.XS_DIZI;
             gameModel.nowRealYDIndex = (int)XSYDType.XS_DIZI;
             // the guide's gifts (the first body art, the alchemy and casting goods) handed out already, as the login tells
@@ -529,33 +431,24 @@ namespace XXGame.Tests
             Assert.Empty(UnityEngine.Object.FindObjectsOfType<XsydUIView>());
             Assert.Equal(44, gameModel.nowYDIndex);
             Assert.Equal(44, gameModel.nowRealYDIndex);
-            Assert.False(_game.Service<XSYDService>(XSYDService.NAME).isXSYD);
+            Assert.False(Service<XSYDService>(XSYDService.NAME).isXSYD);
         }
-            [Fact]
+        [Fact]
         public void RecallingADiscipleFromATrainingIsConfirmedAndFailsTheTraining()
         {
-            GameModel gameModel = _game.Model<GameModel>(GameModel.NAME);
-            ConfigModel config = _game.Model<ConfigModel>(ConfigModel.NAME);
-            NewRoleModel roles = _game.Model<NewRoleModel>(NewRoleModel.NAME);
-            ExperienceModel experience = _game.Model<ExperienceModel>(ExperienceModel.NAME);
+            GameModel gameModel = Model<GameModel>(GameModel.NAME);
+            ConfigModel config = Model<ConfigModel>(ConfigModel.NAME);
+            ExperienceModel experience = Model<ExperienceModel>(ExperienceModel.NAME);
             // the login hands over a disciple half-way through the day's first training
             gameModel.serverTime = DateTimeOffset.UtcNow.ToUnixTimeSeconds();
-            RoleVO disciple = _game.Service<NewRoleService>(NewRoleService.NAME).CreatNewRoleVo(1, 1, 0);
-            disciple.DBId = "recruit-test-training";
+            RoleVO disciple = Disciple("recruit-test-training", tfid: 0);
             disciple.workType = 600;
-            disciple.workChildType = 0;
             disciple.weipaiStartTime = gameModel.CurrentServerTime;
             disciple.weipaiNeedTime = 3600;
-            roles.RoleClassify(disciple);
             experience.InitData("{\"maxjj\":0,\"showCount\":1,\"refNum\":0,\"refTime\":" + (gameModel.CurrentServerTime + 86400)
                 + ",\"Extra\":[{\"Id\":0,\"Status\":0,\"EndTime\":60,\"ExperienceId\":" + config.ExperienceVODic.Keys.First() + ",\"Jj\":0,\"DiZiName\":\"\"}]}");
 
-            _game.Events.Dispatch(GlobalEvent.CREAT_GAME_OBJ, new CreatObjVO("ui_4/renwu/renwu_list_MainUI", GameRun.Canvas, DingShiZhaiMainUIView.NAME));
-            GameObject hall = GameRun.Started(GameRun.Canvas, "ui_4/renwu/renwu_list_MainUI");
-            Assert.NotNull(hall);
-            GameObject list = GameRun.Started(Node(hall, "obj_parent_renwu").transform, "ui_4/renwu/renwu_list");
-            GameObject training = GameRun.Started(Node(list, "obj_renwu_Grid").transform, "ui_4/renwu/renwu_item_4");
-            Assert.NotNull(training);
+            GameObject training = Training();
             Assert.True(Node(training, "obj_zhaohui_btn").activeSelf);
 
             GameObject ask = Opens("ui_4/compop/ConfirmPopup", training, "obj_zhaohui_btn");
@@ -565,7 +458,6 @@ namespace XXGame.Tests
             Assert.Equal(1, experience.ExperienceDataDic[0].Status);
             Assert.Equal(0, disciple.workType);
             Assert.False(Node(training, "obj_zhaohui_btn").activeSelf);
-            roles.DDRoles.Remove(disciple.DBId);
         }
     }
 }

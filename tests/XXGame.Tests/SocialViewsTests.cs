@@ -21,23 +21,15 @@ namespace XXGame.Tests
     /// The tasks, mail, sign-in, lot draw and live stream screens of a logged-in guest, opened as the game opens them
     /// (CREAT_GAME_OBJ with their prefab paths, or the button of the screen before).
     /// </summary>
-    public class SocialViewsTests : IClassFixture<WorldGame>, IDisposable
+    public class SocialViewsTests : ScreensSetup, IClassFixture<WorldGame>
     {
-        private readonly WorldGame _game;
         private readonly GameModel _gameModel;
 
-        public SocialViewsTests(WorldGame game)
+        public SocialViewsTests(WorldGame game) : base(game)
         {
-            _game = game;
-            _gameModel = game.Model<GameModel>(GameModel.NAME);
-        }
-
-        public void Dispose()
-        {
-            foreach (Transform screen in GameRun.Canvas.Cast<Transform>().ToList())
-                if (screen.name != "mainUI(Clone)" && screen.GetComponent<MVCSView>() != null)
-                    UnityEngine.Object.Destroy(screen.gameObject);
-            PlayerLoop.RunFrames(2);
+            _gameModel = Model<GameModel>(GameModel.NAME);
+            // the server's task list arrived (the main screen's guide tasks are set over it)
+            game.RunUntil(() => Model<DailyTaskModel>(DailyTaskModel.NAME).dailyTaskVos.Count > 0);
         }
 
         /// <summary>The item of the list whose label shows the text, once it has started.</summary>
@@ -51,7 +43,7 @@ namespace XXGame.Tests
         [Fact]
         public void TaskScreenClaimsAFinishedDailyTaskAndSendsAnUnfinishedOneBackToTheMap()
         {
-            DailyTaskModel tasks = _game.Model<DailyTaskModel>(DailyTaskModel.NAME);
+            DailyTaskModel tasks = Model<DailyTaskModel>(DailyTaskModel.NAME);
             _game.RunUntil(() => tasks.dailyTaskVos.Count > 1);
             foreach (DailyTaskVo vo in tasks.dailyTaskVos.Concat(tasks.weekTaskVos))
                 vo.m_TaskUpdateTime = (int)_gameModel.serverTime + 3600;
@@ -80,15 +72,15 @@ namespace XXGame.Tests
             GameObject openItem = Item(grid, "obj_msg", open.m_des.Replace("_", open.m_finashTaskNum.ToString()));
             _game.Click(openItem, "obj_btnbg");
             Assert.Equal(-1, open.m_status);
-            Assert.Contains("请先结束本次探索", _game.Toasts);
+            Assert.Contains("请先结束本次探索", Toasts);
             Assert.Equal(150, _gameModel.money);
         }
 
         [Fact]
         public void StoryTaskDetailShowsItsRewardAndIsFollowed()
         {
-            TaskModel tasks = _game.Model<TaskModel>(TaskModel.NAME);
-            DailyTaskModel daily = _game.Model<DailyTaskModel>(DailyTaskModel.NAME);
+            TaskModel tasks = Model<TaskModel>(TaskModel.NAME);
+            DailyTaskModel daily = Model<DailyTaskModel>(DailyTaskModel.NAME);
             _game.RunUntil(() => daily.dailyTaskVos.Count > 0);
             foreach (DailyTaskVo vo in daily.dailyTaskVos.Concat(daily.weekTaskVos))
                 vo.m_TaskUpdateTime = (int)_gameModel.serverTime + 3600;
@@ -121,7 +113,7 @@ namespace XXGame.Tests
         [Fact]
         public void AchievementsClaimTheRewardOfAReachedStage()
         {
-            AchievementModel achievements = _game.Model<AchievementModel>(AchievementModel.NAME);
+            AchievementModel achievements = Model<AchievementModel>(AchievementModel.NAME);
             _game.RunUntil(() => achievements.achievementVos != null && achievements.achievementVos.Any(a => a.m_type == 1));
             // one of the second tab reached its first stage, as the server's task list says
             AchievementVo reached = achievements.achievementVos.First(a => a.m_type == 1);
@@ -138,14 +130,14 @@ namespace XXGame.Tests
             _game.Click(item, "obj_btn_lingqu");
             Assert.Equal(1, reached.m_status[0]);
             Assert.Equal(rmb + reached.m_award[0], _gameModel.rmb);
-            Assert.Contains("仙玉 +" + reached.m_award[0], _game.Toasts);
+            Assert.Contains("仙玉 +" + reached.m_award[0], Toasts);
             Assert.False(item.transform.Find("obj_btn_lingqu").gameObject.activeSelf);
         }
 
         [Fact]
         public void SectAffairClaimsAReachedTargetAndSendsAnOpenOneToItsLockedBuilding()
         {
-            AffairTaskModel affairs = _game.Model<AffairTaskModel>(AffairTaskModel.NAME);
+            AffairTaskModel affairs = Model<AffairTaskModel>(AffairTaskModel.NAME);
             // the affair the server lists: the hall at level 4 of 4
             affairs.LoadData("200,4");
             _gameModel.money = 0;
@@ -155,7 +147,7 @@ namespace XXGame.Tests
 
             _game.Click(screen, "obj_btn");
             Assert.Equal(1000, _gameModel.money);
-            Assert.Contains("灵石x1000", _game.Toasts);
+            Assert.Contains("灵石x1000", Toasts);
             Assert.Equal("300", affairs.CurrentAffairTaskData.Id);
             Assert.StartsWith(affairs.AffairTaskVoDic["300"].TargetDescription.Split('_')[0], screen.transform.Find("obj_TargetDescription").GetComponent<UILabel>().text);
             UnityEngine.Object.Destroy(screen);
@@ -167,7 +159,7 @@ namespace XXGame.Tests
             screen = GameRun.Started(GameRun.Canvas, "ui_4/AffairTask/AffairTaskUI");
             Assert.Equal("btn_1_qwc", screen.transform.Find("obj_btn").GetComponent<UISprite>().spriteName);
             _game.Click(screen, "obj_btn");
-            Assert.Contains("请解锁丹炉", _game.Toasts);
+            Assert.Contains("请解锁丹炉", Toasts);
             Assert.Equal("1000", affairs.CurrentAffairTaskData.Id);
         }
 
@@ -175,9 +167,9 @@ namespace XXGame.Tests
         public void MailScreenReadsClaimsAndDeletesAMail()
         {
             // a reward that did not fit goes by mail, as the game sends it; the server keeps it
-            ConfigModel config = _game.Model<ConfigModel>(ConfigModel.NAME);
-            HotFix_XXGame.services.EmailService mail = _game.Service<HotFix_XXGame.services.EmailService>(HotFix_XXGame.services.EmailService.NAME);
-            EmailModel mails = _game.Model<EmailModel>(EmailModel.NAME);
+            ConfigModel config = Model<ConfigModel>(ConfigModel.NAME);
+            HotFix_XXGame.services.EmailService mail = Service<HotFix_XXGame.services.EmailService>(HotFix_XXGame.services.EmailService.NAME);
+            EmailModel mails = Model<EmailModel>(EmailModel.NAME);
             ItemVO stones = new ItemVO { itemId = config.moneyItemID, num = 300 };
             mail.sendNewEmail("任务奖励", "获得奖励:", new System.Collections.Generic.List<ItemVO> { stones });
             _gameModel.money = 0;
@@ -203,13 +195,13 @@ namespace XXGame.Tests
             Assert.True(screen.transform.Find("obj_no_email").gameObject.activeSelf);
 
             _game.Click(screen, "obj_getAll");
-            Assert.Contains("没有未领取的奖励", _game.Toasts);
+            Assert.Contains("没有未领取的奖励", Toasts);
         }
 
         [Fact]
         public void SignInClaimsTheFirstDayOnceFromTheActivityScreen()
         {
-            ActivityModel activity = _game.Model<ActivityModel>(ActivityModel.NAME);
+            ActivityModel activity = Model<ActivityModel>(ActivityModel.NAME);
             ActivityRewardsInHeldItems();
             GameObject main = _game.Open("ui_4/Activity/ActivityUI", ActivityMainUI.NAME);
             activity.daysData[1].xs = XSDayGetState.locked;
@@ -227,7 +219,7 @@ namespace XXGame.Tests
             Assert.Equal(XSDayGetState.had, award.xs);
             Assert.Equal(rmb + award.num1, _gameModel.rmb);
             Assert.Equal(money + award.num2, _gameModel.money);
-            Assert.Contains("仙玉 +" + award.num1, _game.Toasts);
+            Assert.Contains("仙玉 +" + award.num1, Toasts);
             Assert.True(day1.Find("obj_had").gameObject.activeSelf);
             Assert.False(day1.Find("obj_btn_get").gameObject.activeSelf);
 
@@ -244,7 +236,7 @@ namespace XXGame.Tests
         [Fact]
         public void LotDrawShowsItsResultAndOffersNoSecondDrawWhileTheLotHolds()
         {
-            LotDrawModel lot = _game.Model<LotDrawModel>(LotDrawModel.NAME);
+            LotDrawModel lot = Model<LotDrawModel>(LotDrawModel.NAME);
             lot.LastDrawTime = 0;
             GameObject main = OpenMainScreen();
 
@@ -299,7 +291,7 @@ namespace XXGame.Tests
 
                 GameObject pop = GameRun.Started(GameRun.Canvas, "ui_4/live/LivePopBtn");
                 _game.Click(pop, "obj_quizBtn");
-                _game.RunUntil(() => _game.Toasts.Contains("主播暂未开启云竞猜活动"));
+                _game.RunUntil(() => Toasts.Contains("主播暂未开启云竞猜活动"));
 
                 _game.Click(pop, "obj_quitBtn");
                 _game.Click(GameRun.Started(GameRun.Canvas, "ui_4/compop/ConfirmPopup"), "obj_btn_sure");
@@ -344,26 +336,12 @@ namespace XXGame.Tests
         /// <summary>The sign-in days' rewards in items the item table holds: 仙玉 and 灵石.</summary>
         private void ActivityRewardsInHeldItems()
         {
-            ConfigModel config = _game.Model<ConfigModel>(ConfigModel.NAME);
+            ConfigModel config = Model<ConfigModel>(ConfigModel.NAME);
             foreach (XSLoginAward row in config.XSLoginAwardDic.Values)
             {
                 row.itemID1 = 1;
                 row.itemID2 = 2;
             }
-        }
-
-        /// <summary>The main screen, as the game opens it once the guest is in.</summary>
-        private GameObject OpenMainScreen()
-        {
-            // on the empty battle array the server gives a new guest
-            _game.Model<TeamModel>(TeamModel.NAME).LoadData(new BattleArray { ExInfo = "{}" });
-            // and the guide's tasks that the main screen asks after, as the server lists them once done
-            TaskModel tasks = _game.Model<TaskModel>(TaskModel.NAME);
-            _game.RunUntil(() => _game.Model<DailyTaskModel>(DailyTaskModel.NAME).dailyTaskVos.Count > 0);
-            foreach (int id in new[] { 100000, 100023, 100029 })
-                tasks.TaskVoDic[id] = new TaskVo(new HotFix_XXGame.models.vo.Task { Key = id }, 2, "", false, false, 0, 0, 0);
-            _game.Events.Dispatch(GlobalEvent.CREAT_OPEN_UI, new CreatObjVO("ui_4/mainui/mainUI", GameRun.Canvas, MainUIView.NAME, null, true));
-            return GameRun.Started(GameRun.Canvas, "ui_4/mainui/mainUI");
         }
 
         /// <summary>Another player's client, logged in as a guest with its sect's name.</summary>

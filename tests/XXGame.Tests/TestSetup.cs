@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using System.Net;
 using System.Net.Sockets;
@@ -6,8 +7,11 @@ using System.Reflection;
 using HotFix_XXGame.globals;
 using HotFix_XXGame.models;
 using HotFix_XXGame.models.vo;
+using HotFix_XXGame.services;
+using HotFix_XXGame.views;
 using ILRuntimeMVCS;
 using UnityEngine;
+using Xiuxian.Zhangmen.Road;
 using XXGame.Server;
 using Xunit;
 
@@ -142,6 +146,118 @@ namespace XXGame.Tests
         public void Dispose()
         {
             Server.Stop();
+        }
+    }
+
+    /// <summary>
+    /// The screen test classes: the toasts counted from the test's start, each test closing the screens it opened (those
+    /// standing before it, the start's global ones, and the pooled ones stay) and sending its disciples away.
+    /// </summary>
+    public abstract class ScreensSetup : IDisposable
+    {
+        protected readonly GameRun _game;
+        private readonly HashSet<GameObject> _before = new HashSet<GameObject>();
+        private readonly List<string> _disciples = new List<string>();
+
+        /// <param name="logIn">a guest logs in first, as the start screen does (the server then keeps what the client saves)</param>
+        /// <param name="pastGuide">a player past the beginner's guide: no guide step waits on the screens</param>
+        protected ScreensSetup(GameRun game, bool logIn = false, bool pastGuide = false)
+        {
+            _game = game;
+            if (logIn && Model<GameModel>(GameModel.NAME).UID == 0)
+            {
+                game.RunUntil(() => game.Main.gameWebSocket != null && game.Main.gameWebSocket.isConnect);
+                bool done = false;
+                Action<GEvent> complete = evt => done = true;
+                game.Events.On(GlobalEvent.LOGIN_COMPLETE, complete);
+                game.Events.Dispatch(GlobalEvent.LOGIN_TEMP);
+                game.RunUntil(() => done);
+                game.Events.Off(GlobalEvent.LOGIN_COMPLETE, complete);
+            }
+            if (pastGuide)
+            {
+                Model<GameModel>(GameModel.NAME).nowYDIndex = -1;
+                CloseGuide();
+            }
+            game.Toasts.Clear();
+            _before.UnionWith(GameRun.Canvas.Cast<Transform>().Select(t => t.gameObject));
+        }
+
+        public virtual void Dispose()
+        {
+            foreach (Transform t in GameRun.Canvas.Cast<Transform>().ToList())
+            {
+                MVCSObjectData objectData = t.GetComponent<MVCSObjectData>();
+                if (!_before.Contains(t.gameObject) && (objectData == null || objectData.poolVO == null))
+                {
+                    GameObject.Destroy(t.gameObject);
+                }
+            }
+            NewRoleModel roles = Model<NewRoleModel>(NewRoleModel.NAME);
+            _disciples.ForEach(id => { roles.DDRoles.Remove(id); roles.WXGRoles.Remove(id); });
+            PlayerLoop.RunFrames(2);
+        }
+
+        /// <summary>The toast messages shown since the test began.</summary>
+        protected List<string> Toasts { get { return _game.Toasts; } }
+
+        protected T Model<T>(string name) { return _game.Model<T>(name); }
+
+        protected T Service<T>(string name) { return _game.Service<T>(name); }
+
+        protected static GameObject Node(GameObject screen, string name) { return screen.GetComponent<MVCSView>().objDic[name]; }
+
+        /// <summary>The screen of this prefab path under parent now, else null.</summary>
+        protected static GameObject Find(Transform parent, string path)
+        {
+            Transform found = parent.Find(path.Substring(path.LastIndexOf('/') + 1) + "(Clone)");
+            return found == null ? null : found.gameObject;
+        }
+
+        /// <summary>Closes the beginner's guide screen a step of the start may have put up.</summary>
+        protected static void CloseGuide()
+        {
+            foreach (XsydUIView guide in UnityEngine.Object.FindObjectsOfType<XsydUIView>())
+            {
+                GameObject.Destroy(guide.gameObject);
+            }
+            PlayerLoop.RunFrames(1);
+        }
+
+        /// <summary>
+        /// A disciple as the login's disciple list makes one (free, of talent tfid), in the hall or where inZMDZ puts him;
+        /// he leaves after the test.
+        /// </summary>
+        protected RoleVO Disciple(string id, string name = null, int tfid = 1, int inZMDZ = 0)
+        {
+            RoleVO role = Service<NewRoleService>(NewRoleService.NAME).CreatNewRoleVo(1, 1, tfid);
+            role.DBId = id;
+            role.name = name ?? role.name;
+            role.inZMDZ = inZMDZ;
+            Model<NewRoleModel>(NewRoleModel.NAME).RoleClassify(role);
+            _disciples.Add(id);
+            return role;
+        }
+
+        /// <summary>
+        /// The main screen as the login opens it, on the empty teams of a new guest and the guide's story tasks done (as
+        /// the server lists them); a player past the guide has the guide screen closed.
+        /// </summary>
+        protected GameObject OpenMainScreen()
+        {
+            Model<TeamModel>(TeamModel.NAME).LoadData(new BattleArray { ExInfo = "{}" });
+            foreach (int id in new[] { 100000, 100023, 100029 })
+            {
+                Model<TaskModel>(TaskModel.NAME).TaskVoDic[id] = new TaskVo(new HotFix_XXGame.models.vo.Task { Key = id }, 2, "", false, false, 0, 0, 0);
+            }
+            _game.Events.Dispatch(GlobalEvent.CREAT_OPEN_UI, new CreatObjVO("ui_4/mainui/mainUI", GameRun.Canvas, MainUIView.NAME, null, true));
+            GameObject main = GameRun.Started(GameRun.Canvas, "ui_4/mainui/mainUI");
+            Assert.NotNull(main);
+            if (Model<GameModel>(GameModel.NAME).nowYDIndex == -1)
+            {
+                CloseGuide();
+            }
+            return main;
         }
     }
 }

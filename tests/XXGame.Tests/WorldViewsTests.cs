@@ -26,20 +26,17 @@ namespace XXGame.Tests
         }
     }
 
-    public class WorldViewsTests : IClassFixture<WorldGame>
+    public class WorldViewsTests : ScreensSetup, IClassFixture<WorldGame>
     {
-        private readonly WorldGame _game;
-
-        public WorldViewsTests(WorldGame game)
+        public WorldViewsTests(WorldGame game) : base(game)
         {
-            _game = game;
         }
 
         [Fact]
         public void ChatShowsTheWorldChannelAndRefusesAnEmptyMessage()
         {
             GameObject chat = _game.Open("ui/chat/ChatMainUI", "ChatMainUIView");
-            ChatService chatService = _game.Service<ChatService>(ChatService.NAME);
+            ChatService chatService = Service<ChatService>(ChatService.NAME);
             _game.RunUntil(() => chatService.CurrentOpenChatUserId == ChatService.WORLD_CHANNEL_GROUP_ID);
 
             _game.Click(chat, "obj_btn_send");
@@ -71,13 +68,12 @@ namespace XXGame.Tests
             friends.transform.Find("obj_input").GetComponent<UIInput>().value = "道友";
             _game.Click(friends, "obj_search");
             Assert.True(_game.Shown("请输入正确格式的id"));
-            UnityEngine.Object.Destroy(friends);
         }
 
         [Fact]
         public void ShopItemBuysWithSpiritStonesAndRefusesWhenTheyAreShort()
         {
-            GameModel gameModel = _game.Model<GameModel>(GameModel.NAME);
+            GameModel gameModel = Model<GameModel>(GameModel.NAME);
             GoodsItemVO goods = new GoodsItemVO { id = 1, itemId = 101001, price = 100, quantity = 2, costId = 1, remained = 1, buyCount = 1, shopId = 1 };
             GameObject grid = new GameObject("grid");
             grid.transform.parent = MVCSBaseData.UICanvas.transform;
@@ -93,7 +89,6 @@ namespace XXGame.Tests
             Assert.Equal(50, gameModel.money);
             Assert.Equal(0, goods.remained);
             Assert.NotNull(PlayerHost.Find("ShopGainUI(Clone)"));
-            UnityEngine.Object.Destroy(grid);
         }
 
         [Fact]
@@ -103,7 +98,7 @@ namespace XXGame.Tests
 
             _game.Click(select, "obj_btn_danren");
 
-            Assert.Equal(1, _game.Model<TowerClimbingModel>(TowerClimbingModel.NAME).CurTowerType);
+            Assert.Equal(1, Model<TowerClimbingModel>(TowerClimbingModel.NAME).CurTowerType);
             Assert.NotNull(PlayerHost.Find("TowerClimbingMainUI(Clone)"));
             Assert.Null(PlayerHost.Find("TowerSelectUI(Clone)"));
         }
