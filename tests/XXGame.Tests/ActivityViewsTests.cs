@@ -1,8 +1,6 @@
-using System;
 using System.Linq;
 using HotFix_XXGame.globals;
 using HotFix_XXGame.models;
-using HotFix_XXGame.models.vo;
 using HotFix_XXGame.views;
 using HotFix_XXGame.views.ActivityUI;
 using ILRuntimeMVCS;
@@ -31,16 +29,6 @@ namespace XXGame.Tests
             Transform grid = screen.transform.Find("obj_grid");
             _game.RunUntil(() => grid.childCount == count && grid.Cast<Transform>().All(t => t.GetComponent<MVCSView>()?.objDic != null));
             return grid.Cast<Transform>().ToArray();
-        }
-
-        /// <summary>The sign-in days' rewards (that the activity screen's model takes in) in items the item table holds.</summary>
-        private void SignInRewardsInHeldItems()
-        {
-            foreach (XSLoginAward row in _config.XSLoginAwardDic.Values)
-            {
-                row.itemID1 = 1;
-                row.itemID2 = 2;
-            }
         }
 
         [Fact]

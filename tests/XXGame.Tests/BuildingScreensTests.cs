@@ -1,12 +1,10 @@
 using System;
-using System.Collections.Generic;
 using System.Linq;
 using HotFix_XXGame.globals;
 using HotFix_XXGame.models;
 using HotFix_XXGame.models.vo;
 using HotFix_XXGame.services;
 using HotFix_XXGame.views;
-using ILRuntimeMVCS;
 using UnityEngine;
 using Xiuxian.Zhangmen.Road;
 using Xunit;

@@ -1,11 +1,8 @@
-using System;
 using System.Collections.Generic;
 using HotFix_XXGame.globals;
 using HotFix_XXGame.models;
-using HotFix_XXGame.models.vo;
 using HotFix_XXGame.services;
 using HotFix_XXGame.views;
-using ILRuntimeMVCS;
 using UnityEngine;
 using Xiuxian.Zhangmen.Road;
 using Xunit;

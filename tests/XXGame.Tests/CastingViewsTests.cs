@@ -6,7 +6,6 @@ using HotFix_XXGame.models.vo;
 using HotFix_XXGame.services;
 using HotFix_XXGame.views;
 using HotFix_XXGame.globals;
-using ILRuntimeMVCS;
 using UnityEngine;
 using Xunit;
 

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using HotFix_XXGame.globals;
 using HotFix_XXGame.models;
 using HotFix_XXGame.models.vo;
 using HotFix_XXGame.services;
@@ -74,12 +73,6 @@ namespace XXGame.Tests
         private static string Texts(GameObject screen)
         {
             return string.Join("|", screen.GetComponentsInChildren<UILabel>(true).Select(l => l.text));
-        }
-
-        /// <summary>The gongti battle values by grade and rank, a table the client reads but does not ship.</summary>
-        private void GongtiBattleValues()
-        {
-            Model<ConfigModel>(ConfigModel.NAME).gtFightDataDic[1] = Enumerable.Range(0, 11).ToDictionary(c => c, c => new FightDataGTVO { hp = 100 * c });
         }
 
         [Fact]

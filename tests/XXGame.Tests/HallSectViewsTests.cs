@@ -1,12 +1,9 @@
 using System;
-using System.Collections.Generic;
 using System.Linq;
-using HotFix_XXGame.globals;
 using HotFix_XXGame.models;
 using HotFix_XXGame.models.vo;
 using HotFix_XXGame.services;
 using HotFix_XXGame.views;
-using ILRuntimeMVCS;
 using UnityEngine;
 using Xunit;
 
@@ -283,8 +280,8 @@ namespace XXGame.Tests
             hall.gtGetList.Clear();
             hall.gtGetList.Add(1);
             hall.RefreshGtGfGetDict();
-            // its battle values by rank, which its book shows (a table the client reads but does not ship)
-            config.gtFightDataDic[1] = Enumerable.Range(0, 11).ToDictionary(c => c, c => new FightDataGTVO { hp = 100 * c });
+            // its battle values by rank, which its book shows
+            GongtiBattleValues();
             GameObject hallScreen = _game.Open("ui_4/dadian/DDMainUI", DDMainUIView.NAME);
             _game.Click(hallScreen, "obj_nbtn_tit_1");
             GameObject select = GameRun.Started(Node(hallScreen, "obj_sp_contentBg").transform, "ui_4/dadian/fudian/DDFuDianSelectUI");

@@ -7,10 +7,8 @@ using HotFix_XXGame.models;
 using HotFix_XXGame.models.vo;
 using HotFix_XXGame.views;
 using HotFix_XXGame.views.ActivityUI;
-using HotFix_XXGame.views.LotDraw;
 using HotFix_XXGame.views.task;
 using Google.Protobuf;
-using ILRuntimeMVCS;
 using UnityEngine;
 using Xiuxian.Zhangmen.Road;
 using Xunit;
@@ -202,7 +200,7 @@ namespace XXGame.Tests
         public void SignInClaimsTheFirstDayOnceFromTheActivityScreen()
         {
             ActivityModel activity = Model<ActivityModel>(ActivityModel.NAME);
-            ActivityRewardsInHeldItems();
+            SignInRewardsInHeldItems();
             GameObject main = _game.Open("ui_4/Activity/ActivityUI", ActivityMainUI.NAME);
             activity.daysData[1].xs = XSDayGetState.locked;
             _game.Click(main, "obj_ActivityItem3");
@@ -330,17 +328,6 @@ namespace XXGame.Tests
                 _game.RunUntil(() => GameRun.Started(friends.transform.Find("obj_grid_4"), "ui/FriendSystem/BlackListItem") != null);
                 _game.Click(GameRun.Started(friends.transform.Find("obj_grid_4"), "ui/FriendSystem/BlackListItem"), "obj_yc");
                 _game.RunUntil(() => friends.transform.Find("obj_NoBlackListContent").gameObject.activeSelf);
-            }
-        }
-
-        /// <summary>The sign-in days' rewards in items the item table holds: 仙玉 and 灵石.</summary>
-        private void ActivityRewardsInHeldItems()
-        {
-            ConfigModel config = Model<ConfigModel>(ConfigModel.NAME);
-            foreach (XSLoginAward row in config.XSLoginAwardDic.Values)
-            {
-                row.itemID1 = 1;
-                row.itemID2 = 2;
             }
         }
 

@@ -239,6 +239,22 @@ namespace XXGame.Tests
             return role;
         }
 
+        /// <summary>The gongti battle values by grade and rank, a table the client reads but does not ship.</summary>
+        protected void GongtiBattleValues()
+        {
+            Model<ConfigModel>(ConfigModel.NAME).gtFightDataDic[1] = Enumerable.Range(0, 11).ToDictionary(c => c, c => new FightDataGTVO { hp = 100 * c });
+        }
+
+        /// <summary>The sign-in days' rewards (that the activity screen's model takes in) in items the item table holds: 仙玉 and 灵石.</summary>
+        protected void SignInRewardsInHeldItems()
+        {
+            foreach (XSLoginAward row in Model<ConfigModel>(ConfigModel.NAME).XSLoginAwardDic.Values)
+            {
+                row.itemID1 = 1;
+                row.itemID2 = 2;
+            }
+        }
+
         /// <summary>
         /// The main screen as the login opens it, on the empty teams of a new guest and the guide's story tasks done (as
         /// the server lists them); a player past the guide has the guide screen closed.

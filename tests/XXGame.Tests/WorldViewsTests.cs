@@ -1,4 +1,3 @@
-using System;
 using System.Linq;
 using HotFix_XXGame.globals;
 using HotFix_XXGame.models;
