@@ -24,11 +24,6 @@ namespace XXGame.Tests
             Model<GameModel>(GameModel.NAME).serverTime = DateTimeOffset.UtcNow.ToUnixTimeSeconds();
         }
 
-        private static string Text(GameObject screen, string name)
-        {
-            return Node(screen, name).GetComponent<UILabel>().text;
-        }
-
         /// <summary>A disciple of the sect as the login hands it over: free, at the peak of his realm (ready for a retreat).</summary>
         private RoleVO Disciple(string id, string name)
         {

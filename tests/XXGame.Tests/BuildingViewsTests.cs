@@ -47,7 +47,7 @@ namespace XXGame.Tests
             hall.lv = 3;
             gjg.lv = 1;
             GameObject screen = _game.Open("ui_4/gjg/GjgBuildUI", "GjgUIView");
-            Assert.Equal("一级", Node(screen, "obj_text_lv2").GetComponent<UILabel>().text);
+            Assert.Equal("一级", Text(screen, "obj_text_lv2"));
 
             _game.Click(screen, "obj_lvup");
             GameObject upgrade = GameRun.Started(GameRun.Canvas, "ui_4/BuildLvUp/BuildLvUpUI");

@@ -107,7 +107,7 @@ namespace XXGame.Tests
             _game.Click(equip, "obj_btn_result");
             GameObject preview = Started(GameRun.Canvas, "ui_4/cast/ZhuangbeiYulanUI");
             Assert.Equal(1, Node(preview, "obj_grid").transform.childCount);
-            Assert.Equal("铁剑", Node(preview, "obj_name").GetComponent<UILabel>().text);
+            Assert.Equal("铁剑", Text(preview, "obj_name"));
         }
 
         [Fact]
@@ -135,7 +135,7 @@ namespace XXGame.Tests
             _game.Click(equip, "obj_itemBg_little_xp");
             GameObject pop = Started(GameRun.Canvas, "ui_4/cast/CastXpItemPopUI");
             GameObject xp = Started(Node(pop, "obj_grid").transform, "ui_4/cast/CastXpItem");
-            Assert.Equal("炼器秘录", Node(xp, "obj_name").GetComponent<UILabel>().text);
+            Assert.Equal("炼器秘录", Text(xp, "obj_name"));
             _game.Click(xp, "obj_itemBg_little");
 
             _game.Click(equip, "obj_btn_Casting");
@@ -165,7 +165,7 @@ namespace XXGame.Tests
             _game.Events.Dispatch(GlobalEvent.RESULT_JUMP_TO_CASTVIEW, new CompleteToCastView { viewIndex = 2, itemVO = weapon });
             PlayerLoop.RunFrames(3);
             GameObject fumo = Started(content, "ui_4/cast/FuMoUI");
-            Assert.Equal(weapon.name, Node(fumo, "obj_zhuangbei_name").GetComponent<UILabel>().text);
+            Assert.Equal(weapon.name, Text(fumo, "obj_zhuangbei_name"));
 
             _game.Click(fumo, "obj_btn_1");
             GameObject info = Started(GameRun.Canvas, "ui_4/cast/FuMoInfoUI");
@@ -202,7 +202,7 @@ namespace XXGame.Tests
             Assert.True(grid.childCount > 0);
             GameObject recipe = grid.GetChild(0).gameObject;
             _game.Click(recipe, "obj_icon");
-            Assert.NotEqual("", Node(picker, "obj_danfang_name").GetComponent<UILabel>().text);
+            Assert.NotEqual("", Text(picker, "obj_danfang_name"));
 
             _game.Click(picker, "obj_btn_sure");
             Assert.Null(GameRun.Started(GameRun.Canvas, "ui_4/Refining/SelectDanfangUI"));
@@ -224,7 +224,7 @@ namespace XXGame.Tests
 
             _game.Click(furnace, "obj_btn_refineCancle");
             GameObject cancel = Started(GameRun.Canvas, "ui_4/Refining/ElixirDescribePanelUI");
-            Assert.Equal("已成功炼制0个，是否终止炼制剩余的1个？", Node(cancel, "obj_lab_Describe").GetComponent<UILabel>().text);
+            Assert.Equal("已成功炼制0个，是否终止炼制剩余的1个？", Text(cancel, "obj_lab_Describe"));
             _game.Click(cancel, "obj_btn_Confirm");
             Assert.Equal(recipeRow.itemNumArr[0], items.GetCountByItemId(herb));
             Assert.Equal(0, alchemy.nowAlchemyId);
@@ -265,7 +265,7 @@ namespace XXGame.Tests
             _game.Click(screen, "obj_btn_preview");
             GameObject preview = Started(GameRun.Canvas, "ui/draw/DrawPreviewUI");
             GameObject card = Started(Node(preview, "obj_grid").transform, "ui/draw/DrawPreviewItem");
-            Assert.Equal(config.gtDic[2].name, Node(card, "obj_label_name").GetComponent<UILabel>().text);
+            Assert.Equal(config.gtDic[2].name, Text(card, "obj_label_name"));
         }
 
         [Fact]
@@ -299,7 +299,7 @@ namespace XXGame.Tests
             int rmb = gameModel.rmb;
             GameObject screen = _game.Open("ui_4/recharge/RechargeUI", RechargeUIView.NAME);
             GameObject offer = Started(Node(screen, "obj_grid").transform, "ui_4/recharge/RechargeItem");
-            Assert.Equal("60仙玉", Node(offer, "obj_xy").GetComponent<UILabel>().text);
+            Assert.Equal("60仙玉", Text(offer, "obj_xy"));
 
             _game.Click(offer, "obj_bg");
             GameObject confirm = Started(GameRun.Canvas, "ui_4/compop/ConfirmPopup");

@@ -57,7 +57,7 @@ namespace XXGame.Tests
             GameObject detail = GameRun.Started(GameRun.Canvas, "ui_4/dadian/roleDetail/DDRoleDetailUI");
             Assert.NotNull(detail);
             Assert.False(hall.activeSelf);
-            Assert.Equal(role.name, detail.GetComponent<MVCSView>().objDic["obj_roleName"].GetComponent<UILabel>().text);
+            Assert.Equal(role.name, Text(detail, "obj_roleName"));
 
             role.workType = 100;
             _game.Click(detail, "obj_btn_danyao");
@@ -87,7 +87,7 @@ namespace XXGame.Tests
 
             _game.Click(detail, "obj_btn_xiuxiGt");
             GameObject list = GameRun.Started(GameRun.Canvas, "ui_4/dadian/roleDetail/DDxiuxiUI");
-            GameObject book = GameRun.Started(list.GetComponent<MVCSView>().objDic["obj_grid"].transform, "ui_4/dadian/roleDetail/DDxiuxiItem");
+            GameObject book = GameRun.Started(Node(list, "obj_grid").transform, "ui_4/dadian/roleDetail/DDxiuxiItem");
             _game.Click(book, "obj_itemBg_little");
             GameObject study = GameRun.Started(GameRun.Canvas, "ui_4/dadian/gtgfShu/GongTiShuDetailUI");
             _game.Click(study, "obj_btn_study");
@@ -99,7 +99,7 @@ namespace XXGame.Tests
             _game.Click(popup, "obj_btn_cancel");
             GameObject change = GameRun.Started(GameRun.Canvas, "ui_4/dadian/gtgf/GongTiChangeUI");
             _game.Click(change, "obj_btn_xiangqing");
-            Assert.Equal("太初道体", GameRun.Started(GameRun.Canvas, "ui_4/dadian/gtgf/ChangeGtDetailUI").GetComponent<MVCSView>().objDic["obj_gt_name"].GetComponent<UILabel>().text);
+            Assert.Equal("太初道体", Text(GameRun.Started(GameRun.Canvas, "ui_4/dadian/gtgf/ChangeGtDetailUI"), "obj_gt_name"));
             _game.Click(change, "obj_btn_sure");
             Assert.All(role.gtArr, g => Assert.Equal(1, g.Key));
 
@@ -158,7 +158,7 @@ namespace XXGame.Tests
 
             _game.Click(detail, "obj_btn_danyao");
             GameObject pillsScreen = GameRun.Started(GameRun.Canvas, "ui_4/dadian/roleDetail/DDDanYaoFuShiUI");
-            Assert.NotNull(GameRun.Started(pillsScreen.GetComponent<MVCSView>().objDic["obj_grid"].transform, "ui_4/dadian/roleDetail/DDdanyaoItem"));
+            Assert.NotNull(GameRun.Started(Node(pillsScreen, "obj_grid").transform, "ui_4/dadian/roleDetail/DDdanyaoItem"));
 
             // none chosen yet: nothing is taken
             _game.Click(pillsScreen, "obj_btn_fuyong");
@@ -188,7 +188,7 @@ namespace XXGame.Tests
             role.workType = 0;
             _game.Click(detail, "obj_sp_wuqi");
             GameObject select = GameRun.Started(GameRun.Canvas, "ui_4/dadian/roleDetail/DDZhuangBeiSelectUI");
-            Assert.NotNull(GameRun.Started(select.GetComponent<MVCSView>().objDic["obj_grid"].transform, "ui_4/dadian/roleDetail/DDZhuangBeiSelectItem"));
+            Assert.NotNull(GameRun.Started(Node(select, "obj_grid").transform, "ui_4/dadian/roleDetail/DDZhuangBeiSelectItem"));
             _game.Click(select, "obj_btn_sure");
             Assert.Equal(sword.DBId, role.ZbFbArr[0]);
             Assert.Equal(role.DBId, sword.Owner);
@@ -215,13 +215,13 @@ namespace XXGame.Tests
 
             _game.Click(cg, "obj_btn_addRole");
             GameObject pick = GameRun.Started(GameRun.Canvas, "ui_4/Selectdisciple/PickRoleToActionUI");
-            Transform grid = pick.GetComponent<MVCSView>().objDic["obj_roleItem_Grid"].transform;
+            Transform grid = Node(pick, "obj_roleItem_Grid").transform;
             _game.RunUntil(() => grid.GetComponentsInChildren<UILabel>(true).Any(l => l.text == "传功乙"));
             GameObject takerItem = grid.GetComponentsInChildren<UILabel>(true).First(l => l.text == "传功乙").GetComponentInParent<MVCSView>().gameObject;
             _game.Click(takerItem, "obj_xinxiBg");
             _game.Click(pick, "obj_btn_sure");
 
-            GameObject gtItem = GameRun.Started(cg.GetComponent<MVCSView>().objDic["obj_grid"].transform, "ui_4/dadian/gtgf/DDGtGfReplaceItem");
+            GameObject gtItem = GameRun.Started(Node(cg, "obj_grid").transform, "ui_4/dadian/gtgf/DDGtGfReplaceItem");
             _game.Click(gtItem, "obj_itemBg");
             _game.Click(cg, "obj_btn_chuangong");
             Assert.Contains(taker.learnGtList, g => g.Key == 1 && g.nowChong == 2);
@@ -252,7 +252,7 @@ namespace XXGame.Tests
 
             _game.Click(detail, "obj_btn_xiuxiGf");
             GameObject list = GameRun.Started(GameRun.Canvas, "ui_4/dadian/roleDetail/DDxiuxiUI");
-            GameObject book = GameRun.Started(list.GetComponent<MVCSView>().objDic["obj_grid"].transform, "ui_4/dadian/roleDetail/DDxiuxiItem");
+            GameObject book = GameRun.Started(Node(list, "obj_grid").transform, "ui_4/dadian/roleDetail/DDxiuxiItem");
             _game.Click(book, "obj_itemBg_little");
             GameObject study = GameRun.Started(GameRun.Canvas, "ui_4/dadian/gtgfShu/FajueShuDetailUI");
             _game.Click(study, "obj_btn_study");
@@ -264,12 +264,12 @@ namespace XXGame.Tests
             role.learnSkillList.Add(config.creatNewSkill(2));
             _game.Click(detail, "obj_gongfaPanel/obj_gongti/obj_btn_gf1");
             GameObject replace = GameRun.Started(GameRun.Canvas, "ui_4/dadian/gtgf/DDGtGfReplaceUI");
-            Transform grid = replace.GetComponent<MVCSView>().objDic["obj_grid"].transform;
+            Transform grid = Node(replace, "obj_grid").transform;
             Func<string, GameObject> item = name => grid.GetComponentsInChildren<UILabel>(true).First(l => l.text == name).GetComponentInParent<MVCSView>().gameObject;
             _game.RunUntil(() => grid.GetComponentsInChildren<UILabel>(true).Count(l => l.text == "基础剑诀" || l.text == "御风术") == 2);
             _game.Click(item("基础剑诀"), "obj_itemBg");
             Assert.Equal(1, role.skillArr[0].Key);
-            Assert.NotNull(GameRun.Started(replace.GetComponent<MVCSView>().objDic["obj_gf_1"].transform, "ui_4/dadian/gtgf/DDGtGfDragDropItem"));
+            Assert.NotNull(GameRun.Started(Node(replace, "obj_gf_1").transform, "ui_4/dadian/gtgf/DDGtGfDragDropItem"));
             _game.Click(item("御风术"), "obj_itemBg");
             Assert.Contains("超出功法点上限,无法装配", Toasts);
             Assert.DoesNotContain(role.skillArr, s => s != null && s.Key == 2);
@@ -319,7 +319,7 @@ namespace XXGame.Tests
             _game.Click(detail, "obj_btn_showAll");
             GameObject all = GameRun.Started(GameRun.Canvas, "ui_4/dadian/roleDetail/RoleShuXingTanchaungUI");
             _game.Click(all, "obj_z_gjg");
-            Assert.Equal("采矿值  " + role.gjg, all.GetComponent<MVCSView>().objDic["obj_msg"].GetComponent<UILabel>().text);
+            Assert.Equal("采矿值  " + role.gjg, Text(all, "obj_msg"));
         }
 
         [Fact]

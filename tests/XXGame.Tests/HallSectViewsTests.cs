@@ -150,7 +150,7 @@ namespace XXGame.Tests
             Assert.True(send(young));
             Assert.Contains("卧底成功", Toasts);
             Assert.Equal(1, young.wodiMenPaiId);
-            Assert.Equal("己", Node(detail, "obj_roleLab").GetComponent<UILabel>().text);
+            Assert.Equal("己", Text(detail, "obj_roleLab"));
 
             // the sect's button now opens the undercover disciple's screen; a theft without charm fails, here only noticed
             ConfigModel config = Model<ConfigModel>(ConfigModel.NAME);
@@ -165,8 +165,8 @@ namespace XXGame.Tests
             GameObject end = null;
             _game.RunUntil(() => (end = GameRun.Started(GameRun.Canvas, "ui/dadian/DDWoDiEndUI")) != null);
             config.WodiActionVODic[theft.Key] = theft;
-            Assert.Contains("似乎已经被盯上", Node(end, "obj_label_failDes").GetComponent<UILabel>().text);
-            Assert.Contains("下次行动时间延长" + theft.extraCd + "小时", Node(end, "obj_label_failDes").GetComponent<UILabel>().text);
+            Assert.Contains("似乎已经被盯上", Text(end, "obj_label_failDes"));
+            Assert.Contains("下次行动时间延长" + theft.extraCd + "小时", Text(end, "obj_label_failDes"));
             Assert.Equal(theft.cd + theft.extraCd, young.wodiCaoZuoCD);
             _game.Click(end, "obj_zsy_bl_mask");
             _game.Click(wodi, "obj_btn_gf");
@@ -218,7 +218,7 @@ namespace XXGame.Tests
             Assert.Equal(0, role.workType);
             // the whole trip's spirit stones, as if it had run its course
             Assert.True(game.money > money);
-            Assert.Equal("x" + (game.money - money), Node(end, "obj_label_gainNum1").GetComponent<UILabel>().text);
+            Assert.Equal("x" + (game.money - money), Text(end, "obj_label_gainNum1"));
         }
 
         [Fact]
@@ -238,9 +238,9 @@ namespace XXGame.Tests
             NewItemService items = Service<NewItemService>(NewItemService.NAME);
             items.AddItem(304001, 1);
             revive = _game.Open("ui_4/dadian/fuhuo/fuhuoyouyaoUI_4", DDFuHuoZhongUI.NAME, dead);
-            Assert.Equal("1/1", Node(revive, "obj_yaonum1").GetComponent<UILabel>().text);
+            Assert.Equal("1/1", Text(revive, "obj_yaonum1"));
             _game.Click(revive, "obj_itemBg_little1");
-            Assert.Equal("30%", Node(revive, "obj_TimeLess").GetComponent<UILabel>().text);
+            Assert.Equal("30%", Text(revive, "obj_TimeLess"));
             _game.Click(revive, "obj_btn_fuhuo");
             Assert.Equal(0, dead.isDeath);
             Assert.Equal(100 * 60 * 70 / 100, dead.reLifeNeedTime);
@@ -258,7 +258,7 @@ namespace XXGame.Tests
             int price = Model<ConfigModel>(ConfigModel.NAME).WodiShuhuiVODic[held.jj + 1].money;
             game.money = price - 1;
             GameObject ransom = _game.Open("ui/dadian/DDShuHuiUI", DDShuHuiUIView.NAME, held);
-            Assert.Equal("数量:" + price + "/" + (price - 1), Node(ransom, "obj_label_itemNum").GetComponent<UILabel>().text);
+            Assert.Equal("数量:" + price + "/" + (price - 1), Text(ransom, "obj_label_itemNum"));
             _game.Click(ransom, "obj_btn_shuhui");
             Assert.Contains("资源不足,赎回失败", Toasts);
             Assert.Equal(400, held.workType);
@@ -324,14 +324,14 @@ namespace XXGame.Tests
             // the wood, picked first, is easier to take than the pill far above the disciple's realm
             PlayerLoop.RunFrames(2);
             Assert.True(res[0].objDic["obj_pick"].activeSelf);
-            string woodChance = Node(pick, "obj_gl_gt").GetComponent<UILabel>().text;
+            string woodChance = Text(pick, "obj_gl_gt");
             _game.Click(res[1].gameObject, "obj_itemBg_big");
-            Assert.Equal("0%", Node(pick, "obj_gl_gt").GetComponent<UILabel>().text);
+            Assert.Equal("0%", Text(pick, "obj_gl_gt"));
             Assert.NotEqual("0%", woodChance);
             _game.Click(res[0].gameObject, "obj_itemBg_big");
             _game.Click(pick, "obj_btn_sure");
             GameObject confirm = GameRun.Started(GameRun.Canvas, "ui_4/dadian/piandian/WodiActionConfirmationUI");
-            Assert.Contains(woodChance, Node(confirm, "obj_label_des").GetComponent<UILabel>().text);
+            Assert.Contains(woodChance, Text(confirm, "obj_label_des"));
             _game.Click(confirm, "obj_btn_cancel");
             Assert.NotNull(GameRun.Canvas.Find("DDWodiStealSelectResUI(Clone)"));
             Assert.Equal(0, spy.wodiCaoZuoCD);
@@ -345,7 +345,7 @@ namespace XXGame.Tests
             GameObject affairs = _game.Open("ui_4/dadian/DDZongMenShiWuUI", DDZongMenShiWuUIView.NAME);
             _game.Click(affairs, "obj_feichu");
             GameObject select = GameRun.Started(GameRun.Canvas, "ui_4/dadian/ZhuchuFeichuSelectRoleUI");
-            Assert.Equal("请选择要废除修为的弟子", Node(select, "obj_tip_lab").GetComponent<UILabel>().text);
+            Assert.Equal("请选择要废除修为的弟子", Text(select, "obj_tip_lab"));
             _game.RunUntil(() => Node(select, "obj_zhengdian_grid").GetComponentInChildren<ZhuchuFeichuSelectRoleItem>() != null);
             _game.Click(Node(select, "obj_zhengdian_grid").GetComponentInChildren<ZhuchuFeichuSelectRoleItem>().gameObject, "obj_roleBg");
             _game.Click(select, "obj_btn_sure");
@@ -365,7 +365,7 @@ namespace XXGame.Tests
             RoleVO dead = Disciple("r1", "子", 2);
             dead.isDeath = 2;
             GameObject burial = _game.Open("ui/dadian/DDMaiZangUI", DDMaiZangUIView.NAME, dead);
-            Assert.Equal("子", Node(burial, "obj_label_roleName").GetComponent<UILabel>().text);
+            Assert.Equal("子", Text(burial, "obj_label_roleName"));
             _game.Click(burial, "obj_btn_sure");
             Assert.False(Model<NewRoleModel>(NewRoleModel.NAME).DDRoles.ContainsKey("r1"));
             Assert.Null(GameRun.Canvas.Find("DDMaiZangUI(Clone)"));

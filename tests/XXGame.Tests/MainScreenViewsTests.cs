@@ -37,7 +37,7 @@ namespace XXGame.Tests
             EmailService mail = Service<EmailService>(EmailService.NAME);
             mail.netDataHandler(new Packet { Command = Command.CmdUnreadMail, Body = new AckUnreadMail { Count = 2 }.ToByteString() });
             Assert.Equal(1, Node(main, "obj_redPoint_email").GetComponent<UISprite>().alpha);
-            Assert.Equal("2", Node(main, "obj_not_read_num").GetComponent<UILabel>().text);
+            Assert.Equal("2", Text(main, "obj_not_read_num"));
             mail.netDataHandler(new Packet { Command = Command.CmdUnreadMail, Body = new AckUnreadMail { Count = 0 }.ToByteString() });
             Assert.Equal(0, Node(main, "obj_redPoint_email").GetComponent<UISprite>().alpha);
 
@@ -73,8 +73,8 @@ namespace XXGame.Tests
             GameObject popup = GameRun.Started(GameRun.Canvas, "ui_4/chengjiujiesuo/UnlockPopup");
             Assert.NotNull(popup);
             Assert.True(Node(popup, "obj_building_unlock").activeSelf);
-            Assert.Equal("庚金谷", Node(popup, "obj_building_name").GetComponent<UILabel>().text);
-            Assert.Equal("产出矿产，并精炼作为炼器的原料", Node(popup, "obj_building_des").GetComponent<UILabel>().text);
+            Assert.Equal("庚金谷", Text(popup, "obj_building_name"));
+            Assert.Equal("产出矿产，并精炼作为炼器的原料", Text(popup, "obj_building_des"));
 
             // the mask closes it once it has opened out, not before; then the next one shows
             _game.Click(popup, "obj_zsy_bl_mask");
@@ -83,7 +83,7 @@ namespace XXGame.Tests
             _game.Click(popup, "obj_zsy_bl_mask");
             PlayerLoop.RunFrames(2);
             popup = GameRun.Started(GameRun.Canvas, "ui_4/chengjiujiesuo/UnlockPopup");
-            Assert.Equal("仓库", Node(popup, "obj_building_name").GetComponent<UILabel>().text);
+            Assert.Equal("仓库", Text(popup, "obj_building_name"));
 
             _game.RunUntil(() => !popup.GetComponent<UnlockPopupView>().isChange);
             _game.Click(popup, "obj_zsy_bl_mask");
@@ -104,7 +104,7 @@ namespace XXGame.Tests
             GameObject popup = GameRun.Started(GameRun.Canvas, "ui_4/chengjiujiesuo/UnlockPopup");
             Assert.NotNull(popup);
             Assert.True(Node(popup, "obj_chengjiu").activeSelf);
-            Assert.Equal("招募1名弟子!", Node(popup, "obj_content").GetComponent<UILabel>().text);
+            Assert.Equal("招募1名弟子!", Text(popup, "obj_content"));
             Assert.True(Node(main, "obj_redPoint_ChengJiu").activeSelf);
             Assert.Equal(new List<int> { 0, -1 }, achievement.m_status);
 
@@ -129,7 +129,7 @@ namespace XXGame.Tests
             PlayerLoop.RunFrames(3);
             notice = GameRun.Started(GameRun.Canvas, "ui_4/toolui/LEDHint");
             Assert.Single(GameRun.Canvas.Cast<Transform>(), t => t.name == "LEDHint(Clone)");
-            Assert.Equal("天机阁开启", Node(notice, "obj_text").GetComponent<UILabel>().text);
+            Assert.Equal("天机阁开启", Text(notice, "obj_text"));
 
             Assert.True(PlayerLoop.RunUntil(() => GameRun.Canvas.Find("LEDHint(Clone)") == null, 2000));
         }
@@ -192,7 +192,7 @@ namespace XXGame.Tests
                 chat.netDataHandler(new Packet { Command = Command.CmdPushGroupChat, Body = msg.ToByteString() });
             }
 
-            string shown = Node(strip.gameObject, "obj_chat_table").GetComponent<UILabel>().text;
+            string shown = Text(strip.gameObject, "obj_chat_table");
             Assert.DoesNotContain("第1句", shown);
             Assert.Contains("太初门", shown);
             Assert.True(shown.IndexOf("第2句") < shown.IndexOf("第3句") && shown.IndexOf("第3句") < shown.IndexOf("第4句") && shown.IndexOf("第2句") >= 0);

@@ -91,13 +91,13 @@ namespace XXGame.Tests
             GameObject item = GameRun.Started(Node(floor, "obj_pos0").transform, "ui/getRole/RoleItem");
             Assert.NotNull(item);
             RoleVO candidate = getRole.getRoleDic()[0];
-            Assert.Equal(candidate.name, Node(item, "obj_name_0").GetComponent<UILabel>().text);
+            Assert.Equal(candidate.name, Text(item, "obj_name_0"));
 
             // the candidate's details, and his price in jade
             _game.Click(item, "obj_man_0");
             GameObject detail = GameRun.Started(GameRun.Canvas, "ui_4/zmdz/getRoleDetailUI_4");
             Assert.NotNull(detail);
-            Assert.Equal(candidate.money.ToString(), Node(detail, "obj_lab_money").GetComponent<UILabel>().text);
+            Assert.Equal(candidate.money.ToString(), Text(detail, "obj_lab_money"));
 
             gameModel.rmb = candidate.money - 1;
             _game.Click(detail, "obj_zm0");
@@ -134,7 +134,7 @@ namespace XXGame.Tests
             Assert.NotNull(pick);
             Assert.NotNull(GameRun.Started(Node(pick, "obj_roleItem_Grid").transform, "ui_4/Selectdisciple/PickRoleItemUI"));
             GameObject item = Node(pick, "obj_roleItem_Grid").GetComponentsInChildren<MVCSView>()
-                .Select(v => v.gameObject).First(g => Node(g, "obj_roleName").GetComponent<UILabel>().text == disciple.name);
+                .Select(v => v.gameObject).First(g => Text(g, "obj_roleName") == disciple.name);
             _game.Click(item, "obj_xinxiBg");
 
             // a disciple far above the training's realm is refused
@@ -222,7 +222,7 @@ namespace XXGame.Tests
             Transform grid = Node(pick, "obj_Indisciple_Grid").transform;
             Assert.NotNull(GameRun.Started(grid, "ui_4/Selectdisciple/DiscipleItemUI"));
             Func<RoleVO, GameObject> itemOf = role => grid.GetComponentsInChildren<MVCSView>()
-                .Select(v => v.gameObject).First(g => Node(g, "obj_roleName").GetComponent<UILabel>().text == role.name);
+                .Select(v => v.gameObject).First(g => Text(g, "obj_roleName") == role.name);
 
             _game.Click(itemOf(away), "obj_xinxiBg");
             Assert.Contains("弟子历练中,无法操作", Toasts);
@@ -250,7 +250,7 @@ namespace XXGame.Tests
             _game.Click(floor, "obj_btn_change");
             Assert.Equal(2, getRole.refreshNum);
             int cost = 50 + 3 * 30;
-            Assert.Equal(cost.ToString(), Node(floor, "obj_lab_xiaohao").GetComponent<UILabel>().text);
+            Assert.Equal(cost.ToString(), Text(floor, "obj_lab_xiaohao"));
             List<string> before = roles.WXGRoles.Keys.ToList();
             Assert.Equal(3, before.Count);
 
@@ -326,7 +326,7 @@ namespace XXGame.Tests
             gameModel.money = cost - 1;
             GameObject ask = Opens("ui_4/compop/ConfirmPopup", list, "obj_shuaxin_btn");
             Assert.NotNull(ask);
-            Assert.Contains(cost.ToString(), Node(ask, "obj_label_des").GetComponent<UILabel>().text);
+            Assert.Contains(cost.ToString(), Text(ask, "obj_label_des"));
             _game.Click(ask, "obj_btn_sure");
             Assert.Contains("灵石不足，无法刷新", Toasts);
             Assert.Equal(0, experience.refreshCount);

@@ -207,6 +207,8 @@ namespace XXGame.Tests
 
         protected static GameObject Node(GameObject screen, string name) { return screen.GetComponent<MVCSView>().objDic[name]; }
 
+        protected static string Text(GameObject screen, string name) { return Node(screen, name).GetComponent<UILabel>().text; }
+
         /// <summary>The screen of this prefab path under parent now, else null.</summary>
         protected static GameObject Find(Transform parent, string path)
         {
