@@ -62,16 +62,6 @@ namespace XXGame.Tests
         }
 
         [Fact]
-        public void RefiningOffersNoStartBeforeARecipeAndThePickButtonListsTheRecipes()
-        {
-            GameObject screen = _game.Open("ui_4/Refining/RefiningUI", "RefiningUIView");
-            Assert.False(Node(screen, "obj_btn_immediate").activeSelf);
-
-            _game.Click(screen, "obj_btn_pick");
-            Assert.NotNull(GameRun.Started(GameRun.Canvas, "ui_4/Refining/SelectDanfangUI"));
-        }
-
-        [Fact]
         public void CastingRecastTabOpensAtLevelElevenAndNamesTheLevelBefore()
         {
             CastingModel casting = Model<CastingModel>(CastingModel.NAME);

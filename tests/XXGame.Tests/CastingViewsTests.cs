@@ -195,6 +195,8 @@ namespace XXGame.Tests
             Row(recipeRow.itemIdArr[0], "药草", 1, 1, 1);
             Row(recipeRow.item_id, "续生丹", 300, 1, 1);
             GameObject furnace = _game.Open("ui_4/Refining/RefiningUI", "RefiningUIView");
+            // no start offered before a recipe
+            Assert.False(Node(furnace, "obj_btn_immediate").activeSelf);
             _game.Click(furnace, "obj_btn_pick");
             GameObject picker = Started(GameRun.Canvas, "ui_4/Refining/SelectDanfangUI");
             _game.Click(picker, "obj_nbtn_pj_0");
