@@ -27,8 +27,8 @@ namespace XXGame.Tests
             base.Dispose();
         }
 
-        /// <summary>A disciple of the hall as the login hands it over (free, alive, no post).</summary>
-        private RoleVO Disciple(string id, string name, int jj)
+        /// <summary>A disciple of the hall of realm jj as the login hands it over (free, alive, no post).</summary>
+        private RoleVO OfRealm(string id, string name, int jj)
         {
             RoleVO role = new RoleVO { DBId = id, name = name, lv = jj * 10 + 1, isDeath = -1, zhiwei = -1, workType = 0, inZMDZ = 0 };
             Model<NewRoleModel>(NewRoleModel.NAME).RoleClassify(role);
@@ -58,8 +58,8 @@ namespace XXGame.Tests
         [Fact]
         public void AppointmentPutsADiscipleOfTheRightRealmOnAnEmptyPost()
         {
-            RoleVO low = Disciple("r1", "甲", 3);
-            RoleVO high = Disciple("r2", "乙", 4);
+            RoleVO low = OfRealm("r1", "甲", 3);
+            RoleVO high = OfRealm("r2", "乙", 4);
             GameObject affairs = _game.Open("ui_4/dadian/DDZongMenShiWuUI", DDZongMenShiWuUIView.NAME);
             _game.Click(affairs, "obj_renming");
             GameObject posts = GameRun.Started(GameRun.Canvas, "ui_4/dadian/renming/DDRenmingUI");
@@ -89,8 +89,8 @@ namespace XXGame.Tests
         [Fact]
         public void ExpelAsksFirstThenSendsThePickedFreeDiscipleAwayAndRefusesABusyOne()
         {
-            RoleVO free = Disciple("r1", "丙", 3);
-            RoleVO busy = Disciple("r2", "丁", 3);
+            RoleVO free = OfRealm("r1", "丙", 3);
+            RoleVO busy = OfRealm("r2", "丁", 3);
             busy.workType = 100;
             GameObject affairs = _game.Open("ui_4/dadian/DDZongMenShiWuUI", DDZongMenShiWuUIView.NAME);
             _game.Click(affairs, "obj_zhuchu");
@@ -119,8 +119,8 @@ namespace XXGame.Tests
         public void SideHallSendsADiscipleUndercoverToAnUnlockedSectAndTheActionEndsInItsResult()
         {
             Sects();
-            RoleVO elder = Disciple("r1", "戊", 4);
-            RoleVO young = Disciple("r2", "己", 2);
+            RoleVO elder = OfRealm("r1", "戊", 4);
+            RoleVO young = OfRealm("r2", "己", 2);
             GameObject hall = _game.Open("ui_4/dadian/DDMainUI", DDMainUIView.NAME);
             _game.Click(hall, "obj_nbtn_tit_2");
             GameObject side = GameRun.Started(Node(hall, "obj_sp_contentBg").transform, "ui_4/dadian/piandian/DDPianDianUI");
@@ -224,7 +224,7 @@ namespace XXGame.Tests
         [Fact]
         public void ReviveRefusesAPillTheSectLacksAndWithOneCutsTheWaitByItsShare()
         {
-            RoleVO dead = Disciple("r1", "辛", 2);
+            RoleVO dead = OfRealm("r1", "辛", 2);
             dead.isDeath = 1;
             // the revive row of realm 2: 100 minutes, pills of grade 1 (a table the client reads but does not ship)
             Model<ConfigModel>(ConfigModel.NAME).FuhuoVODic[3] = new FuhuoVO { Key = 3, jj = 2, yaoLv = 1, time = 100 };
@@ -251,7 +251,7 @@ namespace XXGame.Tests
         [Fact]
         public void RansomBuysBackAHeldDiscipleForTheStonesOfItsRealmAndNotForLess()
         {
-            RoleVO held = Disciple("r1", "壬", 2);
+            RoleVO held = OfRealm("r1", "壬", 2);
             held.workType = 400;
             held.kouyaTime = 1;
             GameModel game = Model<GameModel>(GameModel.NAME);
@@ -309,7 +309,7 @@ namespace XXGame.Tests
             // the first sect keeps wood (grade 1) and a rank-4 pill; a realm-2 disciple is undercover there, as the login hands over
             Model<DaDianModel>(DaDianModel.NAME).MPVODic[1].resArr = new[] { 101001, 305001 };
             Model<DaDianModel>(DaDianModel.NAME).MPVODic[1].resXSArr = new[] { 10, 1 };
-            RoleVO spy = Disciple("r1", "癸", 2);
+            RoleVO spy = OfRealm("r1", "癸", 2);
             spy.workType = 100;
             spy.wodiMenPaiId = 1;
             GameObject detail = _game.Open("ui_4/dadian/piandian/DDMenPaiDetailUI", DDMenPaiDetailUIView.NAME, new MenPaiDetailData { menPaiId = 1 });
@@ -362,7 +362,7 @@ namespace XXGame.Tests
         [Fact]
         public void BurialTakesTheForeverDeadDiscipleOutOfTheHall()
         {
-            RoleVO dead = Disciple("r1", "子", 2);
+            RoleVO dead = OfRealm("r1", "子", 2);
             dead.isDeath = 2;
             GameObject burial = _game.Open("ui/dadian/DDMaiZangUI", DDMaiZangUIView.NAME, dead);
             Assert.Equal("子", Text(burial, "obj_label_roleName"));
