@@ -276,6 +276,7 @@ namespace XXGame.Tests
             // the login hands over a disciple back from a training and the day's trainings, the first one done
             RoleVO disciple = Disciple("recruit-test-returned", tfid: 0);
             disciple.workType = 600;
+            disciple.workChildType = 0;
             int trainingId = config.ExperienceVODic.Keys.First();
             gameModel.serverTime = DateTimeOffset.UtcNow.ToUnixTimeSeconds();
             experience.InitData("{\"maxjj\":0,\"showCount\":1,\"refNum\":0,\"refTime\":" + (gameModel.CurrentServerTime + 86400)
@@ -443,6 +444,7 @@ namespace XXGame.Tests
             gameModel.serverTime = DateTimeOffset.UtcNow.ToUnixTimeSeconds();
             RoleVO disciple = Disciple("recruit-test-training", tfid: 0);
             disciple.workType = 600;
+            disciple.workChildType = 0;
             disciple.weipaiStartTime = gameModel.CurrentServerTime;
             disciple.weipaiNeedTime = 3600;
             experience.InitData("{\"maxjj\":0,\"showCount\":1,\"refNum\":0,\"refTime\":" + (gameModel.CurrentServerTime + 86400)
