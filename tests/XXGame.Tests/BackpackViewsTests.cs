@@ -19,13 +19,13 @@ namespace XXGame.Tests
     /// </summary>
     public class BackpackViewsTests : IClassFixture<GameRun>, System.IDisposable
     {
-        // rows of the items table the screens need, of the kinds the code tells apart by type (pill 300, sword 201,
-        // book 1100 and its fragment 1200, material pile 1500, chest 1600)
-        private const int Pill = 301901;
-        private const int BetterPill = 302901;
+        // shipped rows of the items table (pills 300 of grade 1 and 2, the gongfa book 1100, a sword 201) and rows it does
+        // not ship, of the kinds the code tells apart by type (the book's fragment 1200, material pile 1500, chest 1600)
+        private const int Pill = 301001;
+        private const int BetterPill = 301002;
         private const int Fragment = 120901;
-        private const int Book = 110901;
-        private const int Sword = 201901;
+        private const int Book = 1100101;
+        private const int Sword = 201001;
         private const int WoodPile = 150901;
         private const int StonePile = 150902;
         private const int Chest = 160901;
@@ -37,11 +37,7 @@ namespace XXGame.Tests
         {
             _game = game;
             ConfigModel config = game.Model<ConfigModel>(ConfigModel.NAME);
-            config.ItemVODic[Pill] = new ItemVO { itemId = Pill, name = "回春丹", type = 300, childType = 1, isInbag = 1, lv = 1, sell = 20, des = "恢复气血", is_add = 1, maxAdd = 999 };
-            config.ItemVODic[BetterPill] = new ItemVO { itemId = BetterPill, name = "大还丹", type = 300, childType = 2, isInbag = 1, lv = 2, sell = 60, des = "大量恢复气血", is_add = 1, maxAdd = 999 };
-            config.ItemVODic[Book] = new ItemVO { itemId = Book, name = "基础剑诀", type = 1100, childType = 1, isInbag = 1, lv = 1, sell = 50, des = "功法书", is_add = 0, maxAdd = 1, gfId = 1 };
             config.ItemVODic[Fragment] = new ItemVO { itemId = Fragment, name = "基础剑诀残页", type = 1200, childType = Book, isInbag = 1, lv = 1, sell = 5, des = "集齐可合成功法", is_add = 1, maxAdd = 999, gfId = 1 };
-            config.ItemVODic[Sword] = new ItemVO { itemId = Sword, name = "青锋剑", type = 201, childType = 0, isInbag = 1, lv = 1, sell = 30, des = "凡品长剑", is_add = 0, maxAdd = 1 };
             config.ItemVODic[WoodPile] = new ItemVO { itemId = WoodPile, name = "木材堆", type = 1500, childType = 101001, isInbag = 1, lv = 1, kind = 20, des = "可分解为木材", is_add = 1, maxAdd = 999 };
             config.ItemVODic[StonePile] = new ItemVO { itemId = StonePile, name = "天庚石堆", type = 1500, childType = 102005, isInbag = 1, lv = 1, kind = 20, des = "可分解为天庚石", is_add = 1, maxAdd = 999 };
             config.ItemVODic[Chest] = new ItemVO { itemId = Chest, name = "丹药宝箱", type = 1600, childType = 0, isInbag = 1, lv = 1, des = "打开获得丹药", is_add = 0, maxAdd = 1 };
@@ -273,7 +269,7 @@ namespace XXGame.Tests
             _game.Click(compound, "obj_btn_hecheng");
             Assert.Equal(1, Item(items, Fragment).num);
             Assert.Single(items.AllItemVosByItemId[Book], b => b.num == 1);
-            Assert.Contains("基础剑诀  +1", _game.Toasts);
+            Assert.Contains("基础剑诀秘籍  +1", _game.Toasts);
 
             _game.Click(compound, "obj_btn_jia");
             Assert.Contains("残页数量不足", _game.Toasts);

@@ -77,15 +77,14 @@ namespace XXGame.Tests
         {
             EnterMap();
             NewItemService items = _game.Service<NewItemService>(NewItemService.NAME);
-            // a pill of the bag, its row as the bag's filter reads the kinds (pills 300)
-            _game.Model<ConfigModel>(ConfigModel.NAME).ItemVODic[390001] = new ItemVO { itemId = 390001, name = "行囊丹", type = 300, childType = 1, isInbag = 1, lv = 1, is_add = 1, maxAdd = 999 };
-            items.AddItem(390001, 2, false, "-10000");
+            // a shipped pill in the bag
+            items.AddItem(301001, 2, false, "-10000");
             GameObject mapUI = GameRun.Started(GameRun.Canvas, "ui_4/mapui/mapUI");
 
             _game.Click(mapUI, "obj_btn_bag");
             GameObject bag = GameRun.Started(GameRun.Canvas, "ui_4/jiezidai/najie");
             Transform grid = bag.GetComponent<MVCSView>().objDic["obj_grid"].transform;
-            string name = "行囊丹";
+            string name = "续生丹";
             Func<bool> listed = () => Enumerable.Range(0, grid.childCount).Any(i => grid.GetChild(i).GetComponent<MVCSView>()?.objDic?["obj_label_name"].GetComponent<UILabel>().text == name);
             _game.RunUntil(listed);
             Assert.StartsWith("容量:", bag.GetComponent<MVCSView>().objDic["obj_label_volume"].GetComponent<UILabel>().text);
