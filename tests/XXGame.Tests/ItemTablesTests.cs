@@ -14,7 +14,8 @@ namespace XXGame.Tests
 {
     /// <summary>
     /// The shipped item table (config/items.xml) holds the rows the refining tabs ask for: the herb garden's refining
-    /// tab opens on them, lists one line per refining kind and its popup shows the refined item.
+    /// tab opens on them, lists one line per refining kind and its popup shows the refined item; its pills are of the
+    /// pill kind (300) that the disciple's pill screen looks up.
     /// </summary>
     public class ItemTablesTests : IClassFixture<GameRun>, IDisposable
     {
@@ -83,6 +84,20 @@ namespace XXGame.Tests
             Transform materials = refine.GetComponent<MVCSView>().objDic["obj_grid"].transform;
             _game.Click(materials.GetChild(0).gameObject, "obj_itemBg_big");
             Assert.NotNull(GameRun.Canvas.Find("ItemFormPopup(Clone)"));
+        }
+
+        [Fact]
+        public void TheDisciplesPillScreenOffersOnlyTheShippedPillsADiscipleTakes()
+        {
+            // shipped pills (300) in the bag: breakthrough (开光丹), restoring (续生丹), strength (培元丹)
+            NewItemService items = _game.Service<NewItemService>(NewItemService.NAME);
+            items.AddItem(305001);
+            items.AddItem(301001);
+            items.AddItem(302001, 2);
+            RoleVO role = _game.Service<NewRoleService>(NewRoleService.NAME).CreatNewRoleVo(1, 1, 1);
+            // opened as the disciple detail's pill button opens it
+            GameObject screen = _game.Open("ui_4/dadian/roleDetail/DDDanYaoFuShiUI", DDDanYaoFuShiUIView.NAME, new DanYaoFuShiData { RoleVo = role, ChildType = 0 });
+            Assert.Equal(new[] { 302001 }, screen.GetComponent<DDDanYaoFuShiUIView>().list.Select(i => i.itemId));
         }
     }
 }

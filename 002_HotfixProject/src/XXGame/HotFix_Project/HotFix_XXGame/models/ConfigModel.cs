@@ -102,6 +102,11 @@ namespace HotFix_XXGame.models
             danyaoDataDic.Add(310008, new danyaoData { Key = 310008, fyjj = XmlHelp.XmlToIntArr1("7", '_'), addNum = 115000 });
             danyaoDataDic.Add(310009, new danyaoData { Key = 310009, fyjj = XmlHelp.XmlToIntArr1("8", '_'), addNum = 145000 });
             danyaoDataDic.Add(310010, new danyaoData { Key = 310010, fyjj = XmlHelp.XmlToIntArr1("9", '_'), addNum = 225000 });
+            // 复活、破境、闭关、传功的丹药不在弟子服丹界面服用，但服丹界面遍历背包里的丹药(300)时查此表
+            danyaoDataDic.Add(304001, new danyaoData { Key = 304001, fyjj = XmlHelp.XmlToIntArr1("-1", '_'), addNum = 0 });
+            danyaoDataDic.Add(305001, new danyaoData { Key = 305001, fyjj = XmlHelp.XmlToIntArr1("-1", '_'), addNum = 0 });
+            danyaoDataDic.Add(308001, new danyaoData { Key = 308001, fyjj = XmlHelp.XmlToIntArr1("-1", '_'), addNum = 0 });
+            danyaoDataDic.Add(300036, new danyaoData { Key = 300036, fyjj = XmlHelp.XmlToIntArr1("-1", '_'), addNum = 0 });
             DebugTest.Print("加载配置danyaoData");
         }
 
