@@ -15,7 +15,7 @@ namespace XXGame.Tests
     /// <summary>
     /// The shipped item table (config/items.xml) holds the rows the refining tabs ask for: the herb garden's refining
     /// tab opens on them, lists one line per refining kind and its popup shows the refined item; its pills are of the
-    /// pill kind (300) that the disciple's pill screen looks up.
+    /// pill kind (300) that the disciple's pill screen looks up; each equipment kind goes to its own slot.
     /// </summary>
     public class ItemTablesTests : IClassFixture<GameRun>, IDisposable
     {
@@ -98,6 +98,27 @@ namespace XXGame.Tests
             // opened as the disciple detail's pill button opens it
             GameObject screen = _game.Open("ui_4/dadian/roleDetail/DDDanYaoFuShiUI", DDDanYaoFuShiUIView.NAME, new DanYaoFuShiData { RoleVo = role, ChildType = 0 });
             Assert.Equal(new[] { 302001 }, screen.GetComponent<DDDanYaoFuShiUIView>().list.Select(i => i.itemId));
+        }
+
+        [Fact]
+        public void TheDisciplesClothSlotOffersAndPutsOnTheClothKindNotTheAccessory()
+        {
+            // a cloth (231) and an accessory (261), kinds the table does not ship, and their values by realm and grade
+            ConfigModel config = _game.Model<ConfigModel>(ConfigModel.NAME);
+            config.ItemVODic[231901] = new ItemVO { itemId = 231901, name = "布衣", type = 231, isInbag = 1, lv = 1, maxAdd = 1 };
+            config.ItemVODic[261901] = new ItemVO { itemId = 261901, name = "玉佩", type = 261, isInbag = 1, lv = 1, maxAdd = 1 };
+            config.itemDataDic.TryAdd(0, new Dictionary<int, FightDataVO> { [1] = new FightDataVO { hp = 10, wf = 5 } });
+            NewItemService items = _game.Service<NewItemService>(NewItemService.NAME);
+            ItemVO accessory = items.AddItem(261901)[0];
+            ItemVO cloth = items.AddItem(231901)[0];
+            RoleVO role = _game.Service<NewRoleService>(NewRoleService.NAME).CreatNewRoleVo(1, 1, 1);
+            GameObject detail = _game.Open("ui_4/dadian/roleDetail/DDRoleDetailUI", DDRoleDetailUIView.NAME, new MapToRoleDetailUtil(role, 0));
+
+            _game.Click(detail, "obj_sp_yifu");
+            GameObject select = GameRun.Started(GameRun.Canvas, "ui_4/dadian/roleDetail/DDZhuangBeiSelectUI");
+            _game.Click(select, "obj_btn_sure");
+            Assert.Equal(cloth.DBId, role.ZbFbArr[1]);
+            Assert.Equal("-10000", accessory.Owner);
         }
     }
 }

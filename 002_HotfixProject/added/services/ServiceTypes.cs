@@ -15,6 +15,7 @@ namespace HotFix_XXGame
 
     /// <summary>
     /// 装备查找：GetEquip 的部位（0 全部、1 武器、2 衣服、3 鞋子、5 勾玉、500 法宝）与装备的道具类型区间
+    /// （衣服 231、鞋子 241、勾玉 261：同 EquipDetailUI、ItemTypeToEquipType 与 GetRoleEquipByType 的部位）
     /// </summary>
     public static class ItemUse
     {
@@ -26,9 +27,9 @@ namespace HotFix_XXGame
         public const int TYPE_GJ = 5;
         public const int TYPE_BEGIN_WEAPON = 201;
         public const int TYPE_END_WEAPON = 230;
-        public const int TYPE_BEGIN_JADE = 231;
+        public const int TYPE_BEGIN_JADE = 261;
         public const int TYPE_BEGIN_BOOT = 241;
-        public const int TYPE_BEGIN_CLOTH = 261;
+        public const int TYPE_BEGIN_CLOTH = 231;
         public const int TYPE_BEGIN_FABAO = 500;
     }
 
