@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using HotFix_XXGame.globals;
 using HotFix_XXGame.models;
 using HotFix_XXGame.models.vo;
@@ -56,6 +57,35 @@ namespace XXGame.Tests
             Vector2 middle = map.getCenterPointByWordPoint(new Vector2(45, 15));
             Assert.Equal(middle, (Vector2)player.transform.localPosition);
             Assert.True(PlayerLoop.RunUntil(() => Vector2.Distance(OnMap(camera), middle) < 1, 600));
+        }
+
+        [Fact]
+        public void EnteringStartsTheMapsAdventureAndPlacesIt()
+        {
+            // an adventure of the table that starts on entering map 100 (trigger 1), at 20_10
+            AdventureModel adventures = _game.Model<AdventureModel>(AdventureModel.NAME);
+            adventures.AdventureVoDic[790001] = new AdventureVo
+            {
+                Key = 790001, Title = "林中异响", Contents = new[] { "@address传来异响" }, DurationTime = 3600, RefreshCycle = 60, Condition = "",
+                TriggerType = new[] { 1 }, TriggerTypeId = new[] { 0 }, TriggerTypeCondition = new string[0], IsShow = true, Children = new int[0],
+                Addresses = new[] { "100_20_10" }, MapEventId = ""
+            };
+            try
+            {
+                EnterMap();
+                Assert.Contains(adventures.AdventureServerDataDic.Values, a => a.EventId == 790001 && a.Status == 1);
+                Assert.Equal(100, _game.Model<SingleMapModel>(SingleMapModel.NAME).GridDataDictionary["20_10"].GetElementType());
+                Assert.NotNull(MapNodes()["obj_itemContent"].transform.Find("20_10"));
+            }
+            finally
+            {
+                foreach (string id in adventures.AdventureServerDataDic.Where(a => a.Value.EventId == 790001).Select(a => a.Key).ToList())
+                {
+                    adventures.AdventureServerDataDic.Remove(id);
+                    adventures.AdventureUtils.Remove(id);
+                }
+                adventures.AdventureVoDic.Remove(790001);
+            }
         }
 
         [Fact]

@@ -53,6 +53,7 @@ namespace HotFix_XXGame.views
                 _singleMapModel.MapHeight = Mathf.Max(_singleMapModel.MapHeight, center.y);
             }
             _singleMapModel.AnalyzeDbMapData(mapId);
+            _singleMapModel.GenerateAdventureJudge(mapId);
             _singleMapModel.AnalyzeRegionData();
 
             _mapItemService.InitData(objDic["obj_itemContent"].transform);
