@@ -1,12 +1,9 @@
 using System;
-using System.Collections.Generic;
 using System.Linq;
-using HotFix_XXGame.globals;
 using HotFix_XXGame.models;
 using HotFix_XXGame.models.vo;
 using HotFix_XXGame.services;
 using HotFix_XXGame.views;
-using ILRuntimeMVCS;
 using UnityEngine;
 using Xunit;
 
@@ -17,48 +14,21 @@ namespace XXGame.Tests
     /// way the program opens them (CREAT_GAME_OBJ with the prefab path and the view's name, or the button of the screen
     /// before) on disciples the test hands over as the login does, clicked through their buttons.
     /// </summary>
-    public class HallSectViewsTests : IClassFixture<GameRun>, IDisposable
+    public class HallSectViewsTests : ScreensSetup, IClassFixture<GameRun>
     {
-        private readonly GameRun _game;
-        private readonly int _toastsBefore;
-        // the screens standing before the test (the start's global ones); the test closes the rest
-        private readonly HashSet<GameObject> _before = new HashSet<GameObject>();
-
-        public HallSectViewsTests(GameRun game)
+        public HallSectViewsTests(GameRun game) : base(game, pastGuide: true)
         {
-            _game = game;
-            _toastsBefore = game.Toasts.Count;
-            Model<GameModel>(GameModel.NAME).nowYDIndex = -1;
-            for (int i = 0; i < GameRun.Canvas.childCount; i++)
-            {
-                _before.Add(GameRun.Canvas.GetChild(i).gameObject);
-            }
         }
 
-        public void Dispose()
+        public override void Dispose()
         {
-            for (int i = GameRun.Canvas.childCount - 1; i >= 0; i--)
-            {
-                GameObject screen = GameRun.Canvas.GetChild(i).gameObject;
-                MVCSObjectData objectData = screen.GetComponent<MVCSObjectData>();
-                if (!_before.Contains(screen) && (objectData == null || objectData.poolVO == null))
-                {
-                    GameObject.Destroy(screen);
-                }
-            }
             Model<NewRoleModel>(NewRoleModel.NAME).DDRoles.Clear();
             Model<NewRoleModel>(NewRoleModel.NAME).MPRoles.Clear();
-            PlayerLoop.RunFrames(2);
+            base.Dispose();
         }
 
-        private T Model<T>(string name) { return _game.Model<T>(name); }
-
-        private List<string> Toasts { get { return _game.Toasts.Skip(_toastsBefore).ToList(); } }
-
-        private static GameObject Node(GameObject screen, string name) { return screen.GetComponent<MVCSView>().objDic[name]; }
-
-        /// <summary>A disciple of the hall as the login hands it over (free, alive, no post).</summary>
-        private RoleVO Disciple(string id, string name, int jj)
+        /// <summary>A disciple of the hall of realm jj as the login hands it over (free, alive, no post).</summary>
+        private RoleVO OfRealm(string id, string name, int jj)
         {
             RoleVO role = new RoleVO { DBId = id, name = name, lv = jj * 10 + 1, isDeath = -1, zhiwei = -1, workType = 0, inZMDZ = 0 };
             Model<NewRoleModel>(NewRoleModel.NAME).RoleClassify(role);
@@ -88,8 +58,8 @@ namespace XXGame.Tests
         [Fact]
         public void AppointmentPutsADiscipleOfTheRightRealmOnAnEmptyPost()
         {
-            RoleVO low = Disciple("r1", "甲", 3);
-            RoleVO high = Disciple("r2", "乙", 4);
+            RoleVO low = OfRealm("r1", "甲", 3);
+            RoleVO high = OfRealm("r2", "乙", 4);
             GameObject affairs = _game.Open("ui_4/dadian/DDZongMenShiWuUI", DDZongMenShiWuUIView.NAME);
             _game.Click(affairs, "obj_renming");
             GameObject posts = GameRun.Started(GameRun.Canvas, "ui_4/dadian/renming/DDRenmingUI");
@@ -119,8 +89,8 @@ namespace XXGame.Tests
         [Fact]
         public void ExpelAsksFirstThenSendsThePickedFreeDiscipleAwayAndRefusesABusyOne()
         {
-            RoleVO free = Disciple("r1", "丙", 3);
-            RoleVO busy = Disciple("r2", "丁", 3);
+            RoleVO free = OfRealm("r1", "丙", 3);
+            RoleVO busy = OfRealm("r2", "丁", 3);
             busy.workType = 100;
             GameObject affairs = _game.Open("ui_4/dadian/DDZongMenShiWuUI", DDZongMenShiWuUIView.NAME);
             _game.Click(affairs, "obj_zhuchu");
@@ -149,8 +119,8 @@ namespace XXGame.Tests
         public void SideHallSendsADiscipleUndercoverToAnUnlockedSectAndTheActionEndsInItsResult()
         {
             Sects();
-            RoleVO elder = Disciple("r1", "戊", 4);
-            RoleVO young = Disciple("r2", "己", 2);
+            RoleVO elder = OfRealm("r1", "戊", 4);
+            RoleVO young = OfRealm("r2", "己", 2);
             GameObject hall = _game.Open("ui_4/dadian/DDMainUI", DDMainUIView.NAME);
             _game.Click(hall, "obj_nbtn_tit_2");
             GameObject side = GameRun.Started(Node(hall, "obj_sp_contentBg").transform, "ui_4/dadian/piandian/DDPianDianUI");
@@ -180,7 +150,7 @@ namespace XXGame.Tests
             Assert.True(send(young));
             Assert.Contains("卧底成功", Toasts);
             Assert.Equal(1, young.wodiMenPaiId);
-            Assert.Equal("己", Node(detail, "obj_roleLab").GetComponent<UILabel>().text);
+            Assert.Equal("己", Text(detail, "obj_roleLab"));
 
             // the sect's button now opens the undercover disciple's screen; a theft without charm fails, here only noticed
             ConfigModel config = Model<ConfigModel>(ConfigModel.NAME);
@@ -195,8 +165,8 @@ namespace XXGame.Tests
             GameObject end = null;
             _game.RunUntil(() => (end = GameRun.Started(GameRun.Canvas, "ui/dadian/DDWoDiEndUI")) != null);
             config.WodiActionVODic[theft.Key] = theft;
-            Assert.Contains("似乎已经被盯上", Node(end, "obj_label_failDes").GetComponent<UILabel>().text);
-            Assert.Contains("下次行动时间延长" + theft.extraCd + "小时", Node(end, "obj_label_failDes").GetComponent<UILabel>().text);
+            Assert.Contains("似乎已经被盯上", Text(end, "obj_label_failDes"));
+            Assert.Contains("下次行动时间延长" + theft.extraCd + "小时", Text(end, "obj_label_failDes"));
             Assert.Equal(theft.cd + theft.extraCd, young.wodiCaoZuoCD);
             _game.Click(end, "obj_zsy_bl_mask");
             _game.Click(wodi, "obj_btn_gf");
@@ -208,11 +178,9 @@ namespace XXGame.Tests
         public void TravelSetsOffAndEndsEarlyForJadeIntoItsRewardButNotWithoutTheJade()
         {
             // a disciple as recruiting makes one, without the charm that may bring an extra find
-            RoleVO role = _game.Service<NewRoleService>(NewRoleService.NAME).CreatNewRoleVo(1, 1, 1);
-            role.DBId = "r1";
+            RoleVO role = Disciple("r1");
             role.lv = 21;
             role.baseRoleDataVO.meili = 0;
-            Model<NewRoleModel>(NewRoleModel.NAME).RoleClassify(role);
             ConfigModel config = Model<ConfigModel>(ConfigModel.NAME);
             // the talent bonus the detail screen reads (a global row the client does not ship)
             config.tfNumAdd = config.tfNumAdd ?? new[] { 0, 5, 10, 15 };
@@ -250,13 +218,13 @@ namespace XXGame.Tests
             Assert.Equal(0, role.workType);
             // the whole trip's spirit stones, as if it had run its course
             Assert.True(game.money > money);
-            Assert.Equal("x" + (game.money - money), Node(end, "obj_label_gainNum1").GetComponent<UILabel>().text);
+            Assert.Equal("x" + (game.money - money), Text(end, "obj_label_gainNum1"));
         }
 
         [Fact]
         public void ReviveRefusesAPillTheSectLacksAndWithOneCutsTheWaitByItsShare()
         {
-            RoleVO dead = Disciple("r1", "辛", 2);
+            RoleVO dead = OfRealm("r1", "辛", 2);
             dead.isDeath = 1;
             // the revive row of realm 2: 100 minutes, pills of grade 1 (a table the client reads but does not ship)
             Model<ConfigModel>(ConfigModel.NAME).FuhuoVODic[3] = new FuhuoVO { Key = 3, jj = 2, yaoLv = 1, time = 100 };
@@ -267,12 +235,12 @@ namespace XXGame.Tests
             GameObject.Destroy(revive);
             PlayerLoop.RunFrames(1);
 
-            NewItemService items = _game.Service<NewItemService>(NewItemService.NAME);
+            NewItemService items = Service<NewItemService>(NewItemService.NAME);
             items.AddItem(304001, 1);
             revive = _game.Open("ui_4/dadian/fuhuo/fuhuoyouyaoUI_4", DDFuHuoZhongUI.NAME, dead);
-            Assert.Equal("1/1", Node(revive, "obj_yaonum1").GetComponent<UILabel>().text);
+            Assert.Equal("1/1", Text(revive, "obj_yaonum1"));
             _game.Click(revive, "obj_itemBg_little1");
-            Assert.Equal("30%", Node(revive, "obj_TimeLess").GetComponent<UILabel>().text);
+            Assert.Equal("30%", Text(revive, "obj_TimeLess"));
             _game.Click(revive, "obj_btn_fuhuo");
             Assert.Equal(0, dead.isDeath);
             Assert.Equal(100 * 60 * 70 / 100, dead.reLifeNeedTime);
@@ -283,14 +251,14 @@ namespace XXGame.Tests
         [Fact]
         public void RansomBuysBackAHeldDiscipleForTheStonesOfItsRealmAndNotForLess()
         {
-            RoleVO held = Disciple("r1", "壬", 2);
+            RoleVO held = OfRealm("r1", "壬", 2);
             held.workType = 400;
             held.kouyaTime = 1;
             GameModel game = Model<GameModel>(GameModel.NAME);
             int price = Model<ConfigModel>(ConfigModel.NAME).WodiShuhuiVODic[held.jj + 1].money;
             game.money = price - 1;
             GameObject ransom = _game.Open("ui/dadian/DDShuHuiUI", DDShuHuiUIView.NAME, held);
-            Assert.Equal("数量:" + price + "/" + (price - 1), Node(ransom, "obj_label_itemNum").GetComponent<UILabel>().text);
+            Assert.Equal("数量:" + price + "/" + (price - 1), Text(ransom, "obj_label_itemNum"));
             _game.Click(ransom, "obj_btn_shuhui");
             Assert.Contains("资源不足,赎回失败", Toasts);
             Assert.Equal(400, held.workType);
@@ -312,8 +280,8 @@ namespace XXGame.Tests
             hall.gtGetList.Clear();
             hall.gtGetList.Add(1);
             hall.RefreshGtGfGetDict();
-            // its battle values by rank, which its book shows (a table the client reads but does not ship)
-            config.gtFightDataDic[1] = Enumerable.Range(0, 11).ToDictionary(c => c, c => new FightDataGTVO { hp = 100 * c });
+            // its battle values by rank, which its book shows
+            GongtiBattleValues();
             GameObject hallScreen = _game.Open("ui_4/dadian/DDMainUI", DDMainUIView.NAME);
             _game.Click(hallScreen, "obj_nbtn_tit_1");
             GameObject select = GameRun.Started(Node(hallScreen, "obj_sp_contentBg").transform, "ui_4/dadian/fudian/DDFuDianSelectUI");
@@ -341,7 +309,7 @@ namespace XXGame.Tests
             // the first sect keeps wood (grade 1) and a rank-4 pill; a realm-2 disciple is undercover there, as the login hands over
             Model<DaDianModel>(DaDianModel.NAME).MPVODic[1].resArr = new[] { 101001, 305001 };
             Model<DaDianModel>(DaDianModel.NAME).MPVODic[1].resXSArr = new[] { 10, 1 };
-            RoleVO spy = Disciple("r1", "癸", 2);
+            RoleVO spy = OfRealm("r1", "癸", 2);
             spy.workType = 100;
             spy.wodiMenPaiId = 1;
             GameObject detail = _game.Open("ui_4/dadian/piandian/DDMenPaiDetailUI", DDMenPaiDetailUIView.NAME, new MenPaiDetailData { menPaiId = 1 });
@@ -356,14 +324,14 @@ namespace XXGame.Tests
             // the wood, picked first, is easier to take than the pill far above the disciple's realm
             PlayerLoop.RunFrames(2);
             Assert.True(res[0].objDic["obj_pick"].activeSelf);
-            string woodChance = Node(pick, "obj_gl_gt").GetComponent<UILabel>().text;
+            string woodChance = Text(pick, "obj_gl_gt");
             _game.Click(res[1].gameObject, "obj_itemBg_big");
-            Assert.Equal("0%", Node(pick, "obj_gl_gt").GetComponent<UILabel>().text);
+            Assert.Equal("0%", Text(pick, "obj_gl_gt"));
             Assert.NotEqual("0%", woodChance);
             _game.Click(res[0].gameObject, "obj_itemBg_big");
             _game.Click(pick, "obj_btn_sure");
             GameObject confirm = GameRun.Started(GameRun.Canvas, "ui_4/dadian/piandian/WodiActionConfirmationUI");
-            Assert.Contains(woodChance, Node(confirm, "obj_label_des").GetComponent<UILabel>().text);
+            Assert.Contains(woodChance, Text(confirm, "obj_label_des"));
             _game.Click(confirm, "obj_btn_cancel");
             Assert.NotNull(GameRun.Canvas.Find("DDWodiStealSelectResUI(Clone)"));
             Assert.Equal(0, spy.wodiCaoZuoCD);
@@ -372,14 +340,12 @@ namespace XXGame.Tests
         [Fact]
         public void AbolishingCultivationSendsThePickedDiscipleBackToTheFirstLevelAndKeepsHim()
         {
-            RoleVO role = _game.Service<NewRoleService>(NewRoleService.NAME).CreatNewRoleVo(1, 1, 1);
-            role.DBId = "r1";
+            RoleVO role = Disciple("r1");
             role.lv = 35;
-            Model<NewRoleModel>(NewRoleModel.NAME).RoleClassify(role);
             GameObject affairs = _game.Open("ui_4/dadian/DDZongMenShiWuUI", DDZongMenShiWuUIView.NAME);
             _game.Click(affairs, "obj_feichu");
             GameObject select = GameRun.Started(GameRun.Canvas, "ui_4/dadian/ZhuchuFeichuSelectRoleUI");
-            Assert.Equal("请选择要废除修为的弟子", Node(select, "obj_tip_lab").GetComponent<UILabel>().text);
+            Assert.Equal("请选择要废除修为的弟子", Text(select, "obj_tip_lab"));
             _game.RunUntil(() => Node(select, "obj_zhengdian_grid").GetComponentInChildren<ZhuchuFeichuSelectRoleItem>() != null);
             _game.Click(Node(select, "obj_zhengdian_grid").GetComponentInChildren<ZhuchuFeichuSelectRoleItem>().gameObject, "obj_roleBg");
             _game.Click(select, "obj_btn_sure");
@@ -396,10 +362,10 @@ namespace XXGame.Tests
         [Fact]
         public void BurialTakesTheForeverDeadDiscipleOutOfTheHall()
         {
-            RoleVO dead = Disciple("r1", "子", 2);
+            RoleVO dead = OfRealm("r1", "子", 2);
             dead.isDeath = 2;
             GameObject burial = _game.Open("ui/dadian/DDMaiZangUI", DDMaiZangUIView.NAME, dead);
-            Assert.Equal("子", Node(burial, "obj_label_roleName").GetComponent<UILabel>().text);
+            Assert.Equal("子", Text(burial, "obj_label_roleName"));
             _game.Click(burial, "obj_btn_sure");
             Assert.False(Model<NewRoleModel>(NewRoleModel.NAME).DDRoles.ContainsKey("r1"));
             Assert.Null(GameRun.Canvas.Find("DDMaiZangUI(Clone)"));
