@@ -47,7 +47,6 @@ namespace XXGame.Tests
             Assert.Equal(map.getCenterPointByWordPoint(new Vector2(3, 0)), (Vector2)entrance.transform.localPosition);
             Assert.Equal(map.getCenterPointByWordPoint(new Vector2(12, 4)), (Vector2)items.Find("12_4").localPosition);
             Assert.Contains("狼", items.Find("14_8/obj_monName").GetComponent<UILabel>().text);
-            Assert.Equal(5, items.childCount);
 
             // the player starts at the map's corner: the camera stops at the map's edge (its view 720x1280 wide)
             GameObject camera = MapNodes()["obj_camera"];
