@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using HotFix_XXGame.globals;
 using HotFix_XXGame.models;
 using HotFix_XXGame.models.vo;
 using HotFix_XXGame.services;
@@ -17,46 +16,16 @@ namespace XXGame.Tests
     /// The hall's disciple screens (detail, gongti/gongfa, chuan gong, pills, equipment), opened the way the program
     /// opens them, on disciples added as the recruit screen adds them (NewRoleService.AddDiZi, the server keeping them).
     /// </summary>
-    public class HallDiscipleViewsTests : IClassFixture<GameRun>, IDisposable
+    public class HallDiscipleViewsTests : ScreensSetup, IClassFixture<GameRun>
     {
-        private readonly GameRun _game;
-        private readonly int _toastsBefore;
-        private readonly List<Transform> _screensBefore;
-
-        public HallDiscipleViewsTests(GameRun game)
+        public HallDiscipleViewsTests(GameRun game) : base(game, logIn: true)
         {
-            _game = game;
-            _toastsBefore = game.Toasts.Count;
-            if (game.Model<GameModel>(GameModel.NAME).UID == 0)
-            {
-                // a guest logs in, as the start screen does: the server then keeps what the client saves
-                game.RunUntil(() => game.Main.gameWebSocket != null && game.Main.gameWebSocket.isConnect);
-                bool done = false;
-                Action<GEvent> complete = evt => done = true;
-                game.Events.On(GlobalEvent.LOGIN_COMPLETE, complete);
-                game.Events.Dispatch(GlobalEvent.LOGIN_TEMP);
-                game.RunUntil(() => done);
-                game.Events.Off(GlobalEvent.LOGIN_COMPLETE, complete);
-            }
-            _screensBefore = GameRun.Canvas.Cast<Transform>().ToList();
         }
-
-        public void Dispose()
-        {
-            // the screens this test opened
-            foreach (Transform t in GameRun.Canvas.Cast<Transform>().Except(_screensBefore).ToList())
-            {
-                GameObject.Destroy(t.gameObject);
-            }
-            PlayerLoop.RunFrames(2);
-        }
-
-        private List<string> Toasts { get { return _game.Toasts.Skip(_toastsBefore).ToList(); } }
 
         /// <summary>A new disciple of the hall, as recruiting adds one (a free worker, level 1).</summary>
         private RoleVO Disciple()
         {
-            NewRoleService roles = _game.Service<NewRoleService>(NewRoleService.NAME);
+            NewRoleService roles = Service<NewRoleService>(NewRoleService.NAME);
             RoleVO role = roles.CreatNewRoleVo(1, 1, 1);
             role.lv = 1;
             roles.AddDiZi(new List<RoleVO> { role });
@@ -88,7 +57,7 @@ namespace XXGame.Tests
             GameObject detail = GameRun.Started(GameRun.Canvas, "ui_4/dadian/roleDetail/DDRoleDetailUI");
             Assert.NotNull(detail);
             Assert.False(hall.activeSelf);
-            Assert.Equal(role.name, detail.GetComponent<MVCSView>().objDic["obj_roleName"].GetComponent<UILabel>().text);
+            Assert.Equal(role.name, Text(detail, "obj_roleName"));
 
             role.workType = 100;
             _game.Click(detail, "obj_btn_danyao");
@@ -106,25 +75,19 @@ namespace XXGame.Tests
             return string.Join("|", screen.GetComponentsInChildren<UILabel>(true).Select(l => l.text));
         }
 
-        /// <summary>The gongti battle values by grade and rank, a table the client reads but does not ship.</summary>
-        private void GongtiBattleValues()
-        {
-            _game.Model<ConfigModel>(ConfigModel.NAME).gtFightDataDic[1] = Enumerable.Range(0, 11).ToDictionary(c => c, c => new FightDataGTVO { hp = 100 * c });
-        }
-
         [Fact]
         public void GongtiIsStudiedOnceFromItsBookAndPutOnFromTheStudyPopup()
         {
             GongtiBattleValues();
             RoleVO role = Disciple();
-            NewItemService items = _game.Service<NewItemService>(NewItemService.NAME);
+            NewItemService items = Service<NewItemService>(NewItemService.NAME);
             items.AddItem(1000101, 2);
             int books = items.GetCountByItemId(1000101);
             GameObject detail = Detail(role);
 
             _game.Click(detail, "obj_btn_xiuxiGt");
             GameObject list = GameRun.Started(GameRun.Canvas, "ui_4/dadian/roleDetail/DDxiuxiUI");
-            GameObject book = GameRun.Started(list.GetComponent<MVCSView>().objDic["obj_grid"].transform, "ui_4/dadian/roleDetail/DDxiuxiItem");
+            GameObject book = GameRun.Started(Node(list, "obj_grid").transform, "ui_4/dadian/roleDetail/DDxiuxiItem");
             _game.Click(book, "obj_itemBg_little");
             GameObject study = GameRun.Started(GameRun.Canvas, "ui_4/dadian/gtgfShu/GongTiShuDetailUI");
             _game.Click(study, "obj_btn_study");
@@ -136,7 +99,7 @@ namespace XXGame.Tests
             _game.Click(popup, "obj_btn_cancel");
             GameObject change = GameRun.Started(GameRun.Canvas, "ui_4/dadian/gtgf/GongTiChangeUI");
             _game.Click(change, "obj_btn_xiangqing");
-            Assert.Equal("太初道体", GameRun.Started(GameRun.Canvas, "ui_4/dadian/gtgf/ChangeGtDetailUI").GetComponent<MVCSView>().objDic["obj_gt_name"].GetComponent<UILabel>().text);
+            Assert.Equal("太初道体", Text(GameRun.Started(GameRun.Canvas, "ui_4/dadian/gtgf/ChangeGtDetailUI"), "obj_gt_name"));
             _game.Click(change, "obj_btn_sure");
             Assert.All(role.gtArr, g => Assert.Equal(1, g.Key));
 
@@ -150,11 +113,11 @@ namespace XXGame.Tests
         {
             GongtiBattleValues();
             RoleVO role = Disciple();
-            ConfigModel config = _game.Model<ConfigModel>(ConfigModel.NAME);
+            ConfigModel config = Model<ConfigModel>(ConfigModel.NAME);
             gt gongti = config.creatNewGT(1);
             role.learnGtList.Add(gongti);
             for (int i = 0; i < role.gtArr.Length; i++) role.gtArr[i] = gongti;
-            NewItemService items = _game.Service<NewItemService>(NewItemService.NAME);
+            NewItemService items = Service<NewItemService>(NewItemService.NAME);
             items.ReduceItemByItemId(1000101, items.GetCountByItemId(1000101));
             items.AddItem(1000101, 1);
             GameObject detail = Detail(role);
@@ -188,14 +151,14 @@ namespace XXGame.Tests
         {
             RoleVO role = Disciple();
             role.tili = 50;
-            NewItemService items = _game.Service<NewItemService>(NewItemService.NAME);
+            NewItemService items = Service<NewItemService>(NewItemService.NAME);
             items.AddItem(302001, 3);
             int pills = items.GetCountByItemId(302001);
             GameObject detail = Detail(role);
 
             _game.Click(detail, "obj_btn_danyao");
             GameObject pillsScreen = GameRun.Started(GameRun.Canvas, "ui_4/dadian/roleDetail/DDDanYaoFuShiUI");
-            Assert.NotNull(GameRun.Started(pillsScreen.GetComponent<MVCSView>().objDic["obj_grid"].transform, "ui_4/dadian/roleDetail/DDdanyaoItem"));
+            Assert.NotNull(GameRun.Started(Node(pillsScreen, "obj_grid").transform, "ui_4/dadian/roleDetail/DDdanyaoItem"));
 
             // none chosen yet: nothing is taken
             _game.Click(pillsScreen, "obj_btn_fuyong");
@@ -212,9 +175,9 @@ namespace XXGame.Tests
         public void AWeaponChosenForTheEmptySlotIsPutOnAndABusyDiscipleGetsNoChoice()
         {
             // the equipment values by realm and grade, a table the client reads but does not ship
-            _game.Model<ConfigModel>(ConfigModel.NAME).itemDataDic.TryAdd(0, Enumerable.Range(1, 5).ToDictionary(lv => lv, lv => new FightDataVO { at = 20 * lv, acc = 10 * lv }));
+            Model<ConfigModel>(ConfigModel.NAME).itemDataDic.TryAdd(0, Enumerable.Range(1, 5).ToDictionary(lv => lv, lv => new FightDataVO { at = 20 * lv, acc = 10 * lv }));
             RoleVO role = Disciple();
-            ItemVO sword = _game.Service<NewItemService>(NewItemService.NAME).AddItem(201001, 1)[0];
+            ItemVO sword = Service<NewItemService>(NewItemService.NAME).AddItem(201001, 1)[0];
             GameObject detail = Detail(role);
 
             role.workType = 100;
@@ -225,7 +188,7 @@ namespace XXGame.Tests
             role.workType = 0;
             _game.Click(detail, "obj_sp_wuqi");
             GameObject select = GameRun.Started(GameRun.Canvas, "ui_4/dadian/roleDetail/DDZhuangBeiSelectUI");
-            Assert.NotNull(GameRun.Started(select.GetComponent<MVCSView>().objDic["obj_grid"].transform, "ui_4/dadian/roleDetail/DDZhuangBeiSelectItem"));
+            Assert.NotNull(GameRun.Started(Node(select, "obj_grid").transform, "ui_4/dadian/roleDetail/DDZhuangBeiSelectItem"));
             _game.Click(select, "obj_btn_sure");
             Assert.Equal(sword.DBId, role.ZbFbArr[0]);
             Assert.Equal(role.DBId, sword.Owner);
@@ -237,10 +200,10 @@ namespace XXGame.Tests
             GongtiBattleValues();
             RoleVO giver = Disciple(), taker = Disciple();
             taker.name = "传功乙";
-            gt gongti = _game.Model<ConfigModel>(ConfigModel.NAME).creatNewGT(1);
+            gt gongti = Model<ConfigModel>(ConfigModel.NAME).creatNewGT(1);
             gongti.nowChong = 4;
             giver.learnGtList.Add(gongti);
-            NewItemService items = _game.Service<NewItemService>(NewItemService.NAME);
+            NewItemService items = Service<NewItemService>(NewItemService.NAME);
             items.ReduceItemByItemId(300036, items.GetCountByItemId(300036));
             items.AddItem(300036, 2);
             GameObject detail = Detail(giver);
@@ -252,13 +215,13 @@ namespace XXGame.Tests
 
             _game.Click(cg, "obj_btn_addRole");
             GameObject pick = GameRun.Started(GameRun.Canvas, "ui_4/Selectdisciple/PickRoleToActionUI");
-            Transform grid = pick.GetComponent<MVCSView>().objDic["obj_roleItem_Grid"].transform;
+            Transform grid = Node(pick, "obj_roleItem_Grid").transform;
             _game.RunUntil(() => grid.GetComponentsInChildren<UILabel>(true).Any(l => l.text == "传功乙"));
             GameObject takerItem = grid.GetComponentsInChildren<UILabel>(true).First(l => l.text == "传功乙").GetComponentInParent<MVCSView>().gameObject;
             _game.Click(takerItem, "obj_xinxiBg");
             _game.Click(pick, "obj_btn_sure");
 
-            GameObject gtItem = GameRun.Started(cg.GetComponent<MVCSView>().objDic["obj_grid"].transform, "ui_4/dadian/gtgf/DDGtGfReplaceItem");
+            GameObject gtItem = GameRun.Started(Node(cg, "obj_grid").transform, "ui_4/dadian/gtgf/DDGtGfReplaceItem");
             _game.Click(gtItem, "obj_itemBg");
             _game.Click(cg, "obj_btn_chuangong");
             Assert.Contains(taker.learnGtList, g => g.Key == 1 && g.nowChong == 2);
@@ -270,7 +233,7 @@ namespace XXGame.Tests
         /// <summary>A yellow gongfa's top layer and its numbers by layer, tables the client reads but does not ship.</summary>
         private ConfigModel GongfaTables()
         {
-            ConfigModel config = _game.Model<ConfigModel>(ConfigModel.NAME);
+            ConfigModel config = Model<ConfigModel>(ConfigModel.NAME);
             config.gjzlSkillMaxLv.TryAdd(1, 10);
             config.skillDataNum.TryAdd(1, Enumerable.Range(0, 11).ToDictionary(l => l, l => new SkillNumDataVO(100 + 10 * l, 50 + 5 * l, 0, 0)));
             config.gjzlSkillGLVODic.TryAdd(1, new List<SkillGLVO>());
@@ -282,14 +245,14 @@ namespace XXGame.Tests
         {
             ConfigModel config = GongfaTables();
             RoleVO role = Disciple();
-            NewItemService items = _game.Service<NewItemService>(NewItemService.NAME);
+            NewItemService items = Service<NewItemService>(NewItemService.NAME);
             items.AddItem(1100101, 1);
             int books = items.GetCountByItemId(1100101);
             GameObject detail = Detail(role);
 
             _game.Click(detail, "obj_btn_xiuxiGf");
             GameObject list = GameRun.Started(GameRun.Canvas, "ui_4/dadian/roleDetail/DDxiuxiUI");
-            GameObject book = GameRun.Started(list.GetComponent<MVCSView>().objDic["obj_grid"].transform, "ui_4/dadian/roleDetail/DDxiuxiItem");
+            GameObject book = GameRun.Started(Node(list, "obj_grid").transform, "ui_4/dadian/roleDetail/DDxiuxiItem");
             _game.Click(book, "obj_itemBg_little");
             GameObject study = GameRun.Started(GameRun.Canvas, "ui_4/dadian/gtgfShu/FajueShuDetailUI");
             _game.Click(study, "obj_btn_study");
@@ -301,12 +264,12 @@ namespace XXGame.Tests
             role.learnSkillList.Add(config.creatNewSkill(2));
             _game.Click(detail, "obj_gongfaPanel/obj_gongti/obj_btn_gf1");
             GameObject replace = GameRun.Started(GameRun.Canvas, "ui_4/dadian/gtgf/DDGtGfReplaceUI");
-            Transform grid = replace.GetComponent<MVCSView>().objDic["obj_grid"].transform;
+            Transform grid = Node(replace, "obj_grid").transform;
             Func<string, GameObject> item = name => grid.GetComponentsInChildren<UILabel>(true).First(l => l.text == name).GetComponentInParent<MVCSView>().gameObject;
             _game.RunUntil(() => grid.GetComponentsInChildren<UILabel>(true).Count(l => l.text == "基础剑诀" || l.text == "御风术") == 2);
             _game.Click(item("基础剑诀"), "obj_itemBg");
             Assert.Equal(1, role.skillArr[0].Key);
-            Assert.NotNull(GameRun.Started(replace.GetComponent<MVCSView>().objDic["obj_gf_1"].transform, "ui_4/dadian/gtgf/DDGtGfDragDropItem"));
+            Assert.NotNull(GameRun.Started(Node(replace, "obj_gf_1").transform, "ui_4/dadian/gtgf/DDGtGfDragDropItem"));
             _game.Click(item("御风术"), "obj_itemBg");
             Assert.Contains("超出功法点上限,无法装配", Toasts);
             Assert.DoesNotContain(role.skillArr, s => s != null && s.Key == 2);
@@ -356,13 +319,13 @@ namespace XXGame.Tests
             _game.Click(detail, "obj_btn_showAll");
             GameObject all = GameRun.Started(GameRun.Canvas, "ui_4/dadian/roleDetail/RoleShuXingTanchaungUI");
             _game.Click(all, "obj_z_gjg");
-            Assert.Equal("采矿值  " + role.gjg, all.GetComponent<MVCSView>().objDic["obj_msg"].GetComponent<UILabel>().text);
+            Assert.Equal("采矿值  " + role.gjg, Text(all, "obj_msg"));
         }
 
         [Fact]
         public void TheHallItemsBreakthroughButtonRaisesAFullDiscipleALevelWithItsEffect()
         {
-            ConfigModel config = _game.Model<ConfigModel>(ConfigModel.NAME);
+            ConfigModel config = Model<ConfigModel>(ConfigModel.NAME);
             RoleVO role = Disciple();
             role.exp = config.ExpVODic[1].all_exp;
             role.lvupType = 1;
