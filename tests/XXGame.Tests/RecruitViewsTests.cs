@@ -415,14 +415,11 @@ namespace XXGame.Tests
             GameModel gameModel = Model<GameModel>(GameModel.NAME);
             gameModel.nowYDIndex = (int)XSYDType.XS_DIZI;
             gameModel.nowRealYDIndex = (int)XSYDType.XS_DIZI;
-            // the guide's gifts (the first body art, the alchemy and casting goods) handed out already, as the login tells
-            foreach (int gifts in new[] { 29001, 30, 391 })
-            {
-                if (!gameModel.nowYDmaterialIndex.Contains(gifts))
-                {
-                    gameModel.nowYDmaterialIndex.Add(gifts);
-                }
-            }
+            // a new player: the login tells none of the guide's gifts (the gongti/gongfa books, the alchemy and casting goods) given yet
+            gameModel.nowYDmaterialIndex.RemoveAll(new[] { 29001, 30, 391 }.Contains);
+            NewItemService items = Service<NewItemService>(NewItemService.NAME);
+            int[] books = { 600085, 700005, 700014 };
+            int[] held = books.Select(items.GetCountByItemId).ToArray();
             // a step of the guide pointing at the recruit building, as the main screen puts it up
             _game.Events.Dispatch(GlobalEvent.XSYD, new XSYDDataVO((int)XSYDType.XS_DIZI, null));
             GameObject guide = GameRun.Started(GameRun.Canvas, "ui_4/xsyd/xsydUI");
@@ -433,6 +430,14 @@ namespace XXGame.Tests
             Assert.Equal(44, gameModel.nowYDIndex);
             Assert.Equal(44, gameModel.nowRealYDIndex);
             Assert.False(Service<XSYDService>(XSYDService.NAME).isXSYD);
+            // the skip hands out every gift of the guide: the books reach the bag's gongti and gongfa tabs, the hall counts them got
+            Assert.Equal(held.Select(n => n + 1), books.Select(items.GetCountByItemId));
+            NewItemModel bag = Model<NewItemModel>(NewItemModel.NAME);
+            Assert.Contains(bag.GtItemVos.Values, b => b.itemId == 600085);
+            Assert.Equal(2, bag.GfItemVos.Values.Select(b => b.itemId).Intersect(books).Count());
+            DaDianModel hall = Model<DaDianModel>(DaDianModel.NAME);
+            Assert.True(hall.gtGetList.Contains(85) && hall.gfGetList.Contains(5) && hall.gfGetList.Contains(14));
+            Assert.Subset(new HashSet<int>(gameModel.nowYDmaterialIndex), new HashSet<int> { 29001, 30, 391 });
         }
         [Fact]
         public void RecallingADiscipleFromATrainingIsConfirmedAndFailsTheTraining()
