@@ -1,0 +1,86 @@
+using System.Collections.Generic;
+using System.Reflection;
+using HotFix_XXGame.models;
+using HotFix_XXGame.models.vo;
+using HotFix_XXGame.services;
+using HotFix_XXGame.views;
+using ILRuntimeMVCS;
+using UnityEngine;
+using Xunit;
+
+namespace XXGame.Tests
+{
+    /// <summary>
+    /// The map's NPCs and interactive objects (issue 9): map 100 holds 牛嫂 (NPC 2) at 8_2 and the herb 百妖草
+    /// (interactive object 10001) at 9_4; entering places them (map/MapItem_Role, map/MapItem_Act), an NPC with a task to
+    /// take shows its tip (map/MapItemTip), stepping on the NPC opens its dialog and the dialog hands on its task.
+    /// </summary>
+    public class MapNpcTests : MapScreensSetup, IClassFixture<WorldGame>
+    {
+        public MapNpcTests(WorldGame game) : base(game)
+        {
+        }
+
+        private static Transform Items()
+        {
+            return PlayerHost.Find("mapMain(Clone)").GetComponent<MVCSView>().objDic["obj_itemContent"].transform;
+        }
+
+        [Fact]
+        public void EnteringPlacesTheNpcAndTheObject()
+        {
+            EnterMap();
+            Transform npc = Items().Find("8_2");
+            Assert.Equal("牛嫂", npc.Find("obj_name").GetComponent<UILabel>().text);
+            Assert.Equal("ty_1", npc.Find("obj_item/obj_sp_icon").GetComponent<SpriteRenderer>().sprite.name);
+            Assert.Equal("10001", Items().Find("9_4/obj_item").GetComponent<SpriteRenderer>().sprite.name);
+        }
+
+        /// <summary>The player's collider meets the collider of the element at key, as Unity's 2D physics tells the player.</summary>
+        private static void Touches(GameObject player, string key)
+        {
+            typeof(MapPlayer).GetMethod("OnTriggerEnter2D", BindingFlags.Instance | BindingFlags.NonPublic)
+                .Invoke(player.GetComponent<MapPlayer>(), new object[] { Items().Find(key + "/obj_item").GetComponent<Collider2D>() });
+        }
+
+        [Fact]
+        public void TheNpcWithATaskToTakeShowsItsTipAndSteppingOnItOpensItsDialogWhichHandsTheTaskOn()
+        {
+            TaskModel tasks = _game.Model<TaskModel>(TaskModel.NAME);
+            TaskVo followed = tasks.CurrentMainTaskVo;
+            TaskService taskService = _game.Service<TaskService>(TaskService.NAME);
+            try
+            {
+                // 探听消息 (100000) done: 牛嫂 has 拯救牛二 (100001) to give
+                taskService.ReceiveTask(100000);
+                taskService.CompleteTask(100000);
+                GameObject player = EnterMap();
+                GameObject tip = Items().Find("8_2/MapItemTip(Clone)").gameObject;
+                Assert.True(tip.activeSelf);
+                Assert.Equal("tip_main1", tip.transform.Find("tipSpObj").GetComponent<UISprite>().spriteName);
+
+                // the player walks up to her and meets her
+                SingleMapModel map = _game.Model<SingleMapModel>(SingleMapModel.NAME);
+                Vector2 next = map.getCenterPointByWordPoint(new Vector2(7, 2));
+                _game.Events.Dispatch(HotFix_XXGame.globals.GlobalEvent.MAP_PLAY_MOVE_ANIMATION, new List<Vector2> { next });
+                _game.RunUntil(() => (Vector2)player.transform.localPosition == next);
+                Touches(player, "8_2");
+                GameObject ui = PlayerHost.Find("MapEventMainUI(Clone)");
+                Dictionary<string, GameObject> nodes = ui.GetComponent<MVCSView>().objDic;
+                DZJService typer = _game.Service<DZJService>(DZJService.NAME);
+                _game.RunUntil(() => nodes["obj_content"].GetComponent<UILabel>().text == "我家当家的好几天没回来了，仙长可否帮忙找找？" && !typer.isRun);
+                Assert.Equal("牛嫂", nodes["obj_name"].GetComponent<UILabel>().text);
+
+                _game.Click(ui, "obj_zsy_bl_click");
+                Assert.Equal(0, tasks.TaskVoDic[100001].TaskState);
+                _game.RunUntil(() => !tip.activeSelf);
+            }
+            finally
+            {
+                tasks.TaskVoDic[100000].TaskState = -1;
+                tasks.TaskVoDic[100001].TaskState = -1;
+                tasks.CurrentMainTaskVo = followed;
+            }
+        }
+    }
+}
