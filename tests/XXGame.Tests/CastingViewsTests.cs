@@ -44,12 +44,11 @@ namespace XXGame.Tests
         }
 
         /// <summary>
-        /// The rows the casting needs that the shipped tables lack: the furnace material, a weapon of each grade with its
+        /// The rows the casting needs that the shipped tables lack: a weapon of each grade with its
         /// base values, the smith's titles and the casting values of the global table.
         /// </summary>
         private void CastingTables()
         {
-            Row(103006, "天正彩云炉", 1, 1, 1);
             Dictionary<int, FightDataVO> grades = new Dictionary<int, FightDataVO>();
             Config.itemDataDic[0] = grades;
             for (int lv = 1; lv <= 5; lv++)
