@@ -125,6 +125,12 @@ namespace HotFix_XXGame.views
             _cameraService.InitCamera(player, mapCamera, gameObject, _singleMapModel.MapWidth, _singleMapModel.MapHeight, startPos - center);
         }
 
+        //每帧：双指缩放地图相机（CameraService.CameraScale）
+        protected override void gameUpdate()
+        {
+            _cameraService.CameraScale();
+        }
+
         private void closeHandler(GEvent evt)
         {
             Destroy(gameObject);

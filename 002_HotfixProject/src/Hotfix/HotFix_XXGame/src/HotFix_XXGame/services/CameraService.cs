@@ -117,6 +117,7 @@ namespace HotFix_XXGame.services
                 lastTouch1 = touch1;
                 lastTouch2 = touch2;
                 this.dispatchEvent(globals.GlobalEvent.MAP_GUIDE_CAMERA_SIZE_CHANGE);
+                this.dispatchEvent(globals.GlobalEvent.MAP_TRANSFER_BRAND_SHOW, result >= ShowSize);
             }
 
         }
