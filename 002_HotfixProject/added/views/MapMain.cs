@@ -96,7 +96,7 @@ namespace HotFix_XXGame.views
             foreach (KeyValuePair<string, global::Map.GridData> kvp in _singleMapModel.GridDataDictionary)
             {
                 int type = kvp.Value.GetElementType();
-                if (type == -1 || type == (int)MapItemType.Plot)
+                if (type == -1 || type == (int)MapItemType.Plot || !dungeonItemPlaced(kvp.Value, type, mapId))
                 {
                     continue;
                 }
@@ -112,6 +112,28 @@ namespace HotFix_XXGame.views
                 };
                 _mapItemService.CreateMapItemGO(type, itemData);
             }
+        }
+
+        /// <summary>
+        /// 副本地图（DungeonService.GetFubenHideBoxType）：怪物未清完时传送点与宝箱隐藏、不可交互（KillDungeonMon 清完后再显示），已开过的宝箱不再摆放
+        /// </summary>
+        private bool dungeonItemPlaced(global::Map.GridData grid, int type, int mapId)
+        {
+            if (_mapModel.curMapType != MapType.Dungeon || (type != (int)MapItemType.Transfer && type != (int)MapItemType.DungeonBox))
+            {
+                return true;
+            }
+            DungeonService dungeonService = getService(DungeonService.NAME) as DungeonService;
+            int hideType = dungeonService.GetFubenHideBoxType(grid, mapId);
+            if (type == (int)MapItemType.DungeonBox && hideType == 3)
+            {
+                return false;
+            }
+            if (hideType != -1 && !dungeonService.IsBossClear(mapId))
+            {
+                grid.CanInteractive = false;
+            }
+            return true;
         }
 
         /// <summary>

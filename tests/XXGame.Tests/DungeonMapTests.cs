@@ -1,0 +1,109 @@
+using System.Linq;
+using HotFix_XXGame.globals;
+using HotFix_XXGame.models;
+using HotFix_XXGame.models.vo;
+using HotFix_XXGame.services;
+using HotFix_XXGame.views;
+using ILRuntimeMVCS;
+using UnityEngine;
+using Xunit;
+
+namespace XXGame.Tests
+{
+    /// <summary>
+    /// The dungeon map's start (issue 9): the Snake Valley (dungeon 10001, map/data/10001) entered from map 100 through its gate
+    /// (transfer 4) and the dungeon screen's button; its exits and its box stand hidden while its monsters live.
+    /// </summary>
+    public class DungeonMapTests : MapScreensSetup, IClassFixture<WorldGame>
+    {
+        // the dungeon's monsters (its monList 10001-10003), its box (Touch 10, box 1) and its exit (Touch 5, transfer 9)
+        private static readonly string[] Monsters = { "9_-2", "10_0", "12_1" };
+        private const string Box = "13_3";
+        private const string Exit = "14_4";
+
+        public DungeonMapTests(WorldGame game) : base(game)
+        {
+            // the dungeon's enemies' rows of the role table (its screen shows their power): an adventure enemy's row stands for them
+            ConfigModel config = _game.Model<ConfigModel>(ConfigModel.NAME);
+            RoleVO enemy = config.RoleVoDic[1112];
+            enemy.mon_gfids = enemy.mon_gfids ?? new int[0];
+            enemy.mon_gflv = enemy.mon_gflv ?? new int[0];
+            foreach (int mon in config.DungeonVODic[10001].monList.SelectMany(m => config.MapMonsterDic[m].fixedList))
+            {
+                config.RoleVoDic.TryAdd(mon + 1000, enemy);
+            }
+            // the day's free explore not yet spent
+            _game.Model<DungeonModel>(DungeonModel.NAME).DungeonDic.Remove(10001);
+        }
+
+        private static Transform Items()
+        {
+            return PlayerHost.Find("mapMain(Clone)").GetComponent<MVCSView>().objDic["obj_itemContent"].transform;
+        }
+
+        private void WaitForTheMap()
+        {
+            _game.RunUntil(() => _game.Model<MapModel>(MapModel.NAME).curMapId == 10001 && PlayerHost.Find("MapLoadingUI(Clone)") == null
+                && PlayerHost.Find("MapPlayer(Clone)")?.GetComponent<MVCSView>().objDic != null);
+        }
+
+        /// <summary>The team on map 100 steps on the gate: the dungeon screen opens and its button takes the team in.</summary>
+        private void EnterDungeon()
+        {
+            EnterMap();
+            _game.Service<MapService>(MapService.NAME).TriggerEvent(new Map.GridData { Touch = 5, TouchId = 4, WordPosX = 6, WordPosY = 3 });
+            _game.Click(GameRun.Started(GameRun.Canvas, "ui_4/mapui/DungeonEnterUI"), "obj_OkBtn");
+            WaitForTheMap();
+        }
+
+        [Fact]
+        public void EnteringPlacesTheMonstersAndHidesTheBoxAndTheExitUntilTheLastMonsterDies()
+        {
+            EnterDungeon();
+            Transform items = Items();
+            SingleMapModel map = _game.Model<SingleMapModel>(SingleMapModel.NAME);
+            Assert.All(Monsters, key => Assert.NotNull(items.Find(key)));
+            GameObject exit = items.Find(Exit).gameObject;
+            UIPanel box = items.Find(Box).GetComponent<UIPanel>();
+            Assert.False(exit.activeSelf);
+            Assert.Equal(0f, box.alpha);
+            Assert.False(map.GridDataDictionary[Box].CanInteractive);
+
+            // the fights won, one monster after another (the won fight deletes its cell for good)
+            MapService mapService = _game.Service<MapService>(MapService.NAME);
+            mapService.DeleteItem(Monsters[0], true);
+            mapService.DeleteItem(Monsters[1], true);
+            Assert.False(exit.activeSelf);
+            mapService.DeleteItem(Monsters[2], true);
+            Assert.True(exit.activeSelf);
+            Assert.True(PlayerLoop.RunUntil(() => box.alpha == 1f, 60));
+            Assert.True(map.GridDataDictionary[Box].CanInteractive && map.GridDataDictionary[Exit].CanInteractive);
+        }
+
+        [Fact]
+        public void AnOpenedBoxIsNotPlacedOnTheNextEntry()
+        {
+            EnterDungeon();
+            MapService mapService = _game.Service<MapService>(MapService.NAME);
+            foreach (string monster in Monsters)
+            {
+                mapService.DeleteItem(monster, true);
+            }
+            // the player steps on the box and opens it
+            mapService.TriggerEvent(_game.Model<SingleMapModel>(SingleMapModel.NAME).GridDataDictionary[Box]);
+            _game.Click(GameRun.Started(GameRun.Canvas, "ui_4/mapui/DungeonBox"), "obj_btn_open");
+            PlayerLoop.RunFrames(1);
+            Assert.Null(Items().Find(Box));
+
+            // the dungeon entered again as the map choice enters a map (its save kept)
+            _game.Events.Dispatch(GlobalEvent.MAP_CLOSE);
+            _game.Events.Dispatch(GlobalEvent.CREAT_GAME_OBJ, new CreatObjVO("ui_4/mapui/MapLoadingUI", GameRun.Canvas, MapLoadingUIView.NAME,
+                new MapLoadData { mapID = 10001, fromID = 1, isCreateUI = false }));
+            WaitForTheMap();
+            Transform items = Items();
+            Assert.Null(items.Find(Box));
+            Assert.Null(items.Find(Monsters[2]));
+            Assert.True(items.Find(Exit).gameObject.activeSelf);
+        }
+    }
+}
