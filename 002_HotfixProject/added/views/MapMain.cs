@@ -12,7 +12,8 @@ namespace HotFix_XXGame.views
     /// 藏宝谷地图（map/mapMain，数据为地图 id）：读入该地图的格子数据（地图编辑器存下的 json，map/data/地图id），
     /// 交给 SingleMapModel 解析并生成寻路节点；把元素、云雾的父节点交给 MapItemService、FogCloudService；
     /// 按格子摆放地图元素（MapItemService）；在起始点放上玩家（MapPlayer），散开脚下的云雾；
-    /// 启动跟随玩家的地图相机（CameraService）与神识探索（MapProbeService），打开任务指引（MapTaskGuide），然后关闭地图的 loading（MapLoadingUIView）。
+    /// 启动跟随玩家的地图相机（CameraService）与神识探索（MapProbeService），打开任务指引（MapTaskGuide），然后关闭地图的 loading（MapLoadingUIView）；
+    /// 此后点击地图行走（A* 寻路）、双指缩放相机。
     /// </summary>
     public class MapMain : MVCSView
     {
