@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using System.Reflection;
 using HotFix_XXGame.models;
 using HotFix_XXGame.models.vo;
 using HotFix_XXGame.services;
@@ -36,13 +35,6 @@ namespace XXGame.Tests
             Assert.Equal("10001", Items().Find("9_4/obj_item").GetComponent<SpriteRenderer>().sprite.name);
         }
 
-        /// <summary>The player's collider meets the collider of the element at key, as Unity's 2D physics tells the player.</summary>
-        private static void Touches(GameObject player, string key)
-        {
-            typeof(MapPlayer).GetMethod("OnTriggerEnter2D", BindingFlags.Instance | BindingFlags.NonPublic)
-                .Invoke(player.GetComponent<MapPlayer>(), new object[] { Items().Find(key + "/obj_item").GetComponent<Collider2D>() });
-        }
-
         [Fact]
         public void TheNpcWithATaskToTakeShowsItsTipAndSteppingOnItOpensItsDialogWhichHandsTheTaskOn()
         {
@@ -54,18 +46,15 @@ namespace XXGame.Tests
                 // 探听消息 (100000) done: 牛嫂 has 拯救牛二 (100001) to give
                 taskService.ReceiveTask(100000);
                 taskService.CompleteTask(100000);
-                GameObject player = EnterMap();
+                EnterMap();
                 GameObject tip = Items().Find("8_2/MapItemTip(Clone)").gameObject;
                 Assert.True(tip.activeSelf);
                 Assert.Equal("tip_main1", tip.transform.Find("tipSpObj").GetComponent<UISprite>().spriteName);
 
                 // the player walks up to her and meets her
-                SingleMapModel map = _game.Model<SingleMapModel>(SingleMapModel.NAME);
-                Vector2 next = map.getCenterPointByWordPoint(new Vector2(7, 2));
-                _game.Events.Dispatch(HotFix_XXGame.globals.GlobalEvent.MAP_PLAY_MOVE_ANIMATION, new List<Vector2> { next });
-                _game.RunUntil(() => (Vector2)player.transform.localPosition == next);
-                Touches(player, "8_2");
-                GameObject ui = PlayerHost.Find("MapEventMainUI(Clone)");
+                MapTriggerTests.Tap(_game, 7, 2);
+                GameObject ui = null;
+                _game.RunUntil(() => (ui = PlayerHost.Find("MapEventMainUI(Clone)"))?.GetComponent<MVCSView>().objDic != null);
                 Dictionary<string, GameObject> nodes = ui.GetComponent<MVCSView>().objDic;
                 DZJService typer = _game.Service<DZJService>(DZJService.NAME);
                 _game.RunUntil(() => nodes["obj_content"].GetComponent<UILabel>().text == "我家当家的好几天没回来了，仙长可否帮忙找找？" && !typer.isRun);

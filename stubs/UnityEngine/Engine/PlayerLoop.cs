@@ -64,6 +64,7 @@ namespace UnityEngine
                 s_sync.RunPending();
                 PollOperations();
                 foreach (var c in snapshot) if (Runs(c) && c.m_started) c.Call("LateUpdate");
+                Physics2D.RunTriggers();
                 RunCoroutines(true);
                 RunBeforeRender();
                 RunDestroys();
