@@ -18,7 +18,7 @@ namespace XXGame.Tests
         }
 
         /// <summary>A tap on the map's ground where the map's camera shows the centre of the cell x_y.</summary>
-        internal static void Tap(WorldGame game, int x, int y)
+        internal static void Tap(GameRun game, int x, int y)
         {
             GameObject mapMain = PlayerHost.Find("mapMain(Clone)");
             Dictionary<string, GameObject> nodes = mapMain.GetComponent<MVCSView>().objDic;

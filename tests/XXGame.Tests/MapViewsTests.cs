@@ -19,44 +19,35 @@ namespace XXGame.Tests
     /// The map's test classes: a logged-in guest past the beginner's guide, with no disciples and no teams until a test
     /// makes them (as a login with none hands them over); each test closes the screens it opened.
     /// </summary>
-    public abstract class MapScreensSetup : IDisposable
+    public abstract class MapScreensSetup : ScreensSetup
     {
-        protected readonly WorldGame _game;
-        // the screens standing before the test (the start's global ones); the test closes the rest
-        private readonly HashSet<GameObject> _before = new HashSet<GameObject>();
+        // the scene's roots standing before the test (the map stands beside the canvas); the test closes the rest
+        private readonly HashSet<GameObject> _roots = new HashSet<GameObject>();
 
-        protected MapScreensSetup(WorldGame game)
+        protected MapScreensSetup(WorldGame game) : base(game)
         {
-            _game = game;
             // the login's whole sequence done (its last answers would load the teams and the maps again)
             _game.RunUntil(() => _game.Service<WebSocketService>(WebSocketService.NAME).firsetConnectComplete);
             _game.Model<GameModel>(GameModel.NAME).nowYDIndex = -1;
             _game.Model<NewRoleModel>(NewRoleModel.NAME).DDRoles.Clear();
             _game.Model<TeamModel>(TeamModel.NAME).LoadData(new BattleArray { ExInfo = "{}" });
-            _before.UnionWith(Screens());
+            _roots.UnionWith(PlayerLoop.Roots);
         }
 
-        public void Dispose()
+        public override void Dispose()
         {
-            foreach (GameObject screen in Screens())
+            foreach (GameObject root in PlayerLoop.Roots.Where(r => !_roots.Contains(r) && r.GetComponent<MVCSObjectData>()?.poolVO == null).ToList())
             {
-                MVCSObjectData objectData = screen.GetComponent<MVCSObjectData>();
-                if (!_before.Contains(screen) && (objectData == null || objectData.poolVO == null))
-                {
-                    GameObject.Destroy(screen);
-                }
+                GameObject.Destroy(root);
             }
-            PlayerLoop.RunFrames(2);
+            base.Dispose();
         }
 
         /// <summary>A disciple of the hall, as the login's disciple list makes one.</summary>
         protected RoleVO Disciple(string id)
         {
-            RoleVO role = _game.Service<NewRoleService>(NewRoleService.NAME).CreatNewRoleVo(1, 1);
-            role.DBId = id;
-            role.name = "弟子" + id;
+            RoleVO role = Disciple(id, "弟子" + id, -1);
             role.tili = 100;
-            _game.Model<NewRoleModel>(NewRoleModel.NAME).RoleClassify(role);
             return role;
         }
 
@@ -77,17 +68,6 @@ namespace XXGame.Tests
             _game.RunUntil(() => (player = PlayerHost.Find("MapPlayer(Clone)")) != null && player.GetComponent<MapPlayer>().objDic != null
                 && PlayerHost.Find("MapLoadingUI(Clone)") == null);
             return player;
-        }
-
-        /// <summary>The screens on the canvas and the scene's roots (the map stands beside the canvas).</summary>
-        protected static List<GameObject> Screens()
-        {
-            List<GameObject> screens = PlayerLoop.Roots.ToList();
-            for (int i = 0; i < GameRun.Canvas.childCount; i++)
-            {
-                screens.Add(GameRun.Canvas.GetChild(i).gameObject);
-            }
-            return screens;
         }
     }
 
