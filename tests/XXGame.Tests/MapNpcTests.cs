@@ -52,7 +52,7 @@ namespace XXGame.Tests
                 Assert.Equal("tip_main1", tip.transform.Find("tipSpObj").GetComponent<UISprite>().spriteName);
 
                 // the player walks up to her and meets her
-                MapTriggerTests.Tap(_game, 7, 2);
+                Tap(7, 2);
                 GameObject ui = null;
                 _game.RunUntil(() => (ui = PlayerHost.Find("MapEventMainUI(Clone)"))?.GetComponent<MVCSView>().objDic != null);
                 Dictionary<string, GameObject> nodes = ui.GetComponent<MVCSView>().objDic;

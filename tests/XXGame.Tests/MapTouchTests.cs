@@ -27,7 +27,7 @@ namespace XXGame.Tests
             get { return _game.Model<SingleMapModel>(SingleMapModel.NAME); }
         }
 
-        /// <summary>A tap on the map's ground where the map's camera shows the centre of the cell x_y.</summary>
+        /// <summary>A tap on the cell x_y, the player's steps heard from then on.</summary>
         private void Touch(int x, int y)
         {
             if (!_hearing)
@@ -35,13 +35,7 @@ namespace XXGame.Tests
                 _hearing = true;
                 _game.Events.On(GlobalEvent.MAP_POS_CHANGE, evt => _steps.Add(_game.Model<MapModel>(MapModel.NAME).CurPos));
             }
-            GameObject mapMain = PlayerHost.Find("mapMain(Clone)");
-            Dictionary<string, GameObject> nodes = mapMain.GetComponent<MVCSView>().objDic;
-            Transform content = nodes["obj_playerContent"].transform;
-            Vector3 before = Input.mousePosition;
-            Input.mousePosition = nodes["obj_camera"].GetComponent<Camera>().WorldToScreenPoint(content.TransformPoint(Map.getCenterPointByWordPoint(new Vector2(x, y))));
-            _game.Click(mapMain, "obj_mapBg");
-            Input.mousePosition = before;
+            Tap(x, y);
         }
 
         /// <summary>The player's position at the centre of the cell x_y, as the map keeps it.</summary>

@@ -17,18 +17,6 @@ namespace XXGame.Tests
         {
         }
 
-        /// <summary>A tap on the map's ground where the map's camera shows the centre of the cell x_y.</summary>
-        internal static void Tap(GameRun game, int x, int y)
-        {
-            GameObject mapMain = PlayerHost.Find("mapMain(Clone)");
-            Dictionary<string, GameObject> nodes = mapMain.GetComponent<MVCSView>().objDic;
-            Vector2 centre = game.Model<SingleMapModel>(SingleMapModel.NAME).getCenterPointByWordPoint(new Vector2(x, y));
-            Vector3 before = Input.mousePosition;
-            Input.mousePosition = nodes["obj_camera"].GetComponent<Camera>().WorldToScreenPoint(nodes["obj_playerContent"].transform.TransformPoint(centre));
-            game.Click(mapMain, "obj_mapBg");
-            Input.mousePosition = before;
-        }
-
         [Fact]
         public void WalkingOntoTheWoodPileOpensItsPickScreenAndWalkingPastItOpensNothing()
         {
@@ -40,13 +28,13 @@ namespace XXGame.Tests
 
             // down the cells beside the pile (11_3..11_6)
             Vector2 past = map.getCenterPointByWordPoint(new Vector2(11, 6));
-            Tap(_game, 11, 6);
+            Tap(11, 6);
             _game.RunUntil(() => (Vector2)player.transform.localPosition == past);
             PlayerLoop.RunFrames(30);
             Assert.Null(PlayerHost.Find("MapPickUpUI(Clone)"));
 
             Vector2 pile = map.getCenterPointByWordPoint(new Vector2(12, 4));
-            Tap(_game, 12, 4);
+            Tap(12, 4);
             _game.RunUntil(() => PlayerHost.Find("MapPickUpUI(Clone)") != null && (Vector2)player.transform.localPosition == pile);
         }
     }

@@ -51,6 +51,18 @@ namespace XXGame.Tests
             return role;
         }
 
+        /// <summary>A tap on the map's ground where the map's camera shows the centre of the cell x_y.</summary>
+        protected void Tap(int x, int y)
+        {
+            GameObject mapMain = PlayerHost.Find("mapMain(Clone)");
+            Dictionary<string, GameObject> nodes = mapMain.GetComponent<MVCSView>().objDic;
+            Vector2 centre = _game.Model<SingleMapModel>(SingleMapModel.NAME).getCenterPointByWordPoint(new Vector2(x, y));
+            Vector3 before = Input.mousePosition;
+            Input.mousePosition = nodes["obj_camera"].GetComponent<Camera>().WorldToScreenPoint(nodes["obj_playerContent"].transform.TransformPoint(centre));
+            _game.Click(mapMain, "obj_mapBg");
+            Input.mousePosition = before;
+        }
+
         /// <summary>A team of one disciple taken into map 100 the way the map choice sends it (the loading screen, fromID 1).</summary>
         protected GameObject EnterMap()
         {
