@@ -33,6 +33,13 @@ public class Main : MonoBehaviour
     public const string SERVER_SETTING = "XXGAME_SERVER";
     public const string DEFAULT_SERVER = "ws://127.0.0.1:7801";
 
+    /// <summary>
+    /// 云游戏平台启动时传入的用户 id、用户名和 cid 的设置（环境变量）；有用户 id 即为云游戏启动
+    /// </summary>
+    public const string CLOUD_USER_ID_SETTING = "XXGAME_CLOUD_USER_ID";
+    public const string CLOUD_USER_NAME_SETTING = "XXGAME_CLOUD_USER_NAME";
+    public const string CLOUD_CID_SETTING = "XXGAME_CLOUD_CID";
+
     public GameObject uiCanvas;
     public GameObject startBack;
     public GameWebSocket gameWebSocket;
@@ -47,6 +54,7 @@ public class Main : MonoBehaviour
     void Awake()
     {
         instance = this;
+        readCloudLaunch();
         // 界面都建在场景的 UI 相机 Camera 下（热更层按 "Camera/界面名" 查找）
         Transform uiCamera = transform.Find("Camera");
         if (uiCamera != null)
@@ -62,6 +70,22 @@ public class Main : MonoBehaviour
         {
             gameObject.AddComponent<DebugMessage>();
         }
+    }
+
+    /// <summary>
+    /// 云游戏平台的启动参数：显示直播入口，直播用平台的用户
+    /// </summary>
+    private void readCloudLaunch()
+    {
+        string cloudUserId = Environment.GetEnvironmentVariable(CLOUD_USER_ID_SETTING);
+        if (string.IsNullOrEmpty(cloudUserId))
+        {
+            return;
+        }
+        DataManager.IsYun = true;
+        DataManager.cloudUserId = cloudUserId;
+        DataManager.cloudUserName = Environment.GetEnvironmentVariable(CLOUD_USER_NAME_SETTING) ?? "";
+        DataManager.cId = Environment.GetEnvironmentVariable(CLOUD_CID_SETTING) ?? "";
     }
 
     void Start()

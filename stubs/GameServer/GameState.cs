@@ -49,7 +49,27 @@ namespace XXGame.Server
             public readonly HashSet<int> Blacklist = new HashSet<int>();
             public int LogonTime;
             public int OfflineTime;
+            // draws as the Md_DrawCard records report them: when, how many cards
+            public readonly List<KeyValuePair<int, int>> Draws = new List<KeyValuePair<int, int>>();
+            // friend points: when this user last sent one to each friend, the friends whose point waits for it,
+            // how many it received on FpReceiveDay
+            public readonly Dictionary<int, int> FpSent = new Dictionary<int, int>();
+            public readonly HashSet<int> FpFrom = new HashSet<int>();
+            public int FpReceiveDay;
+            public int FpReceiveCount;
         }
+
+        // a host's live quiz (云抽卡竞猜): its activity and the guests' bets (uid, card from 1), in bet order
+        private class CdcActivity
+        {
+            public int HostUid;
+            public LiveActivityInfo Info;
+            public readonly List<KeyValuePair<int, int>> Bets = new List<KeyValuePair<int, int>>();
+        }
+
+        // a quiz is on ten cards (the host's ten draws) and takes bets for a minute
+        private const int CdcCards = 10;
+        private const int CdcSeconds = 60;
 
         // Save command -> the Get command that returns what it saved
         private static readonly Dictionary<Command, Command> SavedBy = new Dictionary<Command, Command>
@@ -76,6 +96,8 @@ namespace XXGame.Server
         private readonly List<GroupChatMsg> _groupChat = new List<GroupChatMsg>();
         private readonly List<PrivateChatMsg> _privateChat = new List<PrivateChatMsg>();
         private readonly Dictionary<int, LiveRoomData> _rooms = new Dictionary<int, LiveRoomData>();
+        private readonly Dictionary<int, CdcActivity> _cdc = new Dictionary<int, CdcActivity>();
+        private int _nextActId = 1;
         private int _nextUid = 10001;
         private int _nextMsgId = 1;
 
@@ -359,7 +381,13 @@ namespace XXGame.Server
                     return null;
                 }
                 case Command.CmdPeriodGameInfo:
-                    return new AckPeriodGameInfo();
+                {
+                    var req = ReqPeriodGameInfo.Parser.ParseFrom(body);
+                    return new AckPeriodGameInfo { DrawnCount = user.Draws.Where(d => d.Key >= req.BeginTime && d.Key <= req.EndTime).Sum(d => d.Value) };
+                }
+                case Command.CmdMdDrawCard:
+                    user.Draws.Add(new KeyValuePair<int, int>(Now, Md_DrawCard.Parser.ParseFrom(body).Count));
+                    return null;
                 case Command.CmdMdWodi:
                     user.Wodi.Add(Md_WoDi.Parser.ParseFrom(body));
                     return null;
@@ -377,9 +405,36 @@ namespace XXGame.Server
                 case Command.CmdGetFriendList:
                 {
                     var ack = new AckGetFriendList();
-                    ack.Friends.AddRange(Infos(user.Friends));
+                    foreach (var f in Infos(user.Friends))
+                    {
+                        int sent;
+                        user.FpSent.TryGetValue(f.Uid, out sent);
+                        f.FpSendTime = sent;
+                        f.FpAvailable = user.FpFrom.Contains(f.Uid) ? 1 : 0;
+                        ack.Friends.Add(f);
+                    }
                     return ack;
                 }
+                case Command.CmdSendFriendPoint:
+                {
+                    var uid = ReqSendFriendPoint.Parser.ParseFrom(body).Uid;
+                    User other;
+                    if (!user.Friends.Contains(uid) || !_byUid.TryGetValue(uid, out other))
+                        return Refuse(answer, "不是好友");
+                    user.FpSent[uid] = Now;
+                    other.FpFrom.Add(user.Uid);
+                    return null;
+                }
+                case Command.CmdReceiveFriendPoint:
+                    if (!user.FpFrom.Remove(ReqReceiveFriendPoint.Parser.ParseFrom(body).Uid))
+                        return Refuse(answer, "没有可领取的友情点");
+                    if (user.FpReceiveDay != Today())
+                    {
+                        user.FpReceiveDay = Today();
+                        user.FpReceiveCount = 0;
+                    }
+                    user.FpReceiveCount++;
+                    return null;
                 case Command.CmdGetFriendRecommend:
                 {
                     var ack = new AckGetFriendRecommend();
@@ -452,7 +507,8 @@ namespace XXGame.Server
                     user.Blacklist.Remove(ReqDelBlackList.Parser.ParseFrom(body).Uid);
                     return null;
                 case Command.CmdFriendAboutInfo:
-                    return new AckFriendAboutInfo { FriendApplyCount = user.Applies.Count };
+                    return new AckFriendAboutInfo { FriendApplyCount = user.Applies.Count, FpAvailableCount = user.FpFrom.Count,
+                        FpReceiveCount = user.FpReceiveDay == Today() ? user.FpReceiveCount : 0 };
 
                 case Command.CmdSendGroupChat:
                 {
@@ -514,12 +570,63 @@ namespace XXGame.Server
                     ack.Rooms.AddRange(_rooms.Values);
                     return ack;
                 }
+                case Command.CmdCdcCreate:
+                {
+                    LiveRoomData room;
+                    if (!_rooms.TryGetValue(user.Uid, out room))
+                        return Refuse(answer, "未开启直播");
+                    room.ActInfo = new LiveActivityInfo { ActId = _nextActId++, ActType = LiveActivityType.LatCloudDrawCard, EndTime = Now + CdcSeconds };
+                    _cdc[room.ActInfo.ActId] = new CdcActivity { HostUid = user.Uid, Info = room.ActInfo };
+                    return room.ActInfo;
+                }
                 case Command.CmdCdcGetMyBet:
-                    return new AckCdcGetMyBet { ActInfo = new LiveActivityInfo() };
+                {
+                    var roomId = ReqCdcGetMyBet.Parser.ParseFrom(body).RoomId;
+                    var room = _rooms.Values.FirstOrDefault(r => r.RoomInfo.RoomId == roomId);
+                    CdcActivity act;
+                    if (room == null || !_cdc.TryGetValue(room.ActInfo.ActId, out act))
+                        return new AckCdcGetMyBet { ActInfo = new LiveActivityInfo() };
+                    return new AckCdcGetMyBet { ActInfo = act.Info, CardIdx = act.Bets.FirstOrDefault(b => b.Key == user.Uid).Value };
+                }
+                case Command.CmdCdcGuestBet:
+                {
+                    var req = ReqCdcGuestBet.Parser.ParseFrom(body);
+                    CdcActivity act;
+                    if (!_cdc.TryGetValue(req.ActId, out act))
+                        return Refuse(answer, "竞猜已结束");
+                    act.Bets.RemoveAll(b => b.Key == user.Uid);
+                    act.Bets.Add(new KeyValuePair<int, int>(user.Uid, req.CardIdx));
+                    // the host's list of bets follows
+                    foreach (var s in online.Where(s => s.User != null && s.User.Uid == act.HostUid))
+                        pushes.Add(new Reply { To = s, Packet = new Packet { Command = Command.CmdCdcGuestDetail, Body = Detail(act).ToByteString() } });
+                    return null;
+                }
                 case Command.CmdCdcGuestDetail:
-                    return new CdcGuestDetail { ActId = ReqCdcGuestDetail.Parser.ParseFrom(body).ActId };
+                {
+                    var actId = ReqCdcGuestDetail.Parser.ParseFrom(body).ActId;
+                    CdcActivity act;
+                    return _cdc.TryGetValue(actId, out act) ? Detail(act) : new CdcGuestDetail { ActId = actId };
+                }
                 case Command.CmdCdcGuestDraw:
-                    return new AckCdcGuestDraw();
+                {
+                    // each card the host drew goes to the first guest who bet on it
+                    var req = ReqCdcGuestDraw.Parser.ParseFrom(body);
+                    var ack = new AckCdcGuestDraw();
+                    CdcActivity act;
+                    if (!_cdc.TryGetValue(req.ActId, out act))
+                        return ack;
+                    for (int i = 0; i < req.Cards.Count; i++)
+                    {
+                        var bet = act.Bets.FirstOrDefault(b => b.Value == i + 1);
+                        User winner;
+                        ack.Winners.Add(_byUid.TryGetValue(bet.Key, out winner) ? new CdcWinner { Uid = winner.Uid, Menpai = winner.Info.Menpai } : new CdcWinner());
+                    }
+                    _cdc.Remove(act.Info.ActId);
+                    LiveRoomData room;
+                    if (_rooms.TryGetValue(act.HostUid, out room) && room.ActInfo.ActId == act.Info.ActId)
+                        room.ActInfo = new LiveActivityInfo();
+                    return ack;
+                }
             }
 
             Command getCommand;
@@ -646,6 +753,15 @@ namespace XXGame.Server
                 if (_byUid.TryGetValue(uid, out u))
                     yield return new FriendInfo { Uid = u.Uid, Menpai = u.Info.Menpai, Sex = u.Info.Sex, LogonTime = u.LogonTime, OfflineTime = u.OfflineTime };
             }
+        }
+
+        // how many guests bet on each card
+        private static CdcGuestDetail Detail(CdcActivity act)
+        {
+            var detail = new CdcGuestDetail { ActId = act.Info.ActId, TotalNumber = act.Bets.Count };
+            for (int card = 1; card <= CdcCards; card++)
+                detail.BetNumbers.Add(act.Bets.Count(b => b.Value == card));
+            return detail;
         }
 
         private static ChatUserInfo ChatUser(User u)

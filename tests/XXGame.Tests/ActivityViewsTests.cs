@@ -113,28 +113,5 @@ namespace XXGame.Tests
             _game.RunUntil(() => first.xs1 == XSDayGetState.had);
             Assert.Equal(XSDayGetState.locked, second.xs1);
         }
-
-        [Fact]
-        public void QuizReadOnlyListsTheGuestsBetsAndFollowsTheirChange()
-        {
-            LiveStreamModel live = Model<LiveStreamModel>(LiveStreamModel.NAME);
-            // the bets of the room's quiz, as the live stream's server push gives them
-            live.CdcGuestDetailList.Clear();
-            live.CdcGuestDetailList.AddRange(new[] { 3, 5 });
-            // opened as the live stream's quiz button opens it
-            GameObject screen = _game.Open("ui_4/live/QuizReadOnlyUI", QuizReadOnlyUI.NAME);
-            Transform[] items = StartedItems(screen, 2);
-            Assert.Equal("5人参与", items[1].Find("obj_joinNum").GetComponent<UILabel>().text);
-            Assert.False(items[1].Find("obj_inRoom").gameObject.activeSelf);
-
-            _game.Events.Dispatch(GlobalEvent.CDC_GUEST_DETAIL_CHANGE, new QuizItemData(1, 9));
-            Assert.Equal("9人参与", items[1].Find("obj_joinNum").GetComponent<UILabel>().text);
-            Assert.Equal("3人参与", items[0].Find("obj_joinNum").GetComponent<UILabel>().text);
-
-            _game.Events.Dispatch(GlobalEvent.CLOSE_QUIZ_READONLY_UI);
-            PlayerLoop.RunFrames(2);
-            Assert.Null(PlayerHost.Find("Camera/QuizReadOnlyUI(Clone)"));
-            live.CdcGuestDetailList.Clear();
-        }
     }
 }

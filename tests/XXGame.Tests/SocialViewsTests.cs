@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using System.Net.WebSockets;
 using System.Threading;
@@ -9,6 +10,7 @@ using HotFix_XXGame.views;
 using HotFix_XXGame.views.ActivityUI;
 using HotFix_XXGame.views.task;
 using Google.Protobuf;
+using ILRuntimeMVCS;
 using UnityEngine;
 using Xiuxian.Zhangmen.Road;
 using Xunit;
@@ -271,11 +273,76 @@ namespace XXGame.Tests
         }
 
         [Fact]
-        public void LiveListEntersAnotherPlayersStreamAndLeavesIt()
+        public void LiveHostOpensARoomAnotherPlayerListsAndItsQuizIsDrawnAtTheEnd()
+        {
+            LiveStreamModel live = Model<LiveStreamModel>(LiveStreamModel.NAME);
+            // opened as the main screen's live button opens it
+            GameObject list = _game.Open("ui_4/live/LiveListUI", LiveListUI.NAME);
+            _game.Click(list, "obj_liveBtn");
+            _game.RunUntil(() => live.IsLive && PlayerHost.Find("Camera/LivePopBtn(Clone)") != null);
+            Assert.Null(PlayerHost.Find("Camera/LiveListUI(Clone)"));
+            Assert.Equal(1, DataManager.PlayerType);
+
+            using (ClientWebSocket guest = OtherPlayer("guest", "太初门"))
+            {
+                LiveRoomData room = AckLiveList.Parser.ParseFrom(Send(guest, new Packet { Command = Command.CmdLiveList }).Body).Rooms.Single();
+                Assert.Equal(_gameModel.UID, room.AnchorInfo.Uid);
+                Assert.Equal(DataManager.roomId, room.RoomInfo.RoomId);
+
+                // the host starts the quiz and pays its deposit
+                _gameModel.rmb = 180;
+                GameObject pop = GameRun.Started(GameRun.Canvas, "ui_4/live/LivePopBtn");
+                _game.Click(pop, "obj_quizBtn");
+                _game.Click(GameRun.Started(GameRun.Canvas, "ui_4/compop/ConfirmPopup"), "obj_btn_sure");
+                _game.RunUntil(() => live.CloudActId != 0 && PlayerHost.Find("Camera/QuizReadOnlyUI(Clone)") != null);
+                Assert.Equal(0, _gameModel.rmb);
+                Transform grid = PlayerHost.Find("Camera/QuizReadOnlyUI(Clone)/obj_grid").transform;
+                _game.RunUntil(() => grid.childCount == 10 && grid.Cast<Transform>().All(t => t.GetComponent<MVCSView>()?.objDic != null));
+
+                // the guest bets on the third card: the host's list follows
+                AckCdcGetMyBet quiz = AckCdcGetMyBet.Parser.ParseFrom(Send(guest, new Packet { Command = Command.CmdCdcGetMyBet,
+                    Body = new ReqCdcGetMyBet { RoomId = room.RoomInfo.RoomId }.ToByteString() }).Body);
+                Assert.Equal(live.CloudActId, quiz.ActInfo.ActId);
+                Send(guest, new Packet { Command = Command.CmdCdcGuestBet, Body = new ReqCdcGuestBet { ActId = quiz.ActInfo.ActId, CardIdx = 3 }.ToByteString() });
+                _game.RunUntil(() => live.CdcTotalNumber == 1 && grid.GetChild(2).Find("obj_joinNum").GetComponent<UILabel>().text == "1人参与");
+
+                // at the quiz's end the host draws ten cards; the third is the guest's
+                List<string> log = new List<string>();
+                Application.LogCallback logged = (text, stack, type) => log.Add(text);
+                Application.logMessageReceived += logged;
+                try
+                {
+                    _gameModel.serverTime = live.CdcEndTime;
+                    _game.RunUntil(() => _game.Shown("您的云竞猜已开始"));
+                    _game.Click(GameRun.Started(GameRun.Canvas, "ui_4/compop/ConfirmPopup"), "obj_btn_singleSure");
+                    _game.Click(GameRun.Started(GameRun.Canvas, "ui_4/live/CloudDrawCard"), "obj_btn_ten");
+                    _game.RunUntil(() => GameRun.Started(GameRun.Canvas, "ui_4/live/CDCGainUI") != null);
+                }
+                finally
+                {
+                    Application.logMessageReceived -= logged;
+                }
+                Assert.Contains(log, l => l.StartsWith("OnCmdCdcGuestDraw--卡：3, ") && l.EndsWith("获得者名称：太初门"));
+                Assert.Equal(10, live.TenDrawCards.Count);
+                _game.RunUntil(() => GameRun.Started(GameRun.Canvas, "ui_4/live/CDCGainUI").transform.Find("obj_grid").childCount == 10);
+                Assert.Equal(0, AckCdcGetMyBet.Parser.ParseFrom(Send(guest, new Packet { Command = Command.CmdCdcGetMyBet,
+                    Body = new ReqCdcGetMyBet { RoomId = room.RoomInfo.RoomId }.ToByteString() }).Body).ActInfo.ActId);
+
+                // the host closes the room: gone from the list
+                _game.Click(pop, "obj_quitBtn");
+                _game.Click(GameRun.Started(GameRun.Canvas, "ui_4/compop/ConfirmPopup"), "obj_btn_sure");
+                Assert.False(live.IsLive);
+                _game.RunUntil(() => AckLiveList.Parser.ParseFrom(Send(guest, new Packet { Command = Command.CmdLiveList }).Body).Rooms.Count == 0);
+            }
+        }
+
+        [Fact]
+        public void LiveGuestEntersAnotherPlayersRoomAndBetsOnItsQuizWhichNamesItTheWinner()
         {
             using (ClientWebSocket anchor = OtherPlayer("anchor", "玄天宗"))
             {
                 Send(anchor, new Packet { Command = Command.CmdLiveCreate });
+                int actId = LiveActivityInfo.Parser.ParseFrom(Send(anchor, new Packet { Command = Command.CmdCdcCreate }).Body).ActId;
 
                 GameObject list = _game.Open("ui_4/live/LiveListUI", LiveListUI.NAME);
                 _game.RunUntil(() => GameRun.Started(list.transform.Find("obj_grid"), "ui_4/live/LiveItem") != null);
@@ -287,7 +354,30 @@ namespace XXGame.Tests
                 _game.RunUntil(() => PlayerHost.Find("Camera/LiveStreamUI(Clone)") != null && PlayerHost.Find("Camera/LivePopBtn(Clone)") != null);
                 Assert.Null(PlayerHost.Find("Camera/LiveListUI(Clone)"));
 
+                // the quiz: a bet on the third card
                 GameObject pop = GameRun.Started(GameRun.Canvas, "ui_4/live/LivePopBtn");
+                _game.Click(pop, "obj_quizBtn");
+                _game.RunUntil(() => PlayerHost.Find("Camera/QuizUI(Clone)") != null);
+                Transform grid = GameRun.Started(GameRun.Canvas, "ui_4/live/QuizUI").transform.Find("obj_grid");
+                _game.RunUntil(() => grid.childCount == 10 && grid.Cast<Transform>().All(t => t.GetComponent<MVCSView>()?.objDic != null));
+                _game.Click(grid.GetChild(2).gameObject, "obj_inRoom");
+                _game.Click(GameRun.Started(GameRun.Canvas, "ui_4/compop/ConfirmPopup"), "obj_btn_sure");
+                Assert.Equal("已下注", grid.GetChild(2).Find("obj_btnLab").GetComponent<UILabel>().text);
+                Assert.False(grid.GetChild(0).Find("obj_inRoom").gameObject.activeSelf);
+
+                // the anchor's draw: the third card goes to this player
+                CdcGuestDetail bets = CdcGuestDetail.Parser.ParseFrom(Send(anchor, new Packet { Command = Command.CmdCdcGuestDetail,
+                    Body = new ReqCdcGuestDetail { ActId = actId }.ToByteString() }).Body);
+                Assert.Equal(1, bets.TotalNumber);
+                Assert.Equal(1, bets.BetNumbers[2]);
+                ReqCdcGuestDraw draw = new ReqCdcGuestDraw { ActId = actId };
+                draw.Cards.AddRange(Enumerable.Range(1, 10).Select(i => new CdcCardItemInfo { ItemId = i }));
+                AckCdcGuestDraw winners = AckCdcGuestDraw.Parser.ParseFrom(Send(anchor, new Packet { Command = Command.CmdCdcGuestDraw, Body = draw.ToByteString() }).Body);
+                Assert.Equal(10, winners.Winners.Count);
+                Assert.Equal(_gameModel.UID, winners.Winners[2].Uid);
+                Assert.Equal(0, winners.Winners[0].Uid);
+
+                // drawn: no quiz in the room any more
                 _game.Click(pop, "obj_quizBtn");
                 _game.RunUntil(() => Toasts.Contains("主播暂未开启云竞猜活动"));
 
@@ -342,7 +432,7 @@ namespace XXGame.Tests
         }
 
         /// <summary>Another player's client: sends the packet and waits for the server's answer to it.</summary>
-        private static void Send(ClientWebSocket socket, Packet packet)
+        private static Packet Send(ClientWebSocket socket, Packet packet)
         {
             socket.SendAsync(new ArraySegment<byte>(packet.ToByteArray()), WebSocketMessageType.Binary, true, CancellationToken.None).Wait();
             byte[] buffer = new byte[64 * 1024];
@@ -357,8 +447,9 @@ namespace XXGame.Tests
                     r = receive.Result;
                     message.Write(buffer, 0, r.Count);
                 } while (!r.EndOfMessage);
-                if (Packet.Parser.ParseFrom(message.ToArray()).Command == packet.Command)
-                    return;
+                Packet answer = Packet.Parser.ParseFrom(message.ToArray());
+                if (answer.Command == packet.Command)
+                    return answer;
             }
         }
     }

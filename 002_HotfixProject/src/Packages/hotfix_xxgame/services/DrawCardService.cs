@@ -334,7 +334,13 @@ namespace HotFix_XXGame.services
 
         public void TenCDC(int gtOrGf, int costType)
         {
-            tenDrawLogic(gtOrGf, costType);
+            // 云抽卡竞猜：十张卡交给服务端开奖，结果界面显示
+            m_liveStreamModel.TenDrawCards.Clear();
+            foreach (var item in tenDrawLogic(gtOrGf, costType))
+            {
+                m_liveStreamModel.TenDrawCards.Add(item.itemGt);
+            }
+            liveStreamService.CdcGuestDraw(m_liveStreamModel.CloudActId, m_liveStreamModel.TenDrawCards);
         }
 
         public bool IsFree(int gtOrGf, int costType)
