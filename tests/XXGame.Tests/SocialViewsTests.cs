@@ -404,10 +404,20 @@ namespace XXGame.Tests
                 _game.Click(apply, "obj_yes");
                 _game.RunUntil(() => friends.transform.Find("obj_NoApplyContent").gameObject.activeSelf);
 
+                // the new friend sends a friend point: it waits in the list and is received once
+                Send(suitor, new Packet { Command = Command.CmdSendFriendPoint, Body = new ReqSendFriendPoint { Uid = _gameModel.UID }.ToByteString() });
                 _game.Click(friends, "obj_btn_1");
                 _game.RunUntil(() => GameRun.Started(friends.transform.Find("obj_grid_1"), "ui/FriendSystem/FriendItem") != null);
                 GameObject friend = GameRun.Started(friends.transform.Find("obj_grid_1"), "ui/FriendSystem/FriendItem");
                 Assert.StartsWith("1/", friends.transform.Find("obj_friendCount").GetComponent<UILabel>().text);
+                int points = _gameModel.FriendPoint;
+                _game.Click(friend, "obj_receivePoint");
+                Assert.Equal(points + 1, _gameModel.FriendPoint);
+                _game.Click(friends, "obj_btn_1");
+                _game.RunUntil(() => GameRun.Started(friends.transform.Find("obj_grid_1"), "ui/FriendSystem/FriendItem") is GameObject again && again != friend
+                    && again.transform.Find("obj_sendPoint").gameObject.activeSelf);
+                friend = GameRun.Started(friends.transform.Find("obj_grid_1"), "ui/FriendSystem/FriendItem");
+                Assert.DoesNotContain("没有可领取的友情点", Toasts);
                 _game.Click(friend, "obj_tx");
                 GameObject detail = GameRun.Started(GameRun.Canvas, "ui/FriendSystem/FriendDetail");
                 _game.Click(detail, "obj_btn_6");
