@@ -100,6 +100,56 @@ namespace XXGame.Tests
         }
 
         [Fact]
+        public void CreatTemp_MakesATemplateWithItsTitlesAndTypes_ThatTxtMainListsAndSetXMLOpens()
+        {
+            Directory.CreateDirectory(EditorMain.WORKURL);
+            File.WriteAllText(EditorMain.WORKURL + "/txtTemp.work", TEMPLATE);
+            Start("TxtMain");
+            Click("TxtMain/creatBtn"); // a new template asks for the password
+            host.Execute("type TxtMain/passWordPanel/inputTxt 111");
+            Click("TxtMain/passWordPanel/okBtn");
+            Assert.NotNull(PlayerLoop.FindByPath("CreatTemp").GetComponent<CreatTemp>());
+
+            host.Execute("type CreatTemp/tempNameInput roles");
+            host.Execute("type CreatTemp/showNameInput 角色");
+            foreach (string tit in new[] { "name", "id", "kind" })
+            {
+                host.Execute("type CreatTemp/titNameInput " + tit);
+                host.Execute("type CreatTemp/showTitNameInput 标题" + tit);
+                if (tit == "id") Click("CreatTemp/isKeyToggle");
+                Click("CreatTemp/titOkBtn");
+            }
+            Transform tits = PlayerLoop.FindByPath("CreatTemp/titScroll/titTable").transform;
+            UICamera.Click(tits.GetChild(1).GetComponent<TitObjClass>().upBtn); // id first
+            host.Wait(2);
+            UICamera.Click(tits.GetChild(2).GetComponent<TitObjClass>().deleteBtn); // no kind
+            host.Wait(2);
+            UICamera.Click(tits.GetChild(1).GetComponent<TitObjClass>().changeBtn); // name is a must
+            Assert.Equal("name", PlayerLoop.FindByPath("CreatTemp/titNameInput").GetComponent<UIInput>().value);
+            Click("CreatTemp/isMustToggle");
+            Click("CreatTemp/titOkBtn");
+            Assert.Equal(2, tits.childCount);
+            Click("CreatTemp/addTypeBtn");
+            TypeObjClass type = PlayerLoop.FindByPath("CreatTemp/typeScroll/typeTable").transform.GetChild(0).GetComponent<TypeObjClass>();
+            type.k.GetComponent<UIInput>().value = "1";
+            type.v.GetComponent<UIInput>().value = "弟子";
+            Click("CreatTemp/saveBtn");
+
+            Assert.Contains("btnObj(Clone)\n    label: 角色", host.Tree()); // back in TxtMain, which lists it
+            XMLTempVO roles = TxtMain.TEMPJSONLIST[1];
+            Assert.Equal("id,name", string.Join(",", roles.titleList.Select(t => t.titName)));
+            Assert.Equal(1, roles.titleList[0].isKey);
+            Assert.Equal(1, roles.titleList[1].isMust);
+            Assert.Equal("弟子", roles.typeDic["1"]);
+
+            UICamera.Click(PlayerLoop.FindByPath("TxtMain").transform.Cast<Transform>().Last(t => t.name == "btnObj(Clone)").gameObject);
+            host.Wait(2);
+            Assert.Equal("roles", SetXML.TEMPNAME);
+            Click("SetXML/addBtn"); // the new table's row has its two fields
+            Assert.Equal(2, PlayerLoop.FindByPath("SetXML/msgScroll/msgTable").transform.childCount);
+        }
+
+        [Fact]
         public void JMMain_PacksEachConfigFileIntoTheDataModel()
         {
             string config = Path.Combine(dir, "run", "config");
@@ -147,15 +197,7 @@ namespace XXGame.Tests
         [Fact]
         public void MapEditor_PlacesAWallAndARegion_SavesAndReadsThemBack_AndRoutesAroundTheWall()
         {
-            Start("MapEditorView");
-            MapDataManager data = Singleton<MapDataManager>.Instance;
-            data.MapDictionary = Application.persistentDataPath + "/Map/";
-            data.MainLevel = -1;
-            File.WriteAllBytes(Application.persistentDataPath + "/bg.png", new Texture2D(400, 200).EncodeToPNG());
-            Click("MapEditorView/createButton");
-            Click("CreatePop(Clone)/bgSelectBtn");
-            Click("CreatePop(Clone)/sureBtn");
-            Assert.Equal(40, data.GridHeight);
+            MapDataManager data = CreateMap();
 
             Click("MapEditorView/landButton");
             UICamera.Click(PlayerLoop.FindByPath("MapEditorView/landContent/toggleContent").transform.GetChild(2).GetChild(0).gameObject);
@@ -165,7 +207,7 @@ namespace XXGame.Tests
                 PressCell(cell[0], cell[1]);
             }
             Click("MapEditorView/regionButton");
-            Singleton<MsgManager>.Instance.Send(MsgName.RegionChange, 3);
+            UICamera.Click(PlayerLoop.FindByPath("MapEditorView/regionContent/toggleContent").transform.GetChild(3).GetChild(0).gameObject);
             PressCell(3, 1);
 
             Click("MapEditorView/saveButton");
@@ -199,16 +241,51 @@ namespace XXGame.Tests
             Assert.True(arrived);
         }
 
+        [Fact]
+        public void MapEditor_RegionPicker_SetsThePressedCellAfterAZoom_AndCleansThemAll()
+        {
+            MapDataManager data = CreateMap();
+            Click("MapEditorView/enlargeButton");
+            Click("MapEditorView/regionButton");
+            Transform toggles = PlayerLoop.FindByPath("MapEditorView/regionContent/toggleContent").transform;
+            Assert.Equal(15, toggles.childCount); // no region, then one a region colour
+            UICamera.Click(toggles.GetChild(5).GetChild(0).gameObject);
+            PressCell(3, 1);
+            PressCell(4, 0);
+            Assert.Equal(5, data.GridDataDictionary["3_1"].Region);
+            Assert.Equal(5, data.GridDataDictionary["4_0"].Region);
+            Assert.Equal(0, data.GridDataDictionary["0_0"].Region);
+
+            Click("MapEditorView/regionContent/cleanButton");
+            Assert.Equal(0, data.GridDataDictionary["3_1"].Region);
+        }
+
+        /// <summary>A map made by the editor on a PNG of 400x200 (cells 80x40).</summary>
+        private MapDataManager CreateMap()
+        {
+            Start("MapEditorView");
+            MapDataManager data = Singleton<MapDataManager>.Instance;
+            data.MapDictionary = Application.persistentDataPath + "/Map/";
+            data.MainLevel = -1;
+            File.WriteAllBytes(Application.persistentDataPath + "/bg.png", new Texture2D(400, 200).EncodeToPNG());
+            Click("MapEditorView/createButton");
+            Click("CreatePop(Clone)/bgSelectBtn");
+            Click("CreatePop(Clone)/sureBtn");
+            Assert.Equal(40, data.GridHeight);
+            return data;
+        }
+
         /// <summary>The middle of a cell on the map (80 wide, 40 high), as the editor draws it.</summary>
         private static Vector2 Centre(int x, int y)
         {
             return new Vector2((x - y) * 40, (x + y) * 20);
         }
 
-        /// <summary>A touch on the map's cell: the camera shows 1 unit a pixel, centred on the screen.</summary>
+        /// <summary>A touch on the map's cell, where the camera shows it.</summary>
         private void PressCell(int x, int y)
         {
-            Input.mousePosition = (Vector3)Centre(x, y) + new Vector3(Screen.width / 2, Screen.height / 2);
+            Transform bg = PlayerLoop.FindByPath("MapEditorView/mapContent/posScaleContent/bgTexture").transform;
+            Input.mousePosition = UICamera.currentCamera.WorldToScreenPoint(bg.TransformPoint(Centre(x, y)));
             Click("MapEditorView/mapContent/posScaleContent/bgTexture");
         }
     }

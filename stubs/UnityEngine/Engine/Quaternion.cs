@@ -271,7 +271,7 @@ namespace UnityEngine
                 {
                     int p = c;
                     for (int r = c + 1; r < 4; r++) if (Math.Abs(a[r, c]) > Math.Abs(a[p, c])) p = r;
-                    if (Math.Abs(a[p, c]) < 1e-12) return zero;
+                    if (Math.Abs(a[p, c]) < 1e-12) { for (int j = 0; j < 8; j++) a[c, j] = 0; continue; }
                     for (int j = 0; j < 8; j++) { var t = a[c, j]; a[c, j] = a[p, j]; a[p, j] = t; }
                     double d = a[c, c];
                     for (int j = 0; j < 8; j++) a[c, j] /= d;

@@ -165,6 +165,7 @@ public class SetXML : MonoBehaviour
 					break;
 				}
 			}
+			glTypeDic[biaoName] = xmlTempVO2.typeDic;
 			foreach (XmlElement node2 in xmlElem)
 			{
 				int titleCount = xmlTempVO2.titleList.Count;
@@ -187,7 +188,6 @@ public class SetXML : MonoBehaviour
 					}
 				}
 				glDic[biaoName].Add(gLListVO);
-				glTypeDic[biaoName] = xmlTempVO2.typeDic;
 			}
 		}
 	}
