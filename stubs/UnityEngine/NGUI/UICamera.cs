@@ -1,5 +1,5 @@
-// NGUI stand-in: UICamera, the event source. No screen input reaches this player: events come from
-// UICamera.Click (the player's `click`), sent as NGUI sends them, by message to the object's scripts.
+// NGUI stand-in: UICamera, the event source. No raycast: events come from UICamera.Click (the player's `click`)
+// and UICamera.Press (the player's `press`, `slide`), sent as NGUI sends them, by message to the object's scripts.
 using UnityEngine;
 
 [RequireComponent(typeof(Camera))]
@@ -38,25 +38,39 @@ public partial class UICamera : MonoBehaviour
 
     public static MouseOrTouch mouse0 { get { return mMouse0; } }
 
-    /// <summary>One tap on go: OnPress(true), OnPress(false), OnClick to its scripts, unless its
-    /// collider or a button on it is disabled (a disabled collider takes no touch).</summary>
-    public static void Click(GameObject go)
+    /// <summary>Whether a touch reaches go: it is active, and no collider or button on it is disabled
+    /// (a disabled collider takes no touch).</summary>
+    public static bool TakesTouch(GameObject go)
+    {
+        if (go == null || !go.activeInHierarchy) return false;
+        var col = go.GetComponent<Collider>();
+        if (col != null && !col.enabled) return false;
+        foreach (var b in go.GetComponents<UIButton>())
+            if (!b.takesTouch) return false;
+        return true;
+    }
+
+    /// <summary>A touch going down on go (OnPress(true)) or up (OnPress(false), then OnClick when it did not drag),
+    /// sent to its scripts as the touch's events.</summary>
+    public static void Press(GameObject go, bool pressed, bool click = true)
     {
         if (go == null || !go.activeInHierarchy) return;
-        var col = go.GetComponent<Collider>();
-        if (col != null && !col.enabled) return;
-        foreach (var b in go.GetComponents<UIButton>())
-            if (!b.takesTouch) return;
         var prev = currentObject;
         currentObject = go;
         try
         {
-            go.SendMessage("OnPress", true, SendMessageOptions.DontRequireReceiver);
-            if (go == null || !go.activeInHierarchy) return;
-            go.SendMessage("OnPress", false, SendMessageOptions.DontRequireReceiver);
-            if (go == null || !go.activeInHierarchy) return;
-            go.SendMessage("OnClick", null, SendMessageOptions.DontRequireReceiver);
+            go.SendMessage("OnPress", pressed, SendMessageOptions.DontRequireReceiver);
+            if (!pressed && click && go != null && go.activeInHierarchy)
+                go.SendMessage("OnClick", null, SendMessageOptions.DontRequireReceiver);
         }
         finally { currentObject = prev; }
+    }
+
+    /// <summary>One tap on go: OnPress(true), OnPress(false), OnClick to its scripts, unless it takes no touch.</summary>
+    public static void Click(GameObject go)
+    {
+        if (!TakesTouch(go)) return;
+        Press(go, true);
+        Press(go, false);
     }
 }
