@@ -119,31 +119,26 @@ namespace XXGame.Tests
                 if (tit == "id") Click("CreatTemp/isKeyToggle");
                 Click("CreatTemp/titOkBtn");
             }
-            Transform tits = PlayerLoop.FindByPath("CreatTemp/titScroll/titTable").transform;
-            UICamera.Click(tits.GetChild(1).GetComponent<TitObjClass>().upBtn); // id first
-            host.Wait(2);
-            UICamera.Click(tits.GetChild(2).GetComponent<TitObjClass>().deleteBtn); // no kind
-            host.Wait(2);
-            UICamera.Click(tits.GetChild(1).GetComponent<TitObjClass>().changeBtn); // name is a must
+            Click("CreatTemp/titScroll/titTable/titObj(Clone)[2]/upBtn"); // id first
+            Click("CreatTemp/titScroll/titTable/titObj(Clone)[3]/deleteBtn"); // no kind
+            Click("CreatTemp/titScroll/titTable/titObj(Clone)[2]/changeBtn"); // name is a must
             Assert.Equal("name", PlayerLoop.FindByPath("CreatTemp/titNameInput").GetComponent<UIInput>().value);
             Click("CreatTemp/isMustToggle");
             Click("CreatTemp/titOkBtn");
-            Assert.Equal(2, tits.childCount);
+            Assert.Equal(2, PlayerLoop.FindByPath("CreatTemp/titScroll/titTable").transform.childCount);
             Click("CreatTemp/addTypeBtn");
-            TypeObjClass type = PlayerLoop.FindByPath("CreatTemp/typeScroll/typeTable").transform.GetChild(0).GetComponent<TypeObjClass>();
-            type.k.GetComponent<UIInput>().value = "1";
-            type.v.GetComponent<UIInput>().value = "弟子";
+            host.Execute("type CreatTemp/typeScroll/typeTable/typeObj(Clone)/k 1");
+            host.Execute("type CreatTemp/typeScroll/typeTable/typeObj(Clone)/v 弟子");
             Click("CreatTemp/saveBtn");
 
-            Assert.Contains("btnObj(Clone)\n    label: 角色", host.Tree()); // back in TxtMain, which lists it
+            Assert.Contains("btnObj(Clone)[2]\n    label: 角色", host.Tree()); // back in TxtMain, which lists it
             XMLTempVO roles = TxtMain.TEMPJSONLIST[1];
             Assert.Equal("id,name", string.Join(",", roles.titleList.Select(t => t.titName)));
             Assert.Equal(1, roles.titleList[0].isKey);
             Assert.Equal(1, roles.titleList[1].isMust);
             Assert.Equal("弟子", roles.typeDic["1"]);
 
-            UICamera.Click(PlayerLoop.FindByPath("TxtMain").transform.Cast<Transform>().Last(t => t.name == "btnObj(Clone)").gameObject);
-            host.Wait(2);
+            Click("TxtMain/btnObj(Clone)[2]");
             Assert.Equal("roles", SetXML.TEMPNAME);
             Click("SetXML/addBtn"); // the new table's row has its two fields
             Assert.Equal(2, PlayerLoop.FindByPath("SetXML/msgScroll/msgTable").transform.childCount);
