@@ -51,16 +51,11 @@ namespace XXGame.Tests
             return role;
         }
 
-        /// <summary>A tap on the map's ground where the map's camera shows the centre of the cell x_y.</summary>
+        /// <summary>A tap on the map's ground at the centre of the cell x_y (the Player's press).</summary>
         protected void Tap(int x, int y)
         {
-            GameObject mapMain = PlayerHost.Find("mapMain(Clone)");
-            Dictionary<string, GameObject> nodes = mapMain.GetComponent<MVCSView>().objDic;
             Vector2 centre = _game.Model<SingleMapModel>(SingleMapModel.NAME).getCenterPointByWordPoint(new Vector2(x, y));
-            Vector3 before = Input.mousePosition;
-            Input.mousePosition = nodes["obj_camera"].GetComponent<Camera>().WorldToScreenPoint(nodes["obj_playerContent"].transform.TransformPoint(centre));
-            _game.Click(mapMain, "obj_mapBg");
-            Input.mousePosition = before;
+            Assert.Equal("", new PlayerHost().Press("mapMain(Clone)/obj_mapBg", centre));
         }
 
         /// <summary>A team of one disciple taken into map 100 the way the map choice sends it (the loading screen, fromID 1).</summary>

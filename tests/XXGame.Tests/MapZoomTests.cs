@@ -19,14 +19,6 @@ namespace XXGame.Tests
         {
         }
 
-        /// <summary>Two fingers at x1 and x2 on one line for a frame.</summary>
-        private static void Fingers(TouchPhase phase, float x1, float x2)
-        {
-            Input.SimulateTouches(new Touch { fingerId = 0, phase = phase, position = new Vector2(x1, 500) },
-                new Touch { fingerId = 1, phase = phase, position = new Vector2(x2, 500) });
-            PlayerLoop.RunFrames(1);
-        }
-
         [Fact]
         public void FingersApartZoomInFingersTogetherZoomOutWithinBoundsAndTheGuideAndSignpostsFollow()
         {
@@ -51,27 +43,25 @@ namespace XXGame.Tests
                 Assert.False(signpost.activeSelf);
                 float guideAt1 = guideOut();
 
-                // the fingers touch (nothing yet), move apart 100 (size down by 100/1000), then far apart: not below 0.8
-                Fingers(TouchPhase.Began, 300, 400);
-                Assert.Equal(1f, camera.orthographicSize);
-                Fingers(TouchPhase.Moved, 250, 450);
+                // the fingers move apart 100 (size down by 100/1000), then far apart: not below 0.8
+                PlayerHost player = new PlayerHost();
+                player.Pinch(100, 200, 1);
                 Assert.Equal(0.9f, camera.orthographicSize, 3);
                 Assert.Equal(guideAt1 * 0.9f, guideOut(), 1);
-                Fingers(TouchPhase.Moved, 0, 1000);
+                player.Pinch(200, 1000, 1);
                 Assert.Equal(0.8f, camera.orthographicSize, 3);
                 Assert.False(signpost.activeSelf);
 
                 // together: not above 1.5; the signpost shows from 1.2 on
-                Fingers(TouchPhase.Moved, 450, 550);
+                player.Pinch(1000, 100, 1);
                 Assert.Equal(1.5f, camera.orthographicSize, 3);
                 Assert.Equal(guideAt1 * 1.5f, guideOut(), 1);
                 Assert.True(signpost.activeSelf);
-                Fingers(TouchPhase.Moved, 0, 1000);
+                player.Pinch(100, 1000, 1);
                 Assert.False(signpost.activeSelf);
             }
             finally
             {
-                Input.ResetInputAxes();
                 tasks.CurrentMainTaskVo = followed;
             }
         }

@@ -65,9 +65,8 @@ namespace XXGame.Tests
             Click("TxtMain/btnObj(Clone)"); // opens SetXML on the template
             Assert.Equal("items", SetXML.TEMPNAME);
             Click("SetXML/addBtn");
-            Transform fields = PlayerLoop.FindByPath("SetXML/msgScroll/msgTable").transform;
-            fields.GetChild(0).GetComponent<Tit1ObjClass>().v.GetComponent<UIInput>().value = "3";
-            fields.GetChild(1).GetComponent<Tit1ObjClass>().v.GetComponent<UIInput>().value = "剑";
+            host.Execute("type SetXML/msgScroll/msgTable/tit1Obj(Clone)[1]/v 3");
+            host.Execute("type SetXML/msgScroll/msgTable/tit1Obj(Clone)[2]/v 剑");
             Click("SetXML/saveBtn");
             Assert.Contains("<item id=\"3\" name=\"剑\"/>", File.ReadAllText(EditorMain.WORKURL + "/xml/items.xml"));
         }
@@ -83,9 +82,8 @@ namespace XXGame.Tests
             Assert.Contains("itemObj(Clone)\n        label: 刀", host.Tree());
 
             Click("SetXML/addBtn");
-            Transform fields = PlayerLoop.FindByPath("SetXML/msgScroll/msgTable").transform;
-            fields.GetChild(0).GetComponent<Tit1ObjClass>().v.GetComponent<UIInput>().value = "2";
-            fields.GetChild(1).GetComponent<Tit1ObjClass>().v.GetComponent<UIInput>().value = "剑";
+            host.Execute("type SetXML/msgScroll/msgTable/tit1Obj(Clone)[1]/v 2");
+            host.Execute("type SetXML/msgScroll/msgTable/tit1Obj(Clone)[2]/v 剑");
             Click("SetXML/saveBtn");
             host.Wait(70); // the tool reads the table again a second after saving
             string tree = host.Tree();
@@ -158,7 +156,7 @@ namespace XXGame.Tests
             Assert.Equal(40, data.GridHeight);
 
             Click("MapEditorView/landButton");
-            UICamera.Click(PlayerLoop.FindByPath("MapEditorView/landContent/toggleContent").transform.GetChild(2).GetChild(0).gameObject);
+            Click("MapEditorView/landContent/toggleContent/item(Clone)[2]/toggle"); // 山, a wall
             int[][] wall = { new[] { 2, -1 }, new[] { 2, 0 }, new[] { 2, 1 } };
             foreach (int[] cell in wall)
             {
@@ -205,11 +203,10 @@ namespace XXGame.Tests
             return new Vector2((x - y) * 40, (x + y) * 20);
         }
 
-        /// <summary>A touch on the map's cell: the camera shows 1 unit a pixel, centred on the screen.</summary>
+        /// <summary>A touch on the map's cell.</summary>
         private void PressCell(int x, int y)
         {
-            Input.mousePosition = (Vector3)Centre(x, y) + new Vector3(Screen.width / 2, Screen.height / 2);
-            Click("MapEditorView/mapContent/posScaleContent/bgTexture");
+            Assert.Equal("", host.Press("MapEditorView/mapContent/posScaleContent/bgTexture", Centre(x, y)));
         }
     }
 }

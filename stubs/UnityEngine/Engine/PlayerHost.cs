@@ -285,10 +285,12 @@ namespace UnityEngine
         }
 
         /// <summary>One frame of fingers on the screen at these points, in this phase: Input reports the touches and the
-        /// mouse that the first finger moves (button 0 down as they begin, up as they end); events reach the game in the
-        /// frame, before the updates, as UICamera sends them.</summary>
+        /// mouse that the first finger moves (button 0 down as they begin, up as they end; UICamera.onMouseMove when it
+        /// moved); events reach the game in the frame, before the updates, as UICamera sends them.</summary>
         void Fingers(TouchPhase phase, Vector2[] at, Action events = null)
         {
+            Vector2 moved = at[0] - (Vector2)Input.mousePosition;
+            if (moved != Vector2.zero && UICamera.onMouseMove != null) events = (Action)(() => UICamera.onMouseMove(moved)) + events;
             Input.mousePosition = at[0];
             if (phase == TouchPhase.Began || phase == TouchPhase.Ended) Input.SimulateKey(KeyCode.Mouse0, phase == TouchPhase.Began);
             Input.SimulateTouches(at.Select((p, i) => new Touch { fingerId = i, phase = phase, position = p, rawPosition = p, tapCount = 1 }).ToArray());
