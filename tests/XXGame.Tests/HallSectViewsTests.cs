@@ -196,8 +196,8 @@ namespace XXGame.Tests
             _game.Click(travel, "obj_btn_yunyou");
             Assert.Equal(300, role.workType);
             Assert.Contains(role.yunYouNeedTime / 3600, config.YunyouVODic.Values.Select(v => v.time));
-            GameObject.Destroy(travel);
-            PlayerLoop.RunFrames(1);
+            // the window closes itself when its closing animation says "bihe"
+            _game.RunUntil(() => travel == null);
 
             _game.Click(detail, "obj_btn_yunyou");
             travel = GameRun.Started(GameRun.Canvas, "ui_4/dadian/roleDetail/DDYunYouUI");
