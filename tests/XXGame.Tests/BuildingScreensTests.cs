@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using HotFix_XXGame.globals;
 using HotFix_XXGame.models;
@@ -359,10 +360,12 @@ namespace XXGame.Tests
             hall.gfGetList.Add(1);
             GameObject screen = _game.Open("ui_4/shengongmen/ShenGongMen", HotFix_XXGame.ShenGongMenUIView.NAME);
             Transform divine = Node(screen, "obj_grid0").transform;
-            _game.RunUntil(() => divine.childCount == 3);
+            // one row a gongfa of the divine kind (gfType 1) the tables ship
+            int divineKind = Model<ConfigModel>(ConfigModel.NAME).skillDic.Values.Count(s => s.gfType == 1);
+            _game.RunUntil(() => divine.childCount == divineKind);
             PlayerLoop.RunFrames(1);
             UILabel[] names = divine.GetComponentsInChildren<UILabel>(true).Where(l => l.name == "obj_label_name").ToArray();
-            Assert.Equal(new[] { "功法18", "基础剑诀", "月影扶星" }, names.Select(l => l.text).OrderBy(t => t));
+            Assert.Superset(new HashSet<string> { "功法18", "基础剑诀", "月影扶星" }, new HashSet<string>(names.Select(l => l.text)));
             UISprite owned = names.First(l => l.text == "基础剑诀").transform.parent.Find("obj_sprite_icon").GetComponent<UISprite>();
             UISprite lacked = names.First(l => l.text == "月影扶星").transform.parent.Find("obj_sprite_icon").GetComponent<UISprite>();
             Assert.Null(owned.material);

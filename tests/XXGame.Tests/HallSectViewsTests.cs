@@ -1,5 +1,6 @@
 using System;
 using System.Linq;
+using HotFix_XXGame.globals;
 using HotFix_XXGame.models;
 using HotFix_XXGame.models.vo;
 using HotFix_XXGame.services;
@@ -16,7 +17,7 @@ namespace XXGame.Tests
     /// </summary>
     public class HallSectViewsTests : ScreensSetup, IClassFixture<GameRun>
     {
-        public HallSectViewsTests(GameRun game) : base(game, pastGuide: true)
+        public HallSectViewsTests(GameRun game) : base(game, logIn: true, pastGuide: true)
         {
         }
 
@@ -35,24 +36,13 @@ namespace XXGame.Tests
             return role;
         }
 
-        /// <summary>The sects of the side hall as the login hands them over: the first unlocked, the second not yet.</summary>
+        /// <summary>Sect 2 (太初门) unlocked as play unlocks it: a transfer takes the team into its map 203, and back out.</summary>
         private void Sects()
         {
-            DaDianModel hall = Model<DaDianModel>(DaDianModel.NAME);
-            hall.MPVODic.Clear();
-            foreach (int key in new[] { 1, 2 })
-            {
-                hall.MPVODic[key] = new MenPaiVO
-                {
-                    Key = key, mpName = key == 1 ? "摘星府" : "太初门", mpDes = "", curRs = 50, isUnlock = key == 1,
-                    resArr = new int[0], resXSArr = new int[0], gtArr = new int[0], gfArr = new int[0]
-                };
-            }
-            // the first sect's own disciples, whom an undercover disciple may win over
-            for (int i = 0; i < 4; i++)
-            {
-                Model<NewRoleModel>(NewRoleModel.NAME).RoleClassify(new RoleVO { DBId = "mp" + i, name = "门人" + i, lv = 11, menPaiId = 1, inZMDZ = 2, isDeath = -1 });
-            }
+            _game.Events.Dispatch(GlobalEvent.CREAT_GAME_OBJ, new CreatObjVO("ui_4/mapui/MapLoadingUI", GameRun.Canvas, MapLoadingUIView.NAME, new MapLoadData { mapID = 203, fromID = 2, isCreateUI = false }));
+            _game.RunUntil(() => PlayerHost.Find("MapPlayer(Clone)") != null && PlayerHost.Find("MapLoadingUI(Clone)") == null);
+            _game.Events.Dispatch(GlobalEvent.MAP_CLOSE);
+            PlayerLoop.RunFrames(1);
         }
 
         [Fact]
@@ -125,11 +115,11 @@ namespace XXGame.Tests
             _game.Click(hall, "obj_nbtn_tit_2");
             GameObject side = GameRun.Started(Node(hall, "obj_sp_contentBg").transform, "ui_4/dadian/piandian/DDPianDianUI");
             Assert.NotNull(side);
-            _game.RunUntil(() => Node(side, "obj_sp_menpai").GetComponentsInChildren<DDPianDianItem>().Length == 2);
+            _game.RunUntil(() => Node(side, "obj_sp_menpai").GetComponentsInChildren<DDPianDianItem>().Length == Model<DaDianModel>(DaDianModel.NAME).MPVODic.Count);
             DDPianDianItem[] sects = Node(side, "obj_sp_menpai").GetComponentsInChildren<DDPianDianItem>();
-            _game.Click(sects.First(v => !v.objDic["obj_label_mpName"].activeInHierarchy || v.objDic["obj_label_mpName"].GetComponent<UILabel>().text != "摘星府").gameObject, "obj_sp_icon");
+            _game.Click(sects.First(v => !v.objDic["obj_label_mpName"].activeInHierarchy || v.objDic["obj_label_mpName"].GetComponent<UILabel>().text != "太初门").gameObject, "obj_sp_icon");
             Assert.Contains("该门派暂未解锁", Toasts);
-            _game.Click(sects.First(v => v.objDic["obj_label_mpName"].GetComponent<UILabel>().text == "摘星府").gameObject, "obj_sp_icon");
+            _game.Click(sects.First(v => v.objDic["obj_label_mpName"].GetComponent<UILabel>().text == "太初门").gameObject, "obj_sp_icon");
             GameObject detail = GameRun.Started(GameRun.Canvas, "ui_4/dadian/piandian/DDMenPaiDetailUI");
             Assert.NotNull(detail);
             // gifts to a sect are not open yet: the button says so
@@ -149,7 +139,7 @@ namespace XXGame.Tests
             Assert.Contains("卧底失败，派出卧底的弟子境界最大为金丹境界。", Toasts);
             Assert.True(send(young));
             Assert.Contains("卧底成功", Toasts);
-            Assert.Equal(1, young.wodiMenPaiId);
+            Assert.Equal(2, young.wodiMenPaiId);
             Assert.Equal("己", Text(detail, "obj_roleLab"));
 
             // the sect's button now opens the undercover disciple's screen; a theft without charm fails, here only noticed
@@ -306,13 +296,13 @@ namespace XXGame.Tests
         public void UndercoverResourceTheftGivesThePickedResourceItsOwnChanceAndAsksFirst()
         {
             Sects();
-            // the first sect keeps wood (grade 1) and a rank-4 pill; a realm-2 disciple is undercover there, as the login hands over
-            Model<DaDianModel>(DaDianModel.NAME).MPVODic[1].resArr = new[] { 101001, 305001 };
-            Model<DaDianModel>(DaDianModel.NAME).MPVODic[1].resXSArr = new[] { 10, 1 };
+            // the sect keeps wood (grade 1) and a rank-4 pill; a realm-2 disciple is undercover there, as the login hands over
+            Model<DaDianModel>(DaDianModel.NAME).MPVODic[2].resArr = new[] { 101001, 305001 };
+            Model<DaDianModel>(DaDianModel.NAME).MPVODic[2].resXSArr = new[] { 10, 1 };
             RoleVO spy = OfRealm("r1", "癸", 2);
             spy.workType = 100;
-            spy.wodiMenPaiId = 1;
-            GameObject detail = _game.Open("ui_4/dadian/piandian/DDMenPaiDetailUI", DDMenPaiDetailUIView.NAME, new MenPaiDetailData { menPaiId = 1 });
+            spy.wodiMenPaiId = 2;
+            GameObject detail = _game.Open("ui_4/dadian/piandian/DDMenPaiDetailUI", DDMenPaiDetailUIView.NAME, new MenPaiDetailData { menPaiId = 2 });
             _game.Click(detail, "obj_btn_wodi");
             GameObject wodi = GameRun.Started(GameRun.Canvas, "ui_4/dadian/piandian/DDWoDiUI");
             _game.Click(wodi, "obj_btn_res");

@@ -365,5 +365,26 @@ namespace XXGame.Tests
             _game.RunUntil(() => GameRun.Started(GameRun.Canvas, "ui_4/compop/ConfirmPopup") != null);
             Assert.True(_game.Shown("是否返回门派？"));
         }
+
+        [Fact]
+        public void TheTransferToTaiChuMenUnlocksTheSectAndTheSideHall()
+        {
+            DaDianModel hall = _game.Model<DaDianModel>(DaDianModel.NAME);
+            Assert.False(hall.MPVODic[2].isUnlock);
+            Assert.False(_game.Model<BuildUnlockModel>(BuildUnlockModel.NAME).IsUnclock(BuildName.Piandian));
+            EnterMap();
+
+            Tap(10, -6);
+            _game.RunUntil(() => GameRun.Started(GameRun.Canvas, "ui_4/compop/ConfirmPopup") != null);
+            Assert.True(_game.Shown("是否传送到 太初门"));
+            _game.Click(GameRun.Started(GameRun.Canvas, "ui_4/compop/ConfirmPopup"), "obj_btn_sure");
+            _game.RunUntil(() => _game.Model<MapModel>(MapModel.NAME).curMapId == 203 && PlayerHost.Find("MapLoadingUI(Clone)") == null);
+
+            Assert.True(hall.MPVODic[2].isUnlock);
+            Assert.True(_game.Model<BuildUnlockModel>(BuildUnlockModel.NAME).IsUnclock(BuildName.Piandian));
+            Assert.True(_game.Model<BuildUnlockModel>(BuildUnlockModel.NAME).UnclockDic[BuildName.Piandian].IsUnlock);
+            // the sect's own disciples, one a post, whom an undercover disciple may meet
+            Assert.NotEmpty(_game.Service<MPRoleService>(MPRoleService.NAME).GetMPRoles(2));
+        }
     }
 }

@@ -49,6 +49,9 @@ namespace HotFix_XXGame.services
         {
             MapModel.curMapId = mapID;
             MapModel.lastMapId = lastMapId;
+            //到达地图：解锁该地图与地图所在的门派
+            UnlockMap(mapID);
+            UnlockMpByMapId(mapID);
             //副本类地图判定： 大于10000 小于 100000
             if (mapID > 10000 && mapID < 100000)
             {
