@@ -136,6 +136,39 @@ namespace XXGame.Tests
         }
 
         [Fact]
+        public void BreakthroughPastZhujiTakesItsOwnPillAndEndsInJindanOrAFall()
+        {
+            JLZModel jlz = Retreat();
+            Model<UserAttributeModel>(UserAttributeModel.NAME).LoadData(new UserAttrib(), null);
+            RoleVO role = Disciple("d5", "戊");
+            // 筑基 at its peak, its retreat over in seat 1
+            role.lv = 30;
+            GameModel game = Model<GameModel>(GameModel.NAME);
+            role.workType = 5;
+            role.closeIndex = 1;
+            role.closedNeedTime = 60;
+            role.startClosedTime = game.CurrentServerTime - 120;
+            role.closedEndTime = game.CurrentServerTime - 60;
+            jlz.ClosedRoleDic[1] = role;
+            NewItemService items = Service<NewItemService>(NewItemService.NAME);
+            items.AddItem(305002, 1);
+            GameObject screen = _game.Open("ui_4/jlz/JuLingZhengUI", JlzUIView.NAME, 1);
+
+            _game.Click(screen, "obj_btn_pojing");
+            GameObject pojing = GameRun.Started(GameRun.Canvas, "ui_4/jlz/PojingUI");
+            Assert.Equal("金液炼形丹", Text(pojing, "obj_danyao_name"));
+            Assert.Equal("1/1", Text(pojing, "obj_danyao_num"));
+            _game.Click(pojing, "obj_btn_fuyong");
+            Assert.Equal(0, items.GetCountByItemId(305002));
+            GameObject end = GameRun.Started(GameRun.Canvas, "ui/jlz/JlzEndUI");
+            Assert.NotNull(end);
+            Assert.Null(jlz.ClosedRoleDic[1]);
+            // through to 金丹, or fallen back within 筑基
+            Assert.Equal(role.lv == 31, Node(end, "obj_tpSucc").activeSelf);
+            Assert.True(role.lv == 31 || role.lv < 30);
+        }
+
+        [Fact]
         public void StoppingATiaoxiAsksFirstThenCostsTheDiscipleLevelsAndFreesTheSeat()
         {
             JLZModel jlz = Retreat();
