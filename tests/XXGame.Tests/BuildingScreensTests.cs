@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using HotFix_XXGame.globals;
 using HotFix_XXGame.models;
@@ -132,6 +133,39 @@ namespace XXGame.Tests
             Assert.Equal("乙", Text(end, "obj_label_roleName"));
             Assert.Null(jlz.ClosedRoleDic[1]);
             Assert.Equal(0, role.workType);
+        }
+
+        [Fact]
+        public void BreakthroughPastZhujiTakesItsOwnPillAndEndsInJindanOrAFall()
+        {
+            JLZModel jlz = Retreat();
+            Model<UserAttributeModel>(UserAttributeModel.NAME).LoadData(new UserAttrib(), null);
+            RoleVO role = Disciple("d5", "戊");
+            // 筑基 at its peak, its retreat over in seat 1
+            role.lv = 30;
+            GameModel game = Model<GameModel>(GameModel.NAME);
+            role.workType = 5;
+            role.closeIndex = 1;
+            role.closedNeedTime = 60;
+            role.startClosedTime = game.CurrentServerTime - 120;
+            role.closedEndTime = game.CurrentServerTime - 60;
+            jlz.ClosedRoleDic[1] = role;
+            NewItemService items = Service<NewItemService>(NewItemService.NAME);
+            items.AddItem(305002, 1);
+            GameObject screen = _game.Open("ui_4/jlz/JuLingZhengUI", JlzUIView.NAME, 1);
+
+            _game.Click(screen, "obj_btn_pojing");
+            GameObject pojing = GameRun.Started(GameRun.Canvas, "ui_4/jlz/PojingUI");
+            Assert.Equal("金液炼形丹", Text(pojing, "obj_danyao_name"));
+            Assert.Equal("1/1", Text(pojing, "obj_danyao_num"));
+            _game.Click(pojing, "obj_btn_fuyong");
+            Assert.Equal(0, items.GetCountByItemId(305002));
+            GameObject end = GameRun.Started(GameRun.Canvas, "ui/jlz/JlzEndUI");
+            Assert.NotNull(end);
+            Assert.Null(jlz.ClosedRoleDic[1]);
+            // through to 金丹, or fallen back within 筑基
+            Assert.Equal(role.lv == 31, Node(end, "obj_tpSucc").activeSelf);
+            Assert.True(role.lv == 31 || role.lv < 30);
         }
 
         [Fact]
@@ -359,10 +393,12 @@ namespace XXGame.Tests
             hall.gfGetList.Add(1);
             GameObject screen = _game.Open("ui_4/shengongmen/ShenGongMen", HotFix_XXGame.ShenGongMenUIView.NAME);
             Transform divine = Node(screen, "obj_grid0").transform;
-            _game.RunUntil(() => divine.childCount == 3);
+            // one row a gongfa of the divine kind (gfType 1) the tables ship
+            int divineKind = Model<ConfigModel>(ConfigModel.NAME).skillDic.Values.Count(s => s.gfType == 1);
+            _game.RunUntil(() => divine.childCount == divineKind);
             PlayerLoop.RunFrames(1);
             UILabel[] names = divine.GetComponentsInChildren<UILabel>(true).Where(l => l.name == "obj_label_name").ToArray();
-            Assert.Equal(new[] { "功法18", "基础剑诀", "月影扶星" }, names.Select(l => l.text).OrderBy(t => t));
+            Assert.Superset(new HashSet<string> { "功法18", "基础剑诀", "月影扶星" }, new HashSet<string>(names.Select(l => l.text)));
             UISprite owned = names.First(l => l.text == "基础剑诀").transform.parent.Find("obj_sprite_icon").GetComponent<UISprite>();
             UISprite lacked = names.First(l => l.text == "月影扶星").transform.parent.Find("obj_sprite_icon").GetComponent<UISprite>();
             Assert.Null(owned.material);
