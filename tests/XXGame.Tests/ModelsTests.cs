@@ -33,7 +33,7 @@ namespace XXGame.Tests
             Assert.Equal(36, _config.RoleVoDic[2].minBaseRoleDataVO.tipo); // _tipo 40 at the low end of base_random (90%)
             Assert.Contains(2, _config.gtVOClassifiedDict[4][1]);
             Assert.Equal(50, _config.gjgMaxLv);
-            Assert.Equal("山间有位老者向你招手", _config.MapEventVoDic["10000101"].Content); // a repeated id is skipped
+            Assert.Equal("山间有位老者向你招手", _config.MapEventVoDic["10000101"].Content);
             // the tables written in code, in the same pass, and what OnInitData builds from them
             Assert.Equal(new[] { 1000 }, _config.GJGLvupVODic[2].proNumArr);
             Assert.Same(_config.GJGWhLvupVODic[2], _config.GJGWhLvupVODicDic[1][2]);

@@ -1,7 +1,7 @@
 using System;
 using UnityEngine;
 
-// 建筑与通用界面用到的类型与常量。数值取自调用处（物品类型、工作类型、死亡状态等在各处写成的数字）。
+// 建筑与通用界面用到的类型与常量（物品类型、工作类型、死亡状态等）。
 namespace HotFix_XXGame
 {
     /// <summary>

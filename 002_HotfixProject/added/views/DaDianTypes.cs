@@ -1,4 +1,4 @@
-// 大殿与弟子界面用到的类型与常量。数值取自调用处与 RoleWorkType（RoleVO.workType 在各处写成的数字）。
+// 大殿与弟子界面用到的类型与常量。
 namespace HotFix_XXGame
 {
     /// <summary>

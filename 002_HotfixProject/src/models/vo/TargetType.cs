@@ -74,6 +74,10 @@ namespace HotFix_XXGame.models.vo
         /// </summary>
         Imprint,
         /// <summary>
+        /// 提升_次功体（日常任务）
+        /// </summary>
+        SomeGtMax = 40014,
+        /// <summary>
         /// 其他
         /// </summary>
         Other = 99

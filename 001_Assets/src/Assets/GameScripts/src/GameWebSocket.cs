@@ -60,7 +60,7 @@ public class GameWebSocket : MonoBehaviour
         }
         catch (Exception exp)
         {
-            System.Console.WriteLine(exp.ToString());
+            System.Console.WriteLine(exp.Message);
         }
     }
 

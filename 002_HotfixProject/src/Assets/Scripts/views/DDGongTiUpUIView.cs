@@ -114,7 +114,7 @@ namespace HotFix_XXGame.views
             {
                 m_gt.nowChong += 1;
                 this.getOrMinusMineGtNum(m_gt, needNum);
-                dispatchEvent(GlobalEvent.DAILY_TASK_INFO_SEND, 40014);
+                dispatchEvent(GlobalEvent.DAILY_TASK_INFO_SEND, (int)TargetType.SomeGtMax);
                 dispatchEvent(GlobalEvent.DD_GONGTI_UP, m_gt);
                 _affairTaskService.UpdateCount(TargetType.AnyGtGfLvUp, "");  //刷新每日任务
                 _affairTaskService.UpdateCount(TargetType.SpecificGtLvUp, "");  //刷新奇遇任务

@@ -180,7 +180,7 @@ namespace HotFix_XXGame.services {
 
                     for (int i = 0; i < levelRsp.GaveInfos.Count; i++) {
                         JunTianFaJianGave item = levelRsp.GaveInfos[i];
-                        int level = item.JingJie + 1; // sent as the row's Key - 1 (LevelActItem)
+                        int level = item.JingJie + 1; // 发来的是该行 Key - 1（LevelActItem）
                         int giveID = item.GiveId;
 
                         if (giveID == 0) {

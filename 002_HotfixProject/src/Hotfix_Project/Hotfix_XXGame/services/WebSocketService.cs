@@ -1,4 +1,3 @@
-using XMainClient;
 using UnityEngine;
 using ILRuntimeMVCS;
 using System.Collections.Generic;
@@ -13,7 +12,6 @@ using System.Threading;
 using System.Net.WebSockets;
 using XMainClient;
 using HotFix_XXGame.globals;
-using XMainClient;
 
 namespace HotFix_XXGame.services
 {
