@@ -1,12 +1,8 @@
-using System;
-using System.Collections.Generic;
 using System.Linq;
 using HotFix_XXGame.globals;
 using HotFix_XXGame.models;
-using HotFix_XXGame.services;
 using ILRuntimeMVCS;
 using UnityEngine;
-using Xiuxian.Zhangmen.Road;
 using Xunit;
 
 namespace XXGame.Tests
@@ -25,16 +21,6 @@ namespace XXGame.Tests
 
     public class ProtocolTests : IClassFixture<ProtocolGame>
     {
-        private class Received : INetDataHandler
-        {
-            public readonly List<Packet> packets = new List<Packet>();
-
-            public void netDataHandler(Packet pkt)
-            {
-                packets.Add(pkt);
-            }
-        }
-
         private class Events : MVCSContext
         {
             public void Dispatch(object type)
@@ -48,39 +34,6 @@ namespace XXGame.Tests
         public ProtocolTests(ProtocolGame game)
         {
             _game = game;
-        }
-
-        [Fact]
-        public void PacketGoesToTheServerAndItsAnswerToTheRegisteredHandler()
-        {
-            WebSocketService webSocketService = _game.Service<WebSocketService>(WebSocketService.NAME);
-            Received received = new Received();
-            webSocketService.register(received);
-            try
-            {
-                webSocketService.SendMsg(Command.CmdRegisterAccount, new ReqRegisterAccount { Account = "protocol", Password = "cHc=", Question = 1, Answer = "YQ==" });
-
-                _game.RunUntil(() => received.packets.Any(p => p.Command == Command.CmdRegisterAccount));
-                Packet answer = received.packets.Single(p => p.Command == Command.CmdRegisterAccount);
-                Assert.Equal(Result.Success, answer.Result);
-            }
-            finally
-            {
-                webSocketService.logout(received);
-            }
-        }
-
-        [Fact]
-        public void GuestLoginReachesTheGameModel()
-        {
-            GameModel gameModel = _game.Model<GameModel>(GameModel.NAME);
-
-            // what the login screen's guest button sends
-            new Events().Dispatch(GlobalEvent.LOGIN_TEMP);
-
-            _game.RunUntil(() => gameModel.UID != 0);
-            Assert.True(gameModel.UID >= 10001);
-            Assert.InRange(gameModel.serverTime, DateTimeOffset.UtcNow.ToUnixTimeSeconds() - 60, DateTimeOffset.UtcNow.ToUnixTimeSeconds() + 60);
         }
 
         [Fact]

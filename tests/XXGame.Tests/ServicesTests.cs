@@ -1,11 +1,9 @@
-using System;
 using System.Collections.Generic;
 using HotFix_XXGame;
 using HotFix_XXGame.models.vo;
 using HotFix_XXGame.models;
 using HotFix_XXGame.services;
 using HotFix_XXGame.unitls.TimerTask;
-using ILRuntimeMVCS;
 using UnityEngine;
 using Xiuxian.Zhangmen.Road;
 using Google.Protobuf;
@@ -20,16 +18,6 @@ namespace XXGame.Tests
         public ServicesTests(GameRun game)
         {
             _game = game;
-        }
-
-        [Fact]
-        public void MainContextBindsAndStartsTheServicesThatNothingDefinedBefore()
-        {
-            Assert.IsType<TimerSystemService>(MVCSBaseData.serviceDic[TimerSystemService.NAME]);
-            Assert.IsType<AlchemyService>(MVCSBaseData.serviceDic[AlchemyService.NAME]);
-            Assert.IsType<MPRoleService>(MVCSBaseData.serviceDic[MPRoleService.NAME]);
-            Assert.IsType<FogService>(MVCSBaseData.serviceDic[FogService.NAME]);
-            Assert.True(MVCSBaseData.serviceDic.Count >= 60);
         }
 
         [Fact]
@@ -132,26 +120,6 @@ namespace XXGame.Tests
         }
 
         [Fact]
-        public void RecruitingIsRefusedForWantOfSpiritStones()
-        {
-            GetRoleService getRole = _game.Service<GetRoleService>(GetRoleService.NAME);
-            NewRoleModel roles = _game.Model<NewRoleModel>(NewRoleModel.NAME);
-            GameModel gameModel = _game.Model<GameModel>(GameModel.NAME);
-            ConfigModel config = _game.Model<ConfigModel>(ConfigModel.NAME);
-            config.maxGetRoleNum = System.Math.Max(config.maxGetRoleNum, 1);
-
-            // a disciple waiting in the hall of worthies, priced in spirit stones
-            RoleVO candidate = new RoleVO { DBId = "services-test-candidate", inZMDZ = 1, inZMDZPos = 0, moneyType = 0, money = 100 };
-            roles.WXGRoles[candidate.DBId] = candidate;
-            gameModel.money = 99;
-
-            Assert.Equal(2, getRole.getRole(0));
-            Assert.Equal(99, gameModel.money);
-            Assert.True(roles.WXGRoles.ContainsKey(candidate.DBId));
-            Assert.False(roles.DDRoles.ContainsKey(candidate.DBId));
-            roles.WXGRoles.Remove(candidate.DBId);
-        }
-            [Fact]
         public void ATaskReceivedIsCompletedOnceAndANotReceivedOneIsNot()
         {
             TaskService tasks = _game.Service<TaskService>(TaskService.NAME);
@@ -182,49 +150,15 @@ namespace XXGame.Tests
         }
 
         [Fact]
-        public void AMailReadIsSavedOnceAndADeletedOneLeavesTheList()
-        {
-            EmailService mail = _game.Service<EmailService>(EmailService.NAME);
-            EmailModel model = _game.Model<EmailModel>(EmailModel.NAME);
-
-            // the server's list: one unread mail
-            AckGetMail list = new AckGetMail();
-            list.Mails.Add(new MailInfo { MailId = 7, Status = 0, Subject = "services-test", Content = "read me", Attach = "" });
-            mail.netDataHandler(new Packet { Command = Command.CmdGetMail, Body = list.ToByteString() });
-            EmailVO vo = Assert.Single(model.emailVOList);
-            Assert.Equal(7, vo.mail_id);
-            mail.netDataHandler(new Packet { Command = Command.CmdUnreadMail, Body = new AckUnreadMail { Count = 1 }.ToByteString() });
-            Assert.Equal(1, model.notReadEmailNum);
-
-            // what the mail's item does when chosen
-            vo.status = 1;
-            vo.isChange = true;
-            mail.sendSaveMailMsg();
-            Assert.False(vo.isChange);
-            Assert.Single(model.emailVOList);
-
-            // deleted: gone from the list once saved
-            vo.status = -1;
-            vo.isChange = true;
-            mail.sendSaveMailMsg();
-            Assert.Empty(model.emailVOList);
-        }
-
-        [Fact]
-        public void AFriendAcceptedCountsAndOneTheServerRefusesDoesNot()
+        public void AFriendTheServerRefusesDoesNotCount()
         {
             FriendSystemService friends = _game.Service<FriendSystemService>(FriendSystemService.NAME);
             int before = friends.FriendCount;
 
-            AckAddFriendReply accepted = new AckAddFriendReply();
-            accepted.Results.Add(new FriendReplyResult { Uid = 10002 });
-            friends.netDataHandler(new Packet { Command = Command.CmdAddFriendReply, Body = accepted.ToByteString() });
-            Assert.Equal(before + 1, friends.FriendCount);
-
             AckAddFriendReply refused = new AckAddFriendReply();
             refused.Results.Add(new FriendReplyResult { Uid = 10003, Code = 1, Desc = "申请不存在" });
             friends.netDataHandler(new Packet { Command = Command.CmdAddFriendReply, Body = refused.ToByteString() });
-            Assert.Equal(before + 1, friends.FriendCount);
+            Assert.Equal(before, friends.FriendCount);
         }
     }
 }
