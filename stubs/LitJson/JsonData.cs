@@ -35,39 +35,7 @@ namespace LitJson
         public JsonData(int i) { type = JsonType.Int; value = i; }
         public JsonData(long l) { type = JsonType.Long; value = l; }
         public JsonData(string s) { type = JsonType.String; value = s; }
-
-        public JsonData(object obj)
-        {
-            if (obj == null) return;
-            JsonData data = obj as JsonData ?? FromToken(JToken.FromObject(obj));
-            type = data.type;
-            value = data.value;
-            objectValues = data.objectValues;
-            keyOrder = data.keyOrder;
-            arrayValues = data.arrayValues;
-        }
-
-        public bool IsArray { get { return type == JsonType.Array; } }
-        public bool IsObject { get { return type == JsonType.Object; } }
         public bool IsString { get { return type == JsonType.String; } }
-        public bool IsInt { get { return type == JsonType.Int; } }
-        public bool IsLong { get { return type == JsonType.Long; } }
-        public bool IsDouble { get { return type == JsonType.Double; } }
-        public bool IsBoolean { get { return type == JsonType.Boolean; } }
-
-        public JsonType GetJsonType() { return type; }
-
-        public void SetJsonType(JsonType t)
-        {
-            if (type == t) return;
-            type = t;
-            value = null;
-            objectValues = null;
-            keyOrder = null;
-            arrayValues = null;
-            if (t == JsonType.Object) EnsureObject();
-            if (t == JsonType.Array) EnsureArray();
-        }
 
         public int Count
         {
@@ -84,12 +52,6 @@ namespace LitJson
             get { EnsureObject(); return keyOrder; }
         }
 
-        public bool ContainsKey(string key)
-        {
-            EnsureObject();
-            return objectValues.ContainsKey(key);
-        }
-
         public JsonData this[string key]
         {
             get { EnsureObject(); return objectValues[key]; }
@@ -99,46 +61,6 @@ namespace LitJson
                 if (!objectValues.ContainsKey(key)) keyOrder.Add(key);
                 objectValues[key] = value;
             }
-        }
-
-        public JsonData this[int index]
-        {
-            get
-            {
-                if (type == JsonType.Object) return objectValues[keyOrder[index]];
-                EnsureArray();
-                return arrayValues[index];
-            }
-            set
-            {
-                if (type == JsonType.Object) { objectValues[keyOrder[index]] = value; return; }
-                EnsureArray();
-                arrayValues[index] = value;
-            }
-        }
-
-        public int Add(object item)
-        {
-            EnsureArray();
-            arrayValues.Add(item as JsonData ?? new JsonData(item));
-            return arrayValues.Count - 1;
-        }
-
-        public bool Remove(object item)
-        {
-            if (type == JsonType.Object && item is string key)
-            {
-                keyOrder.Remove(key);
-                return objectValues.Remove(key);
-            }
-            EnsureArray();
-            return arrayValues.Remove(item as JsonData);
-        }
-
-        public void Clear()
-        {
-            if (type == JsonType.Object) { objectValues.Clear(); keyOrder.Clear(); }
-            else if (type == JsonType.Array) arrayValues.Clear();
         }
 
         public IEnumerator GetEnumerator()
@@ -170,22 +92,9 @@ namespace LitJson
             if (type != JsonType.Array) throw new InvalidOperationException("Instance of JsonData is not a list");
             if (arrayValues == null) arrayValues = new List<JsonData>();
         }
-
-        public static implicit operator JsonData(bool data) { return new JsonData(data); }
-        public static implicit operator JsonData(double data) { return new JsonData(data); }
         public static implicit operator JsonData(int data) { return new JsonData(data); }
-        public static implicit operator JsonData(long data) { return new JsonData(data); }
         public static implicit operator JsonData(string data) { return new JsonData(data); }
-
-        public static explicit operator bool(JsonData data)
-        {
-            if (data.type != JsonType.Boolean) throw new InvalidCastException("Instance of JsonData doesn't hold a boolean");
-            return (bool)data.value;
-        }
-
-        public static explicit operator double(JsonData data) { return Convert.ToDouble(data.Number(), CultureInfo.InvariantCulture); }
         public static explicit operator int(JsonData data) { return Convert.ToInt32(data.Number(), CultureInfo.InvariantCulture); }
-        public static explicit operator long(JsonData data) { return Convert.ToInt64(data.Number(), CultureInfo.InvariantCulture); }
 
         public static explicit operator string(JsonData data)
         {

@@ -1,4 +1,4 @@
-// Stands for the yield instructions of UnityEngine (Coroutine, WaitForSeconds, WaitForEndOfFrame, WaitUntil, AsyncOperation, ...).
+// Stands for the yield instructions of UnityEngine (Coroutine, WaitForSeconds, WaitForEndOfFrame, AsyncOperation, ...).
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -11,8 +11,6 @@ namespace UnityEngine
     public sealed partial class Coroutine : YieldInstruction
     {
         internal MonoBehaviour m_owner;
-        internal IEnumerator m_routine;
-        internal string m_methodName;
         internal readonly Stack<IEnumerator> m_stack = new Stack<IEnumerator>();
         internal object m_wait;
         internal float m_resumeAt;
@@ -21,7 +19,7 @@ namespace UnityEngine
 
         internal Coroutine(MonoBehaviour owner, IEnumerator routine)
         {
-            m_owner = owner; m_routine = routine;
+            m_owner = owner;
             m_stack.Push(routine);
         }
 
@@ -35,7 +33,6 @@ namespace UnityEngine
             if (endOfFrame) return false;
             if (w == null) return true;
             if (w is WaitForSeconds) return Time.time >= m_resumeAt;
-            if (w is WaitForSecondsRealtime) return Time.realtimeSinceStartup >= m_resumeAt;
             if (w is Coroutine c) return c.m_done;
             if (w is AsyncOperation op) return op.isDone;
             if (w is System.Threading.Tasks.Task t) return t.IsCompleted;
@@ -68,7 +65,6 @@ namespace UnityEngine
                 }
                 m_wait = y;
                 if (y is WaitForSeconds ws) m_resumeAt = Time.time + ws.m_Seconds;
-                else if (y is WaitForSecondsRealtime wr) m_resumeAt = Time.realtimeSinceStartup + wr.waitTime;
                 return;
             }
         }
@@ -89,66 +85,12 @@ namespace UnityEngine
         public bool MoveNext() { return keepWaiting; }
         public virtual void Reset() { }
     }
-    public partial class WaitForSecondsRealtime : CustomYieldInstruction
-    {
-        float m_until = -1f;
-        public float waitTime { get; set; }
-        public WaitForSecondsRealtime(float time) { waitTime = time; }
-        public override bool keepWaiting
-        {
-            get
-            {
-                if (m_until < 0f) m_until = Time.realtimeSinceStartup + waitTime;
-                if (Time.realtimeSinceStartup < m_until) return true;
-                m_until = -1f;
-                return false;
-            }
-        }
-    }
-    public sealed partial class WaitUntil : CustomYieldInstruction
-    {
-        readonly Func<bool> m_Predicate;
-        public WaitUntil(Func<bool> predicate) { m_Predicate = predicate; }
-        public override bool keepWaiting { get { return !m_Predicate(); } }
-    }
-    public sealed partial class WaitWhile : CustomYieldInstruction
-    {
-        readonly Func<bool> m_Predicate;
-        public WaitWhile(Func<bool> predicate) { m_Predicate = predicate; }
-        public override bool keepWaiting { get { return m_Predicate(); } }
-    }
 
-    /// <summary>An operation that finishes over frames; the frame loop fires <see cref="completed"/> once it is done.</summary>
+    /// <summary>An operation that finishes over frames; a coroutine yielding it waits until it is done.</summary>
     public partial class AsyncOperation : YieldInstruction
     {
         bool m_done;
-        bool m_completedFired;
-        Action<AsyncOperation> m_completed;
         public virtual bool isDone { get { return m_done; } }
-        public virtual float progress { get { return isDone ? 1f : 0f; } }
-        public int priority { get; set; }
-        public bool allowSceneActivation { get; set; } = true;
-        public event Action<AsyncOperation> completed
-        {
-            add { m_completed += value; if (m_completedFired) value(this); else PlayerLoop.WatchOperation(this); }
-            remove { m_completed -= value; }
-        }
         internal void SetDone() { m_done = true; }
-        internal static AsyncOperation Done() { var o = new AsyncOperation(); o.m_done = true; return o; }
-        /// <summary>Called by the frame loop: fires completed once when done; returns true when no more watching is needed.</summary>
-        internal bool Poll()
-        {
-            if (m_completedFired) return true;
-            if (!isDone) return false;
-            m_completedFired = true;
-            m_completed?.Invoke(this);
-            return true;
-        }
-    }
-
-    public partial class ResourceRequest : AsyncOperation
-    {
-        internal Object m_asset;
-        public Object asset { get { return m_asset; } }
     }
 }

@@ -1,15 +1,11 @@
-// Stands for small UnityEngine services the code calls: SystemInfo, ColorUtility, Handheld, QualitySettings, Cursor.
+// Stands for small UnityEngine services the code calls: SystemInfo, ColorUtility.
 using System;
 using System.Globalization;
 
 namespace UnityEngine
 {
-    public enum DeviceType { Unknown = 0, Handheld = 1, Console = 2, Desktop = 3 }
-    public enum OperatingSystemFamily { Other = 0, MacOSX = 1, Windows = 2, Linux = 3 }
-
     public sealed partial class SystemInfo
     {
-        public const string unsupportedIdentifier = "n/a";
         /// <summary>A stable id of this machine ($XXGAME_DEVICE_ID, else one made from the machine name).</summary>
         public static string deviceUniqueIdentifier
         {
@@ -21,24 +17,6 @@ namespace UnityEngine
                     return BitConverter.ToString(sha.ComputeHash(System.Text.Encoding.UTF8.GetBytes(Environment.MachineName + "/" + Environment.UserName))).Replace("-", "").ToLowerInvariant();
             }
         }
-        public static string deviceName { get { return Environment.MachineName; } }
-        public static string deviceModel { get { return "PC"; } }
-        public static DeviceType deviceType { get { return DeviceType.Desktop; } }
-        public static string operatingSystem { get { return Environment.OSVersion.ToString(); } }
-        public static OperatingSystemFamily operatingSystemFamily { get { return OperatingSystemFamily.Linux; } }
-        public static int systemMemorySize { get { return (int)(GC.GetGCMemoryInfo().TotalAvailableMemoryBytes / (1024 * 1024)); } }
-        public static int processorCount { get { return Environment.ProcessorCount; } }
-        public static string processorType { get { return System.Runtime.InteropServices.RuntimeInformation.ProcessArchitecture.ToString(); } }
-        public static int processorFrequency { get { return 0; } }
-        public static string graphicsDeviceName { get { return "Null Device"; } }
-        public static string graphicsDeviceVendor { get { return ""; } }
-        public static string graphicsDeviceVersion { get { return ""; } }
-        public static int graphicsMemorySize { get { return 0; } }
-        public static int maxTextureSize { get { return 8192; } }
-        public static bool supportsGyroscope { get { return false; } }
-        public static bool supportsAccelerometer { get { return false; } }
-        public static bool supportsVibration { get { return false; } }
-        public static float batteryLevel { get { return -1f; } }
     }
 
     public static partial class ColorUtility
@@ -73,34 +51,5 @@ namespace UnityEngine
             color = new Color32(B(0), B(2), B(4), s.Length == 8 ? B(6) : (byte)255);
             return true;
         }
-        public static string ToHtmlStringRGB(Color color) { Color32 c = color; return string.Format("{0:X2}{1:X2}{2:X2}", c.r, c.g, c.b); }
-        public static string ToHtmlStringRGBA(Color color) { Color32 c = color; return string.Format("{0:X2}{1:X2}{2:X2}{3:X2}", c.r, c.g, c.b, c.a); }
-    }
-
-    public partial class Handheld
-    {
-        public static void Vibrate() { }
-        public static void StartActivityIndicator() { }
-        public static void StopActivityIndicator() { }
-        public static bool PlayFullScreenMovie(string path) { return true; }
-    }
-
-    public sealed partial class QualitySettings
-    {
-        public static int vSyncCount { get; set; }
-        public static int antiAliasing { get; set; }
-        public static int pixelLightCount { get; set; }
-        public static int masterTextureLimit { get; set; }
-        public static int GetQualityLevel() { return 0; }
-        public static void SetQualityLevel(int index) { }
-        public static void SetQualityLevel(int index, bool applyExpensiveChanges) { }
-        public static string[] names { get { return new[] { "Default" }; } }
-    }
-
-    public enum CursorLockMode { None = 0, Locked = 1, Confined = 2 }
-    public partial class Cursor
-    {
-        public static bool visible { get; set; } = true;
-        public static CursorLockMode lockState { get; set; }
     }
 }

@@ -6,21 +6,11 @@ namespace UnityEngine
     public partial class Collider : Component
     {
         public bool enabled { get; set; } = true;
-        public bool isTrigger { get; set; }
-        public virtual Bounds bounds { get { return new Bounds(transform.position, Vector3.zero); } }
     }
     public partial class BoxCollider : Collider
     {
         public Vector3 center { get; set; }
         public Vector3 size { get; set; } = Vector3.one;
-        public override Bounds bounds
-        {
-            get
-            {
-                var s = transform.lossyScale;
-                return new Bounds(transform.TransformPoint(center), new Vector3(Math.Abs(size.x * s.x), Math.Abs(size.y * s.y), Math.Abs(size.z * s.z)));
-            }
-        }
     }
 
     public partial class Collider2D : Behaviour

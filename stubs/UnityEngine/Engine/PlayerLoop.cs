@@ -16,7 +16,6 @@ namespace UnityEngine
         static readonly List<Coroutine> s_coroutines = new List<Coroutine>();
         static readonly List<InvokeEntry> s_invokes = new List<InvokeEntry>();
         static readonly List<KeyValuePair<Object, float>> s_destroys = new List<KeyValuePair<Object, float>>();
-        static readonly List<AsyncOperation> s_operations = new List<AsyncOperation>();
         static readonly FrameSynchronizationContext s_sync = new FrameSynchronizationContext();
 
         class InvokeEntry { public MonoBehaviour mb; public string name; public float at; public float repeat; }
@@ -39,7 +38,6 @@ namespace UnityEngine
 
         internal static void AddRoot(GameObject go) { if (!s_roots.ContainsRef(go)) s_roots.Add(go); }
         internal static void RemoveRoot(GameObject go) { s_roots.RemoveRef(go); }
-        internal static int RootIndex(GameObject go) { return s_roots.IndexOfRef(go); }
         internal static void Register(Component c) { s_behaviours.Add(c); }
         internal static void Unregister(Component c) { s_behaviours.RemoveRef(c); }
 
@@ -62,7 +60,6 @@ namespace UnityEngine
                 RunInvokes();
                 RunCoroutines(false);
                 s_sync.RunPending();
-                PollOperations();
                 foreach (var c in snapshot) if (Runs(c) && c.m_started) c.Call("LateUpdate");
                 Physics2D.RunTriggers();
                 RunCoroutines(true);
@@ -108,14 +105,6 @@ namespace UnityEngine
             c.Step();
             return c;
         }
-        internal static void StopCoroutine(MonoBehaviour owner, System.Collections.IEnumerator routine)
-        {
-            foreach (var c in s_coroutines) if (c.m_owner == (object)owner && c.m_routine == routine) c.Stop();
-        }
-        internal static void StopCoroutine(MonoBehaviour owner, string methodName)
-        {
-            foreach (var c in s_coroutines) if (c.m_owner == (object)owner && c.m_methodName == methodName) c.Stop();
-        }
         internal static void StopCoroutinesOf(MonoBehaviour owner)
         {
             foreach (var c in s_coroutines) if (c.m_owner == (object)owner) c.Stop();
@@ -132,8 +121,6 @@ namespace UnityEngine
             }
             s_coroutines.RemoveAll(c => c.m_done);
         }
-        /// <summary>Number of coroutines still running (for tests and the player).</summary>
-        public static int CoroutineCount { get { return s_coroutines.Count(c => !c.m_done); } }
 
         // ---- Invoke ----
         internal static void AddInvoke(MonoBehaviour mb, string name, float time, float repeat)
@@ -143,10 +130,6 @@ namespace UnityEngine
         internal static void CancelInvoke(MonoBehaviour mb, string name)
         {
             s_invokes.RemoveAll(e => e.mb == (object)mb && (name == null || e.name == name));
-        }
-        internal static bool IsInvoking(MonoBehaviour mb, string name)
-        {
-            return s_invokes.Any(e => e.mb == (object)mb && (name == null || e.name == name));
         }
         static void RunInvokes()
         {
@@ -173,16 +156,6 @@ namespace UnityEngine
             foreach (var d in due) if (!d.Key.m_destroyed) d.Key.DestroyNow();
         }
 
-        // ---- async operations ----
-        internal static void WatchOperation(AsyncOperation op) { lock (s_operations) if (!s_operations.Contains(op)) s_operations.Add(op); }
-        static void PollOperations()
-        {
-            AsyncOperation[] ops;
-            lock (s_operations) ops = s_operations.ToArray();
-            foreach (var op in ops)
-                if (op.Poll()) lock (s_operations) s_operations.Remove(op);
-        }
-
         internal static void NotifyParentChanged(Transform t)
         {
             foreach (var go in t.SelfAndDescendants(true).ToList())
@@ -199,25 +172,18 @@ namespace UnityEngine
             foreach (var c in s_behaviours.ToArray()) if (!c.m_destroyed) c.Call("OnApplicationQuit");
             PlayerPrefs.Save();
         }
-        /// <summary>Sends OnApplicationPause(paused) to every script, as the OS would on going to the background.</summary>
-        public static void SendApplicationPause(bool paused)
-        {
-            foreach (var c in s_behaviours.ToArray()) if (!c.m_destroyed) c.CallMessage("OnApplicationPause", paused);
-        }
 
-        /// <summary>Destroys every scene object (but those kept by DontDestroyOnLoad if keepDontDestroy), for loading another scene.</summary>
-        internal static void ClearScene(bool keepDontDestroy)
+        /// <summary>Destroys every scene object, for loading another scene.</summary>
+        internal static void ClearScene()
         {
-            foreach (var r in s_roots.ToArray())
-                if (!(keepDontDestroy && r.m_dontDestroy)) r.DestroyNow();
+            foreach (var r in s_roots.ToArray()) r.DestroyNow();
         }
 
         /// <summary>Empties the scene and restarts the clock and in-memory prefs (between tests).</summary>
         public static void Reset()
         {
-            ClearScene(false);
+            ClearScene();
             s_behaviours.Clear(); s_coroutines.Clear(); s_sceneLoads.Clear(); s_invokes.Clear(); s_destroys.Clear();
-            lock (s_operations) s_operations.Clear();
             s_sync.Clear();
             Time.Reset();
             PlayerPrefs.Reset();

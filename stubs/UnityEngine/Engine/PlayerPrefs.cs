@@ -47,7 +47,6 @@ namespace UnityEngine
         public static int GetInt(string key, int defaultValue) { return Get(key) is int i ? i : defaultValue; }
         public static float GetFloat(string key) { return GetFloat(key, 0f); }
         public static float GetFloat(string key, float defaultValue) { return Get(key) is float f ? f : defaultValue; }
-        public static string GetString(string key) { return GetString(key, ""); }
         public static string GetString(string key, string defaultValue) { return Get(key) is string s ? s : defaultValue; }
         public static bool HasKey(string key) { lock (s_lock) return Values.ContainsKey(key); }
         public static void DeleteKey(string key) { lock (s_lock) Values.Remove(key); }
@@ -65,10 +64,5 @@ namespace UnityEngine
                 }
             File.WriteAllText(FilePath, sb.ToString(), Encoding.UTF8);
         }
-    }
-
-    public partial class PlayerPrefsException : Exception
-    {
-        public PlayerPrefsException(string error) : base(error) { }
     }
 }

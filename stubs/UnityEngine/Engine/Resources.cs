@@ -35,8 +35,6 @@ namespace UnityEngine
             }
         }
         internal static void ClearCache() { lock (s_cache) s_cache.Clear(); }
-
-        public static Object Load(string path) { return Load(path, typeof(Object)); }
         public static T Load<T>(string path) where T : Object { return (T)Load(path, typeof(T)); }
         public static Object Load(string path, Type systemTypeInstance)
         {
@@ -217,7 +215,6 @@ namespace UnityEngine
         }
 
         public static T[] LoadAll<T>(string path) where T : Object { return LoadAll(path, typeof(T)).Cast<T>().ToArray(); }
-        public static Object[] LoadAll(string path) { return LoadAll(path, typeof(Object)); }
         public static Object[] LoadAll(string path, Type systemTypeInstance)
         {
             var dir = Path.Combine(RootFolder, path ?? "");
@@ -232,18 +229,6 @@ namespace UnityEngine
             }
             return res.ToArray();
         }
-        public static ResourceRequest LoadAsync(string path) { return LoadAsync(path, typeof(Object)); }
-        public static ResourceRequest LoadAsync<T>(string path) where T : Object { return LoadAsync(path, typeof(T)); }
-        public static ResourceRequest LoadAsync(string path, Type type)
-        {
-            var r = new ResourceRequest { m_asset = Load(path, type) };
-            r.SetDone();
-            return r;
-        }
-        public static AsyncOperation UnloadUnusedAssets() { return AsyncOperation.Done(); }
-        public static void UnloadAsset(Object assetToUnload) { }
-        public static T[] FindObjectsOfTypeAll<T>() where T : Object { return Object.FindObjectsOfType<T>(true); }
-        public static Object[] FindObjectsOfTypeAll(Type type) { return Object.FindObjectsOfType(type, true); }
     }
 
     public partial class TextAsset : Object
@@ -260,18 +245,11 @@ namespace UnityEngine
                 return Encoding.UTF8.GetString(m_bytes, skip, m_bytes.Length - skip);
             }
         }
-        public byte[] bytes { get { return m_bytes; } }
-        public long dataSize { get { return m_bytes.Length; } }
         public override string ToString() { return text; }
     }
 
     public partial class ScriptableObject : Object
     {
-        public static ScriptableObject CreateInstance(string className)
-        {
-            var t = AppDomain.CurrentDomain.GetAssemblies().Select(a => a.GetType(className)).FirstOrDefault(x => x != null);
-            return t == null ? null : CreateInstance(t);
-        }
         public static ScriptableObject CreateInstance(Type type)
         {
             var so = (ScriptableObject)Activator.CreateInstance(type, true);

@@ -11,8 +11,6 @@ public partial class EventDelegate
 
     public EventDelegate(Callback call) { mCallback = call; }
 
-    public bool isValid { get { return mCallback != null; } }
-
     public bool Execute()
     {
         if (mCallback == null) return false;
@@ -44,13 +42,6 @@ public partial class EventDelegate
         var ed = new EventDelegate(callback) { oneShot = oneShot };
         list.Add(ed);
         return ed;
-    }
-
-    public static void Set(List<EventDelegate> list, Callback callback)
-    {
-        if (list == null) return;
-        list.Clear();
-        list.Add(new EventDelegate(callback));
     }
 
     public static bool Remove(List<EventDelegate> list, Callback callback)

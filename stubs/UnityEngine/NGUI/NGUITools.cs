@@ -1,5 +1,5 @@
-// NGUI stand-in: NGUITools (the helpers the project calls) and UISpriteAnimation (holds its play state;
-// the missing atlases have no frames to step through).
+// NGUI stand-in: NGUITools (the helpers the project calls) and UISpriteAnimation (the missing atlases
+// have no frames to step through: Play switches it on, Pause has nothing to stop).
 using UnityEngine;
 
 public static partial class NGUITools
@@ -18,8 +18,6 @@ public static partial class NGUITools
 
 public partial class UISpriteAnimation : MonoBehaviour
 {
-    bool mActive = true;
-    public bool isPlaying { get { return enabled && mActive; } }
-    public void Play() { mActive = true; enabled = true; }
-    public void Pause() { mActive = false; }
+    public void Play() { enabled = true; }
+    public void Pause() { }
 }

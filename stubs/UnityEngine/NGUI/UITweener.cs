@@ -35,8 +35,6 @@ public abstract partial class UITweener : MonoBehaviour
         }
     }
 
-    public float tweenFactor { get { return mFactor; } set { mFactor = Mathf.Clamp01(value); } }
-
     void Update()
     {
         float delta = ignoreTimeScale ? Time.unscaledDeltaTime : Time.deltaTime;
@@ -77,26 +75,8 @@ public abstract partial class UITweener : MonoBehaviour
     }
 
     public void AddOnFinished(EventDelegate.Callback del) { EventDelegate.Add(onFinished, del); }
-    public void SetOnFinished(EventDelegate.Callback del) { EventDelegate.Set(onFinished, del); }
-    public void RemoveOnFinished(EventDelegate.Callback del) { EventDelegate.Remove(onFinished, del); }
 
     public void Sample(float factor, bool isFinished) { OnUpdate(Mathf.Clamp01(factor), isFinished); }
-
-    public void PlayForward() { Play(true); }
-    public void PlayReverse() { Play(false); }
-    public void Play(bool forward)
-    {
-        mAmountPerDelta = Mathf.Abs(amountPerDelta);
-        if (!forward) mAmountPerDelta = -mAmountPerDelta;
-        enabled = true;
-    }
-
-    public void ResetToBeginning()
-    {
-        mStarted = false;
-        mFactor = amountPerDelta < 0f ? 1f : 0f;
-        Sample(mFactor, false);
-    }
 
     protected abstract void OnUpdate(float factor, bool isFinished);
 

@@ -1,4 +1,4 @@
-// Stands for UnityEngine.UI: Graphic and its mesh (VertexHelper, UIVertex, mesh effects on BaseMeshEffect) and Text.
+// Stands for UnityEngine.UI: Graphic and its mesh (VertexHelper, UIVertex, mesh effects on BaseMeshEffect).
 // A Graphic marked dirty rebuilds its mesh at the end of the frame: OnPopulateMesh, then each IMeshModifier on the object.
 using System;
 using System.Collections.Generic;
@@ -11,7 +11,6 @@ namespace UnityEngine.UI
     public partial struct UIVertex
     {
         public Vector3 position;
-        public Vector3 normal;
         public Color32 color;
         public Vector4 uv0;
     }
@@ -27,18 +26,13 @@ namespace UnityEngine.UI
         public void SetUIVertex(UIVertex vertex, int i) { m_verts[i] = vertex; }
         public void AddVert(Vector3 position, Color32 color, Vector2 uv0)
         {
-            m_verts.Add(new UIVertex { position = position, color = color, uv0 = uv0, normal = Vector3.back });
+            m_verts.Add(new UIVertex { position = position, color = color, uv0 = uv0 });
         }
         public void AddTriangle(int idx0, int idx1, int idx2) { m_indices.Add(idx0); m_indices.Add(idx1); m_indices.Add(idx2); }
         public void FillMesh(Mesh mesh)
         {
-            mesh.Clear();
             mesh.vertices = m_verts.Select(v => v.position).ToArray();
-            mesh.colors32 = m_verts.Select(v => v.color).ToArray();
-            mesh.uv = m_verts.Select(v => (Vector2)v.uv0).ToArray();
-            mesh.normals = m_verts.Select(v => v.normal).ToArray();
             mesh.triangles = m_indices.ToArray();
-            mesh.RecalculateBounds();
         }
     }
 
@@ -88,39 +82,6 @@ namespace UnityEngine.UI
             {
                 s_dirty.Remove(g);
                 if (g && g.isActiveAndEnabled) g.UpdateGeometry();
-            }
-        }
-    }
-
-    [RequireComponent(typeof(RectTransform))]
-    public partial class Text : Graphic
-    {
-        string m_text = "";
-        public virtual string text { get { return m_text; } set { if (m_text != (value ?? "")) { m_text = value ?? ""; SetVerticesDirty(); } } }
-        public int fontSize { get; set; } = 14;
-        public float lineSpacing { get; set; } = 1f;
-        float CharWidth(char ch) { return ch < 128 ? fontSize * 0.5f : fontSize; }
-        /// <summary>One quad per visible character, laid out left to right, lines downwards.</summary>
-        protected override void OnPopulateMesh(VertexHelper vh)
-        {
-            vh.Clear();
-            Color32 c = color;
-            float x = 0, y = 0;
-            foreach (var ch in m_text)
-            {
-                if (ch == '\n') { x = 0; y -= fontSize * lineSpacing; continue; }
-                float w = CharWidth(ch);
-                if (!char.IsWhiteSpace(ch))
-                {
-                    int s = vh.currentVertCount;
-                    vh.AddVert(new Vector3(x, y - fontSize), c, new Vector2(0, 0));
-                    vh.AddVert(new Vector3(x, y), c, new Vector2(0, 1));
-                    vh.AddVert(new Vector3(x + w, y), c, new Vector2(1, 1));
-                    vh.AddVert(new Vector3(x + w, y - fontSize), c, new Vector2(1, 0));
-                    vh.AddTriangle(s, s + 1, s + 2);
-                    vh.AddTriangle(s + 2, s + 3, s);
-                }
-                x += w;
             }
         }
     }
