@@ -307,9 +307,9 @@ namespace XXGame.Tests
                 _game.RunUntil(() => live.CdcTotalNumber == 1 && grid.GetChild(2).Find("obj_joinNum").GetComponent<UILabel>().text == "1人参与");
 
                 // at the quiz's end the host draws ten cards; the third is the guest's
-                List<string> log = new List<string>();
-                Application.LogCallback logged = (text, stack, type) => log.Add(text);
-                Application.logMessageReceived += logged;
+                System.IO.TextWriter err = Console.Error;
+                System.IO.StringWriter log = new System.IO.StringWriter();
+                Console.SetError(log);
                 try
                 {
                     _gameModel.serverTime = live.CdcEndTime;
@@ -320,9 +320,9 @@ namespace XXGame.Tests
                 }
                 finally
                 {
-                    Application.logMessageReceived -= logged;
+                    Console.SetError(err);
                 }
-                Assert.Contains(log, l => l.StartsWith("OnCmdCdcGuestDraw--卡：3, ") && l.EndsWith("获得者名称：太初门"));
+                Assert.Contains(log.ToString().Split('\n'), l => l.StartsWith("OnCmdCdcGuestDraw--卡：3, ") && l.TrimEnd().EndsWith("获得者名称：太初门"));
                 Assert.Equal(10, live.TenDrawCards.Count);
                 _game.RunUntil(() => GameRun.Started(GameRun.Canvas, "ui_4/live/CDCGainUI").transform.Find("obj_grid").childCount == 10);
                 Assert.Equal(0, AckCdcGetMyBet.Parser.ParseFrom(Send(guest, new Packet { Command = Command.CmdCdcGetMyBet,
