@@ -39,6 +39,11 @@ namespace XXGame.Server
             public readonly Dictionary<string, string> Dict = new Dictionary<string, string>();
             public readonly Dictionary<int, MailInfo> Mails = new Dictionary<int, MailInfo>();
             public readonly List<Md_WoDi> Wodi = new List<Md_WoDi>();
+            // the tower: the highest floor reached by type (1 single, 2 multi), the likes got by type, the likes given today
+            public readonly Dictionary<int, int> TowerFloor = new Dictionary<int, int>();
+            public readonly Dictionary<int, int> TowerLikes = new Dictionary<int, int>();
+            public int TowerLikedDay;
+            public int TowerLikedToday;
             public int Vitality;
             public string RoadStatus = "{}";
             public int LoginDays;
@@ -369,10 +374,43 @@ namespace XXGame.Server
                     ack.WodiRecords.AddRange(user.Wodi);
                     return ack;
                 }
+                case Command.CmdMdTower:
+                {
+                    var tower = Md_Tower.Parser.ParseFrom(body);
+                    if (tower.Result == 1 && tower.Floor > TowerFloor(user, tower.Type))
+                        user.TowerFloor[tower.Type] = tower.Floor;
+                    return null;
+                }
+                case Command.CmdMdLike:
+                {
+                    var like = Md_Like.Parser.ParseFrom(body);
+                    User liked;
+                    if (_byUid.TryGetValue(like.LikeUid, out liked))
+                        liked.TowerLikes[like.Type] = (liked.TowerLikes.TryGetValue(like.Type, out var likes) ? likes : 0) + 1;
+                    user.TowerLikedToday = user.TowerLikedDay == Today() ? user.TowerLikedToday + 1 : 1;
+                    user.TowerLikedDay = Today();
+                    return null;
+                }
                 case Command.CmdGetTowerInfo:
-                    return new AckGetTowerInfo();
+                    return new AckGetTowerInfo { SingleFloor = TowerFloor(user, 1), MultiFloor = TowerFloor(user, 2) };
                 case Command.CmdGetTowerRank:
-                    return new AckGetTowerRank();
+                {
+                    var type = ReqGetTowerRank.Parser.ParseFrom(body).Type;
+                    var ranked = _byUid.Values.Where(u => TowerFloor(u, type) > 0).OrderByDescending(u => TowerFloor(u, type)).ThenBy(u => u.Uid).ToList();
+                    var ack = new AckGetTowerRank
+                    {
+                        RankId = ranked.IndexOf(user) + 1,
+                        Floor = TowerFloor(user, type),
+                        TodayLiked = user.TowerLikedDay == Today() ? user.TowerLikedToday : 0
+                    };
+                    for (int i = 0; i < ranked.Count; i++)
+                    {
+                        var u = ranked[i];
+                        ack.RankList.Add(new TowerRankInfo { RankId = i + 1, Floor = TowerFloor(u, type), Uid = u.Uid, Menpai = u.Info.Menpai, Avatar = u.Info.Avatar,
+                            Sex = u.Info.Sex, Likes = u.TowerLikes.TryGetValue(type, out var likes) ? likes : 0 });
+                    }
+                    return ack;
+                }
 
                 case Command.CmdGetFriendList:
                 {
@@ -624,6 +662,12 @@ namespace XXGame.Server
         private static string AccountKey(string account)
         {
             return LoginType.AccountPwdLogin + ":" + account;
+        }
+
+        private static int TowerFloor(User user, int type)
+        {
+            int floor;
+            return user.TowerFloor.TryGetValue(type, out floor) ? floor : 0;
         }
 
         private static int Today()

@@ -12,7 +12,7 @@ namespace XXGame.Tests
 {
     /// <summary>
     /// The dungeon map's start (issue 9): the Snake Valley (dungeon 10001, map/data/10001) entered from map 100 through its gate
-    /// (transfer 4) and the dungeon screen's button; its exits and its box stand hidden while its monsters live.
+    /// (transfer 4 at 60_49) and the dungeon screen's button; its exits and its box stand hidden while its monsters live.
     /// </summary>
     public class DungeonMapTests : MapScreensSetup, IClassFixture<WorldGame>
     {
@@ -20,18 +20,11 @@ namespace XXGame.Tests
         private static readonly string[] Monsters = { "9_-2", "10_0", "12_1" };
         private const string Box = "13_3";
         private const string Exit = "14_4";
+        // map 100's gate to the dungeon (Touch 5, transfer 4)
+        private const string Gate = "60_49";
 
         public DungeonMapTests(WorldGame game) : base(game)
         {
-            // the dungeon's enemies' rows of the role table (its screen shows their power): an adventure enemy's row stands for them
-            ConfigModel config = _game.Model<ConfigModel>(ConfigModel.NAME);
-            RoleVO enemy = config.RoleVoDic[1112];
-            enemy.mon_gfids = enemy.mon_gfids ?? new int[0];
-            enemy.mon_gflv = enemy.mon_gflv ?? new int[0];
-            foreach (int mon in config.DungeonVODic[10001].monList.SelectMany(m => config.MapMonsterDic[m].fixedList))
-            {
-                config.RoleVoDic.TryAdd(mon + 1000, enemy);
-            }
             // the day's free explore not yet spent
             _game.Model<DungeonModel>(DungeonModel.NAME).DungeonDic.Remove(10001);
         }
@@ -51,7 +44,7 @@ namespace XXGame.Tests
         private void EnterDungeon()
         {
             EnterMap();
-            _game.Service<MapService>(MapService.NAME).TriggerEvent(new Map.GridData { Touch = 5, TouchId = 4, WordPosX = 6, WordPosY = 3 });
+            _game.Service<MapService>(MapService.NAME).TriggerEvent(_game.Model<SingleMapModel>(SingleMapModel.NAME).GridDataDictionary[Gate]);
             _game.Click(GameRun.Started(GameRun.Canvas, "ui_4/mapui/DungeonEnterUI"), "obj_OkBtn");
             WaitForTheMap();
         }
@@ -78,6 +71,27 @@ namespace XXGame.Tests
             Assert.True(exit.activeSelf);
             Assert.True(PlayerLoop.RunUntil(() => box.alpha == 1f, 60));
             Assert.True(map.GridDataDictionary[Box].CanInteractive && map.GridDataDictionary[Exit].CanInteractive);
+        }
+
+        [Fact]
+        public void ItsMonsterFightsWithTheRowsOfItsRoles()
+        {
+            EnterDungeon();
+            // the first monster (五色毒虬 with its three pythons: roles 1204, 1060)
+            _game.Service<MapService>(MapService.NAME).TriggerEvent(_game.Model<SingleMapModel>(SingleMapModel.NAME).GridDataDictionary[Monsters[0]]);
+            Transform fighters = GameRun.Started(GameRun.Canvas, "ui/fighting/fightingnew/FinghtingScene").GetComponent<MVCSView>().objDic["obj_player"].transform;
+            FightingRunService fight = _game.Service<FightingRunService>(FightingRunService.NAME);
+            try
+            {
+                Assert.Equal(new[] { 1204, 1060, 1060, 1060 }, fight.roleList.Skip(4).Select(r => r.roleId));
+                Assert.Equal("五色毒虬", fight.roleList[4].mon_name);
+                Assert.NotNull(fighters.Find("f1204(Clone)"));
+                Assert.NotNull(fighters.Find("f1060(Clone)"));
+            }
+            finally
+            {
+                fight.isOver = true;
+            }
         }
 
         [Fact]

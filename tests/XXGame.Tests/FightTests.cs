@@ -70,7 +70,7 @@ namespace XXGame.Tests
         /// <summary>Sets the two teams out as the fight-ready model holds them and lets the fight service take them in.</summary>
         private void SetOut(RoleVO[] mine, RoleVO[] enemies)
         {
-            _ready.FightType = FightType.Normal;
+            _ready.FightType = FightType.NormalBoss;
             _ready.FightRoleDic.Clear();
             _ready.EnemyDic.Clear();
             for (int i = 0; i < 4; i++)
@@ -145,11 +145,8 @@ namespace XXGame.Tests
         [Fact]
         public void GongTi100AddsFortyPercentSpeedAndRecoveryFromFiveLayers()
         {
-            // GT100: 40% speed; at five layers (nowChong) also 80 recovery
-            ConfigModel config = (ConfigModel)MVCSBaseData.modelDic[ConfigModel.NAME];
-            config.bdjnDic[9001] = new bdjn { Key = 9001, name = "疾行" };
-            config.bdjnDic[9005] = new bdjn { Key = 9005, name = "回春" };
-            RoleVO a = Role(1, new gt { Key = 100, lv = 1, bd1 = 9001, bd5 = 9005, nowChong = 5 });
+            // GT100: 40% speed; at five layers (nowChong) also 80 recovery (its passives two rows of the passive table)
+            RoleVO a = Role(1, new gt { Key = 100, lv = 1, bd1 = 1, bd5 = 2, nowChong = 5 });
             RoleVO plain = Role(2);
             SetOut(new[] { a, plain }, new[] { Role(1001) });
             Stats(a, 1000, 1, 100);

@@ -208,7 +208,7 @@ namespace XXGame.Tests
             RoleVO x = new RoleVO { roleId = 1001, name = "r1001", mon_name = "m1001", tfid = 0 };
             a.baseRoleDataVO.tipo = 100; a.baseRoleDataVO.gengu = 60; a.baseRoleDataVO.shenshi = 100; a.mon_speed = 100; a.nowHp = a.hp;
             x.baseRoleDataVO.tipo = 10; x.mon_at = 5; x.mon_mz = 100; x.mon_speed = 100; x.nowHp = x.hp;
-            ready.FightType = FightType.Normal;
+            ready.FightType = FightType.NormalBoss;
             for (int i = 0; i < 4; i++)
             {
                 ready.FightRoleDic[i] = i == 0 ? a : null;

@@ -1,6 +1,9 @@
 using System.Collections.Generic;
+using System.Linq;
 using HotFix_XXGame.globals;
 using HotFix_XXGame.models;
+using HotFix_XXGame.models.vo;
+using HotFix_XXGame.services;
 using ILRuntimeMVCS;
 using UnityEngine;
 using Xunit;
@@ -36,6 +39,29 @@ namespace XXGame.Tests
             Vector2 pile = map.getCenterPointByWordPoint(new Vector2(12, 4));
             Tap(12, 4);
             _game.RunUntil(() => PlayerHost.Find("MapPickUpUI(Clone)") != null && (Vector2)player.transform.localPosition == pile);
+        }
+
+        [Fact]
+        public void WalkingUpToTheWolfFightsItToItsResultScreen()
+        {
+            GameObject player = EnterMap();
+            // the team's disciple far stronger than the wolves (monster 1, the pack of roles 1010/1011)
+            RoleVO role = _game.Model<FightReadyModel>(FightReadyModel.NAME).GetFightRoleList()[0];
+            role.baseRoleDataVO.tipo = 200; role.baseRoleDataVO.gengu = 200; role.mon_speed = 100;
+            _game.Events.Dispatch(GlobalEvent.MAP_TRANSFER_TO_CUR_MAP_POS, new Map.GridData { WordPosX = 10, WordPosY = 3 });
+            PlayerLoop.RunFrames(30);
+
+            Tap(14, 8);
+            Assert.NotNull(GameRun.Started(GameRun.Canvas, "ui/fighting/fightingnew/FinghtingScene"));
+            Assert.Contains(1010, _game.Service<FightingRunService>(FightingRunService.NAME).roleList.Where(r => r != null).Select(r => r.roleId));
+            Assert.True(PlayerLoop.RunUntil(() => PlayerHost.Find("FightEndUI(Clone)") != null, 20000));
+
+            Dictionary<string, GameObject> end = GameRun.Started(GameRun.Canvas, "ui_4/fighting/fightRelated/FightEndUI").GetComponent<MVCSView>().objDic;
+            Assert.True(end["obj_succ"].activeSelf);
+            Assert.NotNull(GameRun.Started(end["obj_roleGrid"].transform, "ui_4/fighting/fightRelated/FERoleItem"));
+            Assert.Null(PlayerHost.Find("mapMain(Clone)").GetComponent<MVCSView>().objDic["obj_itemContent"].transform.Find("14_8"));
+            _game.Click(end["obj_zsy_bl_mask"].transform.parent.gameObject, "obj_zsy_bl_mask");
+            _game.RunUntil(() => PlayerHost.Find("FightEndUI(Clone)") == null && PlayerHost.Find("FinghtingScene(Clone)") == null);
         }
     }
 }

@@ -164,25 +164,23 @@ namespace XXGame.Tests
         public void PickingUpAResourceSpendsShenShiForItsGoodsAndRefusesWithoutEnough()
         {
             EnterMap();
-            // a resource point of the map yielding wood, two at a time
-            _game.Model<ConfigModel>(ConfigModel.NAME).MapResDic[900] = new MapRes { Key = 900, name = "木材堆", propId = 101001, numArr = new[] { 2, 3 } };
             UserAttrib attrib = _game.Model<UserAttributeModel>(UserAttributeModel.NAME).BaseUserAttrib;
             NewItemService items = _game.Service<NewItemService>(NewItemService.NAME);
-            int wood = items.GetCountByItemId(101001);
+            int wood = items.GetCountByItemId(111001);
             attrib.ShenShi = 3;
 
-            // the player steps on the resource: the map service opens its pick screen
-            _game.Service<MapService>(MapService.NAME).TriggerEvent(new Map.GridData { Touch = 2, TouchId = 900, WordPosX = 6, WordPosY = 3 });
+            // the player steps on the map's wood pile (resource 1, a small heap of wood, one at a time)
+            _game.Service<MapService>(MapService.NAME).TriggerEvent(_game.Model<SingleMapModel>(SingleMapModel.NAME).GridDataDictionary["12_4"]);
             GameObject pick = GameRun.Started(GameRun.Canvas, "ui_4/mapui/MapPickUpUI");
-            Assert.True(_game.Shown("发现木材，是否采集？"));
+            Assert.True(_game.Shown("发现一小堆木材，是否采集？"));
 
             _game.Click(pick, "obj_btn_pick");
             Assert.Contains("神识不足", _game.Toasts);
-            Assert.Equal(wood, items.GetCountByItemId(101001));
+            Assert.Equal(wood, items.GetCountByItemId(111001));
 
             attrib.ShenShi = 20;
             _game.Click(pick, "obj_btn_pick");
-            Assert.Equal(wood + 2, items.GetCountByItemId(101001));
+            Assert.Equal(wood + 1, items.GetCountByItemId(111001));
             Assert.Equal(15, attrib.ShenShi);
             Assert.False(pick.GetComponent<MVCSView>().objDic["obj_btnParent"].activeSelf);
         }
@@ -191,19 +189,23 @@ namespace XXGame.Tests
         public void OpeningADungeonBoxGivesItsGoodsAndClosesTheBox()
         {
             EnterMap();
-            ConfigModel config = _game.Model<ConfigModel>(ConfigModel.NAME);
-            config.DungeonBoxDic[900] = new DungeonBox { Key = 900, name = "试炼宝箱", detailArr = new[] { 900 } };
-            config.DungeonBoxDetailDic[900] = new DungeonBoxDetail { Key = 900, items = new[] { 301001 }, gl = new[] { 100 }, min = 2, max = 3 };
             NewItemService items = _game.Service<NewItemService>(NewItemService.NAME);
-            int pills = items.GetCountByItemId(301001);
+            // the Snake Valley's box (box 1): one of the realm's treasures (15-37) and its herbs (1-2)
+            int[] treasures = { 107007, 108001, 108002, 108003 };
+            int treasure = treasures.Sum(items.GetCountByItemId);
+            int herbs = items.GetCountByItemId(106014);
 
-            _game.Service<MapService>(MapService.NAME).TriggerEvent(new Map.GridData { Touch = 10, TouchId = 900, WordPosX = 6, WordPosY = 3 });
+            _game.Service<MapService>(MapService.NAME).TriggerEvent(new Map.GridData { Touch = 10, TouchId = 1, WordPosX = 6, WordPosY = 3 });
             GameObject box = GameRun.Started(GameRun.Canvas, "ui_4/mapui/DungeonBox");
-            Assert.True(_game.Shown("试炼宝箱"));
+            Assert.True(_game.Shown("万毒蛇谷宝箱"));
 
             _game.Click(box, "obj_btn_open");
-            Assert.Equal(pills + 2, items.GetCountByItemId(301001));
-            Assert.Contains("续生丹x2", _game.Toasts);
+            int gotTreasure = int.Parse(_game.Toasts.Last(t => t.StartsWith("秘境宝物x")).Substring("秘境宝物x".Length));
+            int gotHerbs = int.Parse(_game.Toasts.Last(t => t.StartsWith("秘境灵材x")).Substring("秘境灵材x".Length));
+            Assert.InRange(gotTreasure, 15, 37);
+            Assert.InRange(gotHerbs, 1, 2);
+            Assert.Equal(treasure + gotTreasure, treasures.Sum(items.GetCountByItemId));
+            Assert.Equal(herbs + gotHerbs, items.GetCountByItemId(106014));
             Assert.Null(PlayerHost.Find("DungeonBox(Clone)"));
         }
 
@@ -245,13 +247,8 @@ namespace XXGame.Tests
             TowerClimbingModel tower = _game.Model<TowerClimbingModel>(TowerClimbingModel.NAME);
             tower.CurTowerType = 1;
             tower.SingleLevel = 0;
-            // the first floor's guard (monster 1052), a row like the wandering cultivator's
-            ConfigModel config = _game.Model<ConfigModel>(ConfigModel.NAME);
-            RoleVO guard = (RoleVO)config.RoleVoDic[1112].GetType().GetMethod("MemberwiseClone", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(config.RoleVoDic[1112], null);
-            guard.mon_name = "守塔傀儡";
-            guard.mon_gfids = new int[0];
-            guard.mon_gflv = new int[0];
-            config.RoleVoDic[1052] = guard;
+            // a disciple far stronger than the first floor's guard (monster 1052)
+            role.baseRoleDataVO.tipo = 200; role.baseRoleDataVO.gengu = 200; role.mon_speed = 100;
             NewItemService items = _game.Service<NewItemService>(NewItemService.NAME);
             items.ReduceItemByItemId(800029, items.GetCountByItemId(800029));
 
@@ -275,10 +272,22 @@ namespace XXGame.Tests
             Assert.Equal(100, fight.FightType);
             Assert.Same(role, fight.TowerRoleDic[0]);
             Assert.NotNull(GameRun.Started(GameRun.Canvas, "ui/fighting/fightingnew/FinghtingScene"));
+
+            // the fight runs to its win: the floor's rewards, the next floor to climb, the floor kept by the server
+            Assert.True(PlayerLoop.RunUntil(() => PlayerHost.Find("TowerFightEndUI(Clone)") != null, 20000));
+            Dictionary<string, GameObject> end = GameRun.Started(GameRun.Canvas, "ui_4/tower/towerFightEnd/TowerFightEndUI").GetComponent<MVCSView>().objDic;
+            Assert.True(end["obj_succ"].activeSelf);
+            Assert.Equal("1", end["obj_level_lab"].GetComponent<UILabel>().text);
+            Assert.NotNull(GameRun.Started(end["obj_gridPick"].transform, "ui_4/tower/towerFightEnd/TowerFightAwardItem"));
+            Assert.Equal(1, tower.SingleLevel);
+            Assert.Equal(2, tower.GetNextLevel().Key);
+            tower.MyLevle = 0;
+            _game.Service<HotFix_XXGame.TowerClimbingService>(HotFix_XXGame.TowerClimbingService.NAME).GetTowerRank(1);
+            _game.RunUntil(() => tower.MyLevle == 1 && tower.MyRankIng == 1);
         }
 
         [Fact]
-        public void TheTowerRankListShowsTheServersRanksAndWorshipsTheFirst()
+        public void TheTowerRankListShowsTheClimbsTheServerKeptAndWorshipsTheFirst()
         {
             TowerClimbingModel tower = _game.Model<TowerClimbingModel>(TowerClimbingModel.NAME);
             tower.CurTowerType = 2;
@@ -290,15 +299,17 @@ namespace XXGame.Tests
             Dictionary<string, GameObject> nodes = rank.GetComponent<MVCSView>().objDic;
             // the server's answer to the request (no one ranked yet)
             _game.RunUntil(() => nodes["obj_player_ranking"].GetComponent<UILabel>().text == "未上榜");
+            _game.Click(rank, "obj_btn_back");
 
-            AckGetTowerRank ranks = new AckGetTowerRank { RankId = 5, Floor = 3 };
-            ranks.RankList.Add(new TowerRankInfo { RankId = 1, Floor = 12, Uid = 20001, Menpai = "太初门", Likes = 3 });
-            ranks.RankList.Add(new TowerRankInfo { RankId = 4, Floor = 5, Uid = 20004, Menpai = "青云门" });
-            _game.Service<HotFix_XXGame.TowerClimbingService>(HotFix_XXGame.TowerClimbingService.NAME).netDataHandler(new Packet { Command = Command.CmdGetTowerRank, Body = ranks.ToByteString() });
-            Assert.Equal("5", nodes["obj_player_ranking"].GetComponent<UILabel>().text);
-            Assert.Equal("太初门", nodes["obj_first_name"].GetComponent<UILabel>().text);
-            Assert.Equal("12层", nodes["obj_first_level"].GetComponent<UILabel>().text);
-            Assert.NotNull(GameRun.Started(nodes["obj_grid"].transform, "TowerRankListItem"));
+            // the sect climbs three floors of the multi tower (the record a won fight sends): the server ranks it first
+            _game.Service<MDService>(MDService.NAME).sendTowerClimbing(2, 3, 1, 60);
+            _game.Click(main, "obj_btn_paihang");
+            rank = GameRun.Started(GameRun.Canvas, "ui_4/tower/rankLIst/TowerRankListUI");
+            nodes = rank.GetComponent<MVCSView>().objDic;
+            _game.RunUntil(() => nodes["obj_player_ranking"].GetComponent<UILabel>().text == "1");
+            Assert.Equal("3层", nodes["obj_player_level"].GetComponent<UILabel>().text);
+            Assert.Equal(_game.Model<GameModel>(GameModel.NAME).mpName, nodes["obj_first_name"].GetComponent<UILabel>().text);
+            Assert.Equal("3层", nodes["obj_first_level"].GetComponent<UILabel>().text);
 
             GameModel game = _game.Model<GameModel>(GameModel.NAME);
             int money = game.money;
@@ -308,45 +319,70 @@ namespace XXGame.Tests
             Assert.Equal(1, tower.Today_Likes);
         }
 
-        private static MapEventVo MapEvent(string id, int type, string content, params string[] next)
+        [Fact]
+        public void AnAdventureOnTheMapOffersItsChoicesAndThePickedOneRuns()
         {
-            return new MapEventVo { Id = id, ActEventType = type, Content = content, Condition = "", NextIds = next, MutexProb = "" };
+            // the white snake (adventure 700027) started at its place on map 100 (79_27), then the map entered
+            AdventureModel adventures = _game.Model<AdventureModel>(AdventureModel.NAME);
+            _game.Model<DaDianModel>(DaDianModel.NAME).UnlockedMapList.Add(100);
+            adventures.ForceStartAdventureMapEvent(700027);
+            string adventure = adventures.AdventureServerDataDic.Values.Last(a => a.EventId == 700027).AdventureId;
+            try
+            {
+                EnterMap();
+                GameModel game = _game.Model<GameModel>(GameModel.NAME);
+                int money = game.money;
+                HotFix_XXGame.MapEventService service = _game.Service<HotFix_XXGame.MapEventService>(HotFix_XXGame.MapEventService.NAME);
+                GameObject ui = PlayerHost.Find("MapEventMainUI(Clone)");
+                Dictionary<string, GameObject> nodes = ui.GetComponent<MVCSView>().objDic;
+                DZJService typer = _game.Service<DZJService>(DZJService.NAME);
+
+                // the player reaches it: the map service hands it to the event system
+                _game.Service<MapService>(MapService.NAME).TriggerEvent(_game.Model<SingleMapModel>(SingleMapModel.NAME).GridDataDictionary["79_27"]);
+                _game.RunUntil(() => nodes["obj_content"].GetComponent<UILabel>().text == "冰雾之中，一条巨大白蛇蜿蜒而行，直奔罪愿坟场" && !typer.isRun);
+
+                _game.Click(ui, "obj_zsy_bl_click");
+                _game.RunUntil(() => nodes["obj_btn_bg_3"].activeInHierarchy);
+                string[] choices = Enumerable.Range(1, 3).Select(i => nodes["obj_btn_bg_" + i].GetComponentInChildren<UILabel>().text).ToArray();
+                Assert.Equal(new[] { "追上白蛇", "以灵草引蛇", "离开" }, choices);
+
+                _game.Click(ui, "obj_btn_bg_1");
+                _game.RunUntil(() => nodes["obj_content"].GetComponent<UILabel>().text == "白蛇遁入坟场深处，雪地里散落着几块灵石" && !typer.isRun);
+                _game.Click(ui, "obj_zsy_bl_click");
+                _game.RunUntil(() => !service.IsEventRunning);
+                Assert.Equal(money + 200, game.money);
+                Assert.Equal(3, adventures.AdventureServerDataDic[adventure].Status);
+                Assert.False(nodes["obj_btn_grid"].activeSelf);
+            }
+            finally
+            {
+                adventures.AdventureServerDataDic.Remove(adventure);
+                adventures.AdventureUtils.Remove(adventure);
+            }
         }
 
         [Fact]
-        public void AMapPlotOffersItsChoicesAndThePickedOneRuns()
+        public void TheTransferToTheVillageTakesTheTeamThereAndBack()
         {
             EnterMap();
-            // a plot point: a line, then two choices; picking the herb gives three of it
-            Dictionary<string, MapEventVo> events = _game.Model<ConfigModel>(ConfigModel.NAME).MapEventVoDic;
-            events["900001"] = MapEvent("900001", 10, "路边有一株灵草", "900002", "900003");
-            events["900002"] = MapEvent("900002", 13, "采下灵草", "900004");
-            events["900003"] = MapEvent("900003", 13, "离开");
-            MapEventVo gain = MapEvent("900004", 51, "获得灵草");
-            gain.ActEventId = 106020;
-            gain.ActEventNum = 3;
-            events["900004"] = gain;
-            NewItemService items = _game.Service<NewItemService>(NewItemService.NAME);
-            int herbs = items.GetCountByItemId(106020);
-            HotFix_XXGame.MapEventService service = _game.Service<HotFix_XXGame.MapEventService>(HotFix_XXGame.MapEventService.NAME);
-            GameObject ui = PlayerHost.Find("MapEventMainUI(Clone)");
-            Dictionary<string, GameObject> nodes = ui.GetComponent<MVCSView>().objDic;
+            MapModel mapModel = _game.Model<MapModel>(MapModel.NAME);
+            SingleMapModel map = _game.Model<SingleMapModel>(SingleMapModel.NAME);
 
-            // the player reaches the plot point: the map service hands it to the event system
-            _game.Service<MapService>(MapService.NAME).TriggerEvent(new Map.GridData { Touch = 7, TouchId = 900001, WordPosX = 6, WordPosY = 3 });
-            DZJService typer = _game.Service<DZJService>(DZJService.NAME);
-            _game.RunUntil(() => nodes["obj_content"].GetComponent<UILabel>().text == "路边有一株灵草" && !typer.isRun);
+            // the transfer to 牛家村 (60_15): asked, then the village, at transfer 2's landing (44_9)
+            _game.Service<MapService>(MapService.NAME).TriggerEvent(map.GridDataDictionary["60_15"]);
+            GameObject confirm = GameRun.Started(GameRun.Canvas, "ui_4/compop/ConfirmPopup");
+            Assert.True(_game.Shown("是否传送到 牛家村"));
+            _game.Click(confirm, "obj_btn_sure");
+            _game.RunUntil(() => mapModel.curMapId == 101 && PlayerHost.Find("MapLoadingUI(Clone)") == null
+                && map.getCurrentClickedRoadKey(PlayerHost.Find("MapPlayer(Clone)")?.transform.localPosition ?? Vector3.zero) == "44_9");
 
-            _game.Click(ui, "obj_zsy_bl_click");
-            _game.RunUntil(() => nodes["obj_btn_bg_2"].activeInHierarchy);
-            string[] choices = { nodes["obj_btn_bg_1"].GetComponentInChildren<UILabel>().text, nodes["obj_btn_bg_2"].GetComponentInChildren<UILabel>().text };
-            Assert.Contains("采下灵草", choices);
-            Assert.Contains("离开", choices);
-
-            _game.Click(ui, choices[0] == "采下灵草" ? "obj_btn_bg_1" : "obj_btn_bg_2");
-            _game.RunUntil(() => !service.IsEventRunning);
-            Assert.Equal(herbs + 3, items.GetCountByItemId(106020));
-            Assert.False(nodes["obj_btn_grid"].activeSelf);
+            // the village's transfer back (45_9): 凛云谷, at transfer 6's landing (59_15)
+            _game.Service<MapService>(MapService.NAME).TriggerEvent(map.GridDataDictionary["45_9"]);
+            confirm = GameRun.Started(GameRun.Canvas, "ui_4/compop/ConfirmPopup");
+            Assert.True(_game.Shown("是否传送到 凛云谷"));
+            _game.Click(confirm, "obj_btn_sure");
+            _game.RunUntil(() => mapModel.curMapId == 100 && PlayerHost.Find("MapLoadingUI(Clone)") == null
+                && map.getCurrentClickedRoadKey(PlayerHost.Find("MapPlayer(Clone)")?.transform.localPosition ?? Vector3.zero) == "59_15");
         }
 
         [Fact]

@@ -25,22 +25,22 @@ namespace XXGame.Tests
         {
             EnterMap();
 
-            _game.Model<ConfigModel>(ConfigModel.NAME).MapResDic[901] = new MapRes { Key = 901, name = "木材堆", propId = 101001, numArr = new[] { 2, 3 } };
             _game.Model<UserAttributeModel>(UserAttributeModel.NAME).BaseUserAttrib.ShenShi = 20;
             List<MapEleVo> changes = new List<MapEleVo>();
             Action<GEvent> onChange = evt => changes.Add((MapEleVo)evt.data);
             _game.Events.On(GlobalEvent.MAP_ELE_CHANGE, onChange);
             try
             {
-                _game.Service<MapService>(MapService.NAME).TriggerEvent(new Map.GridData { Touch = 2, TouchId = 901, WordPosX = 7, WordPosY = 3 });
+                // the map's wood pile (resource 1, a small heap of wood)
+                _game.Service<MapService>(MapService.NAME).TriggerEvent(_game.Model<SingleMapModel>(SingleMapModel.NAME).GridDataDictionary["12_4"]);
                 GameObject pick = GameRun.Started(GameRun.Canvas, "ui_4/mapui/MapPickUpUI");
                 _game.Click(pick, "obj_btn_pick");
 
                 GameObject bar = GameRun.Started(GameRun.Canvas, "ui_4/mapui/PickUpProgressUI");
                 Assert.IsType<PickUpProgressUIView>(bar?.GetComponent<MVCSView>());
-                _game.RunUntil(() => _game.Toasts.Contains("木材x2"));
+                _game.RunUntil(() => _game.Toasts.Contains("一小堆木材x1"));
                 _game.RunUntil(() => PlayerHost.Find("MapPickUpUI(Clone)") == null && PlayerHost.Find("PickUpProgressUI(Clone)") == null);
-                Assert.Contains(changes, c => c.EleKey == "7_3" && c.ChangeType == -2);
+                Assert.Contains(changes, c => c.EleKey == "12_4" && c.ChangeType == -2);
             }
             finally
             {

@@ -46,14 +46,13 @@ namespace XXGame.Tests
         public void AMapEventAskingForAnItemRefusesNoChoiceThenTakesThePickedOne()
         {
             EnterMap();
-            // an event asking for two herbs
-            _game.Model<ConfigModel>(ConfigModel.NAME).MapEventVoDic["900101"] = new MapEventVo { Id = "900101", ActEventType = 53, Content = "", Condition = "", NextIds = new string[0], MutexProb = "", ActEventId = 106020, ActEventNum = 2 };
             NewItemService items = _game.Service<NewItemService>(NewItemService.NAME);
             items.AddItem(106020, 3, false, "-10000");
             int herbs = items.GetCountByItemId(106020);
             HotFix_XXGame.MapEventService service = _game.Service<HotFix_XXGame.MapEventService>(HotFix_XXGame.MapEventService.NAME);
 
-            _game.Service<MapService>(MapService.NAME).TriggerEvent(new Map.GridData { Touch = 7, TouchId = 900101, WordPosX = 6, WordPosY = 3 });
+            // the white snake's event asking for two herbs (70002706), reached as a plot point
+            _game.Service<MapService>(MapService.NAME).TriggerEvent(new Map.GridData { Touch = 7, TouchId = 70002706, WordPosX = 6, WordPosY = 3 });
             GameObject give = GameRun.Started(GameRun.Canvas, "ui_4/mapEvent/MapEventItemGive");
             Assert.NotNull(give);
 
@@ -69,7 +68,14 @@ namespace XXGame.Tests
             _game.Click(give, "obj_btn_sure");
             Assert.Equal(herbs - 2, items.GetCountByItemId(106020));
             Assert.Contains("失去物品" + name + "x2", _game.Toasts);
-            _game.RunUntil(() => PlayerHost.Find("MapEventItemGive(Clone)") == null && !service.IsEventRunning);
+            // the snake takes them and leaves a pill
+            int pills = items.GetCountByItemId(301001);
+            GameObject ui = PlayerHost.Find("MapEventMainUI(Clone)");
+            _game.RunUntil(() => PlayerHost.Find("MapEventItemGive(Clone)") == null
+                && ui.GetComponent<MVCSView>().objDic["obj_content"].GetComponent<UILabel>().text == "白蛇衔走灵草，吐出一颗续生丹" && !_game.Service<DZJService>(DZJService.NAME).isRun);
+            _game.Click(ui, "obj_zsy_bl_click");
+            _game.RunUntil(() => !service.IsEventRunning);
+            Assert.Equal(pills + 1, items.GetCountByItemId(301001));
         }
 
         [Fact]

@@ -2,15 +2,15 @@ namespace HotFix_XXGame.services
 {
     // 战斗准备（FightReadyService）与旧战斗（FightingRunTypeService）用到的类型常量。
     // 数值取自代码里的注释和写死的数字：
-    // FightType: 地图怪物战斗不设类型即 0，切磋/比试为 1/3（FightReadyModel.IsQieChuo），"0，1，3 类型的战斗"拿战利品；
+    // FightType: 地图怪物战斗不设类型即 0（按 FightDrop/DungeonDrop 掉落），切磋/比试为 1/3（FightReadyModel.IsQieChuo，不掉落），"0，1，3 类型的战斗"神识不足时不拿战利品；
     // RewardType: GetAdvAwardPj 的注释【1 杂货 2 妖丹 3 装备 4 功体书 5 法诀书 6 道具】；
     // RewardEquipType: CastingModel.GetItemIDArr 的 1 装备栏 2 法器栏 3 法宝栏 4 法诀栏；
     // HurtType: 飘字 0 受到伤害 1 受到其他效果；Carrier: 飞行技能的 hurtType 1、2、6。
     // 其余（FightingHitType、BookType、RuneType、SkillType、SJ）的数值没有留在项目里，按旧战斗里首次出现的顺序编号。
     public static class FightType
     {
-        public const int Normal = 0;
-        public const int NormalBoss = 1;
+        public const int NormalBoss = 0;
+        public const int Normal = 1;
         public const int Adventure = 2;
         public const int Guardian = 3;
     }

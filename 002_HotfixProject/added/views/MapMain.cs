@@ -10,7 +10,7 @@ namespace HotFix_XXGame.views
 {
     /// <summary>
     /// 藏宝谷地图（map/mapMain，数据为地图 id）：读入该地图的格子数据（地图编辑器存下的 json，map/data/地图id），
-    /// 交给 SingleMapModel 解析并生成寻路节点；把元素、云雾的父节点交给 MapItemService、FogCloudService；
+    /// 交给 SingleMapModel 解析并生成寻路节点；记该地图为已解锁（MapService.UnlockMap）；把元素、云雾的父节点交给 MapItemService、FogCloudService；
     /// 按格子摆放地图元素（MapItemService）；在起始点放上玩家（MapPlayer），散开脚下的云雾；
     /// 启动跟随玩家的地图相机（CameraService）与神识探索（MapProbeService），打开任务指引（MapTaskGuide），然后关闭地图的 loading（MapLoadingUIView）；
     /// 此后点击地图行走（A* 寻路）、双指缩放相机。
@@ -53,6 +53,8 @@ namespace HotFix_XXGame.views
                 _singleMapModel.MapWidth = Mathf.Max(_singleMapModel.MapWidth, center.x);
                 _singleMapModel.MapHeight = Mathf.Max(_singleMapModel.MapHeight, center.y);
             }
+            //进入的地图记为已解锁：地图选择可直接前往，奇遇可在此地图生成
+            (getService(MapService.NAME) as MapService).UnlockMap(mapId);
             _singleMapModel.AnalyzeDbMapData(mapId);
             _singleMapModel.GenerateAdventureJudge(mapId);
             _singleMapModel.AnalyzeRegionData();

@@ -58,7 +58,7 @@ namespace HotFix_XXGame.views
             showBD();
             BackFunHandler bh = new BackFunHandler();
             bh.action = creatYZHandler;
-            dispatchEvent(GlobalEvent.CREAT_GAME_OBJ, new CreatObjVO("roleClip/obj_yz/yz", transform, RoleYZView.NAME, bh));
+            dispatchEvent(GlobalEvent.CREAT_GAME_OBJ, new CreatObjVO("roleClip/obj_yz/yz", transform, RoleYZView.NAME, bh, true));
         }
 
         public void removeComponent()
@@ -1282,7 +1282,7 @@ namespace HotFix_XXGame.views
         //创建血条
         private void creatHead()
         {
-            dispatchEvent(GlobalEvent.CREAT_GAME_OBJ, new CreatObjVO("ui_4/fighting/Roletitle", transform.parent, NewFightingHeadView.NAME, gameObject));
+            dispatchEvent(GlobalEvent.CREAT_GAME_OBJ, new CreatObjVO("ui_4/fighting/Roletitle", transform.parent, NewFightingHeadView.NAME, gameObject, true));
         }
 
         private void setSortingOrder()

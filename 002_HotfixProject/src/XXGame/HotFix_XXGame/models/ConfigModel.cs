@@ -880,6 +880,7 @@ namespace HotFix_XXGame.models
                     name = "五色毒虬",
                     type = 0,
                     fixedList = XmlHelp.XmlToIntArr1("204_60_60_60", '_'),
+                    mobsNumGL = XmlHelp.XmlToIntArr1("0", '_'),
                     taoPaoGl = 0,
                 });
 
@@ -892,6 +893,7 @@ namespace HotFix_XXGame.models
                     name = "瘴水鲇妖",
                     type = 0,
                     fixedList = XmlHelp.XmlToIntArr1("104_60_60_60", '_'),
+                    mobsNumGL = XmlHelp.XmlToIntArr1("0", '_'),
                     taoPaoGl = 0,
                 });
 
@@ -904,6 +906,7 @@ namespace HotFix_XXGame.models
                     name = "养毒人",
                     type = 0,
                     fixedList = XmlHelp.XmlToIntArr1("89_60_60_60", '_'),
+                    mobsNumGL = XmlHelp.XmlToIntArr1("0", '_'),
                     taoPaoGl = 0,
                 });
 
