@@ -6,8 +6,8 @@ namespace HotFix_XXGame.services
     // HurtType 飘字 0 受到伤害 1 受到其他效果；Carrier 飞行技能的 hurtType。
     public static class FightType
     {
-        public const int Normal = 0;
-        public const int NormalBoss = 1;
+        public const int NormalBoss = 0;
+        public const int Normal = 1;
         public const int Adventure = 2;
         public const int Guardian = 3;
     }
