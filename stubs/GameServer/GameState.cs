@@ -607,6 +607,9 @@ namespace XXGame.Server
             var user = new User { Uid = _nextUid++, Key = key };
             user.Info.Uid = user.Uid;
             user.Info.HeartbeatTime = Now;
+            // a new sect's wealth: 灵石 and 仙玉 for its first recruits and level-ups
+            user.Info.Gold = 10000;
+            user.Info.Rmb = 3000;
             // a new sect leader's sense (shenshi) and sword energy, full, one point back a minute
             user.Attrib = new UserAttrib { ShenShi = 100, TopShenShi = 100, RecoveryShenShi = 60, YuJian = 100, TopYuJian = 100, RecoveryYuJian = 60 };
             // a new sect starts with its buildings at level 1

@@ -255,7 +255,7 @@ namespace HotFix_XXGame.views
         {
             dispatchEvent(globals.GlobalEvent.REMOVE_XSYD_UI, 398);
 
-            dispatchEvent(globals.GlobalEvent.CREAT_OPEN_UI, new models.vo.CreatObjVO("ui_4/mainui/mainUI", uiCanvas.transform, MainUIView.NAME, null));
+            dispatchEvent(globals.GlobalEvent.CREAT_OPEN_UI, new models.vo.CreatObjVO("ui_4/mainui/mainUI", uiCanvas.transform, MainUIView.NAME, null, true));
 
             ((services.DestroyService)getService(services.DestroyService.NAME)).DestroyObj(this.gameObject);
         }

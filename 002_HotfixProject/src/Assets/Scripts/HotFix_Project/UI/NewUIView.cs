@@ -117,7 +117,7 @@ namespace HotFix_XXGame.views
             service.sendCreatMenPaiMsg();
 
             dispatchEvent(GlobalEvent.CREAT_OPEN_UI, new CreatObjVO("ui_4/mainui/mainUI",
-                uiCanvas.transform, MainUIView.NAME));
+                uiCanvas.transform, MainUIView.NAME, null, true));
 
             UnityEngine.Object.Destroy(gameObject);
         }

@@ -404,7 +404,7 @@ namespace HotFix_XXGame.views
             }
             else
             {
-                string itemName = _configModel.ItemVODic[_configModel.AlchemysVODic[id].item_id].name;
+                string itemName = _configModel.ItemVODic[_configModel.AlchemysVODic[nowAlchemyId].item_id].name;
                 tipStr = itemName + "+1";
 
                 dispatchEvent(GlobalEvent.CJ_INFO_SEND, 20011);
