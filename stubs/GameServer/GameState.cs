@@ -317,7 +317,7 @@ namespace XXGame.Server
                         user.Mails[m.MailId] = m;
                     return null;
                 case Command.CmdGetStoreCfg:
-                    return new AckGetStoreConfig();
+                    return StoreConfig();
 
                 case Command.CmdGetZhangmenRoad:
                     return new AckGetZhangMenRoad { Vitality = user.Vitality, Status = user.RoadStatus, RefreshTime = (Today() + 1) * 86400 };
@@ -556,6 +556,31 @@ namespace XXGame.Server
                 default:
                     return new BuildingCommonInfo { Lv = 1, ExInfo = "{}" };
             }
+        }
+
+        // the store's goods (items of the client's item table; cost 1 灵石, 2 仙玉): each kind's goods, each pit a draw among kinds
+        private static AckGetStoreConfig StoreConfig()
+        {
+            var ack = new AckGetStoreConfig();
+            ack.Kinds.Add(Kind(1, new[] { 101001, 1000, 1, 200 }, new[] { 102001, 500, 1, 300 }, new[] { 105001, 500, 1, 300 }));
+            ack.Kinds.Add(Kind(2, new[] { 301001, 5, 1, 200 }, new[] { 302001, 5, 1, 300 }));
+            ack.Kinds.Add(Kind(3, new[] { 305001, 1, 2, 50 }, new[] { 304001, 1, 2, 30 }, new[] { 103006, 1, 2, 20 }));
+            foreach (var pit in new[] { new[] { 1, 1, 1 }, new[] { 1, 2, 1 }, new[] { 1, 3, 2 }, new[] { 1, 4, 2 }, new[] { 2, 1, 3 }, new[] { 2, 2, 3 }, new[] { 2, 3, 3 } })
+            {
+                var storePit = new StorePit { StoreId = pit[0], PitId = pit[1] };
+                storePit.Items.Add(new PitItem { KindId = pit[2], Chance = 1 });
+                ack.Pits.Add(storePit);
+            }
+            return ack;
+        }
+
+        // goods: item id, quantity, cost id, price
+        private static GoodsKind Kind(int kindId, params int[][] goods)
+        {
+            var kind = new GoodsKind { KindId = kindId };
+            foreach (var g in goods)
+                kind.Items.Add(new GoodsItem { ItemId = g[0], Quantity = g[1], CostId = g[2], Price = g[3], Discount = 1, Chance = 1, BuyCount = 5 });
+            return kind;
         }
 
         private IMessage Login(Session session, ReqLogin req, Packet answer, List<Session> online, List<Reply> pushes)
