@@ -44,7 +44,6 @@ namespace XXGame.Tests
             ActiveAward second = _config.ActiveAwardDic.Values.First(a => a.activeNum == 100);
             first.SetItemData(301001, 304001, 2);
 
-            SignInRewardsInHeldItems();
             GameObject main = _game.Open("ui_4/Activity/ActivityUI", ActivityMainUI.NAME);
             _game.RunUntil(() => activity.activeSum == 50 && first.xs == XSDayGetState.canGet);
             first.xs = XSDayGetState.locked;
@@ -86,7 +85,6 @@ namespace XXGame.Tests
             LevelAward second = _config.LevelAwardDic[2];
             first.item1 = 301001;
             first.num1 = 2;
-            SignInRewardsInHeldItems();
 
             GameObject main = _game.Open("ui_4/Activity/ActivityUI", ActivityMainUI.NAME);
             _game.Click(main, "obj_ActivityItem1");

@@ -19,16 +19,16 @@ namespace XXGame.Tests
     /// </summary>
     public class BackpackViewsTests : IClassFixture<GameRun>, System.IDisposable
     {
-        // shipped rows of the items table (pills 300 of grade 1 and 2, the gongfa book 1100, a sword 201) and rows it does
-        // not ship, of the kinds the code tells apart by type (the book's fragment 1200, material pile 1500, chest 1600)
+        // shipped rows of the items table: pills 300 of grade 1 and 2, the gongfa book 1100 and its fragment 1200, a sword 201,
+        // material piles 1500, a chest 1600
         private const int Pill = 301001;
         private const int BetterPill = 301002;
-        private const int Fragment = 120901;
+        private const int Fragment = 1200101;
         private const int Book = 1100101;
         private const int Sword = 201001;
-        private const int WoodPile = 150901;
-        private const int StonePile = 150902;
-        private const int Chest = 160901;
+        private const int WoodPile = 1500101;
+        private const int StonePile = 1500105;
+        private const int Chest = 1600301;
 
         private readonly GameRun _game;
         private readonly HashSet<GameObject> _before = new HashSet<GameObject>();
@@ -36,14 +36,6 @@ namespace XXGame.Tests
         public BackpackViewsTests(GameRun game)
         {
             _game = game;
-            ConfigModel config = game.Model<ConfigModel>(ConfigModel.NAME);
-            config.ItemVODic[Fragment] = new ItemVO { itemId = Fragment, name = "基础剑诀残页", type = 1200, childType = Book, isInbag = 1, lv = 1, sell = 5, des = "集齐可合成功法", is_add = 1, maxAdd = 999, gfId = 1 };
-            config.ItemVODic[WoodPile] = new ItemVO { itemId = WoodPile, name = "木材堆", type = 1500, childType = 101001, isInbag = 1, lv = 1, kind = 20, des = "可分解为木材", is_add = 1, maxAdd = 999 };
-            config.ItemVODic[StonePile] = new ItemVO { itemId = StonePile, name = "天庚石堆", type = 1500, childType = 102005, isInbag = 1, lv = 1, kind = 20, des = "可分解为天庚石", is_add = 1, maxAdd = 999 };
-            config.ItemVODic[Chest] = new ItemVO { itemId = Chest, name = "丹药宝箱", type = 1600, childType = 0, isInbag = 1, lv = 1, des = "打开获得丹药", is_add = 0, maxAdd = 1 };
-            // the base values of a grade-1 sword, and how many fragments make a book of each grade
-            config.itemDataDic[0] = new Dictionary<int, FightDataVO> { [1] = new FightDataVO { at = 10, acc = 5 } };
-            config.gfCompoundNeedNum = new[] { 0, 3, 5, 8, 10, 15 };
             // the production building as the login hands it over (the alchemy room a source leads to reads it)
             game.Model<GJGModel>(GJGModel.NAME).initFirstData(new BuildingProductInfo { Lv = 1 });
             // a player past the beginner's guide
@@ -262,7 +254,9 @@ namespace XXGame.Tests
             Assert.Contains("数量不足，无法合成", _game.Toasts);
             Assert.Null(GameRun.Started(GameRun.Canvas, "ui_4/backpack/CompoundUI"));
 
-            Item(items, Fragment).num = 4;
+            // the fragments a book of its grade takes, and one more
+            int need = _game.Model<ConfigModel>(ConfigModel.NAME).gfCompoundNeedNum[1];
+            Item(items, Fragment).num = need + 1;
             _game.Click(pop, "obj_btn_hecheng");
             GameObject compound = GameRun.Started(GameRun.Canvas, "ui_4/backpack/CompoundUI");
             Assert.NotNull(compound);

@@ -43,24 +43,6 @@ namespace XXGame.Tests
             Config.ItemVODic[id] = new ItemVO { itemId = id, name = name, type = type, childType = childType, isInbag = 1, lv = lv, kind = 1, is_add = isAdd, maxAdd = 99999999, pic = "icon_" + id };
         }
 
-        /// <summary>
-        /// The rows the casting needs that the shipped tables lack: a weapon of each grade with its
-        /// base values, the smith's titles and the casting values of the global table.
-        /// </summary>
-        private void CastingTables()
-        {
-            Dictionary<int, FightDataVO> grades = new Dictionary<int, FightDataVO>();
-            Config.itemDataDic[0] = grades;
-            for (int lv = 1; lv <= 5; lv++)
-            {
-                grades[lv] = new FightDataVO { at = 10 * lv, acc = 10 * lv, bj = lv, bjHurt = lv };
-                Row(201000 + lv, "铁剑", 201, 0, lv, 0);
-            }
-            Config.castChenghao = new[] { "_", "_", "_", "_", "_", "_" };
-            Config.castingSLDzhi = new[] { 1, 1, 1, 1, 1, 1, 1, 1, 1, 1 };
-            Config.castingXiShu = new[] { 1f, 1f, 1f, 1f, 1f };
-        }
-
         /// <summary>A disciple of the sect at work in the casting hall, as the login hands it over.</summary>
         private RoleVO Smith()
         {
@@ -76,7 +58,6 @@ namespace XXGame.Tests
             GameModel gameModel = Model<GameModel>(GameModel.NAME);
             NewItemService items = Service<NewItemService>(NewItemService.NAME);
             Model<CastingModel>(CastingModel.NAME).lv = 1;
-            CastingTables();
             Smith();
             CastVO recipe = Model<ConfigModel>(ConfigModel.NAME).CastVODic[0];
             gameModel.money = recipe.needINumArr[0] + 100;
@@ -106,7 +87,28 @@ namespace XXGame.Tests
             _game.Click(equip, "obj_btn_result");
             GameObject preview = Started(GameRun.Canvas, "ui_4/cast/ZhuangbeiYulanUI");
             Assert.Equal(1, Node(preview, "obj_grid").transform.childCount);
-            Assert.Equal("铁剑", Text(preview, "obj_name"));
+            Assert.Equal(Config.ItemVODic[201005].name, Text(preview, "obj_name"));
+        }
+
+        [Fact]
+        public void CastingClothesMakesAClothOfTheShippedRowsForTheSmithsRealm()
+        {
+            NewItemService items = Service<NewItemService>(NewItemService.NAME);
+            Model<CastingModel>(CastingModel.NAME).lv = 1;
+            Smith();
+            CastVO recipe = Config.CastVODic[0];
+            Model<GameModel>(GameModel.NAME).money = recipe.needINumArr[0];
+            items.AddItem(recipe.needItemIdArr[1], recipe.needINumArr[1]);
+            Dictionary<string, ItemVO> equipment = Model<NewItemModel>(NewItemModel.NAME).EquipItemVos;
+            HashSet<string> before = new HashSet<string>(equipment.Keys);
+
+            // opened as the casting's clothes button opens it
+            GameObject equip = _game.Open("ui_4/cast/CastingEquipUI", CastingEquipUIView.NAME, 2);
+            _game.Click(equip, "obj_btn_Casting");
+            ItemVO cloth = Assert.Single(equipment.Values, i => !before.Contains(i.DBId));
+            Assert.Equal(231, cloth.type);
+            Assert.Equal(0, cloth.jj);
+            Assert.InRange(cloth.lv, 1, 5);
         }
 
         [Fact]
@@ -115,17 +117,9 @@ namespace XXGame.Tests
             GameModel gameModel = Model<GameModel>(GameModel.NAME);
             NewItemService items = Service<NewItemService>(NewItemService.NAME);
             Model<CastingModel>(CastingModel.NAME).lv = 1;
-            CastingTables();
             // a smith of the third realm: his recipe takes an optional material that raises the grade
             Smith().lv = 21;
             CastVO recipe = Config.CastVODic[2];
-            Row(recipe.needItemIdArr[1], "炼器材料", 1, 1, 1);
-            Row(recipe.xpItemId, "炼器秘录", 1, 1, 1);
-            Config.itemDataDic[2] = Config.itemDataDic[0];
-            for (int lv = 1; lv <= 5; lv++)
-            {
-                Row(201020 + lv, "铁剑", 201, 2, lv, 0);
-            }
             gameModel.money = recipe.needINumArr[0];
             items.AddItem(recipe.needItemIdArr[1], recipe.needINumArr[1]);
             items.AddItem(recipe.xpItemId, recipe.xpItemCount);
@@ -150,7 +144,6 @@ namespace XXGame.Tests
             NewItemService items = Service<NewItemService>(NewItemService.NAME);
             GameModel gameModel = Model<GameModel>(GameModel.NAME);
             casting.lv = 9;
-            CastingTables();
             // a weapon of the second grade just made (it has an enchanting slot), the slot's first enchanting row
             ItemVO weapon = items.AddItem(201002, 1, true)[0];
             Dictionary<GlobalFMKey, FuMoDataVO> first = new Dictionary<GlobalFMKey, FuMoDataVO>();
@@ -191,8 +184,6 @@ namespace XXGame.Tests
             alchemy.lv = 1;
             alchemy.openAlchemy();
             AlchemysVO recipeRow = Config.AlchemysVODic[1];
-            Row(recipeRow.itemIdArr[0], "药草", 1, 1, 1);
-            Row(recipeRow.item_id, "续生丹", 300, 1, 1);
             GameObject furnace = _game.Open("ui_4/Refining/RefiningUI", "RefiningUIView");
             // no start offered before a recipe
             Assert.False(Node(furnace, "obj_btn_immediate").activeSelf);

@@ -103,14 +103,10 @@ namespace XXGame.Tests
         [Fact]
         public void TheDisciplesClothSlotOffersAndPutsOnTheClothKindNotTheAccessory()
         {
-            // a cloth (231) and an accessory (261), kinds the table does not ship, and their values by realm and grade
-            ConfigModel config = _game.Model<ConfigModel>(ConfigModel.NAME);
-            config.ItemVODic[231901] = new ItemVO { itemId = 231901, name = "布衣", type = 231, isInbag = 1, lv = 1, maxAdd = 1 };
-            config.ItemVODic[261901] = new ItemVO { itemId = 261901, name = "玉佩", type = 261, isInbag = 1, lv = 1, maxAdd = 1 };
-            config.itemDataDic.TryAdd(0, new Dictionary<int, FightDataVO> { [1] = new FightDataVO { hp = 10, wf = 5 } });
+            // a shipped cloth (231) and accessory (261) of the first realm and grade
             NewItemService items = _game.Service<NewItemService>(NewItemService.NAME);
-            ItemVO accessory = items.AddItem(261901)[0];
-            ItemVO cloth = items.AddItem(231901)[0];
+            ItemVO accessory = items.AddItem(261001)[0];
+            ItemVO cloth = items.AddItem(231001)[0];
             RoleVO role = _game.Service<NewRoleService>(NewRoleService.NAME).CreatNewRoleVo(1, 1, 1);
             GameObject detail = _game.Open("ui_4/dadian/roleDetail/DDRoleDetailUI", DDRoleDetailUIView.NAME, new MapToRoleDetailUtil(role, 0));
 

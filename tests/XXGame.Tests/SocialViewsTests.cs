@@ -5,6 +5,7 @@ using System.Threading;
 using HotFix_XXGame.globals;
 using HotFix_XXGame.models;
 using HotFix_XXGame.models.vo;
+using HotFix_XXGame.services;
 using HotFix_XXGame.views;
 using HotFix_XXGame.views.ActivityUI;
 using HotFix_XXGame.views.task;
@@ -200,7 +201,6 @@ namespace XXGame.Tests
         public void SignInClaimsTheFirstDayOnceFromTheActivityScreen()
         {
             ActivityModel activity = Model<ActivityModel>(ActivityModel.NAME);
-            SignInRewardsInHeldItems();
             GameObject main = _game.Open("ui_4/Activity/ActivityUI", ActivityMainUI.NAME);
             activity.daysData[1].xs = XSDayGetState.locked;
             _game.Click(main, "obj_ActivityItem3");
@@ -210,14 +210,16 @@ namespace XXGame.Tests
             Assert.True(day1.Find("obj_btn_get").gameObject.activeSelf);
             Assert.True(signIn.transform.Find("obj_day2/obj_nolive").gameObject.activeSelf);
 
-            int rmb = _gameModel.rmb, money = _gameModel.money;
+            // the shipped first day: a pile of wood and a blade, into the bag
+            NewItemService items = Service<NewItemService>(NewItemService.NAME);
+            XSDayItem award = activity.daysData[1];
+            int piles = items.GetCountByItemId(award.item1.itemId), blades = items.GetCountByItemId(award.item2.itemId);
             UICamera.Click(day1.Find("obj_btn_get").gameObject);
             PlayerLoop.RunFrames(3);
-            XSDayItem award = activity.daysData[1];
             Assert.Equal(XSDayGetState.had, award.xs);
-            Assert.Equal(rmb + award.num1, _gameModel.rmb);
-            Assert.Equal(money + award.num2, _gameModel.money);
-            Assert.Contains("仙玉 +" + award.num1, Toasts);
+            Assert.Equal(piles + award.num1, items.GetCountByItemId(award.item1.itemId));
+            Assert.Equal(blades + award.num2, items.GetCountByItemId(award.item2.itemId));
+            Assert.Contains(award.item2.name + " +" + award.num2, Toasts);
             Assert.True(day1.Find("obj_had").gameObject.activeSelf);
             Assert.False(day1.Find("obj_btn_get").gameObject.activeSelf);
 

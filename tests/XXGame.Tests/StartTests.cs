@@ -2,6 +2,7 @@ using System;
 using System.Net;
 using System.Net.Sockets;
 using System.Reflection;
+using HotFix_XXGame.models;
 using HotFix_XXGame.views;
 using ILRuntimeMVCS;
 using UnityEngine;
@@ -57,6 +58,29 @@ namespace XXGame.Tests
                 player.Wait(10);
                 Assert.NotNull(PlayerHost.Find("Camera/mainUI(Clone)").GetComponent<MainUIView>());
                 Assert.Equal("青云门", PlayerHost.TextOf(PlayerHost.Find("Camera/mainUI(Clone)/obj_nickName")));
+
+                // the guide's first step with the new sect's wealth: the recruit building takes the place of the main screen,
+                // and three candidates are recruited for their jade
+                Assert.Equal("3000", PlayerHost.TextOf(PlayerHost.Find("Camera/mainUI(Clone)/obj_yuNum")));
+                Assert.Equal("", player.Execute("click Camera/mainUI(Clone)/obj_btn_getRole"));
+                Assert.True(PlayerLoop.RunUntil(() => PlayerHost.Find("Camera/GetRoleUI_1(Clone)") != null, 300, true));
+                Assert.False(PlayerHost.Find("Camera/mainUI(Clone)")?.activeInHierarchy ?? false);
+                GameModel gameModel = (GameModel)MVCSBaseData.modelDic[GameModel.NAME];
+                NewRoleModel roles = (NewRoleModel)MVCSBaseData.modelDic[NewRoleModel.NAME];
+                int jade = gameModel.rmb;
+                for (int i = 0; i < 3; i++)
+                {
+                    string candidate = "Camera/GetRoleUI_1(Clone)/obj_parent_zmdz/zmdz_zhulouUI(Clone)/obj_pos" + i + "/RoleItem(Clone)";
+                    Assert.True(PlayerLoop.RunUntil(() => PlayerHost.Find(candidate + "/obj_man_0") != null, 300, true));
+                    Assert.Equal("", player.Execute("click " + candidate + "/obj_man_0"));
+                    string price = "Camera/getRoleDetailUI_4(Clone)/obj_lab_money";
+                    Assert.True(PlayerLoop.RunUntil(() => PlayerHost.Find(price) != null && PlayerHost.TextOf(PlayerHost.Find(price)) != "", 300, true));
+                    jade -= int.Parse(PlayerHost.TextOf(PlayerHost.Find(price)));
+                    Assert.Equal("", player.Execute("click Camera/getRoleDetailUI_4(Clone)/obj_zm0"));
+                    player.Wait(10);
+                }
+                Assert.Equal(3, roles.DDRoles.Count);
+                Assert.Equal(jade, gameModel.rmb);
             }
             finally
             {

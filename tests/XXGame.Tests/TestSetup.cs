@@ -247,27 +247,13 @@ namespace XXGame.Tests
             Model<ConfigModel>(ConfigModel.NAME).gtFightDataDic[1] = Enumerable.Range(0, 11).ToDictionary(c => c, c => new FightDataGTVO { hp = 100 * c });
         }
 
-        /// <summary>The sign-in days' rewards (that the activity screen's model takes in) in items the item table holds: 仙玉 and 灵石.</summary>
-        protected void SignInRewardsInHeldItems()
-        {
-            foreach (XSLoginAward row in Model<ConfigModel>(ConfigModel.NAME).XSLoginAwardDic.Values)
-            {
-                row.itemID1 = 1;
-                row.itemID2 = 2;
-            }
-        }
-
         /// <summary>
-        /// The main screen as the login opens it, on the empty teams of a new guest and the guide's story tasks done (as
-        /// the server lists them); a player past the guide has the guide screen closed.
+        /// The main screen as the login opens it, on the empty teams of a new guest; a player past the guide has the guide
+        /// screen closed.
         /// </summary>
         protected GameObject OpenMainScreen()
         {
             Model<TeamModel>(TeamModel.NAME).LoadData(new BattleArray { ExInfo = "{}" });
-            foreach (int id in new[] { 100000, 100023, 100029 })
-            {
-                Model<TaskModel>(TaskModel.NAME).TaskVoDic[id] = new TaskVo(new HotFix_XXGame.models.vo.Task { Key = id }, 2, "", false, false, 0, 0, 0);
-            }
             _game.Events.Dispatch(GlobalEvent.CREAT_OPEN_UI, new CreatObjVO("ui_4/mainui/mainUI", GameRun.Canvas, MainUIView.NAME, null, true));
             GameObject main = GameRun.Started(GameRun.Canvas, "ui_4/mainui/mainUI");
             Assert.NotNull(main);
