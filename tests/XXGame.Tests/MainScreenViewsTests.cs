@@ -8,6 +8,7 @@ using HotFix_XXGame.models.vo;
 using HotFix_XXGame.services;
 using HotFix_XXGame.unitls;
 using HotFix_XXGame.views;
+using ILRuntimeMVCS;
 using UnityEngine;
 using Xiuxian.Zhangmen.Road;
 using Xunit;
@@ -54,6 +55,93 @@ namespace XXGame.Tests
             Model<NewRoleModel>(NewRoleModel.NAME).DDRoles.Clear();
             _game.Click(main, "obj_btn_mpdd");
             Assert.Contains("请先到闻贤楼招募弟子!", Toasts);
+        }
+
+        [Fact]
+        public void SectAffairsOfASkippedGuideTellTheStoryFirstAndHandItsFirstTaskOn()
+        {
+            GameModel gameModel = Model<GameModel>(GameModel.NAME);
+            TaskModel tasks = Model<TaskModel>(TaskModel.NAME);
+            int guide = gameModel.nowRealYDIndex;
+            try
+            {
+                // the guide skipped, the story's first task not done: the affairs button tells the story (map event 100000)
+                gameModel.nowRealYDIndex = 44;
+                _game.Click(OpenMainScreen(), "obj_oldRole");
+                GameObject ui = null;
+                _game.RunUntil(() => (ui = PlayerHost.Find("MapEventMainUI(Clone)"))?.GetComponent<MVCSView>().objDic != null);
+                Dictionary<string, GameObject> nodes = ui.GetComponent<MVCSView>().objDic;
+                DZJService typer = Service<DZJService>(DZJService.NAME);
+                string story = Model<ConfigModel>(ConfigModel.NAME).MapEventVoDic["100000"].Content;
+                _game.RunUntil(() => nodes["obj_content"].GetComponent<UILabel>().text == story && !typer.isRun);
+                Assert.Equal("神秘女孩", nodes["obj_name"].GetComponent<UILabel>().text);
+
+                _game.Click(ui, "obj_zsy_bl_click");
+                Assert.Equal(0, tasks.TaskVoDic[100000].TaskState);
+            }
+            finally
+            {
+                gameModel.nowRealYDIndex = guide;
+                tasks.TaskVoDic[100000].TaskState = -1;
+            }
+        }
+
+        [Fact]
+        public void ShopSellsTheServersGoodsForTheirPrice()
+        {
+            GameModel gameModel = Model<GameModel>(GameModel.NAME);
+            NewItemService items = Service<NewItemService>(NewItemService.NAME);
+            gameModel.money = 1000;
+            _game.Click(OpenMainScreen(), "obj_shop");
+            GameObject shop = GameRun.Started(GameRun.Canvas, "ui_4/newShop/ShopUI");
+            // the spirit-stone store's first goods, drawn from the store config the server answers with
+            GameObject first = GameRun.Started(Node(shop, "obj_grid").transform, "ui_4/newShop/ShopItem");
+            Assert.NotNull(first);
+            GoodsItemVO goods = Model<ShopModel>(ShopModel.NAME).LinShiShopDic[0];
+            int have = items.GetCountByItemId(goods.itemId);
+
+            _game.Click(first, "obj_buy");
+            Assert.Equal(1000 - goods.price, gameModel.money);
+            Assert.Equal(have + goods.quantity, items.GetCountByItemId(goods.itemId));
+            GameObject gain = GameRun.Started(GameRun.Canvas, "ui_4/newShop/ShopGainUI");
+            Assert.Equal(Model<ConfigModel>(ConfigModel.NAME).ItemVODic[goods.itemId].name, Text(gain, "obj_label_name"));
+        }
+
+        [Fact]
+        public void AFurnaceScreenReopenedDuringABatchNamesEachPillItFinishes()
+        {
+            HotFix_XXGame.AlchemyModel alchemy = Model<HotFix_XXGame.AlchemyModel>(HotFix_XXGame.AlchemyModel.NAME);
+            alchemy.lv = 1;
+            alchemy.openAlchemy();
+            AlchemysVO recipeRow = Model<ConfigModel>(ConfigModel.NAME).AlchemysVODic[1];
+            Service<NewItemService>(NewItemService.NAME).AddItem(recipeRow.itemIdArr[0], recipeRow.itemNumArr[0] * 3);
+            // a disciple of the sect at work in the furnace
+            Disciple("alchemist").workType = 3;
+
+            // a batch of three of the first recipe
+            GameObject furnace = _game.Open("ui_4/Refining/RefiningUI", "RefiningUIView");
+            _game.Click(furnace, "obj_btn_pick");
+            GameObject picker = GameRun.Started(GameRun.Canvas, "ui_4/Refining/SelectDanfangUI");
+            _game.Click(picker, "obj_nbtn_pj_0");
+            _game.Click(Node(picker, "obj_grid").transform.GetChild(0).gameObject, "obj_icon");
+            _game.Click(picker, "obj_btn_sure");
+            _game.Click(furnace, "obj_btn_jia");
+            _game.Click(furnace, "obj_btn_jia");
+            _game.Click(furnace, "obj_btn_immediate");
+            Assert.Equal(3, alchemy.lessNum);
+
+            // the screen closed and opened again: each pill made is named as it comes
+            _game.Click(furnace, "obj_btn_Close");
+            furnace = _game.Open("ui_4/Refining/RefiningUI", "RefiningUIView");
+            NewItemService items = Service<NewItemService>(NewItemService.NAME);
+            int made = items.GetCountByItemId(recipeRow.item_id);
+            for (int i = 0; i < 1000 && alchemy.lessNum > 0; i++)
+            {
+                PlayerLoop.RunFrame(1f);
+            }
+            Assert.Equal(0, alchemy.lessNum);
+            string pill = Model<ConfigModel>(ConfigModel.NAME).ItemVODic[recipeRow.item_id].name + "+1";
+            Assert.Equal(items.GetCountByItemId(recipeRow.item_id) - made, Toasts.Count(t => t == pill));
         }
 
         [Fact]

@@ -76,6 +76,24 @@ namespace XXGame.Tests
         }
 
         [Fact]
+        public void AnOpenDailyTaskGoesToTheBuildingItIsDoneIn()
+        {
+            DailyTaskModel tasks = Model<DailyTaskModel>(DailyTaskModel.NAME);
+            foreach (DailyTaskVo vo in tasks.dailyTaskVos.Concat(tasks.weekTaskVos))
+                vo.m_TaskUpdateTime = (int)_gameModel.serverTime + 3600;
+            // recruiting, not done yet: the shipped task goes to the recruit building
+            DailyTaskVo recruit = tasks.dailyTaskVos.First(v => v.Key == 40008);
+            recruit.m_dailyTaskTimeNum = 0;
+            recruit.m_status = -1;
+
+            // opened from the main screen's task button
+            GameObject screen = _game.Open("ui_4/taskNew/Task", TaskMainUIView.NAME, new MapToTask(0));
+            GameObject item = Item(screen.transform.Find("obj_dailygrid").gameObject, "obj_msg", recruit.m_des.Replace("_", recruit.m_finashTaskNum.ToString()));
+            _game.Click(item, "obj_btnbg");
+            Assert.NotNull(GameRun.Started(GameRun.Canvas, "ui_4/zmdz/GetRoleUI_1"));
+        }
+
+        [Fact]
         public void StoryTaskDetailShowsItsRewardAndIsFollowed()
         {
             TaskModel tasks = Model<TaskModel>(TaskModel.NAME);
