@@ -23,13 +23,14 @@ namespace XXGame.Tests
     public static class NewRun
     {
         /// <summary>
-        /// Before a test starts the game again in this process: no scene and no event listeners left from the game
-        /// before, as in a new run of the player.
+        /// Before a test starts the game again in this process: no scene, no event listeners and no pooled screens left
+        /// from the game before, as in a new run of the player.
         /// </summary>
         public static void Begin()
         {
             PlayerLoop.Reset();
             typeof(Dispatcher).GetField("instance", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
+            ((System.Collections.IDictionary)typeof(MVCSPool).GetField("poolDic", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null)).Clear();
         }
     }
 
@@ -248,12 +249,17 @@ namespace XXGame.Tests
         }
 
         /// <summary>
-        /// The main screen as the login opens it, on the empty teams of a new guest; a player past the guide has the guide
-        /// screen closed.
+        /// The main screen as the login opens it, on the empty teams and the task list of a new guest (the server lists
+        /// none of his tasks); a player past the guide has the guide screen closed.
         /// </summary>
         protected GameObject OpenMainScreen()
         {
             Model<TeamModel>(TeamModel.NAME).LoadData(new BattleArray { ExInfo = "{}" });
+            TaskModel tasks = Model<TaskModel>(TaskModel.NAME);
+            if (tasks.TaskVoDic.Count == 0)
+            {
+                tasks.initData(new Google.Protobuf.Collections.RepeatedField<TaskInfo>());
+            }
             _game.Events.Dispatch(GlobalEvent.CREAT_OPEN_UI, new CreatObjVO("ui_4/mainui/mainUI", GameRun.Canvas, MainUIView.NAME, null, true));
             GameObject main = GameRun.Started(GameRun.Canvas, "ui_4/mainui/mainUI");
             Assert.NotNull(main);
