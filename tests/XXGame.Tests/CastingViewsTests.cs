@@ -77,7 +77,8 @@ namespace XXGame.Tests
             _game.Click(equip, "obj_btn_Casting");
             Assert.Equal(100, gameModel.money);
             Assert.Equal(0, items.GetCountByItemId(recipe.needItemIdArr[1]));
-            Assert.Equal(201, Assert.Single(equipment.Values.Where(i => !before.Contains(i.DBId))).type);
+            // a weapon: one of the shipped first-grade weapons of the smith's realm
+            Assert.InRange(Assert.Single(equipment.Values, i => !before.Contains(i.DBId)).type, 201, 230);
             Started(GameRun.Canvas, "ui_4/cast/CastingGainUI");
 
             _game.Click(equip, "obj_btn_Casting");

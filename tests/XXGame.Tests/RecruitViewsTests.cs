@@ -165,6 +165,7 @@ namespace XXGame.Tests
 
             // the pointed-at recruit building closes the step, opens the hall and the guide goes on to its next step
             _game.Click(main, "obj_btn_getRole");
+            Assert.Empty(UnityEngine.Object.FindObjectsOfType<XsydUIView>());
             Assert.Equal(config.XsydNodeVODic[(int)XSYDType.XS_DIZI].next[0], gameModel.nowYDIndex);
             Assert.NotNull(GameRun.Started(GameRun.Canvas, "ui_4/zmdz/GetRoleUI_1"));
         }

@@ -53,12 +53,11 @@ namespace UnityEngine
             {
                 RunSceneLoads();
                 Time.Advance(deltaTime);
-                s_sync.RunPending();
                 var snapshot = s_behaviours.ToArray();
-                // as Unity's Start pass: what a Start makes starts in the same pass
-                for (var starting = snapshot; starting.Length > 0; starting = s_behaviours.Where(c => Runs(c) && !c.m_started).ToArray())
-                    foreach (var c in starting)
-                        if (Runs(c) && !c.m_started) { c.m_started = true; c.Call("Start"); }
+                foreach (var c in snapshot)
+                    if (Runs(c) && !c.m_started) { c.m_started = true; c.Call("Start"); }
+                // as Unity's synchronization context: what awaits runs after the frame's Start pass
+                s_sync.RunPending();
                 foreach (var c in snapshot) if (Runs(c) && c.m_started) c.Call("FixedUpdate");
                 foreach (var c in snapshot) if (Runs(c) && c.m_started) c.Call("Update");
                 RunInvokes();
