@@ -71,7 +71,7 @@ namespace XXGame.Tests
                 for (int i = 0; i < 3; i++)
                 {
                     string candidate = "Camera/GetRoleUI_1(Clone)/obj_parent_zmdz/zmdz_zhulouUI(Clone)/obj_pos" + i + "/RoleItem(Clone)";
-                    Assert.True(PlayerLoop.RunUntil(() => PlayerHost.Find(candidate + "/obj_man_0") != null, 300, true));
+                    Assert.True(PlayerLoop.RunUntil(() => PlayerHost.Find(candidate)?.GetComponent<MVCSView>()?.objDic != null, 300, true));
                     Assert.Equal("", player.Execute("click " + candidate + "/obj_man_0"));
                     string price = "Camera/getRoleDetailUI_4(Clone)/obj_lab_money";
                     Assert.True(PlayerLoop.RunUntil(() => PlayerHost.Find(price) != null && PlayerHost.TextOf(PlayerHost.Find(price)) != "", 300, true));
