@@ -135,10 +135,7 @@ namespace XXGame.Tests
             furnace = _game.Open("ui_4/Refining/RefiningUI", "RefiningUIView");
             NewItemService items = Service<NewItemService>(NewItemService.NAME);
             int made = items.GetCountByItemId(recipeRow.item_id);
-            for (int i = 0; i < 1000 && alchemy.lessNum > 0; i++)
-            {
-                PlayerLoop.RunFrame(1f);
-            }
+            PlayerLoop.RunFrames((int)(alchemy.nextAllTimeLess / PlayerLoop.DefaultDeltaTime) + 60);
             Assert.Equal(0, alchemy.lessNum);
             string pill = Model<ConfigModel>(ConfigModel.NAME).ItemVODic[recipeRow.item_id].name + "+1";
             Assert.Equal(items.GetCountByItemId(recipeRow.item_id) - made, Toasts.Count(t => t == pill));

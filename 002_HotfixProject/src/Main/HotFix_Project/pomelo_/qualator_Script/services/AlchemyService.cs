@@ -209,7 +209,7 @@ namespace HotFix_XXGame.services
 
         protected override void gameUpdate()
         {
-            if (!isRun || model.nextAllTimeLess <= 0) return;
+            if (!isRun || model.lessNum <= 0) return;
             model.nextTimeLess -= Time.deltaTime;
             model.nextAllTimeLess -= Time.deltaTime;
             if (model.nextTimeLess <= 0)
