@@ -6,6 +6,7 @@ using System.Threading;
 using HotFix_XXGame.globals;
 using HotFix_XXGame.models;
 using HotFix_XXGame.models.vo;
+using HotFix_XXGame.services;
 using HotFix_XXGame.views;
 using HotFix_XXGame.views.ActivityUI;
 using HotFix_XXGame.views.task;
@@ -74,6 +75,24 @@ namespace XXGame.Tests
             Assert.Equal(-1, open.m_status);
             Assert.Contains("请先结束本次探索", Toasts);
             Assert.Equal(150, _gameModel.money);
+        }
+
+        [Fact]
+        public void AnOpenDailyTaskGoesToTheBuildingItIsDoneIn()
+        {
+            DailyTaskModel tasks = Model<DailyTaskModel>(DailyTaskModel.NAME);
+            foreach (DailyTaskVo vo in tasks.dailyTaskVos.Concat(tasks.weekTaskVos))
+                vo.m_TaskUpdateTime = (int)_gameModel.serverTime + 3600;
+            // recruiting, not done yet: the shipped task goes to the recruit building
+            DailyTaskVo recruit = tasks.dailyTaskVos.First(v => v.Key == 40008);
+            recruit.m_dailyTaskTimeNum = 0;
+            recruit.m_status = -1;
+
+            // opened from the main screen's task button
+            GameObject screen = _game.Open("ui_4/taskNew/Task", TaskMainUIView.NAME, new MapToTask(0));
+            GameObject item = Item(screen.transform.Find("obj_dailygrid").gameObject, "obj_msg", recruit.m_des.Replace("_", recruit.m_finashTaskNum.ToString()));
+            _game.Click(item, "obj_btnbg");
+            Assert.NotNull(GameRun.Started(GameRun.Canvas, "ui_4/zmdz/GetRoleUI_1"));
         }
 
         [Fact]
@@ -202,7 +221,6 @@ namespace XXGame.Tests
         public void SignInClaimsTheFirstDayOnceFromTheActivityScreen()
         {
             ActivityModel activity = Model<ActivityModel>(ActivityModel.NAME);
-            SignInRewardsInHeldItems();
             GameObject main = _game.Open("ui_4/Activity/ActivityUI", ActivityMainUI.NAME);
             activity.daysData[1].xs = XSDayGetState.locked;
             _game.Click(main, "obj_ActivityItem3");
@@ -212,14 +230,16 @@ namespace XXGame.Tests
             Assert.True(day1.Find("obj_btn_get").gameObject.activeSelf);
             Assert.True(signIn.transform.Find("obj_day2/obj_nolive").gameObject.activeSelf);
 
-            int rmb = _gameModel.rmb, money = _gameModel.money;
+            // the shipped first day: a pile of wood and a blade, into the bag
+            NewItemService items = Service<NewItemService>(NewItemService.NAME);
+            XSDayItem award = activity.daysData[1];
+            int piles = items.GetCountByItemId(award.item1.itemId), blades = items.GetCountByItemId(award.item2.itemId);
             UICamera.Click(day1.Find("obj_btn_get").gameObject);
             PlayerLoop.RunFrames(3);
-            XSDayItem award = activity.daysData[1];
             Assert.Equal(XSDayGetState.had, award.xs);
-            Assert.Equal(rmb + award.num1, _gameModel.rmb);
-            Assert.Equal(money + award.num2, _gameModel.money);
-            Assert.Contains("仙玉 +" + award.num1, Toasts);
+            Assert.Equal(piles + award.num1, items.GetCountByItemId(award.item1.itemId));
+            Assert.Equal(blades + award.num2, items.GetCountByItemId(award.item2.itemId));
+            Assert.Contains(award.item2.name + " +" + award.num2, Toasts);
             Assert.True(day1.Find("obj_had").gameObject.activeSelf);
             Assert.False(day1.Find("obj_btn_get").gameObject.activeSelf);
 

@@ -51,10 +51,11 @@ namespace UnityEngine
             {
                 RunSceneLoads();
                 Time.Advance(deltaTime);
-                s_sync.RunPending();
                 var snapshot = s_behaviours.ToArray();
                 foreach (var c in snapshot)
                     if (Runs(c) && !c.m_started) { c.m_started = true; c.Call("Start"); }
+                // as Unity's synchronization context: what awaits runs after the frame's Start pass
+                s_sync.RunPending();
                 foreach (var c in snapshot) if (Runs(c) && c.m_started) c.Call("FixedUpdate");
                 foreach (var c in snapshot) if (Runs(c) && c.m_started) c.Call("Update");
                 RunInvokes();
