@@ -17,7 +17,7 @@ namespace XXGame.Tests
     /// The backpack (tabs, filter, capacity) and the item popups (details, sell, compound, decompose, open, where to get,
     /// rewards), opened the way the program opens them, on the items the login hands over.
     /// </summary>
-    public class BackpackViewsTests : IClassFixture<GameRun>, System.IDisposable
+    public class BackpackViewsTests : ScreensSetup, IClassFixture<GameRun>
     {
         // shipped rows of the items table: pills 300 of grade 1 and 2, the gongfa book 1100 and its fragment 1200, a sword 201,
         // material piles 1500, a chest 1600
@@ -30,40 +30,10 @@ namespace XXGame.Tests
         private const int StonePile = 1500105;
         private const int Chest = 1600301;
 
-        private readonly GameRun _game;
-        private readonly HashSet<GameObject> _before = new HashSet<GameObject>();
-
-        public BackpackViewsTests(GameRun game)
+        public BackpackViewsTests(GameRun game) : base(game, pastGuide: true)
         {
-            _game = game;
             // the production building as the login hands it over (the alchemy room a source leads to reads it)
-            game.Model<GJGModel>(GJGModel.NAME).initFirstData(new BuildingProductInfo { Lv = 1 });
-            // a player past the beginner's guide
-            game.Model<GameModel>(GameModel.NAME).nowYDIndex = -1;
-            foreach (XsydUIView guide in Object.FindObjectsOfType<XsydUIView>())
-            {
-                Object.Destroy(guide.gameObject);
-            }
-            PlayerLoop.RunFrames(1);
-            for (int i = 0; i < GameRun.Canvas.childCount; i++)
-            {
-                _before.Add(GameRun.Canvas.GetChild(i).gameObject);
-            }
-            game.Toasts.Clear();
-        }
-
-        public void Dispose()
-        {
-            for (int i = GameRun.Canvas.childCount - 1; i >= 0; i--)
-            {
-                GameObject screen = GameRun.Canvas.GetChild(i).gameObject;
-                MVCSObjectData objectData = screen.GetComponent<MVCSObjectData>();
-                if (!_before.Contains(screen) && (objectData == null || objectData.poolVO == null))
-                {
-                    Object.Destroy(screen);
-                }
-            }
-            PlayerLoop.RunFrames(2);
+            Model<GJGModel>(GJGModel.NAME).initFirstData(new BuildingProductInfo { Lv = 1 });
         }
 
         /// <summary>
@@ -72,7 +42,7 @@ namespace XXGame.Tests
         /// </summary>
         private NewItemModel Bag(params (int itemId, int num)[] props)
         {
-            NewItemModel items = _game.Model<NewItemModel>(NewItemModel.NAME);
+            NewItemModel items = Model<NewItemModel>(NewItemModel.NAME);
             AckGetProp ack = new AckGetProp();
             Dictionary<int, int> counts = props.ToDictionary(p => p.itemId, p => p.num);
             // (equipment comes as loot in these tests, not in the login's list)
@@ -99,7 +69,7 @@ namespace XXGame.Tests
             _game.Events.Dispatch(GlobalEvent.CREAT_OPEN_UI, new CreatObjVO("ui_4/backpack/BackpackUI", GameRun.Canvas, BackpackUIView.NAME));
             GameObject screen = GameRun.Started(GameRun.Canvas, "ui_4/backpack/BackpackUI");
             Assert.NotNull(screen);
-            UICustomWrapContent rows = screen.GetComponent<MVCSView>().objDic["obj_grid"].GetComponent<UICustomWrapContent>();
+            UICustomWrapContent rows = Node(screen, "obj_grid").GetComponent<UICustomWrapContent>();
             _game.RunUntil(() => rows.minIndex < 0 && Shown(screen).Count > 0);
             return screen;
         }
@@ -150,7 +120,7 @@ namespace XXGame.Tests
         public void RewardsPopupListsWhatWasGotForViewingOnlyAndTheMaskClosesIt()
         {
             // what a draw gives: items made from the table, not yet in the bag
-            ItemVO got = _game.Model<NewItemModel>(NewItemModel.NAME).InitItemVo(Pill, 3);
+            ItemVO got = Model<NewItemModel>(NewItemModel.NAME).InitItemVo(Pill, 3);
             GameObject popup = _game.Open("ui_4/toolui/PublicGetUI", PublicGetUIView.NAME,
                 new PublicGetUIData { GetItems = new List<ItemGt> { new ItemGt { itemGt = got, ItemwNum = 3 } }, deth = 500, SortOrder = 500 });
             PublicGetItem shown = null;
@@ -189,11 +159,11 @@ namespace XXGame.Tests
         [Fact]
         public void CapacityLevelUpSpendsTheWoodAndRaisesTheSpace()
         {
-            SetOutModel setOut = _game.Model<SetOutModel>(SetOutModel.NAME);
+            SetOutModel setOut = Model<SetOutModel>(SetOutModel.NAME);
             setOut.backpackLv = 1;
             NewItemModel items = Bag((101001, 1500));
             GameObject screen = OpenBackpack();
-            UILabel volume = screen.GetComponent<MVCSView>().objDic["obj_label_volume"].GetComponent<UILabel>();
+            UILabel volume = Node(screen, "obj_label_volume").GetComponent<UILabel>();
             Assert.EndsWith("/100", volume.text);
 
             _game.Click(screen, "obj_btn_add");
@@ -217,21 +187,21 @@ namespace XXGame.Tests
         public void SellingPaysThePriceAndTakesTheCountButNotWithNoneChosen()
         {
             NewItemModel items = Bag((Pill, 5));
-            GameModel player = _game.Model<GameModel>(GameModel.NAME);
+            GameModel player = Model<GameModel>(GameModel.NAME);
             int money = player.money;
             GameObject detail = _game.Open("ui_4/backpack/DanYaoDetailUI", DanYaoDetailUI.NAME,
                 new BackpackDetailComeType { itemVO = Item(items, Pill), backpackItemType = BackpackItemType.Backpack });
             _game.Click(detail, "obj_btn_sell");
             GameObject sell = GameRun.Started(GameRun.Canvas, "ui_4/backpack/SellItemUI");
             Assert.NotNull(sell);
-            Assert.Equal("5/5", sell.GetComponent<MVCSView>().objDic["obj_itemNum"].GetComponent<UILabel>().text);
+            Assert.Equal("5/5", Text(sell, "obj_itemNum"));
 
             for (int i = 0; i < 5; i++)
             {
                 _game.Click(sell, "obj_btn_jian");
             }
             _game.Click(sell, "obj_btn_sell");
-            Assert.Contains("未选择数量", _game.Toasts);
+            Assert.Contains("未选择数量", Toasts);
             Assert.Equal(5, Item(items, Pill).num);
 
             _game.Click(sell, "obj_btn_jia");
@@ -239,8 +209,8 @@ namespace XXGame.Tests
             _game.Click(sell, "obj_btn_sell");
             Assert.Equal(3, Item(items, Pill).num);
             Assert.Equal(money + 40, player.money);
-            Assert.Contains("出售成功 灵石+40", _game.Toasts);
-            Assert.Equal("数量:3", detail.GetComponent<MVCSView>().objDic["obj_icon_num"].GetComponent<UILabel>().text);
+            Assert.Contains("出售成功 灵石+40", Toasts);
+            Assert.Equal("数量:3", Text(detail, "obj_icon_num"));
             _game.RunUntil(() => _game.Shown("出售成功 灵石+40"));
         }
 
@@ -251,11 +221,11 @@ namespace XXGame.Tests
             GameObject pop = _game.Open("ui_4/dadian/gtgf/newgf/DDfajueCZlUI", GFItemDescribePop.NAME,
                 new BackpackDetailComeType { itemVO = Item(items, Fragment), backpackItemType = BackpackItemType.Backpack });
             _game.Click(pop, "obj_btn_hecheng");
-            Assert.Contains("数量不足，无法合成", _game.Toasts);
+            Assert.Contains("数量不足，无法合成", Toasts);
             Assert.Null(GameRun.Started(GameRun.Canvas, "ui_4/backpack/CompoundUI"));
 
             // the fragments a book of its grade takes, and one more
-            int need = _game.Model<ConfigModel>(ConfigModel.NAME).gfCompoundNeedNum[1];
+            int need = Model<ConfigModel>(ConfigModel.NAME).gfCompoundNeedNum[1];
             Item(items, Fragment).num = need + 1;
             _game.Click(pop, "obj_btn_hecheng");
             GameObject compound = GameRun.Started(GameRun.Canvas, "ui_4/backpack/CompoundUI");
@@ -263,10 +233,10 @@ namespace XXGame.Tests
             _game.Click(compound, "obj_btn_hecheng");
             Assert.Equal(1, Item(items, Fragment).num);
             Assert.Single(items.AllItemVosByItemId[Book], b => b.num == 1);
-            Assert.Contains("基础剑诀秘籍  +1", _game.Toasts);
+            Assert.Contains("基础剑诀秘籍  +1", Toasts);
 
             _game.Click(compound, "obj_btn_jia");
-            Assert.Contains("残页数量不足", _game.Toasts);
+            Assert.Contains("残页数量不足", Toasts);
             Assert.Equal(1, Item(items, Fragment).num);
         }
 
@@ -280,7 +250,7 @@ namespace XXGame.Tests
             Assert.Equal(2, sources.Length);
 
             _game.Click(sources[0].gameObject, "obj_btn_go");
-            Assert.Contains("请先到闻贤楼招募弟子!", _game.Toasts);
+            Assert.Contains("请先到闻贤楼招募弟子!", Toasts);
             Assert.Null(GameRun.Started(GameRun.Canvas, "ui_4/dadian/DDMainUI"));
 
             sources = Sources(_game.Open("ui/other/ItemFormPopup", ItemFromView.NAME, from));
@@ -301,7 +271,7 @@ namespace XXGame.Tests
         public void EquipmentDecomposesIntoIron()
         {
             NewItemModel items = Bag((102001, 0));
-            _game.Service<NewItemService>(NewItemService.NAME).AddItem(Sword);
+            Service<NewItemService>(NewItemService.NAME).AddItem(Sword);
             GameObject detail = _game.Open("ui_4/backpack/ZhuangBeiDetailUI", EquipDetailUI.NAME,
                 new BackpackDetailComeType { itemVO = Item(items, Sword), backpackItemType = BackpackItemType.Backpack });
 
@@ -309,7 +279,7 @@ namespace XXGame.Tests
 
             Assert.Equal(50, Item(items, 102001).num);
             Assert.DoesNotContain(items.AllItemVos.Values, i => i.itemId == Sword && i.num > 0);
-            Assert.Contains("铁矿   +50", _game.Toasts);
+            Assert.Contains("铁矿   +50", Toasts);
             Assert.Null(GameRun.Canvas.Find("ZhuangBeiDetailUI(Clone)"));
         }
 
@@ -320,7 +290,7 @@ namespace XXGame.Tests
             GameObject stone = _game.Open("ui_4/backpack/ItemDescribePop", ItemDescribePop.NAME,
                 new BackpackDetailComeType { itemVO = Item(items, StonePile), backpackItemType = BackpackItemType.Backpack });
             _game.Click(stone, "obj_btn_fenjie");
-            Assert.Contains("请先解锁天庚石产线", _game.Toasts);
+            Assert.Contains("请先解锁天庚石产线", Toasts);
             Assert.Equal(1, Item(items, StonePile).num);
             Object.Destroy(stone);
             PlayerLoop.RunFrames(1);
@@ -330,7 +300,7 @@ namespace XXGame.Tests
             _game.Click(wood, "obj_btn_fenjie");
             Assert.Equal(1, Item(items, WoodPile).num);
             Assert.Equal(20, Item(items, 101001).num);
-            Assert.Contains("分解成功 木材 +20", _game.Toasts);
+            Assert.Contains("分解成功 木材 +20", Toasts);
         }
     }
 }

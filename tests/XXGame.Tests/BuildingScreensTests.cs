@@ -44,6 +44,20 @@ namespace XXGame.Tests
             return jlz;
         }
 
+        /// <summary>A disciple of level lv in seat 1, his retreat started at now + start for need seconds.</summary>
+        private RoleVO Seated(JLZModel jlz, string id, string name, int lv, int start, int need)
+        {
+            RoleVO role = Disciple(id, name);
+            role.lv = lv;
+            role.workType = 5;
+            role.closeIndex = 1;
+            role.closedNeedTime = need;
+            role.startClosedTime = Model<GameModel>(GameModel.NAME).CurrentServerTime + start;
+            role.closedEndTime = role.startClosedTime + need;
+            jlz.ClosedRoleDic[1] = role;
+            return role;
+        }
+
         [Fact]
         public void TiaoxiSeatsThePickedDiscipleAndShowsHisRetreatButAsksForAFreeOne()
         {
@@ -53,7 +67,7 @@ namespace XXGame.Tests
 
             _game.Click(screen, "obj_btn_selectRole");
             Assert.Contains("没有可调息弟子", Toasts);
-            Assert.Null(Find(GameRun.Canvas, "ui_4/jlz/TiaoxiSelectRoleUI"));
+            Assert.Null(GameRun.Find(GameRun.Canvas, "ui_4/jlz/TiaoxiSelectRoleUI"));
 
             RoleVO role = Disciple("d1", "甲");
             // one listed who cannot go: the pick refuses him
@@ -93,7 +107,7 @@ namespace XXGame.Tests
             _game.Click(tiaoxi, "obj_btn_jiasu");
             Assert.Equal(0, items.GetCountByItemId(308001));
             Assert.Equal(left / 2, role.closedNeedTime);
-            Assert.Null(Find(GameRun.Canvas, "ui_4/jlz/TiaoXizhongUI"));
+            Assert.Null(GameRun.Find(GameRun.Canvas, "ui_4/jlz/TiaoXizhongUI"));
         }
 
         [Fact]
@@ -101,16 +115,8 @@ namespace XXGame.Tests
         {
             JLZModel jlz = Retreat();
             Model<UserAttributeModel>(UserAttributeModel.NAME).LoadData(new UserAttrib(), null);
-            RoleVO role = Disciple("d2", "乙");
-            role.lv = 20;
-            GameModel game = Model<GameModel>(GameModel.NAME);
             // a retreat over: the disciple waits in seat 1 for his breakthrough
-            role.workType = 5;
-            role.closeIndex = 1;
-            role.closedNeedTime = 60;
-            role.startClosedTime = game.CurrentServerTime - 120;
-            role.closedEndTime = game.CurrentServerTime - 60;
-            jlz.ClosedRoleDic[1] = role;
+            RoleVO role = Seated(jlz, "d2", "乙", 20, -120, 60);
             GameObject screen = _game.Open("ui_4/jlz/JuLingZhengUI", JlzUIView.NAME, 1);
             Assert.True(Node(screen, "obj_pojing").activeSelf);
 
@@ -140,16 +146,8 @@ namespace XXGame.Tests
         {
             JLZModel jlz = Retreat();
             Model<UserAttributeModel>(UserAttributeModel.NAME).LoadData(new UserAttrib(), null);
-            RoleVO role = Disciple("d5", "戊");
             // 筑基 at its peak, its retreat over in seat 1
-            role.lv = 30;
-            GameModel game = Model<GameModel>(GameModel.NAME);
-            role.workType = 5;
-            role.closeIndex = 1;
-            role.closedNeedTime = 60;
-            role.startClosedTime = game.CurrentServerTime - 120;
-            role.closedEndTime = game.CurrentServerTime - 60;
-            jlz.ClosedRoleDic[1] = role;
+            RoleVO role = Seated(jlz, "d5", "戊", 30, -120, 60);
             NewItemService items = Service<NewItemService>(NewItemService.NAME);
             items.AddItem(305002, 1);
             GameObject screen = _game.Open("ui_4/jlz/JuLingZhengUI", JlzUIView.NAME, 1);
@@ -172,16 +170,8 @@ namespace XXGame.Tests
         public void StoppingATiaoxiAsksFirstThenCostsTheDiscipleLevelsAndFreesTheSeat()
         {
             JLZModel jlz = Retreat();
-            RoleVO role = Disciple("d3", "丙");
-            role.lv = 20;
-            GameModel game = Model<GameModel>(GameModel.NAME);
             // a tiaoxi under way in seat 1
-            role.workType = 5;
-            role.closeIndex = 1;
-            role.closedNeedTime = 300;
-            role.startClosedTime = game.CurrentServerTime;
-            role.closedEndTime = game.CurrentServerTime + 300;
-            jlz.ClosedRoleDic[1] = role;
+            RoleVO role = Seated(jlz, "d3", "丙", 20, 0, 300);
             GameObject screen = _game.Open("ui_4/jlz/JuLingZhengUI", JlzUIView.NAME, 1);
 
             _game.Click(screen, "obj_btn_Terminate");
@@ -233,7 +223,7 @@ namespace XXGame.Tests
             _game.Click(upgrade, "obj_btn_tisheng");
             Assert.Equal(2, jlz.lv);
             Assert.Equal(500, wood.num);
-            Assert.Null(Find(screen.transform, "ui_4/BuildLvUp/BuildLvUpUI"));
+            Assert.Null(GameRun.Find(screen.transform, "ui_4/BuildLvUp/BuildLvUpUI"));
         }
 
         [Fact]
@@ -434,7 +424,7 @@ namespace XXGame.Tests
             Assert.Contains("修士修炼邪功", Text(item, "obj_content"));
 
             _game.Click(screen, "obj_zsy_bl_mask");
-            Assert.Null(Find(GameRun.Canvas, "ui_4/Adventure/AdventureMainUI"));
+            Assert.Null(GameRun.Find(GameRun.Canvas, "ui_4/Adventure/AdventureMainUI"));
             Assert.False(MainUIView.doNotMove);
         }
 
@@ -463,7 +453,7 @@ namespace XXGame.Tests
             _game.Click(screen, "obj_OkBtn");
             SingleDungeonData dungeon = Model<DungeonModel>(DungeonModel.NAME).DungeonDic[10001];
             Assert.Equal(1, dungeon.ExploreCount);
-            Assert.Null(Find(GameRun.Canvas, "ui_4/mapui/DungeonEnterUI"));
+            Assert.Null(GameRun.Find(GameRun.Canvas, "ui_4/mapui/DungeonEnterUI"));
 
             // the free explore of the day spent: the button offers a reset, which costs jade
             screen = _game.Open("ui_4/mapui/DungeonEnterUI", DungeonEnterUIView.NAME, gate);

@@ -32,7 +32,7 @@ namespace XXGame.Tests
 
             _game.Click(main, "obj_btn_gjg");
             Assert.Contains("大殿二级解锁", Toasts);
-            Assert.Null(Find(GameRun.Canvas, "ui_4/gjg/GjgBuildUI"));
+            Assert.Null(GameRun.Find(GameRun.Canvas, "ui_4/gjg/GjgBuildUI"));
 
             hall.lv = 2;
             _game.Click(main, "obj_btn_gjg");
@@ -58,7 +58,7 @@ namespace XXGame.Tests
             gjg.lv = 3;
             _game.Click(screen, "obj_lvup");
             Assert.Contains("建筑等级已达上限，请先提升大殿等级", Toasts);
-            Assert.Null(Find(GameRun.Canvas, "ui_4/BuildLvUp/BuildLvUpUI"));
+            Assert.Null(GameRun.Find(GameRun.Canvas, "ui_4/BuildLvUp/BuildLvUpUI"));
         }
 
         [Fact]
@@ -71,7 +71,7 @@ namespace XXGame.Tests
 
             _game.Click(screen, "obj_nbtn_tit_1");
             Assert.Contains("请提升渊火阁等级至十一级解锁重铸", Toasts);
-            Assert.Null(Find(content, "ui_4/cast/ReCastingUI"));
+            Assert.Null(GameRun.Find(content, "ui_4/cast/ReCastingUI"));
 
             casting.lv = 11;
             _game.Click(screen, "obj_nbtn_tit_1");
@@ -95,7 +95,7 @@ namespace XXGame.Tests
 
             Assert.Equal(1, sure);
             Assert.Equal(0, cancel);
-            Assert.Null(Find(GameRun.Canvas, "ui_4/compop/ConfirmPopup"));
+            Assert.Null(GameRun.Find(GameRun.Canvas, "ui_4/compop/ConfirmPopup"));
         }
 
         [Fact]
@@ -106,7 +106,7 @@ namespace XXGame.Tests
 
             _game.Click(popup, "obj_zsy_bl_mask");
 
-            Assert.Null(Find(GameRun.Canvas, "ui/PromptMessage/PromptPopup"));
+            Assert.Null(GameRun.Find(GameRun.Canvas, "ui/PromptMessage/PromptPopup"));
         }
     }
 }

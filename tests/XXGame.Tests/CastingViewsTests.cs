@@ -43,13 +43,16 @@ namespace XXGame.Tests
             Config.ItemVODic[id] = new ItemVO { itemId = id, name = name, type = type, childType = childType, isInbag = 1, lv = lv, kind = 1, is_add = isAdd, maxAdd = 99999999, pic = "icon_" + id };
         }
 
-        /// <summary>A disciple of the sect at work in the casting hall, as the login hands it over.</summary>
-        private RoleVO Smith()
+        /// <summary>The casting hall at level 1, a smith of level lv at work, the recipe's money (and more) and material.</summary>
+        private CastVO Materials(int index, int money, int lv = 1)
         {
-            NewRoleModel roles = Model<NewRoleModel>(NewRoleModel.NAME);
-            RoleVO smith = new RoleVO { DBId = "casting-smith", name = "铁匠", pic = "1", lv = 1, workType = 4, workChildType = 100 };
-            roles.DDRoles[smith.DBId] = smith;
-            return smith;
+            Model<CastingModel>(CastingModel.NAME).lv = 1;
+            RoleVO smith = new RoleVO { DBId = "casting-smith", name = "铁匠", pic = "1", lv = lv, workType = 4, workChildType = 100 };
+            Model<NewRoleModel>(NewRoleModel.NAME).DDRoles[smith.DBId] = smith;
+            CastVO recipe = Config.CastVODic[index];
+            Model<GameModel>(GameModel.NAME).money = recipe.needINumArr[0] + money;
+            Service<NewItemService>(NewItemService.NAME).AddItem(recipe.needItemIdArr[1], recipe.needINumArr[1]);
+            return recipe;
         }
 
         [Fact]
@@ -57,11 +60,7 @@ namespace XXGame.Tests
         {
             GameModel gameModel = Model<GameModel>(GameModel.NAME);
             NewItemService items = Service<NewItemService>(NewItemService.NAME);
-            Model<CastingModel>(CastingModel.NAME).lv = 1;
-            Smith();
-            CastVO recipe = Model<ConfigModel>(ConfigModel.NAME).CastVODic[0];
-            gameModel.money = recipe.needINumArr[0] + 100;
-            items.AddItem(recipe.needItemIdArr[1], recipe.needINumArr[1]);
+            CastVO recipe = Materials(0, 100);
 
             GameObject build = _game.Open("ui_4/cast/CastingBuildUI", CastingBuildUIView.NAME);
             _game.Click(build, "obj_nbtn_tit_0");
@@ -94,12 +93,7 @@ namespace XXGame.Tests
         [Fact]
         public void CastingClothesMakesAClothOfTheShippedRowsForTheSmithsRealm()
         {
-            NewItemService items = Service<NewItemService>(NewItemService.NAME);
-            Model<CastingModel>(CastingModel.NAME).lv = 1;
-            Smith();
-            CastVO recipe = Config.CastVODic[0];
-            Model<GameModel>(GameModel.NAME).money = recipe.needINumArr[0];
-            items.AddItem(recipe.needItemIdArr[1], recipe.needINumArr[1]);
+            Materials(0, 0);
             Dictionary<string, ItemVO> equipment = Model<NewItemModel>(NewItemModel.NAME).EquipItemVos;
             HashSet<string> before = new HashSet<string>(equipment.Keys);
 
@@ -115,14 +109,9 @@ namespace XXGame.Tests
         [Fact]
         public void CastingWithTheChosenOptionalMaterialSpendsItToo()
         {
-            GameModel gameModel = Model<GameModel>(GameModel.NAME);
             NewItemService items = Service<NewItemService>(NewItemService.NAME);
-            Model<CastingModel>(CastingModel.NAME).lv = 1;
             // a smith of the third realm: his recipe takes an optional material that raises the grade
-            Smith().lv = 21;
-            CastVO recipe = Config.CastVODic[2];
-            gameModel.money = recipe.needINumArr[0];
-            items.AddItem(recipe.needItemIdArr[1], recipe.needINumArr[1]);
+            CastVO recipe = Materials(2, 0, 21);
             items.AddItem(recipe.xpItemId, recipe.xpItemCount);
 
             GameObject equip = _game.Open("ui_4/cast/CastingEquipUI", CastingEquipUIView.NAME, 1);
@@ -208,8 +197,7 @@ namespace XXGame.Tests
             NewItemService items = Service<NewItemService>(NewItemService.NAME);
             int herb = recipeRow.itemIdArr[0];
             items.AddItem(herb, recipeRow.itemNumArr[0]);
-            RoleVO alchemist = new RoleVO { DBId = "alchemist", name = "丹师", pic = "1", lv = 1, workType = 3 };
-            Model<NewRoleModel>(NewRoleModel.NAME).DDRoles[alchemist.DBId] = alchemist;
+            Disciple("alchemist").workType = 3;
             _game.Click(furnace, "obj_btn_jia");
             _game.Click(furnace, "obj_btn_immediate");
             Assert.Equal(0, items.GetCountByItemId(herb));

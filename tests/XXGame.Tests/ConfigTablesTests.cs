@@ -15,42 +15,24 @@ namespace XXGame.Tests
     /// The fight tables the start loads from the shipped config (gongti values, equipment values, gongfa values
     /// and top levels) and the jobs that read them.
     /// </summary>
-    public class ConfigTablesTests : IClassFixture<GameRun>, IDisposable
+    public class ConfigTablesTests : ScreensSetup, IClassFixture<GameRun>
     {
-        private readonly GameRun _game;
-        private readonly HashSet<GameObject> _before;
-
-        public ConfigTablesTests(GameRun game)
+        public ConfigTablesTests(GameRun game) : base(game)
         {
-            _game = game;
-            _before = new HashSet<GameObject>(Screens());
-        }
-
-        private static IEnumerable<GameObject> Screens()
-        {
-            return Enumerable.Range(0, GameRun.Canvas.childCount).Select(i => GameRun.Canvas.GetChild(i).gameObject);
-        }
-
-        public void Dispose()
-        {
-            foreach (GameObject screen in Screens().Where(s => !_before.Contains(s)).ToList())
-            {
-                UnityEngine.Object.DestroyImmediate(screen);
-            }
         }
 
         [Fact]
         public void TheBookDetailTheNewWeaponAndTheDisciplesPowerReadTheShippedFightTables()
         {
-            ConfigModel config = _game.Model<ConfigModel>(ConfigModel.NAME);
-            NewItemService items = _game.Service<NewItemService>(NewItemService.NAME);
+            ConfigModel config = Model<ConfigModel>(ConfigModel.NAME);
+            NewItemService items = Service<NewItemService>(NewItemService.NAME);
 
             // a gongfa book's detail, opened as the sect's resource list opens it: gongfa 1 heals one (skillMsg 1),
             // its heal shown at the top level of its grade (level 10)
             ItemVO book = items.AddItem(1100101, 1)[0];
             GameObject detail = _game.Open("ui_4/dadian/gtgfShu/FajueShuDetailUI", FajueShuDetailUI.NAME,
                 new FajueShuDetailData { comeType = BackpackItemType.See, itemVO = book, skill = config.skillDic[1] });
-            Assert.Equal("80", detail.GetComponent<MVCSView>().objDic["obj_attack_num"].GetComponent<UILabel>().text);
+            Assert.Equal("80", Text(detail, "obj_attack_num"));
 
             // a new weapon rolls its attack within 0.8..1.2 of its realm and grade's value (20)
             ItemVO sword = items.AddItem(201001, 1)[0];
@@ -58,7 +40,7 @@ namespace XXGame.Tests
             Assert.Equal(24, sword.maxBaseFightData.at);
 
             // a disciple with a shipped gongti on reckons its power (its gongti's fight class, its rank's values)
-            RoleVO role = _game.Service<NewRoleService>(NewRoleService.NAME).CreatNewRoleVo(1, 1, 1);
+            RoleVO role = Service<NewRoleService>(NewRoleService.NAME).CreatNewRoleVo(1, 1, 1);
             int bare = role.Zhanli;
             foreach (int key in new[] { 2, 3, 4 })
             {
@@ -71,16 +53,16 @@ namespace XXGame.Tests
         [Fact]
         public void TheShopRefreshCostsTheShippedJadeOfItsCountAndIsRefusedWithoutIt()
         {
-            ConfigModel config = _game.Model<ConfigModel>(ConfigModel.NAME);
-            GameModel gameModel = _game.Model<GameModel>(GameModel.NAME);
-            ShopModel shop = _game.Model<ShopModel>(ShopModel.NAME);
+            ConfigModel config = Model<ConfigModel>(ConfigModel.NAME);
+            GameModel gameModel = Model<GameModel>(GameModel.NAME);
+            ShopModel shop = Model<ShopModel>(ShopModel.NAME);
             shop.UpdateCountLS = 0;
             int cost = config.UpdateLSShop[0];
             gameModel.rmb = cost - 1;
             GameObject screen = _game.Open("ui_4/newShop/ShopUI", ShopUIView.NAME);
 
             _game.Click(screen, "obj_btn_update");
-            Assert.Contains("仙玉不足", _game.Toasts);
+            Assert.Contains("仙玉不足", Toasts);
             Assert.Equal(0, shop.UpdateCountLS);
 
             gameModel.rmb = cost + 5;

@@ -26,7 +26,7 @@ namespace XXGame.Tests
         public DungeonMapTests(WorldGame game) : base(game)
         {
             // the day's free explore not yet spent
-            _game.Model<DungeonModel>(DungeonModel.NAME).DungeonDic.Remove(10001);
+            Model<DungeonModel>(DungeonModel.NAME).DungeonDic.Remove(10001);
         }
 
         private static Transform Items()
@@ -36,7 +36,7 @@ namespace XXGame.Tests
 
         private void WaitForTheMap()
         {
-            _game.RunUntil(() => _game.Model<MapModel>(MapModel.NAME).curMapId == 10001 && PlayerHost.Find("MapLoadingUI(Clone)") == null
+            _game.RunUntil(() => Model<MapModel>(MapModel.NAME).curMapId == 10001 && PlayerHost.Find("MapLoadingUI(Clone)") == null
                 && PlayerHost.Find("MapPlayer(Clone)")?.GetComponent<MVCSView>().objDic != null);
         }
 
@@ -44,7 +44,7 @@ namespace XXGame.Tests
         private void EnterDungeon()
         {
             EnterMap();
-            _game.Service<MapService>(MapService.NAME).TriggerEvent(_game.Model<SingleMapModel>(SingleMapModel.NAME).GridDataDictionary[Gate]);
+            Service<MapService>(MapService.NAME).TriggerEvent(Model<SingleMapModel>(SingleMapModel.NAME).GridDataDictionary[Gate]);
             _game.Click(GameRun.Started(GameRun.Canvas, "ui_4/mapui/DungeonEnterUI"), "obj_OkBtn");
             WaitForTheMap();
         }
@@ -54,7 +54,7 @@ namespace XXGame.Tests
         {
             EnterDungeon();
             Transform items = Items();
-            SingleMapModel map = _game.Model<SingleMapModel>(SingleMapModel.NAME);
+            SingleMapModel map = Model<SingleMapModel>(SingleMapModel.NAME);
             Assert.All(Monsters, key => Assert.NotNull(items.Find(key)));
             GameObject exit = items.Find(Exit).gameObject;
             UIPanel box = items.Find(Box).GetComponent<UIPanel>();
@@ -63,7 +63,7 @@ namespace XXGame.Tests
             Assert.False(map.GridDataDictionary[Box].CanInteractive);
 
             // the fights won, one monster after another (the won fight deletes its cell for good)
-            MapService mapService = _game.Service<MapService>(MapService.NAME);
+            MapService mapService = Service<MapService>(MapService.NAME);
             mapService.DeleteItem(Monsters[0], true);
             mapService.DeleteItem(Monsters[1], true);
             Assert.False(exit.activeSelf);
@@ -78,9 +78,9 @@ namespace XXGame.Tests
         {
             EnterDungeon();
             // the first monster (五色毒虬 with its three pythons: roles 1204, 1060)
-            _game.Service<MapService>(MapService.NAME).TriggerEvent(_game.Model<SingleMapModel>(SingleMapModel.NAME).GridDataDictionary[Monsters[0]]);
+            Service<MapService>(MapService.NAME).TriggerEvent(Model<SingleMapModel>(SingleMapModel.NAME).GridDataDictionary[Monsters[0]]);
             Transform fighters = GameRun.Started(GameRun.Canvas, "ui/fighting/fightingnew/FinghtingScene").GetComponent<MVCSView>().objDic["obj_player"].transform;
-            FightingRunService fight = _game.Service<FightingRunService>(FightingRunService.NAME);
+            FightingRunService fight = Service<FightingRunService>(FightingRunService.NAME);
             try
             {
                 Assert.Equal(new[] { 1204, 1060, 1060, 1060 }, fight.roleList.Skip(4).Select(r => r.roleId));
@@ -98,13 +98,13 @@ namespace XXGame.Tests
         public void AnOpenedBoxIsNotPlacedOnTheNextEntry()
         {
             EnterDungeon();
-            MapService mapService = _game.Service<MapService>(MapService.NAME);
+            MapService mapService = Service<MapService>(MapService.NAME);
             foreach (string monster in Monsters)
             {
                 mapService.DeleteItem(monster, true);
             }
             // the player steps on the box and opens it
-            mapService.TriggerEvent(_game.Model<SingleMapModel>(SingleMapModel.NAME).GridDataDictionary[Box]);
+            mapService.TriggerEvent(Model<SingleMapModel>(SingleMapModel.NAME).GridDataDictionary[Box]);
             _game.Click(GameRun.Started(GameRun.Canvas, "ui_4/mapui/DungeonBox"), "obj_btn_open");
             PlayerLoop.RunFrames(1);
             Assert.Null(Items().Find(Box));

@@ -17,54 +17,22 @@ namespace XXGame.Tests
     /// tab opens on them, lists one line per refining kind and its popup shows the refined item; its pills are of the
     /// pill kind (300) that the disciple's pill screen looks up; each equipment kind goes to its own slot.
     /// </summary>
-    public class ItemTablesTests : IClassFixture<GameRun>, IDisposable
+    public class ItemTablesTests : ScreensSetup, IClassFixture<GameRun>
     {
-        private readonly GameRun _game;
-        private readonly HashSet<GameObject> _before = new HashSet<GameObject>();
-
-        public ItemTablesTests(GameRun game)
+        public ItemTablesTests(GameRun game) : base(game)
         {
-            _game = game;
-            for (int i = 0; i < GameRun.Canvas.childCount; i++)
-            {
-                _before.Add(GameRun.Canvas.GetChild(i).gameObject);
-            }
-        }
-
-        public void Dispose()
-        {
-            Transform canvas = GameRun.Canvas;
-            for (int i = canvas.childCount - 1; i >= 0; i--)
-            {
-                GameObject screen = canvas.GetChild(i).gameObject;
-                MVCSObjectData objectData = screen.GetComponent<MVCSObjectData>();
-                if (!_before.Contains(screen) && (objectData == null || objectData.poolVO == null))
-                {
-                    GameObject.Destroy(screen);
-                }
-            }
-            PlayerLoop.RunFrames(2);
-        }
-
-        private static string Text(GameObject screen, string name)
-        {
-            return screen.GetComponent<MVCSView>().objDic[name].GetComponent<UILabel>().text;
         }
 
         [Fact]
         public void HerbGardenRefiningTabListsTheRefiningKindsFromTheShippedRows()
         {
-            _game.Model<GJGModel>(GJGModel.NAME).initFirstData(new BuildingProductInfo { Lv = 1 });
-            _game.Model<YaoyuanModel>(YaoyuanModel.NAME).initFirstData(new BuildingProductInfo { Lv = 1 });
-            ConfigModel config = _game.Model<ConfigModel>(ConfigModel.NAME);
+            Model<GJGModel>(GJGModel.NAME).initFirstData(new BuildingProductInfo { Lv = 1 });
+            Model<YaoyuanModel>(YaoyuanModel.NAME).initFirstData(new BuildingProductInfo { Lv = 1 });
+            ConfigModel config = Model<ConfigModel>(ConfigModel.NAME);
             GameObject screen = _game.Open("ui_4/gjg/GjgBuildUI", YYUIView.NAME);
             PlayerLoop.RunFrames(2);
-            Transform grid = screen.GetComponent<MVCSView>().objDic["obj_kjg_grid"].transform;
-            List<GameObject> lines = new List<GameObject>();
-            for (int i = 0; i < grid.childCount; i++)
-            {
-                lines.Add(grid.GetChild(i).gameObject);
-            }
+            Transform grid = Node(screen, "obj_kjg_grid").transform;
+            List<GameObject> lines = grid.Cast<Transform>().Select(t => t.gameObject).ToList();
             Assert.NotEmpty(lines);
             Assert.Contains("凝血草精粹", lines.Select(l => Text(l, "obj_jinglianCailao_text")));
             Assert.All(lines, l => Assert.Contains("药园精炼的", Text(l, "obj_jianjie")));
@@ -75,13 +43,12 @@ namespace XXGame.Tests
             GameObject refine = GameRun.Started(GameRun.Canvas, "ui_4/gjg/JingLianTanchuangUI");
             _game.Click(refine, "obj_nbtn_pj_2");
             Assert.Equal(config.ItemVODic[106022].name, Text(refine, "obj_lab_iconName"));
-            int toasts = _game.Toasts.Count;
             _game.Click(refine, "obj_btn_sure");
-            Assert.Contains("材料不足", _game.Toasts.Skip(toasts));
-            Assert.Equal(0, _game.Service<NewItemService>(NewItemService.NAME).GetCountByItemId(106022));
+            Assert.Contains("材料不足", Toasts);
+            Assert.Equal(0, Service<NewItemService>(NewItemService.NAME).GetCountByItemId(106022));
 
             // a material of the popup tells where it comes from (the shipped ItemFrom rows)
-            Transform materials = refine.GetComponent<MVCSView>().objDic["obj_grid"].transform;
+            Transform materials = Node(refine, "obj_grid").transform;
             _game.Click(materials.GetChild(0).gameObject, "obj_itemBg_big");
             Assert.NotNull(GameRun.Canvas.Find("ItemFormPopup(Clone)"));
         }
@@ -90,11 +57,11 @@ namespace XXGame.Tests
         public void TheDisciplesPillScreenOffersOnlyTheShippedPillsADiscipleTakes()
         {
             // shipped pills (300) in the bag: breakthrough (开光丹), restoring (续生丹), strength (培元丹)
-            NewItemService items = _game.Service<NewItemService>(NewItemService.NAME);
+            NewItemService items = Service<NewItemService>(NewItemService.NAME);
             items.AddItem(305001);
             items.AddItem(301001);
             items.AddItem(302001, 2);
-            RoleVO role = _game.Service<NewRoleService>(NewRoleService.NAME).CreatNewRoleVo(1, 1, 1);
+            RoleVO role = Service<NewRoleService>(NewRoleService.NAME).CreatNewRoleVo(1, 1, 1);
             // opened as the disciple detail's pill button opens it
             GameObject screen = _game.Open("ui_4/dadian/roleDetail/DDDanYaoFuShiUI", DDDanYaoFuShiUIView.NAME, new DanYaoFuShiData { RoleVo = role, ChildType = 0 });
             Assert.Equal(new[] { 302001 }, screen.GetComponent<DDDanYaoFuShiUIView>().list.Select(i => i.itemId));
@@ -104,10 +71,10 @@ namespace XXGame.Tests
         public void TheDisciplesClothSlotOffersAndPutsOnTheClothKindNotTheAccessory()
         {
             // a shipped cloth (231) and accessory (261) of the first realm and grade
-            NewItemService items = _game.Service<NewItemService>(NewItemService.NAME);
+            NewItemService items = Service<NewItemService>(NewItemService.NAME);
             ItemVO accessory = items.AddItem(261001)[0];
             ItemVO cloth = items.AddItem(231001)[0];
-            RoleVO role = _game.Service<NewRoleService>(NewRoleService.NAME).CreatNewRoleVo(1, 1, 1);
+            RoleVO role = Service<NewRoleService>(NewRoleService.NAME).CreatNewRoleVo(1, 1, 1);
             GameObject detail = _game.Open("ui_4/dadian/roleDetail/DDRoleDetailUI", DDRoleDetailUIView.NAME, new MapToRoleDetailUtil(role, 0));
 
             _game.Click(detail, "obj_sp_yifu");

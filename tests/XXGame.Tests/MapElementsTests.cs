@@ -39,7 +39,7 @@ namespace XXGame.Tests
         public void EnteringPlacesTheGridsElementsAndTheCameraFollowsThePlayer()
         {
             GameObject player = EnterMap();
-            SingleMapModel map = _game.Model<SingleMapModel>(SingleMapModel.NAME);
+            SingleMapModel map = Model<SingleMapModel>(SingleMapModel.NAME);
             Transform items = MapNodes()["obj_itemContent"].transform;
 
             GameObject entrance = items.Find("3_0").gameObject;
@@ -62,7 +62,7 @@ namespace XXGame.Tests
         public void EnteringStartsTheMapsAdventureAndPlacesIt()
         {
             // an adventure of the table that starts on entering map 100 (trigger 1), at 20_10
-            AdventureModel adventures = _game.Model<AdventureModel>(AdventureModel.NAME);
+            AdventureModel adventures = Model<AdventureModel>(AdventureModel.NAME);
             adventures.AdventureVoDic[790001] = new AdventureVo
             {
                 Key = 790001, Title = "林中异响", Contents = new[] { "@address传来异响" }, DurationTime = 3600, RefreshCycle = 60, Condition = "",
@@ -73,7 +73,7 @@ namespace XXGame.Tests
             {
                 EnterMap();
                 Assert.Contains(adventures.AdventureServerDataDic.Values, a => a.EventId == 790001 && a.Status == 1);
-                Assert.Equal(100, _game.Model<SingleMapModel>(SingleMapModel.NAME).GridDataDictionary["20_10"].GetElementType());
+                Assert.Equal(100, Model<SingleMapModel>(SingleMapModel.NAME).GridDataDictionary["20_10"].GetElementType());
                 Assert.NotNull(MapNodes()["obj_itemContent"].transform.Find("20_10"));
             }
             finally
@@ -104,11 +104,11 @@ namespace XXGame.Tests
         public void AnElementRemovedForGoodLeavesTheMapAndIsNotPlacedOnTheNextEntry()
         {
             EnterMap();
-            MapModel mapModel = _game.Model<MapModel>(MapModel.NAME);
+            MapModel mapModel = Model<MapModel>(MapModel.NAME);
             try
             {
                 // a finished pick of the whole wood pile
-                _game.Service<MapService>(MapService.NAME).DeleteItem("12_4", true);
+                Service<MapService>(MapService.NAME).DeleteItem("12_4", true);
                 PlayerLoop.RunFrames(1);
                 Assert.Null(MapNodes()["obj_itemContent"].transform.Find("12_4"));
                 Assert.Contains(mapModel.DbMapDatas[100], d => d.Key == "12_4" && d.Touch == 2 && d.TouchId == 1 && d.IsDel);
@@ -132,7 +132,7 @@ namespace XXGame.Tests
         public void TheProbeShowsTheHiddenElementNearThePlayerUntilItsTimeEnds()
         {
             EnterMap();
-            Map.GridData cell = _game.Model<SingleMapModel>(SingleMapModel.NAME).GridDataDictionary["4_2"];
+            Map.GridData cell = Model<SingleMapModel>(SingleMapModel.NAME).GridDataDictionary["4_2"];
             UIPanel hidden = MapNodes()["obj_itemContent"].transform.Find("4_2").GetComponent<UIPanel>();
             Assert.Equal(0f, hidden.alpha);
             Assert.False(cell.CanInteractive);
@@ -147,7 +147,7 @@ namespace XXGame.Tests
         [Fact]
         public void TheTaskGuidePointsAtTheDestinationOrTheTransferTowardsItAndHidesWhenItIsInView()
         {
-            TaskModel tasks = _game.Model<TaskModel>(TaskModel.NAME);
+            TaskModel tasks = Model<TaskModel>(TaskModel.NAME);
             TaskVo followed = tasks.CurrentMainTaskVo;
             // main tasks as the task table gives them: far off on this map, in the village (map 101, reached through the transfer at 60_15), by the entrance
             string[] dests = { "100_79_27", "101_26_15", "100_12_4" };
@@ -162,10 +162,10 @@ namespace XXGame.Tests
             try
             {
                 EnterMap();
-                SingleMapModel map = _game.Model<SingleMapModel>(SingleMapModel.NAME);
+                SingleMapModel map = Model<SingleMapModel>(SingleMapModel.NAME);
                 GameObject guide = GameRun.Started(MapNodes()["obj_playerContent"].transform, "map/MapTaskGuide");
                 GameObject tip = MapNodes()["obj_itemContent"].transform.Find("60_15").GetComponent<MVCSView>().objDic["obj_sp_tip"];
-                TaskService taskService = _game.Service<TaskService>(TaskService.NAME);
+                TaskService taskService = Service<TaskService>(TaskService.NAME);
                 Func<int, int, bool> pointsAt = (x, y) => guide.GetComponent<UIPanel>().alpha == 1f && Vector2.Distance(
                     (map.getCenterPointByWordPoint(new Vector2(x, y)) - map.getCenterPointByWordPoint(new Vector2(3, 0))).normalized, guide.transform.rotation * Vector3.up) < 0.01f;
 

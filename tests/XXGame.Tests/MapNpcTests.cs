@@ -38,9 +38,9 @@ namespace XXGame.Tests
         [Fact]
         public void TheNpcWithATaskToTakeShowsItsTipAndSteppingOnItOpensItsDialogWhichHandsTheTaskOn()
         {
-            TaskModel tasks = _game.Model<TaskModel>(TaskModel.NAME);
+            TaskModel tasks = Model<TaskModel>(TaskModel.NAME);
             TaskVo followed = tasks.CurrentMainTaskVo;
-            TaskService taskService = _game.Service<TaskService>(TaskService.NAME);
+            TaskService taskService = Service<TaskService>(TaskService.NAME);
             try
             {
                 // 探听消息 (100000) done: 牛嫂 has 拯救牛二 (100001) to give
@@ -56,7 +56,7 @@ namespace XXGame.Tests
                 GameObject ui = null;
                 _game.RunUntil(() => (ui = PlayerHost.Find("MapEventMainUI(Clone)"))?.GetComponent<MVCSView>().objDic != null);
                 Dictionary<string, GameObject> nodes = ui.GetComponent<MVCSView>().objDic;
-                DZJService typer = _game.Service<DZJService>(DZJService.NAME);
+                DZJService typer = Service<DZJService>(DZJService.NAME);
                 _game.RunUntil(() => nodes["obj_content"].GetComponent<UILabel>().text == "我家当家的好几天没回来了，仙长可否帮忙找找？" && !typer.isRun);
                 Assert.Equal("牛嫂", nodes["obj_name"].GetComponent<UILabel>().text);
 

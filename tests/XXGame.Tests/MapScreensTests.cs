@@ -33,17 +33,17 @@ namespace XXGame.Tests
                 childid = new int[0], itemids = new int[0], itemnum = new int[0], monids = new int[0], monnum = new int[0],
                 getzs = 100, getitemids = new int[0], getitemnum = new int[0]
             };
-            TaskModel tasks = _game.Model<TaskModel>(TaskModel.NAME);
+            TaskModel tasks = Model<TaskModel>(TaskModel.NAME);
             foreach (TaskVo other in tasks.TaskVoDic.Values)
                 other.IsFollow = false;
             tasks.TaskVoDic[row.Key] = new TaskVo(row, 0, "", true, false, 0, 0, 0);
 
             EnterMap();
             GameObject mapUI = GameRun.Started(GameRun.Canvas, "ui_4/mapui/mapUI");
-            GameObject sidebar = GameRun.Started(mapUI.GetComponent<MVCSView>().objDic["obj_sideBar"].transform, "ui_4/mapui/MapTaskSideBar");
+            GameObject sidebar = GameRun.Started(Node(mapUI, "obj_sideBar").transform, "ui_4/mapui/MapTaskSideBar");
             Dictionary<string, GameObject> nodes = sidebar.GetComponent<MVCSView>().objDic;
             GameObject item = GameRun.Started(nodes["obj_grid"].transform, "ui_4/mapui/MapTaskItem");
-            Assert.Equal("[fcf1dc]寻访灵脉[-]", item.GetComponent<MVCSView>().objDic["obj_item_name"].GetComponent<UILabel>().text);
+            Assert.Equal("[fcf1dc]寻访灵脉[-]", Text(item, "obj_item_name"));
 
             _game.Click(item, "obj_item_bg");
             Assert.NotNull(GameRun.Started(GameRun.Canvas, "ui_4/taskNew/jq/JQTaskDetail"));
@@ -62,7 +62,7 @@ namespace XXGame.Tests
         {
             // opened as the talisman forge's change-blueprint button opens it (castingType 6)
             GameObject list = _game.Open("ui/casting/CastingMapListUI", CastingMapListUIView.NAME, new CastingMapListInPosData { castingType = 6 });
-            ItemVO blueprint = _game.Model<ConfigModel>(ConfigModel.NAME).ItemVODic[101001];
+            ItemVO blueprint = Model<ConfigModel>(ConfigModel.NAME).ItemVODic[101001];
             object handed = null;
             Action<GEvent> onSure = e => handed = e.data;
             _game.Events.On(GlobalEvent.CASTING_MAP_SUREPICK, onSure);
@@ -70,7 +70,7 @@ namespace XXGame.Tests
             {
                 // a list item picked (type 2: a talisman blueprint)
                 _game.Events.Dispatch(GlobalEvent.CASTING_MAP_PICK, new CastingGradeData { itemVo = blueprint, type = 2 });
-                Assert.Equal(blueprint.name, list.GetComponent<MVCSView>().objDic["obj_map_name"].GetComponent<UILabel>().text);
+                Assert.Equal(blueprint.name, Text(list, "obj_map_name"));
 
                 _game.Click(list, "obj_btn_sure");
                 Assert.Equal(blueprint.itemId, handed);

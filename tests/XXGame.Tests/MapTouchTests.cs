@@ -24,7 +24,7 @@ namespace XXGame.Tests
 
         private SingleMapModel Map
         {
-            get { return _game.Model<SingleMapModel>(SingleMapModel.NAME); }
+            get { return Model<SingleMapModel>(SingleMapModel.NAME); }
         }
 
         /// <summary>A tap on the cell x_y, the player's steps heard from then on.</summary>
@@ -33,7 +33,7 @@ namespace XXGame.Tests
             if (!_hearing)
             {
                 _hearing = true;
-                _game.Events.On(GlobalEvent.MAP_POS_CHANGE, evt => _steps.Add(_game.Model<MapModel>(MapModel.NAME).CurPos));
+                _game.Events.On(GlobalEvent.MAP_POS_CHANGE, evt => _steps.Add(Model<MapModel>(MapModel.NAME).CurPos));
             }
             Tap(x, y);
         }
@@ -49,7 +49,7 @@ namespace XXGame.Tests
         public void ATouchOnACellWalksThePlayerThereAlongTheRoadAndLiftsTheFog()
         {
             EnterMap();
-            FogCloudService fog = _game.Service<FogCloudService>(FogCloudService.NAME);
+            FogCloudService fog = Service<FogCloudService>(FogCloudService.NAME);
             Assert.True(fog.ShowCloudDic.ContainsKey("6_3"));
 
             // from the entrance 3_0 to 6_3: a cell a step

@@ -24,7 +24,7 @@ namespace XXGame.Tests
         public void WalkingOntoTheWoodPileOpensItsPickScreenAndWalkingPastItOpensNothing()
         {
             GameObject player = EnterMap();
-            SingleMapModel map = _game.Model<SingleMapModel>(SingleMapModel.NAME);
+            SingleMapModel map = Model<SingleMapModel>(SingleMapModel.NAME);
             // carried to 11_2, away from the NPC and the herb
             _game.Events.Dispatch(GlobalEvent.MAP_TRANSFER_TO_CUR_MAP_POS, new Map.GridData { WordPosX = 11, WordPosY = 2 });
             PlayerLoop.RunFrames(30);
@@ -46,14 +46,14 @@ namespace XXGame.Tests
         {
             GameObject player = EnterMap();
             // the team's disciple far stronger than the wolves (monster 1, the pack of roles 1010/1011)
-            RoleVO role = _game.Model<FightReadyModel>(FightReadyModel.NAME).GetFightRoleList()[0];
+            RoleVO role = Model<FightReadyModel>(FightReadyModel.NAME).GetFightRoleList()[0];
             role.baseRoleDataVO.tipo = 200; role.baseRoleDataVO.gengu = 200; role.mon_speed = 100;
             _game.Events.Dispatch(GlobalEvent.MAP_TRANSFER_TO_CUR_MAP_POS, new Map.GridData { WordPosX = 10, WordPosY = 3 });
             PlayerLoop.RunFrames(30);
 
             Tap(14, 8);
             Assert.NotNull(GameRun.Started(GameRun.Canvas, "ui/fighting/fightingnew/FinghtingScene"));
-            Assert.Contains(1010, _game.Service<FightingRunService>(FightingRunService.NAME).roleList.Where(r => r != null).Select(r => r.roleId));
+            Assert.Contains(1010, Service<FightingRunService>(FightingRunService.NAME).roleList.Where(r => r != null).Select(r => r.roleId));
             Assert.True(PlayerLoop.RunUntil(() => PlayerHost.Find("FightEndUI(Clone)") != null, 20000));
 
             Dictionary<string, GameObject> end = GameRun.Started(GameRun.Canvas, "ui_4/fighting/fightRelated/FightEndUI").GetComponent<MVCSView>().objDic;

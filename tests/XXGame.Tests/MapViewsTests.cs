@@ -16,69 +16,6 @@ using Xunit;
 namespace XXGame.Tests
 {
     /// <summary>
-    /// The map's test classes: a logged-in guest past the beginner's guide, with no disciples and no teams until a test
-    /// makes them (as a login with none hands them over); each test closes the screens it opened.
-    /// </summary>
-    public abstract class MapScreensSetup : ScreensSetup
-    {
-        // the scene's roots standing before the test (the map stands beside the canvas); the test closes the rest
-        private readonly HashSet<GameObject> _roots = new HashSet<GameObject>();
-
-        protected MapScreensSetup(WorldGame game) : base(game)
-        {
-            // the login's whole sequence done (its last answers would load the teams and the maps again)
-            _game.RunUntil(() => _game.Service<WebSocketService>(WebSocketService.NAME).firsetConnectComplete);
-            _game.Model<GameModel>(GameModel.NAME).nowYDIndex = -1;
-            _game.Model<NewRoleModel>(NewRoleModel.NAME).DDRoles.Clear();
-            _game.Model<TeamModel>(TeamModel.NAME).LoadData(new BattleArray { ExInfo = "{}" });
-            _roots.UnionWith(PlayerLoop.Roots);
-        }
-
-        public override void Dispose()
-        {
-            foreach (GameObject root in PlayerLoop.Roots.Where(r => !_roots.Contains(r) && r.GetComponent<MVCSObjectData>()?.poolVO == null).ToList())
-            {
-                GameObject.Destroy(root);
-            }
-            base.Dispose();
-        }
-
-        /// <summary>A disciple of the hall, as the login's disciple list makes one.</summary>
-        protected RoleVO Disciple(string id)
-        {
-            RoleVO role = Disciple(id, "弟子" + id, -1);
-            role.tili = 100;
-            return role;
-        }
-
-        /// <summary>A tap on the map's ground at the centre of the cell x_y (the Player's press).</summary>
-        protected void Tap(int x, int y)
-        {
-            Vector2 centre = _game.Model<SingleMapModel>(SingleMapModel.NAME).getCenterPointByWordPoint(new Vector2(x, y));
-            Assert.Equal("", new PlayerHost().Press("mapMain(Clone)/obj_mapBg", centre));
-        }
-
-        /// <summary>A team of one disciple taken into map 100 the way the map choice sends it (the loading screen, fromID 1).</summary>
-        protected GameObject EnterMap()
-        {
-            RoleVO role = Disciple("m1");
-            SetOutModel setOut = _game.Model<SetOutModel>(SetOutModel.NAME);
-            setOut.teamIndex = 1;
-            setOut.CurrentTeamData.TeamRoleDatas.Add(new TeamRoleData(role.DBId, 0, 0));
-            // a first visit: the player at the entrance, the fog whole
-            MapModel mapModel = _game.Model<MapModel>(MapModel.NAME);
-            mapModel.curMapId = 100;
-            mapModel.CurPos = "";
-            mapModel.SaveMapCloudFog("");
-            _game.Events.Dispatch(GlobalEvent.CREAT_GAME_OBJ, new CreatObjVO("ui_4/mapui/MapLoadingUI", GameRun.Canvas, MapLoadingUIView.NAME, new MapLoadData { mapID = 100, fromID = 1 }));
-            GameObject player = null;
-            _game.RunUntil(() => (player = PlayerHost.Find("MapPlayer(Clone)")) != null && player.GetComponent<MapPlayer>().objDic != null
-                && PlayerHost.Find("MapLoadingUI(Clone)") == null);
-            return player;
-        }
-    }
-
-    /// <summary>
     /// Setting out and the map: the screens opened as the program opens them (CREAT_GAME_OBJ with the prefab path and
     /// the view's name, or from the button of the screen before), on a logged-in guest with disciples made as the login makes them.
     /// </summary>
@@ -95,32 +32,32 @@ namespace XXGame.Tests
             GameObject setOut = _game.Open("ui_4/chufa/SetOutUI", SetOutUIView.NAME);
 
             _game.Click(setOut, "obj_btn_map");
-            Assert.Contains("出发队伍没有弟子", _game.Toasts);
+            Assert.Contains("出发队伍没有弟子", Toasts);
             Assert.Null(PlayerHost.Find("SetOutMapUI(Clone)"));
 
-            GameObject item = GameRun.Started(setOut.GetComponent<MVCSView>().objDic["obj_grid"].transform, "RoleSelectItem");
+            GameObject item = GameRun.Started(Node(setOut, "obj_grid").transform, "RoleSelectItem");
             _game.Click(item, "obj_headBg");
-            Assert.Equal(new[] { "so1" }, _game.Model<SetOutModel>(SetOutModel.NAME).CurrentTeamData.TeamRoleDatas.Select(r => r.RoleId));
+            Assert.Equal(new[] { "so1" }, Model<SetOutModel>(SetOutModel.NAME).CurrentTeamData.TeamRoleDatas.Select(r => r.RoleId));
 
             _game.Click(setOut, "obj_btn_map");
             GameObject maps = GameRun.Started(GameRun.Canvas, "ui_4/chufa/SetOutMapUI");
             Assert.NotNull(maps);
             Assert.Null(PlayerHost.Find("SetOutUI(Clone)"));
 
-            _game.Model<ConfigModel>(ConfigModel.NAME).SetOutNeedTiLi = 10;
+            Model<ConfigModel>(ConfigModel.NAME).SetOutNeedTiLi = 10;
             _game.Click(maps, "obj_btn_setOut");
             Assert.Equal(90, role.tili);
             Assert.Equal(200, role.workType);
             Assert.NotNull(GameRun.Started(GameRun.Canvas, "ui_4/mapui/mapUI"));
-            Assert.Equal(100, _game.Model<MapModel>(MapModel.NAME).curMapId);
+            Assert.Equal(100, Model<MapModel>(MapModel.NAME).curMapId);
         }
 
         [Fact]
         public void WalkingOnTheMapLiftsTheFogAroundThePlayer()
         {
             GameObject player = EnterMap();
-            FogCloudService fog = _game.Service<FogCloudService>(FogCloudService.NAME);
-            SingleMapModel map = _game.Model<SingleMapModel>(SingleMapModel.NAME);
+            FogCloudService fog = Service<FogCloudService>(FogCloudService.NAME);
+            SingleMapModel map = Model<SingleMapModel>(SingleMapModel.NAME);
             Assert.True(fog.ShowCloudDic.ContainsKey("6_0"));
 
             // the path the map's touch hands the player (centre points of the cells 4_0, 5_0, 6_0)
@@ -131,15 +68,15 @@ namespace XXGame.Tests
 
             Assert.False(fog.ShowCloudDic.ContainsKey("6_0"));
             Assert.Equal(0f, fog.HideCloudDic["6_0"].GetComponent<UISprite>().alpha);
-            Assert.Contains("6_0", _game.Model<MapModel>(MapModel.NAME).GetMapCloudFog().Split('|'));
-            Assert.Equal(end.x + "_" + end.y, _game.Model<MapModel>(MapModel.NAME).CurPos);
+            Assert.Contains("6_0", Model<MapModel>(MapModel.NAME).GetMapCloudFog().Split('|'));
+            Assert.Equal(end.x + "_" + end.y, Model<MapModel>(MapModel.NAME).CurPos);
         }
 
         [Fact]
         public void TheReturnButtonAsksThenTakesTheTeamHome()
         {
             GameObject player = EnterMap();
-            RoleVO role = _game.Model<NewRoleModel>(NewRoleModel.NAME).DDRoles[_game.Model<SetOutModel>(SetOutModel.NAME).CurrentTeamData.TeamRoleDatas[0].RoleId];
+            RoleVO role = Model<NewRoleModel>(NewRoleModel.NAME).DDRoles[Model<SetOutModel>(SetOutModel.NAME).CurrentTeamData.TeamRoleDatas[0].RoleId];
             role.workType = 200;
             GameObject mapUI = GameRun.Started(GameRun.Canvas, "ui_4/mapui/mapUI");
 
@@ -152,51 +89,51 @@ namespace XXGame.Tests
             Assert.Null(PlayerHost.Find("mapUI(Clone)"));
             Assert.Null(PlayerHost.Find("MapPlayer(Clone)"));
             Assert.Equal(0, role.workType);
-            Assert.Equal("", _game.Model<MapModel>(MapModel.NAME).CurPos);
+            Assert.Equal("", Model<MapModel>(MapModel.NAME).CurPos);
         }
 
         [Fact]
         public void PickingUpAResourceSpendsShenShiForItsGoodsAndRefusesWithoutEnough()
         {
             EnterMap();
-            UserAttrib attrib = _game.Model<UserAttributeModel>(UserAttributeModel.NAME).BaseUserAttrib;
-            NewItemService items = _game.Service<NewItemService>(NewItemService.NAME);
+            UserAttrib attrib = Model<UserAttributeModel>(UserAttributeModel.NAME).BaseUserAttrib;
+            NewItemService items = Service<NewItemService>(NewItemService.NAME);
             int wood = items.GetCountByItemId(111001);
             attrib.ShenShi = 3;
 
             // the player steps on the map's wood pile (resource 1, a small heap of wood, one at a time)
-            _game.Service<MapService>(MapService.NAME).TriggerEvent(_game.Model<SingleMapModel>(SingleMapModel.NAME).GridDataDictionary["12_4"]);
+            Service<MapService>(MapService.NAME).TriggerEvent(Model<SingleMapModel>(SingleMapModel.NAME).GridDataDictionary["12_4"]);
             GameObject pick = GameRun.Started(GameRun.Canvas, "ui_4/mapui/MapPickUpUI");
             Assert.True(_game.Shown("发现一小堆木材，是否采集？"));
 
             _game.Click(pick, "obj_btn_pick");
-            Assert.Contains("神识不足", _game.Toasts);
+            Assert.Contains("神识不足", Toasts);
             Assert.Equal(wood, items.GetCountByItemId(111001));
 
             attrib.ShenShi = 20;
             _game.Click(pick, "obj_btn_pick");
             Assert.Equal(wood + 1, items.GetCountByItemId(111001));
             Assert.Equal(15, attrib.ShenShi);
-            Assert.False(pick.GetComponent<MVCSView>().objDic["obj_btnParent"].activeSelf);
+            Assert.False(Node(pick, "obj_btnParent").activeSelf);
         }
 
         [Fact]
         public void OpeningADungeonBoxGivesItsGoodsAndClosesTheBox()
         {
             EnterMap();
-            NewItemService items = _game.Service<NewItemService>(NewItemService.NAME);
+            NewItemService items = Service<NewItemService>(NewItemService.NAME);
             // the Snake Valley's box (box 1): one of the realm's treasures (15-37) and its herbs (1-2)
             int[] treasures = { 107007, 108001, 108002, 108003 };
             int treasure = treasures.Sum(items.GetCountByItemId);
             int herbs = items.GetCountByItemId(106014);
 
-            _game.Service<MapService>(MapService.NAME).TriggerEvent(new Map.GridData { Touch = 10, TouchId = 1, WordPosX = 6, WordPosY = 3 });
+            Service<MapService>(MapService.NAME).TriggerEvent(new Map.GridData { Touch = 10, TouchId = 1, WordPosX = 6, WordPosY = 3 });
             GameObject box = GameRun.Started(GameRun.Canvas, "ui_4/mapui/DungeonBox");
             Assert.True(_game.Shown("万毒蛇谷宝箱"));
 
             _game.Click(box, "obj_btn_open");
-            int gotTreasure = int.Parse(_game.Toasts.Last(t => t.StartsWith("秘境宝物x")).Substring("秘境宝物x".Length));
-            int gotHerbs = int.Parse(_game.Toasts.Last(t => t.StartsWith("秘境灵材x")).Substring("秘境灵材x".Length));
+            int gotTreasure = int.Parse(Toasts.Last(t => t.StartsWith("秘境宝物x")).Substring("秘境宝物x".Length));
+            int gotHerbs = int.Parse(Toasts.Last(t => t.StartsWith("秘境灵材x")).Substring("秘境灵材x".Length));
             Assert.InRange(gotTreasure, 15, 37);
             Assert.InRange(gotHerbs, 1, 2);
             Assert.Equal(treasure + gotTreasure, treasures.Sum(items.GetCountByItemId));
@@ -208,16 +145,16 @@ namespace XXGame.Tests
         public void TheTeamTakesAPillPickedFromTheBagAndRefusesWithoutOne()
         {
             EnterMap();
-            RoleVO role = _game.Model<FightReadyModel>(FightReadyModel.NAME).GetFightRoleList()[0];
+            RoleVO role = Model<FightReadyModel>(FightReadyModel.NAME).GetFightRoleList()[0];
             role.nowHp = 1;
-            NewItemService items = _game.Service<NewItemService>(NewItemService.NAME);
+            NewItemService items = Service<NewItemService>(NewItemService.NAME);
             items.ReduceItemByItemId(301001, items.GetCountByItemId(301001));
             GameObject mapUI = GameRun.Started(GameRun.Canvas, "ui_4/mapui/mapUI");
 
             _game.Click(mapUI, "obj_btn_team");
             GameObject team = GameRun.Started(GameRun.Canvas, "ui_4/mapui/MapTeamRoleUI");
             _game.Click(team, "obj_btn_sure");
-            Assert.Contains("未选丹药", _game.Toasts);
+            Assert.Contains("未选丹药", Toasts);
 
             items.AddItem(301001, 2, false, "-10000");
             _game.Click(team, "obj_noDanyao");
@@ -225,10 +162,10 @@ namespace XXGame.Tests
             PlayerLoop.RunFrames(2);
             _game.Click(pills, "obj_btn_sure");
             Assert.Null(PlayerHost.Find("MapDanyaoUI(Clone)"));
-            Assert.Equal("续生丹", team.GetComponent<MVCSView>().objDic["obj_danyao_name"].GetComponent<UILabel>().text);
+            Assert.Equal("续生丹", Text(team, "obj_danyao_name"));
 
             _game.Click(team, "obj_btn_sure");
-            Assert.Contains("服用成功", _game.Toasts);
+            Assert.Contains("服用成功", Toasts);
             Assert.Equal(Math.Min(201, role.hp), role.nowHp);
             Assert.Equal(1, items.GetCountByItemId(301001));
         }
@@ -237,22 +174,22 @@ namespace XXGame.Tests
         public void TheSingleTowerRefusesWithoutATicketThenSpendsOneToFightTheNextFloor()
         {
             RoleVO role = Disciple("t1");
-            _game.Model<SetOutModel>(SetOutModel.NAME).teamIndex = 1;
-            _game.Model<SetOutModel>(SetOutModel.NAME).CurrentTeamData.TeamRoleDatas.Add(new TeamRoleData(role.DBId, 0, 0));
-            TowerClimbingModel tower = _game.Model<TowerClimbingModel>(TowerClimbingModel.NAME);
+            Model<SetOutModel>(SetOutModel.NAME).teamIndex = 1;
+            Model<SetOutModel>(SetOutModel.NAME).CurrentTeamData.TeamRoleDatas.Add(new TeamRoleData(role.DBId, 0, 0));
+            TowerClimbingModel tower = Model<TowerClimbingModel>(TowerClimbingModel.NAME);
             tower.CurTowerType = 1;
             tower.SingleLevel = 0;
             // a disciple far stronger than the first floor's guard (monster 1052)
             role.baseRoleDataVO.tipo = 200; role.baseRoleDataVO.gengu = 200; role.mon_speed = 100;
-            NewItemService items = _game.Service<NewItemService>(NewItemService.NAME);
+            NewItemService items = Service<NewItemService>(NewItemService.NAME);
             items.ReduceItemByItemId(800029, items.GetCountByItemId(800029));
 
             GameObject main = _game.Open("ui_4/tower/TowerClimbingMainUI", TowerClimbingMainView.NAME);
-            GameObject item = GameRun.Started(main.GetComponent<MVCSView>().objDic["obj_role_grid"].transform, "TowerRoleItem");
+            GameObject item = GameRun.Started(Node(main, "obj_role_grid").transform, "TowerRoleItem");
             // the first disciple's enter button shows once its figure stands
-            _game.RunUntil(() => item.GetComponent<MVCSView>().objDic["obj_btn_jnru"].activeSelf);
+            _game.RunUntil(() => Node(item, "obj_btn_jnru").activeSelf);
             _game.Click(item, "obj_btn_jnru");
-            Assert.Contains("门票数量不足", _game.Toasts);
+            Assert.Contains("门票数量不足", Toasts);
             Assert.Null(PlayerHost.Find("TowerFloorDetail(Clone)"));
 
             items.AddItem(800029, 2, false, "-10000");
@@ -263,7 +200,7 @@ namespace XXGame.Tests
             Assert.Null(PlayerHost.Find("TowerClimbingMainUI(Clone)"));
 
             _game.Click(floor, "obj_btn_sure");
-            FightReadyModel fight = _game.Model<FightReadyModel>(FightReadyModel.NAME);
+            FightReadyModel fight = Model<FightReadyModel>(FightReadyModel.NAME);
             Assert.Equal(100, fight.FightType);
             Assert.Same(role, fight.TowerRoleDic[0]);
             Assert.NotNull(GameRun.Started(GameRun.Canvas, "ui/fighting/fightingnew/FinghtingScene"));
@@ -277,14 +214,14 @@ namespace XXGame.Tests
             Assert.Equal(1, tower.SingleLevel);
             Assert.Equal(2, tower.GetNextLevel().Key);
             tower.MyLevle = 0;
-            _game.Service<HotFix_XXGame.TowerClimbingService>(HotFix_XXGame.TowerClimbingService.NAME).GetTowerRank(1);
+            Service<HotFix_XXGame.TowerClimbingService>(HotFix_XXGame.TowerClimbingService.NAME).GetTowerRank(1);
             _game.RunUntil(() => tower.MyLevle == 1 && tower.MyRankIng == 1);
         }
 
         [Fact]
         public void TheTowerRankListShowsTheClimbsTheServerKeptAndWorshipsTheFirst()
         {
-            TowerClimbingModel tower = _game.Model<TowerClimbingModel>(TowerClimbingModel.NAME);
+            TowerClimbingModel tower = Model<TowerClimbingModel>(TowerClimbingModel.NAME);
             tower.CurTowerType = 2;
             tower.Today_Likes = 0;
             GameObject main = _game.Open("ui_4/tower/TowerClimbingMainUI", TowerClimbingMainView.NAME);
@@ -297,20 +234,20 @@ namespace XXGame.Tests
             _game.Click(rank, "obj_btn_back");
 
             // the sect climbs three floors of the multi tower (the record a won fight sends): the server ranks it first
-            _game.Service<MDService>(MDService.NAME).sendTowerClimbing(2, 3, 1, 60);
+            Service<MDService>(MDService.NAME).sendTowerClimbing(2, 3, 1, 60);
             _game.Click(main, "obj_btn_paihang");
             rank = GameRun.Started(GameRun.Canvas, "ui_4/tower/rankLIst/TowerRankListUI");
             nodes = rank.GetComponent<MVCSView>().objDic;
             _game.RunUntil(() => nodes["obj_player_ranking"].GetComponent<UILabel>().text == "1");
             Assert.Equal("3层", nodes["obj_player_level"].GetComponent<UILabel>().text);
-            Assert.Equal(_game.Model<GameModel>(GameModel.NAME).mpName, nodes["obj_first_name"].GetComponent<UILabel>().text);
+            Assert.Equal(Model<GameModel>(GameModel.NAME).mpName, nodes["obj_first_name"].GetComponent<UILabel>().text);
             Assert.Equal("3层", nodes["obj_first_level"].GetComponent<UILabel>().text);
 
-            GameModel game = _game.Model<GameModel>(GameModel.NAME);
+            GameModel game = Model<GameModel>(GameModel.NAME);
             int money = game.money;
             _game.Click(rank, "obj_btn_1");
             Assert.Equal(money + 100, game.money);
-            Assert.Contains("灵石  +100", _game.Toasts);
+            Assert.Contains("灵石  +100", Toasts);
             Assert.Equal(1, tower.Today_Likes);
         }
 
@@ -318,22 +255,22 @@ namespace XXGame.Tests
         public void AnAdventureOnTheMapOffersItsChoicesAndThePickedOneRuns()
         {
             // the white snake (adventure 700027) started at its place on map 100 (79_27), then the map entered
-            AdventureModel adventures = _game.Model<AdventureModel>(AdventureModel.NAME);
-            _game.Model<DaDianModel>(DaDianModel.NAME).UnlockedMapList.Add(100);
+            AdventureModel adventures = Model<AdventureModel>(AdventureModel.NAME);
+            Model<DaDianModel>(DaDianModel.NAME).UnlockedMapList.Add(100);
             adventures.ForceStartAdventureMapEvent(700027);
             string adventure = adventures.AdventureServerDataDic.Values.Last(a => a.EventId == 700027).AdventureId;
             try
             {
                 EnterMap();
-                GameModel game = _game.Model<GameModel>(GameModel.NAME);
+                GameModel game = Model<GameModel>(GameModel.NAME);
                 int money = game.money;
-                HotFix_XXGame.MapEventService service = _game.Service<HotFix_XXGame.MapEventService>(HotFix_XXGame.MapEventService.NAME);
+                HotFix_XXGame.MapEventService service = Service<HotFix_XXGame.MapEventService>(HotFix_XXGame.MapEventService.NAME);
                 GameObject ui = PlayerHost.Find("MapEventMainUI(Clone)");
                 Dictionary<string, GameObject> nodes = ui.GetComponent<MVCSView>().objDic;
-                DZJService typer = _game.Service<DZJService>(DZJService.NAME);
+                DZJService typer = Service<DZJService>(DZJService.NAME);
 
                 // the player reaches it: the map service hands it to the event system
-                _game.Service<MapService>(MapService.NAME).TriggerEvent(_game.Model<SingleMapModel>(SingleMapModel.NAME).GridDataDictionary["79_27"]);
+                Service<MapService>(MapService.NAME).TriggerEvent(Model<SingleMapModel>(SingleMapModel.NAME).GridDataDictionary["79_27"]);
                 _game.RunUntil(() => nodes["obj_content"].GetComponent<UILabel>().text == "冰雾之中，一条巨大白蛇蜿蜒而行，直奔罪愿坟场" && !typer.isRun);
 
                 _game.Click(ui, "obj_zsy_bl_click");
@@ -360,11 +297,11 @@ namespace XXGame.Tests
         public void TheTransferToTheVillageTakesTheTeamThereAndBack()
         {
             EnterMap();
-            MapModel mapModel = _game.Model<MapModel>(MapModel.NAME);
-            SingleMapModel map = _game.Model<SingleMapModel>(SingleMapModel.NAME);
+            MapModel mapModel = Model<MapModel>(MapModel.NAME);
+            SingleMapModel map = Model<SingleMapModel>(SingleMapModel.NAME);
 
             // the transfer to 牛家村 (60_15): asked, then the village, at transfer 2's landing (44_9)
-            _game.Service<MapService>(MapService.NAME).TriggerEvent(map.GridDataDictionary["60_15"]);
+            Service<MapService>(MapService.NAME).TriggerEvent(map.GridDataDictionary["60_15"]);
             GameObject confirm = GameRun.Started(GameRun.Canvas, "ui_4/compop/ConfirmPopup");
             Assert.True(_game.Shown("是否传送到 牛家村"));
             _game.Click(confirm, "obj_btn_sure");
@@ -372,7 +309,7 @@ namespace XXGame.Tests
                 && map.getCurrentClickedRoadKey(PlayerHost.Find("MapPlayer(Clone)")?.transform.localPosition ?? Vector3.zero) == "44_9");
 
             // the village's transfer back (45_9): 凛云谷, at transfer 6's landing (59_15)
-            _game.Service<MapService>(MapService.NAME).TriggerEvent(map.GridDataDictionary["45_9"]);
+            Service<MapService>(MapService.NAME).TriggerEvent(map.GridDataDictionary["45_9"]);
             confirm = GameRun.Started(GameRun.Canvas, "ui_4/compop/ConfirmPopup");
             Assert.True(_game.Shown("是否传送到 凛云谷"));
             _game.Click(confirm, "obj_btn_sure");
@@ -384,7 +321,7 @@ namespace XXGame.Tests
         public void WalkingBackToTheEntranceOffersTheWayHome()
         {
             GameObject player = EnterMap();
-            SingleMapModel map = _game.Model<SingleMapModel>(SingleMapModel.NAME);
+            SingleMapModel map = Model<SingleMapModel>(SingleMapModel.NAME);
             Vector2 entrance = map.getCenterPointByWordPoint(new Vector2(3, 0));
             List<Vector2> away = new[] { 4, 5 }.Select(x => map.getCenterPointByWordPoint(new Vector2(x, 0))).ToList();
             Vector2 end = away[1];
@@ -400,22 +337,22 @@ namespace XXGame.Tests
         [Fact]
         public void TheTransferToTaiChuMenUnlocksTheSectAndTheSideHall()
         {
-            DaDianModel hall = _game.Model<DaDianModel>(DaDianModel.NAME);
+            DaDianModel hall = Model<DaDianModel>(DaDianModel.NAME);
             Assert.False(hall.MPVODic[2].isUnlock);
-            Assert.False(_game.Model<BuildUnlockModel>(BuildUnlockModel.NAME).IsUnclock(BuildName.Piandian));
+            Assert.False(Model<BuildUnlockModel>(BuildUnlockModel.NAME).IsUnclock(BuildName.Piandian));
             EnterMap();
 
             Tap(10, -6);
             _game.RunUntil(() => GameRun.Started(GameRun.Canvas, "ui_4/compop/ConfirmPopup") != null);
             Assert.True(_game.Shown("是否传送到 太初门"));
             _game.Click(GameRun.Started(GameRun.Canvas, "ui_4/compop/ConfirmPopup"), "obj_btn_sure");
-            _game.RunUntil(() => _game.Model<MapModel>(MapModel.NAME).curMapId == 203 && PlayerHost.Find("MapLoadingUI(Clone)") == null);
+            _game.RunUntil(() => Model<MapModel>(MapModel.NAME).curMapId == 203 && PlayerHost.Find("MapLoadingUI(Clone)") == null);
 
             Assert.True(hall.MPVODic[2].isUnlock);
-            Assert.True(_game.Model<BuildUnlockModel>(BuildUnlockModel.NAME).IsUnclock(BuildName.Piandian));
-            Assert.True(_game.Model<BuildUnlockModel>(BuildUnlockModel.NAME).UnclockDic[BuildName.Piandian].IsUnlock);
+            Assert.True(Model<BuildUnlockModel>(BuildUnlockModel.NAME).IsUnclock(BuildName.Piandian));
+            Assert.True(Model<BuildUnlockModel>(BuildUnlockModel.NAME).UnclockDic[BuildName.Piandian].IsUnlock);
             // the sect's own disciples, one a post, whom an undercover disciple may meet
-            Assert.NotEmpty(_game.Service<MPRoleService>(MPRoleService.NAME).GetMPRoles(2));
+            Assert.NotEmpty(Service<MPRoleService>(MPRoleService.NAME).GetMPRoles(2));
         }
     }
 }

@@ -23,19 +23,19 @@ namespace XXGame.Tests
         public void FingersApartZoomInFingersTogetherZoomOutWithinBoundsAndTheGuideAndSignpostsFollow()
         {
             // a main task far off on this map: the guide points at it from the player, as far out as the camera is wide
-            TaskModel tasks = _game.Model<TaskModel>(TaskModel.NAME);
+            TaskModel tasks = Model<TaskModel>(TaskModel.NAME);
             TaskVo followed = tasks.CurrentMainTaskVo;
             tasks.CurrentMainTaskVo = new TaskVo(new Task { Key = 900401, type = 1, IsShow = true, name = "寻路", Dest = "100_79_27" }, -1, "", false, false, 0, 0, 0);
             try
             {
                 EnterMap();
-                SingleMapModel map = _game.Model<SingleMapModel>(SingleMapModel.NAME);
+                SingleMapModel map = Model<SingleMapModel>(SingleMapModel.NAME);
                 Dictionary<string, GameObject> nodes = PlayerHost.Find("mapMain(Clone)").GetComponent<MVCSView>().objDic;
                 Camera camera = nodes["obj_camera"].GetComponent<Camera>();
                 Transform guide = GameRun.Started(nodes["obj_playerContent"].transform, "map/MapTaskGuide").transform;
                 System.Func<float> guideOut = () => Vector2.Distance(guide.localPosition, map.GetStartPos());
                 // a transfer towards map 100 (its signpost shows only with the camera zoomed out)
-                _game.Service<MapItemService>(MapItemService.NAME).CreateMapItemGO(3, new MapItemData { itemName = "9_9", mapId = 100, type = 3, id = 100 });
+                Service<MapItemService>(MapItemService.NAME).CreateMapItemGO(3, new MapItemData { itemName = "9_9", mapId = 100, type = 3, id = 100 });
                 Transform items = nodes["obj_itemContent"].transform;
                 Assert.True(PlayerLoop.RunUntil(() => items.Find("9_9") != null, 120));
                 GameObject signpost = items.Find("9_9").GetComponent<MVCSView>().objDic["obj_transferBrand"];

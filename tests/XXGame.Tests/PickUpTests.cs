@@ -25,20 +25,20 @@ namespace XXGame.Tests
         {
             EnterMap();
 
-            _game.Model<UserAttributeModel>(UserAttributeModel.NAME).BaseUserAttrib.ShenShi = 20;
+            Model<UserAttributeModel>(UserAttributeModel.NAME).BaseUserAttrib.ShenShi = 20;
             List<MapEleVo> changes = new List<MapEleVo>();
             Action<GEvent> onChange = evt => changes.Add((MapEleVo)evt.data);
             _game.Events.On(GlobalEvent.MAP_ELE_CHANGE, onChange);
             try
             {
                 // the map's wood pile (resource 1, a small heap of wood)
-                _game.Service<MapService>(MapService.NAME).TriggerEvent(_game.Model<SingleMapModel>(SingleMapModel.NAME).GridDataDictionary["12_4"]);
+                Service<MapService>(MapService.NAME).TriggerEvent(Model<SingleMapModel>(SingleMapModel.NAME).GridDataDictionary["12_4"]);
                 GameObject pick = GameRun.Started(GameRun.Canvas, "ui_4/mapui/MapPickUpUI");
                 _game.Click(pick, "obj_btn_pick");
 
                 GameObject bar = GameRun.Started(GameRun.Canvas, "ui_4/mapui/PickUpProgressUI");
                 Assert.IsType<PickUpProgressUIView>(bar?.GetComponent<MVCSView>());
-                _game.RunUntil(() => _game.Toasts.Contains("一小堆木材x1"));
+                _game.RunUntil(() => Toasts.Contains("一小堆木材x1"));
                 _game.RunUntil(() => PlayerHost.Find("MapPickUpUI(Clone)") == null && PlayerHost.Find("PickUpProgressUI(Clone)") == null);
                 Assert.Contains(changes, c => c.EleKey == "12_4" && c.ChangeType == -2);
             }

@@ -19,17 +19,27 @@ namespace XXGame.Tests
     /// </summary>
     public class RecruitViewsTests : ScreensSetup, IClassFixture<GameRun>
     {
+        private readonly GameModel gameModel;
+        private readonly NewRoleModel roles;
+        private readonly GetRoleModel getRole;
+        private readonly DaDianModel mainHall;
+        private readonly ConfigModel config;
+        private readonly ExperienceModel experience;
+
         public RecruitViewsTests(GameRun game) : base(game, pastGuide: true)
         {
-            // the production building as the login hands it over: the level-up costs of the buildings are its goods
+            gameModel = Model<GameModel>(GameModel.NAME);
+            roles = Model<NewRoleModel>(NewRoleModel.NAME);
+            getRole = Model<GetRoleModel>(GetRoleModel.NAME);
+            mainHall = Model<DaDianModel>(DaDianModel.NAME);
+            config = Model<ConfigModel>(ConfigModel.NAME);
+            experience = Model<ExperienceModel>(ExperienceModel.NAME);
+            // the production building, the main hall (once a game) and the player's attributes as the login hands them over
             Model<GJGModel>(GJGModel.NAME).initFirstData(new BuildingProductInfo { Lv = 1 });
-            // the main hall as the login hands it over (once a game): its level sets how many disciples it holds
-            DaDianModel mainHall = Model<DaDianModel>(DaDianModel.NAME);
             if (mainHall.MaxRoleNum == 0)
             {
                 mainHall.initFirstData(new BuildingCommonInfo { Lv = 1, ExInfo = "{}" });
             }
-            // the player's attributes as the server hands them to a new user
             Model<UserAttributeModel>(UserAttributeModel.NAME).LoadData(new UserAttrib(), new Google.Protobuf.Collections.RepeatedField<UserAttribTemp>());
         }
 
@@ -67,6 +77,31 @@ namespace XXGame.Tests
             return list;
         }
 
+        /// <summary>A disciple on the day's first training (of this status and end), as the login hands them over.</summary>
+        private RoleVO OnTraining(string id, int status, int end)
+        {
+            gameModel.serverTime = DateTimeOffset.UtcNow.ToUnixTimeSeconds();
+            RoleVO disciple = Disciple(id, tfid: 0);
+            disciple.workType = 600;
+            disciple.workChildType = 0;
+            experience.InitData("{\"maxjj\":0,\"showCount\":1,\"refNum\":0,\"refTime\":" + (gameModel.CurrentServerTime + 86400) + ",\"Extra\":[{\"Id\":0,\"Status\":"
+                + status + ",\"EndTime\":" + end + ",\"ExperienceId\":" + config.ExperienceVODic.Keys.First() + ",\"Jj\":0,\"DiZiName\":\"\"}]}");
+            return disciple;
+        }
+
+        /// <summary>A candidate waiting at the hall's third place, as the login hands him over.</summary>
+        private RoleVO Candidate(string id)
+        {
+            RoleVO candidate = Disciple(id, tfid: 0, inZMDZ: 1);
+            candidate.inZMDZPos = 2;
+            return candidate;
+        }
+
+        private GameObject CandidateDetail(RoleVO candidate)
+        {
+            return _game.Open("ui_4/zmdz/getRoleDetailUI_4", getRoleDetailView.NAME, new GetRoleData { roleVO = candidate, weizhi = 2 });
+        }
+
         /// <summary>The first training of the training hall's list.</summary>
         private GameObject Training()
         {
@@ -78,9 +113,6 @@ namespace XXGame.Tests
         [Fact]
         public void RecruitingACandidateSpendsHisJadeAndPutsHimInTheHallUnlessTheJadeIsShort()
         {
-            GameModel gameModel = Model<GameModel>(GameModel.NAME);
-            NewRoleModel roles = Model<NewRoleModel>(NewRoleModel.NAME);
-            GetRoleModel getRole = Model<GetRoleModel>(GetRoleModel.NAME);
             getRole.refreshNum = 0;
             GameObject floor = Floor(out _);
 
@@ -116,7 +148,6 @@ namespace XXGame.Tests
         [Fact]
         public void TrainingHallSendsAPickedDiscipleOnATrainingOfHisRealmAndRefusesOneFarAboveIt()
         {
-            ExperienceModel experience = Model<ExperienceModel>(ExperienceModel.NAME);
             // a disciple of the hall as the login hands him over, free of work
             RoleVO disciple = Disciple("recruit-test-trainee", "试炼弟子", 0);
             experience.ExperienceDataDic.Clear();
@@ -154,8 +185,6 @@ namespace XXGame.Tests
         [Fact]
         public void GuideStepOnTheRecruitBuildingClosesWithItsButtonAndTheGuideMovesOn()
         {
-            GameModel gameModel = Model<GameModel>(GameModel.NAME);
-            ConfigModel config = Model<ConfigModel>(ConfigModel.NAME);
             // a new player's guide at its first step (recruit disciples)
             gameModel.nowYDIndex = (int)XSYDType.XS_DIZI;
             gameModel.nowRealYDIndex = (int)XSYDType.XS_DIZI;
@@ -172,10 +201,6 @@ namespace XXGame.Tests
         [Fact]
         public void HallUpperFloorGivesTheTalentMarkRewardOnlyOnceThreeMarksAreCollected()
         {
-            GameModel gameModel = Model<GameModel>(GameModel.NAME);
-            GetRoleModel getRole = Model<GetRoleModel>(GetRoleModel.NAME);
-            DaDianModel mainHall = Model<DaDianModel>(DaDianModel.NAME);
-            ConfigModel config = Model<ConfigModel>(ConfigModel.NAME);
             getRole.CollectStage = 0;
             mainHall.collectTianfuList.Clear();
             mainHall.collectTianfuList.AddRange(new[] { 1, 2 });
@@ -238,9 +263,6 @@ namespace XXGame.Tests
         [Fact]
         public void RefreshingPastTheFreeOnesCostsSpiritStonesAndIsRefusedWithoutThem()
         {
-            GameModel gameModel = Model<GameModel>(GameModel.NAME);
-            NewRoleModel roles = Model<NewRoleModel>(NewRoleModel.NAME);
-            GetRoleModel getRole = Model<GetRoleModel>(GetRoleModel.NAME);
             getRole.refreshNum = 0;
             gameModel.money = 0;
             GameObject floor = Floor(out _);
@@ -270,17 +292,9 @@ namespace XXGame.Tests
         [Fact]
         public void AFinishedTrainingPaysItsSpiritStonesAndFreesItsDisciple()
         {
-            GameModel gameModel = Model<GameModel>(GameModel.NAME);
-            ConfigModel config = Model<ConfigModel>(ConfigModel.NAME);
-            ExperienceModel experience = Model<ExperienceModel>(ExperienceModel.NAME);
-            // the login hands over a disciple back from a training and the day's trainings, the first one done
-            RoleVO disciple = Disciple("recruit-test-returned", tfid: 0);
-            disciple.workType = 600;
-            disciple.workChildType = 0;
+            // the login hands over a disciple back from the day's first training
+            RoleVO disciple = OnTraining("recruit-test-returned", 2, 10);
             int trainingId = config.ExperienceVODic.Keys.First();
-            gameModel.serverTime = DateTimeOffset.UtcNow.ToUnixTimeSeconds();
-            experience.InitData("{\"maxjj\":0,\"showCount\":1,\"refNum\":0,\"refTime\":" + (gameModel.CurrentServerTime + 86400)
-                + ",\"Extra\":[{\"Id\":0,\"Status\":2,\"EndTime\":10,\"ExperienceId\":" + trainingId + ",\"Jj\":0,\"DiZiName\":\"\"}]}");
             int pay = config.ExperienceVODic[trainingId].awardCount[0] + config.ExperienceBaseAward[0];
             gameModel.money = 5;
 
@@ -297,7 +311,6 @@ namespace XXGame.Tests
         [Fact]
         public void ANewSectNameOfOneCharacterIsRefused()
         {
-            GameModel gameModel = Model<GameModel>(GameModel.NAME);
             string sectName = gameModel.mpName;
             // the start opens the sect's founding for a new player
             _game.Events.Dispatch(GlobalEvent.CREAT_OPEN_UI, new CreatObjVO("ui_4/xsyd/CreatMPUI", GameRun.Canvas, NewUIView.NAME));
@@ -316,9 +329,6 @@ namespace XXGame.Tests
         [Fact]
         public void TrainingListRefreshIsConfirmedAndPaidAndRefusedWithoutTheStones()
         {
-            GameModel gameModel = Model<GameModel>(GameModel.NAME);
-            ConfigModel config = Model<ConfigModel>(ConfigModel.NAME);
-            ExperienceModel experience = Model<ExperienceModel>(ExperienceModel.NAME);
             experience.refreshCount = 0;
             GameObject list = Trainings();
             int cost = config.ExperienceRefreshData[experience.curMaxJJ][0];
@@ -340,10 +350,6 @@ namespace XXGame.Tests
         [Fact]
         public void TheDaysTalentRecruitGivesACollectedTalentOnceAndNeedsACollectedMark()
         {
-            GameModel gameModel = Model<GameModel>(GameModel.NAME);
-            NewRoleModel roles = Model<NewRoleModel>(NewRoleModel.NAME);
-            GetRoleModel getRole = Model<GetRoleModel>(GetRoleModel.NAME);
-            DaDianModel mainHall = Model<DaDianModel>(DaDianModel.NAME);
             getRole.zmdzUseTianfuCount = 0;
             mainHall.collectTianfuList.Clear();
             // a candidate waiting in the hall, as the login hands him over
@@ -351,10 +357,9 @@ namespace XXGame.Tests
             {
                 roles.WXGRoles.Remove(other.DBId);
             }
-            RoleVO candidate = Disciple("recruit-test-talented", tfid: 0, inZMDZ: 1);
-            candidate.inZMDZPos = 2;
+            RoleVO candidate = Candidate("recruit-test-talented");
             gameModel.rmb = candidate.money;
-            GameObject detail = _game.Open("ui_4/zmdz/getRoleDetailUI_4", getRoleDetailView.NAME, new GetRoleData { roleVO = candidate, weizhi = 2 });
+            GameObject detail = CandidateDetail(candidate);
 
             _game.Click(detail, "obj_tianfu");
             Assert.Contains("未收集人道印记", Toasts);
@@ -370,18 +375,13 @@ namespace XXGame.Tests
 
             // once a day: the next candidate's talent recruit is refused
             _game.Click(detail, "obj_queding");
-            RoleVO next = Service<NewRoleService>(NewRoleService.NAME).CreatNewRoleVo(1, 1, 0);
-            next.inZMDZ = 1;
-            next.inZMDZPos = 2;
-            detail = _game.Open("ui_4/zmdz/getRoleDetailUI_4", getRoleDetailView.NAME, new GetRoleData { roleVO = next, weizhi = 2 });
+            detail = CandidateDetail(Candidate("recruit-test-next"));
             _game.Click(detail, "obj_tianfu");
             Assert.Contains("每日机会已使用，请等待刷新", Toasts);
         }
         [Fact]
         public void HallLevelUpSpendsItsGoodsUnlessTheMainHallCapsIt()
         {
-            GetRoleModel getRole = Model<GetRoleModel>(GetRoleModel.NAME);
-            DaDianModel mainHall = Model<DaDianModel>(DaDianModel.NAME);
             GJGModel gjg = Model<GJGModel>(GJGModel.NAME);
             getRole.lv = 1;
             mainHall.lv = 1;
@@ -412,7 +412,6 @@ namespace XXGame.Tests
         [Fact]
         public void GuideSkipButtonEndsTheWholeGuide()
         {
-            GameModel gameModel = Model<GameModel>(GameModel.NAME);
             gameModel.nowYDIndex = (int)XSYDType.XS_DIZI;
             gameModel.nowRealYDIndex = (int)XSYDType.XS_DIZI;
             // a new player: the login tells none of the guide's gifts (the gongti/gongfa books, the alchemy and casting goods) given yet
@@ -442,18 +441,10 @@ namespace XXGame.Tests
         [Fact]
         public void RecallingADiscipleFromATrainingIsConfirmedAndFailsTheTraining()
         {
-            GameModel gameModel = Model<GameModel>(GameModel.NAME);
-            ConfigModel config = Model<ConfigModel>(ConfigModel.NAME);
-            ExperienceModel experience = Model<ExperienceModel>(ExperienceModel.NAME);
             // the login hands over a disciple half-way through the day's first training
-            gameModel.serverTime = DateTimeOffset.UtcNow.ToUnixTimeSeconds();
-            RoleVO disciple = Disciple("recruit-test-training", tfid: 0);
-            disciple.workType = 600;
-            disciple.workChildType = 0;
+            RoleVO disciple = OnTraining("recruit-test-training", 0, 60);
             disciple.weipaiStartTime = gameModel.CurrentServerTime;
             disciple.weipaiNeedTime = 3600;
-            experience.InitData("{\"maxjj\":0,\"showCount\":1,\"refNum\":0,\"refTime\":" + (gameModel.CurrentServerTime + 86400)
-                + ",\"Extra\":[{\"Id\":0,\"Status\":0,\"EndTime\":60,\"ExperienceId\":" + config.ExperienceVODic.Keys.First() + ",\"Jj\":0,\"DiZiName\":\"\"}]}");
 
             GameObject training = Training();
             Assert.True(Node(training, "obj_zhaohui_btn").activeSelf);

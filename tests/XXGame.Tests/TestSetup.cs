@@ -22,10 +22,7 @@ namespace XXGame.Tests
 {
     public static class NewRun
     {
-        /// <summary>
-        /// Before a test starts the game again in this process: no scene, no event listeners and no pooled screens left
-        /// from the game before, as in a new run of the player.
-        /// </summary>
+        /// <summary>No scene, event listeners or pooled screens left from a game before, as in a new run of the player.</summary>
         public static void Begin()
         {
             PlayerLoop.Reset();
@@ -53,18 +50,13 @@ namespace XXGame.Tests
         }
     }
 
-    /// <summary>
-    /// The game as the scene starts it (Main loads the hotfix, MainContext binds every model, service and view),
-    /// its server on loopback, the config tables of the start screen loaded. Screens open on it the way the
-    /// program opens them (CREAT_GAME_OBJ with the prefab path and the view's name).
-    /// </summary>
+    /// <summary>The game as the scene starts it, its server on loopback, the start screen's config tables loaded.</summary>
     public class GameRun : IDisposable
     {
         public readonly GameServer Server = new GameServer();
         public readonly Main Main;
         public readonly GameEvents Events = new GameEvents();
-        /// <summary>The toast messages shown since the game started.</summary>
-        public readonly System.Collections.Generic.List<string> Toasts = new System.Collections.Generic.List<string>();
+        public readonly List<string> Toasts = new List<string>();
 
         public GameRun()
         {
@@ -120,13 +112,14 @@ namespace XXGame.Tests
         /// <summary>The screen of this prefab path under parent once its view has started, else null.</summary>
         public static GameObject Started(Transform parent, string path)
         {
-            Func<GameObject> find = () =>
-            {
-                Transform t = parent.Find(path.Substring(path.LastIndexOf('/') + 1) + "(Clone)");
-                return t == null ? null : t.gameObject;
-            };
-            PlayerLoop.RunUntil(() => find() != null && find().GetComponent<MVCSView>()?.objDic != null, 120);
-            return find();
+            PlayerLoop.RunUntil(() => Find(parent, path)?.GetComponent<MVCSView>()?.objDic != null, 120);
+            return Find(parent, path);
+        }
+
+        /// <summary>The screen of this prefab path under parent now, else null.</summary>
+        public static GameObject Find(Transform parent, string path)
+        {
+            return parent.Find(path.Substring(path.LastIndexOf('/') + 1) + "(Clone)")?.gameObject;
         }
 
         /// <summary>Clicks a node of the screen: one its view looked up by name, else the child at that path.</summary>
@@ -150,18 +143,13 @@ namespace XXGame.Tests
         }
     }
 
-    /// <summary>
-    /// The screen test classes: the toasts counted from the test's start, each test closing the screens it opened (those
-    /// standing before it, the start's global ones, and the pooled ones stay) and sending its disciples away.
-    /// </summary>
+    /// <summary>The screen test classes: toasts counted from the test's start; the screens a test opened and its disciples go after it.</summary>
     public abstract class ScreensSetup : IDisposable
     {
         protected readonly GameRun _game;
         private readonly HashSet<GameObject> _before = new HashSet<GameObject>();
         private readonly List<string> _disciples = new List<string>();
 
-        /// <param name="logIn">a guest logs in first, as the start screen does (the server then keeps what the client saves)</param>
-        /// <param name="pastGuide">a player past the beginner's guide: no guide step waits on the screens</param>
         protected ScreensSetup(GameRun game, bool logIn = false, bool pastGuide = false)
         {
             _game = game;
@@ -199,7 +187,6 @@ namespace XXGame.Tests
             PlayerLoop.RunFrames(2);
         }
 
-        /// <summary>The toast messages shown since the test began.</summary>
         protected List<string> Toasts { get { return _game.Toasts; } }
 
         protected T Model<T>(string name) { return _game.Model<T>(name); }
@@ -209,13 +196,6 @@ namespace XXGame.Tests
         protected static GameObject Node(GameObject screen, string name) { return screen.GetComponent<MVCSView>().objDic[name]; }
 
         protected static string Text(GameObject screen, string name) { return Node(screen, name).GetComponent<UILabel>().text; }
-
-        /// <summary>The screen of this prefab path under parent now, else null.</summary>
-        protected static GameObject Find(Transform parent, string path)
-        {
-            Transform found = parent.Find(path.Substring(path.LastIndexOf('/') + 1) + "(Clone)");
-            return found == null ? null : found.gameObject;
-        }
 
         /// <summary>Closes the beginner's guide screen a step of the start may have put up.</summary>
         protected static void CloseGuide()
@@ -227,10 +207,7 @@ namespace XXGame.Tests
             PlayerLoop.RunFrames(1);
         }
 
-        /// <summary>
-        /// A disciple as the login's disciple list makes one (free, of talent tfid), in the hall or where inZMDZ puts him;
-        /// he leaves after the test.
-        /// </summary>
+        /// <summary>A disciple as the login's disciple list makes one (free, of talent tfid), in the hall or where inZMDZ puts him.</summary>
         protected RoleVO Disciple(string id, string name = null, int tfid = 1, int inZMDZ = 0)
         {
             RoleVO role = Service<NewRoleService>(NewRoleService.NAME).CreatNewRoleVo(1, 1, tfid);
@@ -248,10 +225,7 @@ namespace XXGame.Tests
             Model<ConfigModel>(ConfigModel.NAME).gtFightDataDic[1] = Enumerable.Range(0, 11).ToDictionary(c => c, c => new FightDataGTVO { hp = 100 * c });
         }
 
-        /// <summary>
-        /// The main screen as the login opens it, on the empty teams and the task list of a new guest (the server lists
-        /// none of his tasks); a player past the guide has the guide screen closed.
-        /// </summary>
+        /// <summary>The main screen as the login opens it for a new guest (no teams, no tasks listed by the server).</summary>
         protected GameObject OpenMainScreen()
         {
             Model<TeamModel>(TeamModel.NAME).LoadData(new BattleArray { ExInfo = "{}" });
@@ -268,6 +242,64 @@ namespace XXGame.Tests
                 CloseGuide();
             }
             return main;
+        }
+    }
+
+    /// <summary>The map's test classes: a logged-in guest past the guide, no disciples and no teams until a test makes them.</summary>
+    public abstract class MapScreensSetup : ScreensSetup
+    {
+        private readonly HashSet<GameObject> _roots = new HashSet<GameObject>();
+
+        protected MapScreensSetup(WorldGame game) : base(game)
+        {
+            // the login's whole sequence done (its last answers would load the teams and the maps again)
+            _game.RunUntil(() => Service<WebSocketService>(WebSocketService.NAME).firsetConnectComplete);
+            Model<GameModel>(GameModel.NAME).nowYDIndex = -1;
+            Model<NewRoleModel>(NewRoleModel.NAME).DDRoles.Clear();
+            Model<TeamModel>(TeamModel.NAME).LoadData(new BattleArray { ExInfo = "{}" });
+            _roots.UnionWith(PlayerLoop.Roots);
+        }
+
+        public override void Dispose()
+        {
+            foreach (GameObject root in PlayerLoop.Roots.Where(r => !_roots.Contains(r) && r.GetComponent<MVCSObjectData>()?.poolVO == null).ToList())
+            {
+                GameObject.Destroy(root);
+            }
+            base.Dispose();
+        }
+
+        /// <summary>A disciple of the hall, as the login's disciple list makes one.</summary>
+        protected RoleVO Disciple(string id)
+        {
+            RoleVO role = Disciple(id, "弟子" + id, -1);
+            role.tili = 100;
+            return role;
+        }
+
+        /// <summary>A tap on the map's ground at the centre of the cell x_y (the Player's press).</summary>
+        protected void Tap(int x, int y)
+        {
+            Vector2 centre = Model<SingleMapModel>(SingleMapModel.NAME).getCenterPointByWordPoint(new Vector2(x, y));
+            Assert.Equal("", new PlayerHost().Press("mapMain(Clone)/obj_mapBg", centre));
+        }
+
+        /// <summary>A team of one disciple taken into map 100 the way the map choice sends it (the loading screen, fromID 1).</summary>
+        protected GameObject EnterMap()
+        {
+            RoleVO role = Disciple("m1");
+            SetOutModel setOut = Model<SetOutModel>(SetOutModel.NAME);
+            setOut.teamIndex = 1;
+            setOut.CurrentTeamData.TeamRoleDatas.Add(new TeamRoleData(role.DBId, 0, 0));
+            MapModel mapModel = Model<MapModel>(MapModel.NAME);
+            mapModel.curMapId = 100;
+            mapModel.CurPos = "";
+            mapModel.SaveMapCloudFog("");
+            _game.Events.Dispatch(GlobalEvent.CREAT_GAME_OBJ, new CreatObjVO("ui_4/mapui/MapLoadingUI", GameRun.Canvas, MapLoadingUIView.NAME, new MapLoadData { mapID = 100, fromID = 1 }));
+            GameObject player = null;
+            _game.RunUntil(() => (player = PlayerHost.Find("MapPlayer(Clone)")) != null && player.GetComponent<MapPlayer>().objDic != null
+                && PlayerHost.Find("MapLoadingUI(Clone)") == null);
+            return player;
         }
     }
 }

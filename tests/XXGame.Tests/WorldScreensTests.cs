@@ -26,7 +26,7 @@ namespace XXGame.Tests
         [Fact]
         public void TheFloorsPreviewButtonOpensItsRewardsAndTheMaskClosesThem()
         {
-            TowerClimbingModel tower = _game.Model<TowerClimbingModel>(TowerClimbingModel.NAME);
+            TowerClimbingModel tower = Model<TowerClimbingModel>(TowerClimbingModel.NAME);
             tower.CurTowerType = 1;
             tower.SingleLevel = 0;
             TowerVO next = tower.GetNextLevel();
@@ -46,33 +46,33 @@ namespace XXGame.Tests
         public void AMapEventAskingForAnItemRefusesNoChoiceThenTakesThePickedOne()
         {
             EnterMap();
-            NewItemService items = _game.Service<NewItemService>(NewItemService.NAME);
+            NewItemService items = Service<NewItemService>(NewItemService.NAME);
             items.AddItem(106020, 3, false, "-10000");
             int herbs = items.GetCountByItemId(106020);
-            HotFix_XXGame.MapEventService service = _game.Service<HotFix_XXGame.MapEventService>(HotFix_XXGame.MapEventService.NAME);
+            HotFix_XXGame.MapEventService service = Service<HotFix_XXGame.MapEventService>(HotFix_XXGame.MapEventService.NAME);
 
             // the white snake's event asking for two herbs (70002706), reached as a plot point
-            _game.Service<MapService>(MapService.NAME).TriggerEvent(new Map.GridData { Touch = 7, TouchId = 70002706, WordPosX = 6, WordPosY = 3 });
+            Service<MapService>(MapService.NAME).TriggerEvent(new Map.GridData { Touch = 7, TouchId = 70002706, WordPosX = 6, WordPosY = 3 });
             GameObject give = GameRun.Started(GameRun.Canvas, "ui_4/mapEvent/MapEventItemGive");
             Assert.NotNull(give);
 
             _game.Click(give, "obj_btn_sure");
-            Assert.Contains("请选择一个物品", _game.Toasts);
+            Assert.Contains("请选择一个物品", Toasts);
 
             string name = items.GetNameByItemId(106020);
-            Transform grid = give.GetComponent<MVCSView>().objDic["obj_grid"].transform;
+            Transform grid = Node(give, "obj_grid").transform;
             PlayerLoop.RunFrames(2);
             GameObject cell = Enumerable.Range(0, grid.childCount).Select(i => grid.GetChild(i).gameObject)
-                .First(c => c.GetComponent<MVCSView>().objDic["obj_label_name"].GetComponent<UILabel>().text == name);
+                .First(c => Text(c, "obj_label_name") == name);
             _game.Click(cell, "obj_danyao_Icon");
             _game.Click(give, "obj_btn_sure");
             Assert.Equal(herbs - 2, items.GetCountByItemId(106020));
-            Assert.Contains("失去物品" + name + "x2", _game.Toasts);
+            Assert.Contains("失去物品" + name + "x2", Toasts);
             // the snake takes them and leaves a pill
             int pills = items.GetCountByItemId(301001);
             GameObject ui = PlayerHost.Find("MapEventMainUI(Clone)");
             _game.RunUntil(() => PlayerHost.Find("MapEventItemGive(Clone)") == null
-                && ui.GetComponent<MVCSView>().objDic["obj_content"].GetComponent<UILabel>().text == "白蛇衔走灵草，吐出一颗续生丹" && !_game.Service<DZJService>(DZJService.NAME).isRun);
+                && Text(ui, "obj_content") == "白蛇衔走灵草，吐出一颗续生丹" && !Service<DZJService>(DZJService.NAME).isRun);
             _game.Click(ui, "obj_zsy_bl_click");
             _game.RunUntil(() => !service.IsEventRunning);
             Assert.Equal(pills + 1, items.GetCountByItemId(301001));
@@ -82,18 +82,18 @@ namespace XXGame.Tests
         public void TheMapBagListsTheBagsGoodsByTabAndItsMaskGivesTheMapBack()
         {
             EnterMap();
-            NewItemService items = _game.Service<NewItemService>(NewItemService.NAME);
+            NewItemService items = Service<NewItemService>(NewItemService.NAME);
             // a shipped pill in the bag
             items.AddItem(301001, 2, false, "-10000");
             GameObject mapUI = GameRun.Started(GameRun.Canvas, "ui_4/mapui/mapUI");
 
             _game.Click(mapUI, "obj_btn_bag");
             GameObject bag = GameRun.Started(GameRun.Canvas, "ui_4/jiezidai/najie");
-            Transform grid = bag.GetComponent<MVCSView>().objDic["obj_grid"].transform;
+            Transform grid = Node(bag, "obj_grid").transform;
             string name = "续生丹";
             Func<bool> listed = () => Enumerable.Range(0, grid.childCount).Any(i => grid.GetChild(i).GetComponent<MVCSView>()?.objDic?["obj_label_name"].GetComponent<UILabel>().text == name);
             _game.RunUntil(listed);
-            Assert.StartsWith("容量:", bag.GetComponent<MVCSView>().objDic["obj_label_volume"].GetComponent<UILabel>().text);
+            Assert.StartsWith("容量:", Text(bag, "obj_label_volume"));
 
             // the equipment tab leaves the pill out, the pills' tab shows it again
             _game.Click(bag, "obj_nbtn_jzd_1");
