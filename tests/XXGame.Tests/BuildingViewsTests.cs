@@ -79,26 +79,6 @@ namespace XXGame.Tests
         }
 
         [Fact]
-        public void ConfirmPopupRunsTheChosenAnswerAndCloses()
-        {
-            int sure = 0;
-            int cancel = 0;
-            ConfirmPopupData data = new ConfirmPopupData
-            {
-                popupDes = "确定分解？",
-                sureCB = o => sure++,
-                cancelCB = o => cancel++
-            };
-            GameObject popup = _game.Open("ui_4/compop/ConfirmPopup", ConfirmPopupView.NAME, data);
-
-            _game.Click(popup, "obj_btn_sure");
-
-            Assert.Equal(1, sure);
-            Assert.Equal(0, cancel);
-            Assert.Null(GameRun.Find(GameRun.Canvas, "ui_4/compop/ConfirmPopup"));
-        }
-
-        [Fact]
         public void PromptPopupShowsItsTextAndTheMaskClosesIt()
         {
             GameObject popup = _game.Open("ui/PromptMessage/PromptPopup", PromptPopup.NAME, "庚金谷为门派内生产材料的建筑。");

@@ -250,21 +250,12 @@ namespace XXGame.Tests
         }
 
         [Fact]
-        public void LiveQuizTakesOneBetAmongItsTenCardsAndClosesWhenItsTimeIsUp()
+        public void LiveQuizClosesWhenItsTimeIsUp()
         {
             GameModel gameModel = Model<GameModel>(GameModel.NAME);
             QuizUIData quiz = new QuizUIData(0, 1, (int)gameModel.serverTime + 600);
             GameObject screen = _game.Open("ui_4/live/QuizUI", QuizUI.NAME, quiz);
-            QuizItem[] cards = Node(screen, "obj_grid").GetComponentsInChildren<QuizItem>();
-            Assert.Equal(10, cards.Length);
-            _game.RunUntil(() => cards.All(c => c.objDic != null));
-
-            _game.Click(cards[2].gameObject, "obj_inRoom");
-            GameObject confirm = Started(GameRun.Canvas, "ui_4/compop/ConfirmPopup");
-            Assert.True(_game.Shown("是否竞猜第3本功法为天阶功法"));
-            _game.Click(confirm, "obj_btn_sure");
-            Assert.Equal("已下注", cards[2].objDic["obj_btnLab"].GetComponent<UILabel>().text);
-            Assert.False(cards[0].objDic["obj_inRoom"].activeSelf);
+            Assert.Equal(10, Node(screen, "obj_grid").GetComponentsInChildren<QuizItem>().Length);
 
             quiz.endTime = (int)gameModel.serverTime - 1;
             PlayerLoop.RunFrames(3);

@@ -201,7 +201,7 @@ namespace XXGame.Tests
         }
 
         [Fact]
-        public void FightOpenedOnTheFightScreenRunsToItsResult()
+        public void FightOpenedOnTheFightScreenFloatsEachHitsDamageAndRunsToItsResult()
         {
             // the screen takes the roles' fight data from their attributes (initFightData), and answers each turn itself
             RoleVO a = Role(1), x = Role(1001);
@@ -213,6 +213,20 @@ namespace XXGame.Tests
             _events.On(GlobalEvent.FIGHT_STOP_REBACK, reset);
 
             _events.Dispatch(GlobalEvent.CREAT_GAME_OBJ, new CreatObjVO("ui/fighting/fightingnew/FinghtingScene", MVCSBaseData.UICanvas.transform, HotFix_XXGame.views.NewFightingUIView.NAME));
+            Transform scene = GameRun.Started(MVCSBaseData.UICanvas.transform, "ui/fighting/fightingnew/FinghtingScene").transform;
+            // a hit's number floats up over the role, then fades back to its pool, as does the hit effect once played
+            Func<UILabel> floating = () => scene.GetComponentsInChildren<UILabel>().FirstOrDefault(l => l.text != "" && (l.transform.parent.name == "subHp(Clone)" || l.transform.parent.name == "bjSubHp(Clone)"));
+            Assert.True(PlayerLoop.RunUntil(() => floating() != null, 6000));
+            UILabel number = floating();
+            Assert.StartsWith("-", number.text);
+            Func<bool> hitEffect = () => scene.GetComponentsInChildren<Transform>().Any(t => t.name == "tysj(Clone)");
+            Assert.True(hitEffect());
+            float y = number.transform.parent.localPosition.y;
+            PlayerLoop.RunFrames(5);
+            Assert.True(number.transform.parent.localPosition.y > y);
+            Assert.True(PlayerLoop.RunUntil(() => !number.gameObject.activeInHierarchy, 600));
+            Assert.True(PlayerLoop.RunUntil(() => !hitEffect(), 600));
+
             bool over = PlayerLoop.RunUntil(() => _overState >= 0, 20000);
             _events.Off(GlobalEvent.FIGHT_STOP_REBACK, reset);
             GameObject.Destroy(MVCSBaseData.UICanvas.transform.Find("FinghtingScene(Clone)")?.gameObject);

@@ -87,22 +87,27 @@ namespace XXGame.Tests
         }
 
         [Fact]
-        public void ShopSellsTheServersGoodsForTheirPrice()
+        public void ShopSellsTheServersGoodsForTheirPriceAndRefusesWhenTheStonesAreShort()
         {
             GameModel gameModel = Model<GameModel>(GameModel.NAME);
             NewItemService items = Service<NewItemService>(NewItemService.NAME);
-            gameModel.money = 1000;
             _game.Click(OpenMainScreen(), "obj_shop");
             GameObject shop = GameRun.Started(GameRun.Canvas, "ui_4/newShop/ShopUI");
             // the spirit-stone store's first goods, drawn from the store config the server answers with
             GameObject first = GameRun.Started(Node(shop, "obj_grid").transform, "ui_4/newShop/ShopItem");
             Assert.NotNull(first);
             GoodsItemVO goods = Model<ShopModel>(ShopModel.NAME).LinShiShopDic[0];
-            int have = items.GetCountByItemId(goods.itemId);
+            int have = items.GetCountByItemId(goods.itemId), left = goods.remained;
+            gameModel.money = goods.price - 1;
+            _game.Click(first, "obj_buy");
+            Assert.Contains("灵石数量不足！", Toasts);
+            Assert.Equal(have, items.GetCountByItemId(goods.itemId));
 
+            gameModel.money = 1000;
             _game.Click(first, "obj_buy");
             Assert.Equal(1000 - goods.price, gameModel.money);
             Assert.Equal(have + goods.quantity, items.GetCountByItemId(goods.itemId));
+            Assert.Equal(left - 1, goods.remained);
             GameObject gain = GameRun.Started(GameRun.Canvas, "ui_4/newShop/ShopGainUI");
             Assert.Equal(Model<ConfigModel>(ConfigModel.NAME).ItemVODic[goods.itemId].name, Text(gain, "obj_label_name"));
         }
@@ -284,43 +289,6 @@ namespace XXGame.Tests
             Assert.DoesNotContain("第1句", shown);
             Assert.Contains("太初门", shown);
             Assert.True(shown.IndexOf("第2句") < shown.IndexOf("第3句") && shown.IndexOf("第3句") < shown.IndexOf("第4句") && shown.IndexOf("第2句") >= 0);
-        }
-
-        [Fact]
-        public void AHitInAFightFloatsItsDamageOverTheRoleUntilTheNumberFades()
-        {
-            // two roles set out as the fight-ready model holds them; the fight screen takes their fight data from their attributes
-            FightReadyModel ready = Model<FightReadyModel>(FightReadyModel.NAME);
-            FightingRunService fight = Service<FightingRunService>(FightingRunService.NAME);
-            RoleVO a = new RoleVO { roleId = 1, name = "r1", mon_name = "m1", tfid = 0 };
-            RoleVO x = new RoleVO { roleId = 1001, name = "r1001", mon_name = "m1001", tfid = 0 };
-            a.baseRoleDataVO.tipo = 100; a.baseRoleDataVO.gengu = 60; a.baseRoleDataVO.shenshi = 100; a.mon_speed = 100; a.nowHp = a.hp;
-            x.baseRoleDataVO.tipo = 10; x.mon_at = 5; x.mon_mz = 100; x.mon_speed = 100; x.nowHp = x.hp;
-            ready.FightType = FightType.NormalBoss;
-            for (int i = 0; i < 4; i++)
-            {
-                ready.FightRoleDic[i] = i == 0 ? a : null;
-                ready.EnemyDic[i] = i == 0 ? x : null;
-            }
-            a.fightPos = 0;
-            fight.initData();
-            _game.Events.Dispatch(GlobalEvent.CREAT_GAME_OBJ, new CreatObjVO("ui/fighting/fightingnew/FinghtingScene", GameRun.Canvas, NewFightingUIView.NAME));
-            Transform scene = GameRun.Started(GameRun.Canvas, "ui/fighting/fightingnew/FinghtingScene").transform;
-
-            Func<UILabel> floating = () => scene.GetComponentsInChildren<UILabel>().FirstOrDefault(l => l.text != "" && (l.transform.parent.name == "subHp(Clone)" || l.transform.parent.name == "bjSubHp(Clone)"));
-            Assert.True(PlayerLoop.RunUntil(() => floating() != null, 6000));
-            UILabel number = floating();
-            Assert.StartsWith("-", number.text);
-            Func<bool> hitEffect = () => scene.GetComponentsInChildren<Transform>().Any(t => t.name == "tysj(Clone)");
-            Assert.True(hitEffect());
-            float y = number.transform.parent.localPosition.y;
-            PlayerLoop.RunFrames(5);
-            Assert.True(number.transform.parent.localPosition.y > y);
-
-            // it fades and goes back to its pool, as does the hit effect once played
-            Assert.True(PlayerLoop.RunUntil(() => !number.gameObject.activeInHierarchy, 600));
-            Assert.True(PlayerLoop.RunUntil(() => !hitEffect(), 600));
-            fight.isOver = true;
         }
     }
 }

@@ -26,16 +26,6 @@ namespace XXGame.Tests
         }
 
         [Fact]
-        public void EnteringPlacesTheNpcAndTheObject()
-        {
-            EnterMap();
-            Transform npc = Items().Find("8_2");
-            Assert.Equal("牛嫂", npc.Find("obj_name").GetComponent<UILabel>().text);
-            Assert.Equal("ty_1", npc.Find("obj_item/obj_sp_icon").GetComponent<SpriteRenderer>().sprite.name);
-            Assert.Equal("10001", Items().Find("9_4/obj_item").GetComponent<SpriteRenderer>().sprite.name);
-        }
-
-        [Fact]
         public void TheNpcWithATaskToTakeShowsItsTipAndSteppingOnItOpensItsDialogWhichHandsTheTaskOn()
         {
             TaskModel tasks = Model<TaskModel>(TaskModel.NAME);

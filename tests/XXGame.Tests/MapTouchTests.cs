@@ -57,6 +57,9 @@ namespace XXGame.Tests
             _game.RunUntil(() => _steps.Count == 3 && fog.HideCloudDic.ContainsKey("6_3"));
             Assert.Equal(new[] { At(4, 1), At(5, 2), At(6, 3) }, _steps);
             Assert.False(fog.ShowCloudDic.ContainsKey("6_3"));
+            Assert.Equal(0f, fog.HideCloudDic["6_3"].GetComponent<UISprite>().alpha);
+            Assert.Contains("6_3", Model<MapModel>(MapModel.NAME).GetMapCloudFog().Split('|'));
+            Assert.Equal(At(6, 3), Model<MapModel>(MapModel.NAME).CurPos);
         }
 
         [Fact]

@@ -53,26 +53,6 @@ namespace XXGame.Tests
         }
 
         [Fact]
-        public void WalkingOnTheMapLiftsTheFogAroundThePlayer()
-        {
-            GameObject player = EnterMap();
-            FogCloudService fog = Service<FogCloudService>(FogCloudService.NAME);
-            SingleMapModel map = Model<SingleMapModel>(SingleMapModel.NAME);
-            Assert.True(fog.ShowCloudDic.ContainsKey("6_0"));
-
-            // the path the map's touch hands the player (centre points of the cells 4_0, 5_0, 6_0)
-            List<Vector2> path = new[] { 4, 5, 6 }.Select(x => map.getCenterPointByWordPoint(new Vector2(x, 0))).ToList();
-            Vector2 end = path[2];
-            _game.Events.Dispatch(GlobalEvent.MAP_PLAY_MOVE_ANIMATION, path);
-            _game.RunUntil(() => (Vector2)player.transform.localPosition == end && fog.HideCloudDic.ContainsKey("6_0"));
-
-            Assert.False(fog.ShowCloudDic.ContainsKey("6_0"));
-            Assert.Equal(0f, fog.HideCloudDic["6_0"].GetComponent<UISprite>().alpha);
-            Assert.Contains("6_0", Model<MapModel>(MapModel.NAME).GetMapCloudFog().Split('|'));
-            Assert.Equal(end.x + "_" + end.y, Model<MapModel>(MapModel.NAME).CurPos);
-        }
-
-        [Fact]
         public void TheReturnButtonAsksThenTakesTheTeamHome()
         {
             GameObject player = EnterMap();
@@ -111,10 +91,19 @@ namespace XXGame.Tests
             Assert.Equal(wood, items.GetCountByItemId(111001));
 
             attrib.ShenShi = 20;
+            List<MapEleVo> changes = new List<MapEleVo>();
+            Action<GEvent> onChange = evt => changes.Add((MapEleVo)evt.data);
+            _game.Events.On(GlobalEvent.MAP_ELE_CHANGE, onChange);
             _game.Click(pick, "obj_btn_pick");
             Assert.Equal(wood + 1, items.GetCountByItemId(111001));
             Assert.Equal(15, attrib.ShenShi);
             Assert.False(Node(pick, "obj_btnParent").activeSelf);
+
+            // the progress bar's end toasts the goods and takes the resource off the map
+            Assert.IsType<PickUpProgressUIView>(GameRun.Started(GameRun.Canvas, "ui_4/mapui/PickUpProgressUI")?.GetComponent<MVCSView>());
+            _game.RunUntil(() => Toasts.Contains("一小堆木材x1") && PlayerHost.Find("MapPickUpUI(Clone)") == null && PlayerHost.Find("PickUpProgressUI(Clone)") == null);
+            _game.Events.Off(GlobalEvent.MAP_ELE_CHANGE, onChange);
+            Assert.Contains(changes, c => c.EleKey == "12_4" && c.ChangeType == -2);
         }
 
         [Fact]

@@ -40,9 +40,11 @@ namespace XXGame.Tests
         }
 
         [Fact]
-        public void GjgLevelUpNeedsTheNextLevelsRowAndPricesWhatIsShort()
+        public void GjgLevelUpNeedsTheNextLevelsRowPricesWhatIsShortAndSpendsItsJadeUpToTheTopLevel()
         {
             GJGModel gjg = _game.Model<GJGModel>(GJGModel.NAME);
+            GJGService service = _game.Service<GJGService>(GJGService.NAME);
+            GameModel game = _game.Model<GameModel>(GameModel.NAME);
             gjg.initFirstData(new BuildingProductInfo { Lv = 1 });
             gjg.proDic()[1].num = 500; // wood
 
@@ -52,13 +54,19 @@ namespace XXGame.Tests
             Assert.Equal(2, need.rmb);
             Assert.Equal(1, need.bq_rmb); // half of the wood is short: half of the price
 
-            gjg.lv = 2;
+            game.rmb = need.rmb + 5;
+            service.buildLvup(1);
+            Assert.Equal(2, gjg.lv);
+            Assert.Equal(5, game.rmb);
             need = gjg.needBuildLvup();
             Assert.Equal(new[] { 3000 }, need.proNumArr);
             Assert.Equal(4, need.bq_rmb); // (1 - 500 / 3000) * 5
 
             gjg.lv = _config.gjgMaxLv;
             Assert.Null(gjg.needBuildLvup());
+            service.buildLvup(1);
+            Assert.Equal(_config.gjgMaxLv, gjg.lv);
+            Assert.Equal(5, game.rmb);
         }
 
         [Fact]

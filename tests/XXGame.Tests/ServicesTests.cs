@@ -43,35 +43,6 @@ namespace XXGame.Tests
             Assert.Equal(stopped, repeated);
         }
 
-        [Fact]
-        public void GjgLevelUpSpendsItsJadeAndIsRefusedPastTheTopLevel()
-        {
-            GJGService gjg = _game.Service<GJGService>(GJGService.NAME);
-            GJGModel model = _game.Model<GJGModel>(GJGModel.NAME);
-            GameModel gameModel = _game.Model<GameModel>(GameModel.NAME);
-            ConfigModel config = _game.Model<ConfigModel>(ConfigModel.NAME);
-
-            // the production lines' items, as the login fills them
-            foreach (var line in config.GJGProductsVODic)
-            {
-                model.itemIdForProId[line.Value.item_id] = line.Key;
-                model.proPowDic[line.Key] = 0;
-                model.whLvDic[line.Key] = 1;
-            }
-            model.lv = 1;
-            int cost = model.needBuildLvup().rmb;
-            gameModel.rmb = cost + 5;
-            gjg.buildLvup(1);
-            Assert.Equal(2, model.lv);
-            Assert.Equal(5, gameModel.rmb);
-
-            model.lv = config.gjgMaxLv;
-            gameModel.rmb = 100000;
-            gjg.buildLvup(1);
-            Assert.Equal(config.gjgMaxLv, model.lv);
-            Assert.Equal(100000, gameModel.rmb);
-        }
-
         private class AlchemyScreen : IAlchemyBackHandlerToUI
         {
             public readonly List<bool> made = new List<bool>();

@@ -70,27 +70,6 @@ namespace XXGame.Tests
         }
 
         [Fact]
-        public void ShopItemBuysWithSpiritStonesAndRefusesWhenTheyAreShort()
-        {
-            GameModel gameModel = Model<GameModel>(GameModel.NAME);
-            GoodsItemVO goods = new GoodsItemVO { id = 1, itemId = 101001, price = 100, quantity = 2, costId = 1, remained = 1, buyCount = 1, shopId = 1 };
-            GameObject grid = new GameObject("grid");
-            grid.transform.parent = MVCSBaseData.UICanvas.transform;
-            GameObject item = _game.Open("ui_4/newShop/ShopItem", "ShopItem", goods, grid.transform);
-
-            gameModel.money = 99;
-            _game.Click(item, "obj_buy");
-            Assert.True(_game.Shown("灵石数量不足"));
-            Assert.Equal(1, goods.remained);
-
-            gameModel.money = 150;
-            _game.Click(item, "obj_buy");
-            Assert.Equal(50, gameModel.money);
-            Assert.Equal(0, goods.remained);
-            Assert.NotNull(PlayerHost.Find("ShopGainUI(Clone)"));
-        }
-
-        [Fact]
         public void TowerSelectOpensTheSingleTower()
         {
             GameObject select = _game.Open("ui_4/tower/TowerSelectUI", "TowerSelectUI");
