@@ -1,7 +1,5 @@
 using System.Linq;
-using HotFix_XXGame.globals;
 using HotFix_XXGame.models;
-using HotFix_XXGame.views;
 using HotFix_XXGame.views.ActivityUI;
 using ILRuntimeMVCS;
 using UnityEngine;
@@ -9,9 +7,7 @@ using Xunit;
 
 namespace XXGame.Tests
 {
-    /// <summary>
-    /// The activity screen's daily activeness awards and level awards of a logged-in guest, opened from the activity screen's buttons.
-    /// </summary>
+    /// <summary>The activity screen's daily activeness awards and level awards.</summary>
     public class ActivityViewsTests : ScreensSetup, IClassFixture<WorldGame>
     {
         private readonly GameModel _gameModel;
@@ -55,7 +51,6 @@ namespace XXGame.Tests
             Transform firstItem = items[_config.ActiveAwardDic.Values.ToList().IndexOf(first)];
             Transform secondItem = items[_config.ActiveAwardDic.Values.ToList().IndexOf(second)];
             Assert.Equal("活跃度：50/50", firstItem.Find("obj_jindu").GetComponent<UILabel>().text);
-            // not reached yet: no claim offered
             Assert.True(secondItem.Find("obj_nolive").gameObject.activeSelf);
             Assert.False(secondItem.Find("obj_btn_get").gameObject.activeSelf);
 
@@ -92,7 +87,6 @@ namespace XXGame.Tests
             Transform[] items = StartedItems(screen, _config.LevelAwardDic.Count);
             Transform firstItem = items[0], secondItem = items[1];
             Assert.True(firstItem.Find("obj_btn_get1").gameObject.activeSelf);
-            // the realm of the second row not reached: locked
             Assert.True(secondItem.Find("obj_item_lock1").gameObject.activeSelf);
             Assert.False(secondItem.Find("obj_btn_get1").gameObject.activeSelf);
 

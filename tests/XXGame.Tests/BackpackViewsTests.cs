@@ -6,17 +6,13 @@ using HotFix_XXGame.models.vo;
 using HotFix_XXGame.services;
 using HotFix_XXGame.views;
 using HotFix_XXGame.views.setout;
-using ILRuntimeMVCS;
 using UnityEngine;
 using Xiuxian.Zhangmen.Road;
 using Xunit;
 
 namespace XXGame.Tests
 {
-    /// <summary>
-    /// The backpack (tabs, filter, capacity) and the item popups (details, sell, compound, decompose, open, where to get,
-    /// rewards), opened the way the program opens them, on the items the login hands over.
-    /// </summary>
+    /// <summary>The backpack and the item popups, on the items the login hands over.</summary>
     public class BackpackViewsTests : ScreensSetup, IClassFixture<GameRun>
     {
         // shipped rows of the items table: pills 300 of grade 1 and 2, the gongfa book 1100 and its fragment 1200, a sword 201,
@@ -68,7 +64,6 @@ namespace XXGame.Tests
         {
             _game.Events.Dispatch(GlobalEvent.CREAT_OPEN_UI, new CreatObjVO("ui_4/backpack/BackpackUI", GameRun.Canvas, BackpackUIView.NAME));
             GameObject screen = GameRun.Started(GameRun.Canvas, "ui_4/backpack/BackpackUI");
-            Assert.NotNull(screen);
             UICustomWrapContent rows = Node(screen, "obj_grid").GetComponent<UICustomWrapContent>();
             _game.RunUntil(() => rows.minIndex < 0 && Shown(screen).Count > 0);
             return screen;
@@ -94,7 +89,6 @@ namespace XXGame.Tests
 
             _game.Click(pill.gameObject, "obj_sprite_icon");
             GameObject detail = GameRun.Started(GameRun.Canvas, "ui_4/backpack/DanYaoDetailUI");
-            Assert.NotNull(detail);
             Assert.True(_game.Shown("数量:5"));
         }
 
@@ -107,7 +101,6 @@ namespace XXGame.Tests
 
             _game.Click(screen, "obj_btn_saixuan");
             GameObject filter = GameRun.Started(GameRun.Canvas, "ui_4/backpack/ShaixuanTanchaung");
-            Assert.NotNull(filter);
             _game.Click(filter, "obj_3_2");
             _game.Click(filter, "obj_btn_sure");
 
@@ -129,7 +122,6 @@ namespace XXGame.Tests
 
             _game.Click(shown.gameObject, "obj_sprite_icon");
             GameObject detail = GameRun.Started(GameRun.Canvas, "ui_4/backpack/DanYaoDetailUI");
-            Assert.NotNull(detail);
             Assert.Null(detail.transform.Find("obj_btn_sell"));
             Object.Destroy(detail);
 
@@ -168,7 +160,6 @@ namespace XXGame.Tests
 
             _game.Click(screen, "obj_btn_add");
             GameObject upgrade = GameRun.Started(GameRun.Canvas, "ui_4/BuildLvUp/BuildLvUpUI");
-            Assert.NotNull(upgrade);
             Assert.True(_game.Shown("将仓库容量从100提升至110"));
             _game.Click(upgrade, "obj_btn_tisheng");
 
@@ -193,7 +184,6 @@ namespace XXGame.Tests
                 new BackpackDetailComeType { itemVO = Item(items, Pill), backpackItemType = BackpackItemType.Backpack });
             _game.Click(detail, "obj_btn_sell");
             GameObject sell = GameRun.Started(GameRun.Canvas, "ui_4/backpack/SellItemUI");
-            Assert.NotNull(sell);
             Assert.Equal("5/5", Text(sell, "obj_itemNum"));
 
             for (int i = 0; i < 5; i++)
@@ -224,12 +214,10 @@ namespace XXGame.Tests
             Assert.Contains("数量不足，无法合成", Toasts);
             Assert.Null(GameRun.Started(GameRun.Canvas, "ui_4/backpack/CompoundUI"));
 
-            // the fragments a book of its grade takes, and one more
             int need = Model<ConfigModel>(ConfigModel.NAME).gfCompoundNeedNum[1];
             Item(items, Fragment).num = need + 1;
             _game.Click(pop, "obj_btn_hecheng");
             GameObject compound = GameRun.Started(GameRun.Canvas, "ui_4/backpack/CompoundUI");
-            Assert.NotNull(compound);
             _game.Click(compound, "obj_btn_hecheng");
             Assert.Equal(1, Item(items, Fragment).num);
             Assert.Single(items.AllItemVosByItemId[Book], b => b.num == 1);

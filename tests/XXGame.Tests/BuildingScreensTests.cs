@@ -12,11 +12,7 @@ using Xunit;
 
 namespace XXGame.Tests
 {
-    /// <summary>
-    /// The building screens of the retreat (JLZ: tiaoxi, breakthrough, level-up), the mountain guard array (Hushan), the herb
-    /// garden's production lines (Yaoyuan), the valley's refining, the gongfa hall and the adventure/dungeon screens, opened
-    /// the way the program opens them, clicked through their buttons.
-    /// </summary>
+    /// <summary>The retreat, the guard array, the herb lines, the valley's refining, the gongfa hall and the adventure/dungeon screens.</summary>
     public class BuildingScreensTests : ScreensSetup, IClassFixture<GameRun>
     {
         public BuildingScreensTests(GameRun game) : base(game)
@@ -74,7 +70,6 @@ namespace XXGame.Tests
             Disciple("d0", "丁").isDeath = 1;
             _game.Click(screen, "obj_btn_selectRole");
             GameObject select = GameRun.Started(GameRun.Canvas, "ui_4/jlz/TiaoxiSelectRoleUI");
-            Assert.NotNull(select);
             Transform grid = Node(select, "obj_grid").transform;
             GameRun.Started(grid, "ui_4/jlz/TiaoxiSelectRoleItem");
             PlayerLoop.RunFrames(1);
@@ -135,7 +130,6 @@ namespace XXGame.Tests
             _game.Click(pojing, "obj_btn_fuyong");
             Assert.Equal(0, items.GetCountByItemId(305001));
             GameObject end = GameRun.Started(GameRun.Canvas, "ui/jlz/JlzEndUI");
-            Assert.NotNull(end);
             Assert.Equal("乙", Text(end, "obj_label_roleName"));
             Assert.Null(jlz.ClosedRoleDic[1]);
             Assert.Equal(0, role.workType);
@@ -159,7 +153,6 @@ namespace XXGame.Tests
             _game.Click(pojing, "obj_btn_fuyong");
             Assert.Equal(0, items.GetCountByItemId(305002));
             GameObject end = GameRun.Started(GameRun.Canvas, "ui/jlz/JlzEndUI");
-            Assert.NotNull(end);
             Assert.Null(jlz.ClosedRoleDic[1]);
             // through to 金丹, or fallen back within 筑基
             Assert.Equal(role.lv == 31, Node(end, "obj_tpSucc").activeSelf);

@@ -1,7 +1,4 @@
-using System.Collections.Generic;
-using HotFix_XXGame.globals;
 using HotFix_XXGame.models;
-using HotFix_XXGame.services;
 using HotFix_XXGame.views;
 using UnityEngine;
 using Xiuxian.Zhangmen.Road;
@@ -9,10 +6,7 @@ using Xunit;
 
 namespace XXGame.Tests
 {
-    /// <summary>
-    /// The building screens and the common popups, opened the way the program opens them (CREAT_GAME_OBJ / CREAT_OPEN_UI
-    /// with the prefab path and the view's name), clicked through their buttons.
-    /// </summary>
+    /// <summary>The building screens and the common popups.</summary>
     public class BuildingViewsTests : ScreensSetup, IClassFixture<GameRun>
     {
         public BuildingViewsTests(GameRun game) : base(game, pastGuide: true)

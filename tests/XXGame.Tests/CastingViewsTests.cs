@@ -11,10 +11,7 @@ using Xunit;
 
 namespace XXGame.Tests
 {
-    /// <summary>
-    /// The casting hall (weapons, enchanting), the alchemy recipe picker, the card draw, recharge and the settings,
-    /// opened the way the program opens them and clicked through their buttons.
-    /// </summary>
+    /// <summary>The casting hall, the alchemy recipe picker, the card draw, recharge and the settings.</summary>
     public class CastingViewsTests : ScreensSetup, IClassFixture<GameRun>
     {
         public CastingViewsTests(GameRun game) : base(game, pastGuide: true)
@@ -65,7 +62,6 @@ namespace XXGame.Tests
             GameObject build = _game.Open("ui_4/cast/CastingBuildUI", CastingBuildUIView.NAME);
             _game.Click(build, "obj_nbtn_tit_0");
             GameObject select = Started(Node(build, "obj_sp_contentBg").transform, "ui_4/cast/CastingSelectUi");
-            // talismans and treasures are not cast in this version
             _game.Click(select, "obj_btn_fuzhou");
             Assert.Equal("暂未开放", Toasts.Last());
             _game.Click(select, "obj_btn_wuqi");
@@ -169,13 +165,11 @@ namespace XXGame.Tests
         [Fact]
         public void AlchemyPickerChoosesARecipeWhichStartsWithItsMaterialsAndStopsGivingThemBack()
         {
-            // the furnace at its first level, its first recipe open; the herb and the pill of the recipe as the table holds them
             HotFix_XXGame.AlchemyModel alchemy = Model<HotFix_XXGame.AlchemyModel>(HotFix_XXGame.AlchemyModel.NAME);
             alchemy.lv = 1;
             alchemy.openAlchemy();
             AlchemysVO recipeRow = Config.AlchemysVODic[1];
             GameObject furnace = _game.Open("ui_4/Refining/RefiningUI", "RefiningUIView");
-            // no start offered before a recipe
             Assert.False(Node(furnace, "obj_btn_immediate").activeSelf);
             _game.Click(furnace, "obj_btn_pick");
             GameObject picker = Started(GameRun.Canvas, "ui_4/Refining/SelectDanfangUI");
@@ -336,7 +330,6 @@ namespace XXGame.Tests
             GameObject settings = _game.Open("ui/set/setbasUIPanel", GamesetUIView.NAME);
             _game.Click(settings, "obj_xinx");
             GameObject panel = GameRun.Started(GameRun.Canvas, "ui/set/setmessageUIPanel");
-            Assert.NotNull(panel);
             _game.Click(panel, "obj_zsy_bl_xxx");
             Assert.Equal(before, gameModel.mpName);
 
@@ -346,9 +339,7 @@ namespace XXGame.Tests
             Node(panel, "obj_united_name").GetComponent<UIInput>().value = "青云门";
             _game.Click(panel, "obj_jcque_btn");
             Assert.Equal("青云门", gameModel.mpName);
-            // the confirm goes back to the settings
             settings = GameRun.Started(GameRun.Canvas, "ui/set/setbasUIPanel");
-            Assert.NotNull(settings);
             _game.Click(settings, "obj_zsy_bl_xxx");
         }
     }

@@ -1,20 +1,13 @@
-using System;
-using System.Collections.Generic;
-using System.Linq;
 using HotFix_XXGame.models;
 using HotFix_XXGame.models.vo;
 using HotFix_XXGame.services;
 using HotFix_XXGame.views;
-using ILRuntimeMVCS;
 using UnityEngine;
 using Xunit;
 
 namespace XXGame.Tests
 {
-    /// <summary>
-    /// The fight tables the start loads from the shipped config (gongti values, equipment values, gongfa values
-    /// and top levels) and the jobs that read them.
-    /// </summary>
+    /// <summary>The fight tables the start loads from the shipped config, and the jobs that read them.</summary>
     public class ConfigTablesTests : ScreensSetup, IClassFixture<GameRun>
     {
         public ConfigTablesTests(GameRun game) : base(game)

@@ -1,5 +1,3 @@
-using System.Collections.Generic;
-using HotFix_XXGame.globals;
 using HotFix_XXGame.models;
 using HotFix_XXGame.models.vo;
 using HotFix_XXGame.views;
@@ -9,10 +7,7 @@ using Xunit;
 
 namespace XXGame.Tests
 {
-    /// <summary>
-    /// The hall (DaDian) screens, opened the way the program opens them (CREAT_GAME_OBJ with the prefab path and the
-    /// view's name) in the game the scene starts (GameRun), clicked through their buttons.
-    /// </summary>
+    /// <summary>The hall (DaDian) screens.</summary>
     public class DaDianViewsTests : ScreensSetup, IClassFixture<GameRun>
     {
         public DaDianViewsTests(GameRun game) : base(game)

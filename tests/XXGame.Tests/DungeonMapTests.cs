@@ -10,10 +10,7 @@ using Xunit;
 
 namespace XXGame.Tests
 {
-    /// <summary>
-    /// The dungeon map's start (issue 9): the Snake Valley (dungeon 10001, map/data/10001) entered from map 100 through its gate
-    /// (transfer 4 at 60_49) and the dungeon screen's button; its exits and its box stand hidden while its monsters live.
-    /// </summary>
+    /// <summary>The Snake Valley (dungeon 10001) entered through map 100's gate (transfer 4 at 60_49).</summary>
     public class DungeonMapTests : MapScreensSetup, IClassFixture<WorldGame>
     {
         // the dungeon's monsters (its monList 10001-10003), its box (Touch 10, box 1) and its exit (Touch 5, transfer 9)
@@ -103,7 +100,6 @@ namespace XXGame.Tests
             {
                 mapService.DeleteItem(monster, true);
             }
-            // the player steps on the box and opens it
             mapService.TriggerEvent(Model<SingleMapModel>(SingleMapModel.NAME).GridDataDictionary[Box]);
             _game.Click(GameRun.Started(GameRun.Canvas, "ui_4/mapui/DungeonBox"), "obj_btn_open");
             PlayerLoop.RunFrames(1);

@@ -12,10 +12,7 @@ using Xunit;
 
 namespace XXGame.Tests
 {
-    /// <summary>
-    /// The hall's disciple screens (detail, gongti/gongfa, chuan gong, pills, equipment), opened the way the program
-    /// opens them, on disciples added as the recruit screen adds them (NewRoleService.AddDiZi, the server keeping them).
-    /// </summary>
+    /// <summary>The hall's disciple screens, on disciples added as the recruit screen adds them (the server keeping them).</summary>
     public class HallDiscipleViewsTests : ScreensSetup, IClassFixture<GameRun>
     {
         public HallDiscipleViewsTests(GameRun game) : base(game, logIn: true)
@@ -55,7 +52,6 @@ namespace XXGame.Tests
 
             _game.Click(item, "obj_roleBg");
             GameObject detail = GameRun.Started(GameRun.Canvas, "ui_4/dadian/roleDetail/DDRoleDetailUI");
-            Assert.NotNull(detail);
             Assert.False(hall.activeSelf);
             Assert.Equal(role.name, Text(detail, "obj_roleName"));
 
@@ -64,7 +60,6 @@ namespace XXGame.Tests
             Assert.Contains("弟子卧底中,无法服用丹药", Toasts);
             Assert.Null(GameRun.Canvas.Find("DDDanYaoFuShiUI(Clone)"));
 
-            // closing the detail brings the hall back
             _game.Click(detail, "obj_btn_close");
             Assert.Null(GameRun.Canvas.Find("DDRoleDetailUI(Clone)"));
             Assert.True(hall.activeSelf);
@@ -160,7 +155,6 @@ namespace XXGame.Tests
             GameObject pillsScreen = GameRun.Started(GameRun.Canvas, "ui_4/dadian/roleDetail/DDDanYaoFuShiUI");
             Assert.NotNull(GameRun.Started(Node(pillsScreen, "obj_grid").transform, "ui_4/dadian/roleDetail/DDdanyaoItem"));
 
-            // none chosen yet: nothing is taken
             _game.Click(pillsScreen, "obj_btn_fuyong");
             Assert.Equal(pills, items.GetCountByItemId(302001));
 

@@ -10,11 +10,7 @@ using Xunit;
 
 namespace XXGame.Tests
 {
-    /// <summary>
-    /// The hall's sect screens (appointments, undercover, travel, revive, expel, gifts, ransom, side halls), opened the
-    /// way the program opens them (CREAT_GAME_OBJ with the prefab path and the view's name, or the button of the screen
-    /// before) on disciples the test hands over as the login does, clicked through their buttons.
-    /// </summary>
+    /// <summary>The hall's sect screens (appointments, undercover, travel, revive, expel, ransom, side halls).</summary>
     public class HallSectViewsTests : ScreensSetup, IClassFixture<GameRun>
     {
         public HallSectViewsTests(GameRun game) : base(game, logIn: true, pastGuide: true)
@@ -53,11 +49,9 @@ namespace XXGame.Tests
             GameObject affairs = _game.Open("ui_4/dadian/DDZongMenShiWuUI", DDZongMenShiWuUIView.NAME);
             _game.Click(affairs, "obj_renming");
             GameObject posts = GameRun.Started(GameRun.Canvas, "ui_4/dadian/renming/DDRenmingUI");
-            Assert.NotNull(posts);
             GameObject seat = GameRun.Started(Node(posts, "obj_grid_4").transform, "ui_4/dadian/renming/DDRenMingItem");
             _game.Click(seat, "obj_headBg");
             GameObject select = GameRun.Started(GameRun.Canvas, "ui_4/dadian/renming/DDRenmingSelectRoleUI");
-            Assert.NotNull(select);
 
             _game.Click(select, "obj_btn_sure");
             Assert.Contains("请选择任命弟子", Toasts);
@@ -85,7 +79,6 @@ namespace XXGame.Tests
             GameObject affairs = _game.Open("ui_4/dadian/DDZongMenShiWuUI", DDZongMenShiWuUIView.NAME);
             _game.Click(affairs, "obj_zhuchu");
             GameObject select = GameRun.Started(GameRun.Canvas, "ui_4/dadian/ZhuchuFeichuSelectRoleUI");
-            Assert.NotNull(select);
             _game.Click(select, "obj_btn_sure");
             Assert.Contains("请选择要逐出师门的弟子", Toasts);
 
@@ -96,7 +89,6 @@ namespace XXGame.Tests
             _game.Click(items.First(v => v.objDic["obj_role_name"].GetComponent<UILabel>().text == "丙").gameObject, "obj_roleBg");
             _game.Click(select, "obj_btn_sure");
             GameObject confirm = GameRun.Started(GameRun.Canvas, "ui_4/compop/ConfirmPopup");
-            Assert.NotNull(confirm);
             Assert.True(Model<NewRoleModel>(NewRoleModel.NAME).DDRoles.ContainsKey("r1"));
 
             _game.Click(confirm, "obj_btn_sure");
@@ -114,14 +106,12 @@ namespace XXGame.Tests
             GameObject hall = _game.Open("ui_4/dadian/DDMainUI", DDMainUIView.NAME);
             _game.Click(hall, "obj_nbtn_tit_2");
             GameObject side = GameRun.Started(Node(hall, "obj_sp_contentBg").transform, "ui_4/dadian/piandian/DDPianDianUI");
-            Assert.NotNull(side);
             _game.RunUntil(() => Node(side, "obj_sp_menpai").GetComponentsInChildren<DDPianDianItem>().Length == Model<DaDianModel>(DaDianModel.NAME).MPVODic.Count);
             DDPianDianItem[] sects = Node(side, "obj_sp_menpai").GetComponentsInChildren<DDPianDianItem>();
             _game.Click(sects.First(v => !v.objDic["obj_label_mpName"].activeInHierarchy || v.objDic["obj_label_mpName"].GetComponent<UILabel>().text != "太初门").gameObject, "obj_sp_icon");
             Assert.Contains("该门派暂未解锁", Toasts);
             _game.Click(sects.First(v => v.objDic["obj_label_mpName"].GetComponent<UILabel>().text == "太初门").gameObject, "obj_sp_icon");
             GameObject detail = GameRun.Started(GameRun.Canvas, "ui_4/dadian/piandian/DDMenPaiDetailUI");
-            Assert.NotNull(detail);
             // gifts to a sect are not open yet: the button says so
             _game.Click(detail, "obj_btn_songli");
             Assert.Contains("功能暂未开放", Toasts);
@@ -148,7 +138,6 @@ namespace XXGame.Tests
             config.WodiActionVODic[theft.Key] = new WodiActionVO { Key = theft.Key, op = 1, zhiwei = theft.zhiwei, successGL = theft.successGL, cd = theft.cd, extraCd = theft.extraCd, doubleValue = theft.doubleValue, dingGL = 100 };
             _game.Click(detail, "obj_btn_wodi");
             GameObject wodi = GameRun.Started(GameRun.Canvas, "ui_4/dadian/piandian/DDWoDiUI");
-            Assert.NotNull(wodi);
             _game.Click(wodi, "obj_btn_gt");
             GameObject confirm = GameRun.Started(GameRun.Canvas, "ui_4/dadian/piandian/WodiActionConfirmationUI");
             _game.Click(confirm, "obj_btn_sure");
@@ -202,7 +191,6 @@ namespace XXGame.Tests
             GameObject confirm = GameRun.Started(GameRun.Canvas, "ui_4/compop/ConfirmPopup");
             _game.Click(confirm, "obj_btn_sure");
             GameObject end = GameRun.Started(GameRun.Canvas, "ui/dadian/DDYunYouEndUI");
-            Assert.NotNull(end);
             Assert.Equal(5, game.rmb);
             Assert.Equal(1, hall.YunyouCount);
             Assert.Equal(0, role.workType);
@@ -277,7 +265,6 @@ namespace XXGame.Tests
             GameObject select = GameRun.Started(Node(hallScreen, "obj_sp_contentBg").transform, "ui_4/dadian/fudian/DDFuDianSelectUI");
             _game.Click(select, "obj_btn_ming");
             GameObject codex = GameRun.Started(Node(select, "obj_contentBg").transform, "ui_4/dadian/fudian/DDFuDianUI");
-            Assert.NotNull(codex);
             _game.Click(codex, "obj_nbtn_lv_3");
             // one row a gongti of kind 4 and grade 1: the collected one shown, the others veiled
             int kind4 = config.gtDic.Values.Count(g => g.type == 4 && g.lv == 1);
@@ -307,7 +294,6 @@ namespace XXGame.Tests
             GameObject wodi = GameRun.Started(GameRun.Canvas, "ui_4/dadian/piandian/DDWoDiUI");
             _game.Click(wodi, "obj_btn_res");
             GameObject pick = GameRun.Started(GameRun.Canvas, "ui_4/dadian/piandian/DDWodiStealSelectResUI");
-            Assert.NotNull(pick);
             WodiStealSelectResItem[] res = Node(pick, "obj_grid_grade").GetComponentsInChildren<WodiStealSelectResItem>();
             Assert.Equal(new[] { "木材", "开光丹" }, res.Select(r => r.objDic["obj_label_itemName"].GetComponent<UILabel>().text));
 

@@ -1,22 +1,16 @@
-using System;
 using System.Collections.Generic;
 using System.Linq;
 using HotFix_XXGame.models;
 using HotFix_XXGame.models.vo;
 using HotFix_XXGame.services;
 using HotFix_XXGame.views;
-using ILRuntimeMVCS;
 using UnityEngine;
 using Xiuxian.Zhangmen.Road;
 using Xunit;
 
 namespace XXGame.Tests
 {
-    /// <summary>
-    /// The shipped item table (config/items.xml) holds the rows the refining tabs ask for: the herb garden's refining
-    /// tab opens on them, lists one line per refining kind and its popup shows the refined item; its pills are of the
-    /// pill kind (300) that the disciple's pill screen looks up; each equipment kind goes to its own slot.
-    /// </summary>
+    /// <summary>The shipped item table's rows that the refining tabs, the pill screen and the equipment slots ask for.</summary>
     public class ItemTablesTests : ScreensSetup, IClassFixture<GameRun>
     {
         public ItemTablesTests(GameRun game) : base(game)
@@ -37,7 +31,6 @@ namespace XXGame.Tests
             Assert.Contains("凝血草精粹", lines.Select(l => Text(l, "obj_jinglianCailao_text")));
             Assert.All(lines, l => Assert.Contains("药园精炼的", Text(l, "obj_jianjie")));
 
-            // a line's button opens the refining popup of that kind; a grade picked shows its refined item
             GameObject line = lines.First(l => Text(l, "obj_jinglianCailao_text") == "凝血草精粹");
             _game.Click(line, "obj_brn_jinglian");
             GameObject refine = GameRun.Started(GameRun.Canvas, "ui_4/gjg/JingLianTanchuangUI");

@@ -15,10 +15,7 @@ using Xunit;
 
 namespace XXGame.Tests
 {
-    /// <summary>
-    /// The main screen's side widgets (red points) and the common screens over it (unlock popups, the scrolling
-    /// notice), opened the way the program opens them, on data filled as the login and the server fill it.
-    /// </summary>
+    /// <summary>The main screen's widgets and the common screens over it.</summary>
     public class MainScreenViewsTests : ScreensSetup, IClassFixture<GameRun>
     {
         public MainScreenViewsTests(GameRun game) : base(game, logIn: true, pastGuide: true)
@@ -42,10 +39,8 @@ namespace XXGame.Tests
             mail.netDataHandler(new Packet { Command = Command.CmdUnreadMail, Body = new AckUnreadMail { Count = 0 }.ToByteString() });
             Assert.Equal(0, Node(main, "obj_redPoint_email").GetComponent<UISprite>().alpha);
 
-            // the shop visited: back on the main screen its red point is gone
             _game.Click(main, "obj_shop");
             GameObject shop = GameRun.Started(GameRun.Canvas, "ui_4/newShop/ShopUI");
-            Assert.NotNull(shop);
             _game.Click(shop, "obj_btn_back");
             main = GameRun.Started(GameRun.Canvas, "ui_4/mainui/mainUI");
             CloseGuide();
@@ -95,7 +90,6 @@ namespace XXGame.Tests
             GameObject shop = GameRun.Started(GameRun.Canvas, "ui_4/newShop/ShopUI");
             // the spirit-stone store's first goods, drawn from the store config the server answers with
             GameObject first = GameRun.Started(Node(shop, "obj_grid").transform, "ui_4/newShop/ShopItem");
-            Assert.NotNull(first);
             GoodsItemVO goods = Model<ShopModel>(ShopModel.NAME).LinShiShopDic[0];
             int have = items.GetCountByItemId(goods.itemId), left = goods.remained;
             gameModel.money = goods.price - 1;
@@ -120,10 +114,8 @@ namespace XXGame.Tests
             alchemy.openAlchemy();
             AlchemysVO recipeRow = Model<ConfigModel>(ConfigModel.NAME).AlchemysVODic[1];
             Service<NewItemService>(NewItemService.NAME).AddItem(recipeRow.itemIdArr[0], recipeRow.itemNumArr[0] * 3);
-            // a disciple of the sect at work in the furnace
             Disciple("alchemist").workType = 3;
 
-            // a batch of three of the first recipe
             GameObject furnace = _game.Open("ui_4/Refining/RefiningUI", "RefiningUIView");
             _game.Click(furnace, "obj_btn_pick");
             GameObject picker = GameRun.Started(GameRun.Canvas, "ui_4/Refining/SelectDanfangUI");
@@ -164,7 +156,6 @@ namespace XXGame.Tests
             // the hall rises to level 2 for jade: the mine valley (庚金谷) and the store (仓库) open
             Service<DaDianService>(DaDianService.NAME).buildLvup(1);
             GameObject popup = GameRun.Started(GameRun.Canvas, "ui_4/chengjiujiesuo/UnlockPopup");
-            Assert.NotNull(popup);
             Assert.True(Node(popup, "obj_building_unlock").activeSelf);
             Assert.Equal("庚金谷", Text(popup, "obj_building_name"));
             Assert.Equal("产出矿产，并精炼作为炼器的原料", Text(popup, "obj_building_des"));
@@ -190,12 +181,10 @@ namespace XXGame.Tests
             GameObject main = OpenMainScreen();
             Assert.False(Node(main, "obj_redPoint_ChengJiu").activeSelf);
 
-            // the count of an achievement reaches its first stage
             AchievementVo achievement = new AchievementVo(90001, "广纳门徒", 1, "招募_名弟子", new[] { 1, 5 }, new[] { 0, 0 }, 0, new List<int> { -1, -1 }, 1, new List<string>());
             Service<AchievementService>(AchievementService.NAME).AchievementStatus(achievement);
 
             GameObject popup = GameRun.Started(GameRun.Canvas, "ui_4/chengjiujiesuo/UnlockPopup");
-            Assert.NotNull(popup);
             Assert.True(Node(popup, "obj_chengjiu").activeSelf);
             Assert.Equal("招募1名弟子!", Text(popup, "obj_content"));
             Assert.True(Node(main, "obj_redPoint_ChengJiu").activeSelf);
@@ -210,7 +199,6 @@ namespace XXGame.Tests
         {
             _game.Events.Dispatch(GlobalEvent.SHOW_LED, "恭喜道友突破元婴");
             GameObject notice = GameRun.Started(GameRun.Canvas, "ui_4/toolui/LEDHint");
-            Assert.NotNull(notice);
             UILabel text = Node(notice, "obj_text").GetComponent<UILabel>();
             Assert.Equal("恭喜道友突破元婴", text.text);
             float start = text.transform.localPosition.x;
@@ -231,7 +219,6 @@ namespace XXGame.Tests
         public void ATouchShowsTheClickEffectUntilItHasPlayed()
         {
             Transform panel = GameRun.Canvas.Find("dianjiPanel(Clone)");
-            Assert.NotNull(panel);
             Func<int> shown = () => panel.Cast<Transform>().Count(t => t.gameObject.activeSelf && t.name.StartsWith("dianjiobj"));
             Assert.Equal(0, shown());
 
@@ -275,7 +262,6 @@ namespace XXGame.Tests
         {
             GameObject main = OpenMainScreen();
             Transform strip = Node(main, "obj_chat").transform.Find("obj_main_ui_world_chat");
-            Assert.NotNull(strip);
 
             // the server's pushes of world messages, as WebSocketService hands them on
             ChatService chat = Service<ChatService>(ChatService.NAME);

@@ -13,11 +13,7 @@ using Xunit;
 
 namespace XXGame.Tests
 {
-    /// <summary>
-    /// The map's start (issue 9): the elements of map 100's grid placed at their cells (the entrance, a wood pile, a wolf,
-    /// a hidden pile, the transfer to the village), the map camera following the player, the probe, the task guide;
-    /// entered as MapViewsTests enters (the loading screen).
-    /// </summary>
+    /// <summary>The elements of map 100 placed at their cells, the map camera, the probe and the task guide.</summary>
     public class MapElementsTests : MapScreensSetup, IClassFixture<WorldGame>
     {
         public MapElementsTests(WorldGame game) : base(game)

@@ -2,18 +2,13 @@ using System.Collections.Generic;
 using HotFix_XXGame.models;
 using HotFix_XXGame.models.vo;
 using HotFix_XXGame.services;
-using HotFix_XXGame.views;
 using ILRuntimeMVCS;
 using UnityEngine;
 using Xunit;
 
 namespace XXGame.Tests
 {
-    /// <summary>
-    /// The map's NPCs and interactive objects (issue 9): map 100 holds 牛嫂 (NPC 2) at 8_2 and the herb 百妖草
-    /// (interactive object 10001) at 9_4; entering places them (map/MapItem_Role, map/MapItem_Act), an NPC with a task to
-    /// take shows its tip (map/MapItemTip), stepping on the NPC opens its dialog and the dialog hands on its task.
-    /// </summary>
+    /// <summary>The map's NPC 牛嫂 (8_2): its tip, its dialog and the task it hands on.</summary>
     public class MapNpcTests : MapScreensSetup, IClassFixture<WorldGame>
     {
         public MapNpcTests(WorldGame game) : base(game)

@@ -1,22 +1,16 @@
 using System;
 using System.Collections.Generic;
-using System.Linq;
 using HotFix_XXGame.globals;
 using HotFix_XXGame.models;
 using HotFix_XXGame.models.vo;
-using HotFix_XXGame.services;
 using HotFix_XXGame.views;
 using ILRuntimeMVCS;
 using UnityEngine;
-using Xiuxian.Zhangmen.Road;
 using Xunit;
 
 namespace XXGame.Tests
 {
-    /// <summary>
-    /// The map's smaller screens: the task sidebar and its items, and the casting blueprint list; opened as the program opens
-    /// them (the map screen's sidebar, the forge's blueprint button), on a guest taken into map 100 as MapViewsTests does.
-    /// </summary>
+    /// <summary>The map's task sidebar and the casting blueprint list.</summary>
     public class MapScreensTests : MapScreensSetup, IClassFixture<WorldGame>
     {
         public MapScreensTests(WorldGame game) : base(game)

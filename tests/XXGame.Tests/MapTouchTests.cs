@@ -2,16 +2,12 @@ using System.Collections.Generic;
 using HotFix_XXGame.globals;
 using HotFix_XXGame.models;
 using HotFix_XXGame.services;
-using ILRuntimeMVCS;
 using UnityEngine;
 using Xunit;
 
 namespace XXGame.Tests
 {
-    /// <summary>
-    /// The map's touch: a tap on the map's ground (map/mapMain) finds the road from the player's cell to the tapped
-    /// one and walks the player along it.
-    /// </summary>
+    /// <summary>The map's touch: a tap on the ground walks the player along the road to the tapped cell.</summary>
     public class MapTouchTests : MapScreensSetup, IClassFixture<WorldGame>
     {
         // the player's positions (MapModel.CurPos) at the end of each step it takes after a touch

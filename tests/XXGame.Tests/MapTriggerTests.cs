@@ -10,10 +10,7 @@ using Xunit;
 
 namespace XXGame.Tests
 {
-    /// <summary>
-    /// Walking onto a map element starts its event (issue 9): the player's trigger collider (map/MapPlayer) meets the
-    /// element's collider, and the 2D physics tells MapPlayer (OnTriggerEnter2D), which hands the cell to MapService.
-    /// </summary>
+    /// <summary>Walking onto a map element starts its event (MapPlayer's OnTriggerEnter2D).</summary>
     public class MapTriggerTests : MapScreensSetup, IClassFixture<WorldGame>
     {
         public MapTriggerTests(WorldGame game) : base(game)

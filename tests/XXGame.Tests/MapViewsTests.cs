@@ -9,16 +9,12 @@ using HotFix_XXGame.views;
 using HotFix_XXGame.views.Tower;
 using ILRuntimeMVCS;
 using UnityEngine;
-using Google.Protobuf;
 using Xiuxian.Zhangmen.Road;
 using Xunit;
 
 namespace XXGame.Tests
 {
-    /// <summary>
-    /// Setting out and the map: the screens opened as the program opens them (CREAT_GAME_OBJ with the prefab path and
-    /// the view's name, or from the button of the screen before), on a logged-in guest with disciples made as the login makes them.
-    /// </summary>
+    /// <summary>Setting out and the map.</summary>
     public class MapViewsTests : MapScreensSetup, IClassFixture<WorldGame>
     {
         public MapViewsTests(WorldGame game) : base(game)
@@ -41,7 +37,6 @@ namespace XXGame.Tests
 
             _game.Click(setOut, "obj_btn_map");
             GameObject maps = GameRun.Started(GameRun.Canvas, "ui_4/chufa/SetOutMapUI");
-            Assert.NotNull(maps);
             Assert.Null(PlayerHost.Find("SetOutUI(Clone)"));
 
             Model<ConfigModel>(ConfigModel.NAME).SetOutNeedTiLi = 10;
@@ -258,7 +253,6 @@ namespace XXGame.Tests
                 Dictionary<string, GameObject> nodes = ui.GetComponent<MVCSView>().objDic;
                 DZJService typer = Service<DZJService>(DZJService.NAME);
 
-                // the player reaches it: the map service hands it to the event system
                 Service<MapService>(MapService.NAME).TriggerEvent(Model<SingleMapModel>(SingleMapModel.NAME).GridDataDictionary["79_27"]);
                 _game.RunUntil(() => nodes["obj_content"].GetComponent<UILabel>().text == "冰雾之中，一条巨大白蛇蜿蜒而行，直奔罪愿坟场" && !typer.isRun);
 

@@ -9,10 +9,7 @@ using Xunit;
 
 namespace XXGame.Tests
 {
-    /// <summary>
-    /// The map's pinch zoom: two fingers on the map (map/mapMain) zoom its camera each frame within its bounds;
-    /// the task guide and the transfers' signposts follow the camera's size.
-    /// </summary>
+    /// <summary>The map's pinch zoom, and the task guide and signposts that follow the camera's size.</summary>
     public class MapZoomTests : MapScreensSetup, IClassFixture<WorldGame>
     {
         public MapZoomTests(WorldGame game) : base(game)

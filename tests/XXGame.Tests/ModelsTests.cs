@@ -2,8 +2,6 @@ using System;
 using HotFix_XXGame.models;
 using HotFix_XXGame.models.vo;
 using HotFix_XXGame.services;
-using ILRuntimeMVCS;
-using UnityEngine;
 using Xiuxian.Zhangmen.Road;
 using Xunit;
 

@@ -7,10 +7,7 @@ using Xunit;
 
 namespace XXGame.Tests
 {
-    /// <summary>
-    /// The game as the scene starts it (Main loads the hotfix), its server on loopback;
-    /// the start screen connects to the server as it does for a player.
-    /// </summary>
+    /// <summary>The game as the scene starts it, connected to its server on loopback.</summary>
     public class ProtocolGame : GameRun
     {
         public ProtocolGame()

@@ -13,10 +13,7 @@ using Xunit;
 
 namespace XXGame.Tests
 {
-    /// <summary>
-    /// The recruiting hall (闻贤楼), the training hall (定世斋) and the beginner's guide, opened the way the program
-    /// opens them and clicked through their buttons.
-    /// </summary>
+    /// <summary>The recruiting hall (闻贤楼), the training hall (定世斋) and the beginner's guide.</summary>
     public class RecruitViewsTests : ScreensSetup, IClassFixture<GameRun>
     {
         private readonly GameModel gameModel;
@@ -60,7 +57,6 @@ namespace XXGame.Tests
         {
             _game.Events.Dispatch(GlobalEvent.CREAT_OPEN_UI, new CreatObjVO("ui_4/zmdz/GetRoleUI_1", GameRun.Canvas, GetRoleMainUIView.NAME));
             hall = GameRun.Started(GameRun.Canvas, "ui_4/zmdz/GetRoleUI_1");
-            Assert.NotNull(hall);
             GameObject floor = GameRun.Started(Node(hall, "obj_parent_zmdz").transform, "ui_4/zmdz/zmdz_zhulouUI");
             Assert.NotNull(floor);
             return floor;
@@ -71,9 +67,7 @@ namespace XXGame.Tests
         {
             _game.Events.Dispatch(GlobalEvent.CREAT_GAME_OBJ, new CreatObjVO("ui_4/renwu/renwu_list_MainUI", GameRun.Canvas, DingShiZhaiMainUIView.NAME));
             GameObject hall = GameRun.Started(GameRun.Canvas, "ui_4/renwu/renwu_list_MainUI");
-            Assert.NotNull(hall);
             GameObject list = GameRun.Started(Node(hall, "obj_parent_renwu").transform, "ui_4/renwu/renwu_list");
-            Assert.NotNull(list);
             return list;
         }
 
@@ -121,14 +115,11 @@ namespace XXGame.Tests
             Assert.Equal(1, getRole.refreshNum);
             Assert.Equal(3, roles.WXGRoles.Count);
             GameObject item = GameRun.Started(Node(floor, "obj_pos0").transform, "ui/getRole/RoleItem");
-            Assert.NotNull(item);
             RoleVO candidate = getRole.getRoleDic()[0];
             Assert.Equal(candidate.name, Text(item, "obj_name_0"));
 
-            // the candidate's details, and his price in jade
             _game.Click(item, "obj_man_0");
             GameObject detail = GameRun.Started(GameRun.Canvas, "ui_4/zmdz/getRoleDetailUI_4");
-            Assert.NotNull(detail);
             Assert.Equal(candidate.money.ToString(), Text(detail, "obj_lab_money"));
 
             gameModel.rmb = candidate.money - 1;
@@ -148,27 +139,22 @@ namespace XXGame.Tests
         [Fact]
         public void TrainingHallSendsAPickedDiscipleOnATrainingOfHisRealmAndRefusesOneFarAboveIt()
         {
-            // a disciple of the hall as the login hands him over, free of work
             RoleVO disciple = Disciple("recruit-test-trainee", "试炼弟子", 0);
             experience.ExperienceDataDic.Clear();
             experience.RefreshTime = 0;
             experience.curMaxJJ = 0;
 
-            // the training hall's list draws the day's trainings
             GameObject training = Training();
             Assert.True(experience.ExperienceDataDic.Count > 0);
             int trainingId = training.GetComponent<RenWuItem>().dat.expVosId;
 
-            // its place opens the pick of the free disciples
             _game.Click(training, "obj_role_click");
             GameObject pick = GameRun.Started(GameRun.Canvas, "ui_4/Selectdisciple/PickRoleToActionUI");
-            Assert.NotNull(pick);
             Assert.NotNull(GameRun.Started(Node(pick, "obj_roleItem_Grid").transform, "ui_4/Selectdisciple/PickRoleItemUI"));
             GameObject item = Node(pick, "obj_roleItem_Grid").GetComponentsInChildren<MVCSView>()
                 .Select(v => v.gameObject).First(g => Text(g, "obj_roleName") == disciple.name);
             _game.Click(item, "obj_xinxiBg");
 
-            // a disciple far above the training's realm is refused
             int realm = experience.ExperienceDataDic[trainingId].Jj;
             disciple.lv = 201;
             _game.Click(pick, "obj_btn_sure");
@@ -192,7 +178,6 @@ namespace XXGame.Tests
             GameObject main = OpenMainScreen();
             Assert.NotNull(GameRun.Started(GameRun.Canvas, "ui_4/xsyd/xsydUI"));
 
-            // the pointed-at recruit building closes the step, opens the hall and the guide goes on to its next step
             _game.Click(main, "obj_btn_getRole");
             Assert.Empty(UnityEngine.Object.FindObjectsOfType<XsydUIView>());
             Assert.Equal(config.XsydNodeVODic[(int)XSYDType.XS_DIZI].next[0], gameModel.nowYDIndex);
@@ -206,15 +191,11 @@ namespace XXGame.Tests
             mainHall.collectTianfuList.AddRange(new[] { 1, 2 });
             Floor(out GameObject hall);
 
-            // the second tab shows the upper floor, whose reward button opens the rewards of the collected marks
             _game.Click(hall, "obj_nbtn_tit_1");
             GameObject floor = GameRun.Started(Node(hall, "obj_parent_zmdz").transform, "ui_4/zmdz/zmdz_fulouUI");
-            Assert.NotNull(floor);
             _game.Click(floor, "obj_btn_JL");
             GameObject rewards = GameRun.Started(GameRun.Canvas, "ui_4/zmdz/zmdz_fuloujiangli");
-            Assert.NotNull(rewards);
             Assert.Equal(0, hall.GetComponent<UIPanel>().alpha);
-            // the first stage's reward, its jade
             Transform grid = Node(rewards, "obj_fuloujiangli_grid").transform;
             Assert.NotNull(GameRun.Started(grid, "ui_4/zmdz/getjiangli_item"));
             Assert.Contains(grid.GetComponentsInChildren<UILabel>(), l => l.text == "x" + config.TianfuCollectVODic[1].moneyCount);
@@ -239,11 +220,9 @@ namespace XXGame.Tests
             away.workType = 600;
             RoleVO free = Disciple("recruit-test-free", "空闲弟子", 0);
 
-            // the production building's head place opens the pick of disciples
             GameObject building = _game.Open("ui_4/gjg/GjgBuildUI", "GjgUIView");
             _game.Click(building, "obj_btn_ChiefINdisciple1");
             GameObject pick = GameRun.Started(GameRun.Canvas, "ui_4/Selectdisciple/SelectdiscipleUI");
-            Assert.NotNull(pick);
             Transform grid = Node(pick, "obj_Indisciple_Grid").transform;
             Assert.NotNull(GameRun.Started(grid, "ui_4/Selectdisciple/DiscipleItemUI"));
             Func<RoleVO, GameObject> itemOf = role => grid.GetComponentsInChildren<MVCSView>()
@@ -315,7 +294,6 @@ namespace XXGame.Tests
             // the start opens the sect's founding for a new player
             _game.Events.Dispatch(GlobalEvent.CREAT_OPEN_UI, new CreatObjVO("ui_4/xsyd/CreatMPUI", GameRun.Canvas, NewUIView.NAME));
             GameObject founding = GameRun.Started(GameRun.Canvas, "ui_4/xsyd/CreatMPUI");
-            Assert.NotNull(founding);
             _game.Click(founding, "obj_man");
             _game.Click(founding, "obj_sexOKBtn");
             Assert.Equal(1, Node(founding, "obj_mpname").GetComponent<UIPanel>().alpha);
@@ -336,7 +314,6 @@ namespace XXGame.Tests
             // the refresh asks first; its yes is refused without the stones
             gameModel.money = cost - 1;
             GameObject ask = Opens("ui_4/compop/ConfirmPopup", list, "obj_shuaxin_btn");
-            Assert.NotNull(ask);
             Assert.Contains(cost.ToString(), Text(ask, "obj_label_des"));
             _game.Click(ask, "obj_btn_sure");
             Assert.Contains("灵石不足，无法刷新", Toasts);
@@ -401,7 +378,6 @@ namespace XXGame.Tests
             }
             _game.Click(floor, "obj_btn_lvup");
             GameObject upgrade = GameRun.Started(GameRun.Canvas, "ui_4/BuildLvUp/BuildLvUpUI");
-            Assert.NotNull(upgrade);
             _game.Click(upgrade, "obj_btn_tisheng");
             Assert.Equal(2, getRole.lv);
             for (int i = 0; i < need.proIdArr.Length; i++)
@@ -422,7 +398,6 @@ namespace XXGame.Tests
             // a step of the guide pointing at the recruit building, as the main screen puts it up
             _game.Events.Dispatch(GlobalEvent.XSYD, new XSYDDataVO((int)XSYDType.XS_DIZI, null));
             GameObject guide = GameRun.Started(GameRun.Canvas, "ui_4/xsyd/xsydUI");
-            Assert.NotNull(guide);
 
             _game.Click(guide, "obj_tg");
             Assert.Empty(UnityEngine.Object.FindObjectsOfType<XsydUIView>());
@@ -450,7 +425,6 @@ namespace XXGame.Tests
             Assert.True(Node(training, "obj_zhaohui_btn").activeSelf);
 
             GameObject ask = Opens("ui_4/compop/ConfirmPopup", training, "obj_zhaohui_btn");
-            Assert.NotNull(ask);
             Assert.Equal(600, disciple.workType);
             _game.Click(ask, "obj_btn_sure");
             Assert.Equal(1, experience.ExperienceDataDic[0].Status);

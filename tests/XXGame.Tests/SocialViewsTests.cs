@@ -1,5 +1,4 @@
 using System;
-using System.Collections.Generic;
 using System.Linq;
 using System.Net.WebSockets;
 using System.Threading;
@@ -18,10 +17,7 @@ using Xunit;
 
 namespace XXGame.Tests
 {
-    /// <summary>
-    /// The tasks, mail, sign-in, lot draw and live stream screens of a logged-in guest, opened as the game opens them
-    /// (CREAT_GAME_OBJ with their prefab paths, or the button of the screen before).
-    /// </summary>
+    /// <summary>The tasks, mail, sign-in, lot draw, chat, live stream and friend screens of a logged-in guest.</summary>
     public class SocialViewsTests : ScreensSetup, IClassFixture<WorldGame>
     {
         private readonly GameModel _gameModel;

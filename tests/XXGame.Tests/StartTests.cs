@@ -1,12 +1,7 @@
-using System;
-using System.Net;
-using System.Net.Sockets;
-using System.Reflection;
 using HotFix_XXGame.models;
 using HotFix_XXGame.views;
 using ILRuntimeMVCS;
 using UnityEngine;
-using XXGame.Server;
 using Xunit;
 
 namespace XXGame.Tests
@@ -30,20 +25,9 @@ namespace XXGame.Tests
         [Fact]
         public void GuestLoginThroughTheServerReachesTheMainScreen()
         {
-            TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
-            probe.Start();
-            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
-            probe.Stop();
-            GameServer server = new GameServer();
-            server.Start(port);
-            try
+            using (GameRun game = new GameRun())
             {
-                Environment.SetEnvironmentVariable(Main.SERVER_SETTING, "ws://127.0.0.1:" + port);
-                // a game started before leaves its services listening on the static Dispatcher: this game starts on a new one
-                typeof(Dispatcher).GetField("instance", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
-                PlayerLoop.Reset();
                 PlayerHost player = new PlayerHost();
-                player.Start("Main");
                 Assert.True(PlayerLoop.RunUntil(() => PlayerHost.Find("Camera/LoginUI(Clone)") != null && Main.instance.gameWebSocket.isConnect, 600, true));
                 // the start screen's guest login; a new guest names its sect, then the main screen opens
                 player.Wait(10);
@@ -65,8 +49,8 @@ namespace XXGame.Tests
                 Assert.Equal("", player.Execute("click Camera/mainUI(Clone)/obj_btn_getRole"));
                 Assert.True(PlayerLoop.RunUntil(() => PlayerHost.Find("Camera/GetRoleUI_1(Clone)") != null, 300, true));
                 Assert.False(PlayerHost.Find("Camera/mainUI(Clone)")?.activeInHierarchy ?? false);
-                GameModel gameModel = (GameModel)MVCSBaseData.modelDic[GameModel.NAME];
-                NewRoleModel roles = (NewRoleModel)MVCSBaseData.modelDic[NewRoleModel.NAME];
+                GameModel gameModel = game.Model<GameModel>(GameModel.NAME);
+                NewRoleModel roles = game.Model<NewRoleModel>(NewRoleModel.NAME);
                 int jade = gameModel.rmb;
                 for (int i = 0; i < 3; i++)
                 {
@@ -81,11 +65,6 @@ namespace XXGame.Tests
                 }
                 Assert.Equal(3, roles.DDRoles.Count);
                 Assert.Equal(jade, gameModel.rmb);
-            }
-            finally
-            {
-                server.Stop();
-                PlayerLoop.Reset();
             }
         }
     }

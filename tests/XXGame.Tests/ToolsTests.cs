@@ -50,7 +50,7 @@ namespace XXGame.Tests
         }
 
         [Fact]
-        public void TxtMain_ListsTheTemplates_AndItsTableIsWrittenBySetXML()
+        public void TxtMain_ListsTheTemplates_SetXMLWritesAndReadsItsTableBack_AndKeepsTheTemplateOnAWrongPassword()
         {
             Directory.CreateDirectory(EditorMain.WORKURL);
             Start("TxtMain"); // no template yet: nothing listed
@@ -61,30 +61,16 @@ namespace XXGame.Tests
             Start("TxtMain");
             Assert.True(Directory.Exists(EditorMain.WORKURL + "/xml") && Directory.Exists(EditorMain.WORKURL + "/code"));
             Assert.Contains("btnObj(Clone)\n    label: 物品", host.Tree());
+            File.WriteAllText(EditorMain.WORKURL + "/xml/items.xml", "<xml>\n<item id=\"1\" name=\"刀\"/>\n</xml>\n");
 
             Click("TxtMain/btnObj(Clone)"); // opens SetXML on the template
             Assert.Equal("items", SetXML.TEMPNAME);
-            Click("SetXML/addBtn");
-            host.Execute("type SetXML/msgScroll/msgTable/tit1Obj(Clone)[1]/v 3");
-            host.Execute("type SetXML/msgScroll/msgTable/tit1Obj(Clone)[2]/v 剑");
-            Click("SetXML/saveBtn");
-            Assert.Contains("<item id=\"3\" name=\"剑\"/>", File.ReadAllText(EditorMain.WORKURL + "/xml/items.xml"));
-        }
-
-        [Fact]
-        public void SetXML_ReadsTheSavedRowBack_AndKeepsTheTemplateOnAWrongPassword()
-        {
-            Directory.CreateDirectory(EditorMain.WORKURL + "/xml");
-            File.WriteAllText(EditorMain.WORKURL + "/txtTemp.work", TEMPLATE);
-            File.WriteAllText(EditorMain.WORKURL + "/xml/items.xml", "<xml>\n<item id=\"1\" name=\"刀\"/>\n</xml>\n");
-            Start("TxtMain");
-            Click("TxtMain/btnObj(Clone)");
             Assert.Contains("itemObj(Clone)\n        label: 刀", host.Tree());
-
             Click("SetXML/addBtn");
             host.Execute("type SetXML/msgScroll/msgTable/tit1Obj(Clone)[1]/v 2");
             host.Execute("type SetXML/msgScroll/msgTable/tit1Obj(Clone)[2]/v 剑");
             Click("SetXML/saveBtn");
+            Assert.Contains("<item id=\"2\" name=\"剑\"/>", File.ReadAllText(EditorMain.WORKURL + "/xml/items.xml"));
             host.Wait(70); // the tool reads the table again a second after saving
             string tree = host.Tree();
             Assert.True(tree.IndexOf("label: 刀") < tree.IndexOf("label: 剑"), tree);

@@ -1,11 +1,9 @@
 using System;
-using System.Collections.Generic;
 using System.Linq;
 using HotFix_XXGame.globals;
 using HotFix_XXGame.models;
 using HotFix_XXGame.models.vo;
 using HotFix_XXGame.services;
-using HotFix_XXGame.views;
 using HotFix_XXGame.views.Tower;
 using ILRuntimeMVCS;
 using UnityEngine;
@@ -13,10 +11,7 @@ using Xunit;
 
 namespace XXGame.Tests
 {
-    /// <summary>
-    /// World screens (issue 9): the tower floor's reward preview, the map event asking for an item and the map bag,
-    /// opened as the program opens them on a logged-in guest (the WorldGame fixture, entered as MapViewsTests enters).
-    /// </summary>
+    /// <summary>The tower floor's reward preview, the map event asking for an item and the map bag.</summary>
     public class WorldScreensTests : MapScreensSetup, IClassFixture<WorldGame>
     {
         public WorldScreensTests(WorldGame game) : base(game)
@@ -35,7 +30,6 @@ namespace XXGame.Tests
 
             _game.Click(floor, "obj_btn_yulan");
             GameObject award = GameRun.Started(GameRun.Canvas, "ui_4/tower/floorAward/TowerFloorAwardUI");
-            Assert.NotNull(award);
 
             _game.Click(award, "obj_zsy_bl_mask");
             Assert.Null(PlayerHost.Find("TowerFloorAwardUI(Clone)"));
@@ -54,7 +48,6 @@ namespace XXGame.Tests
             // the white snake's event asking for two herbs (70002706), reached as a plot point
             Service<MapService>(MapService.NAME).TriggerEvent(new Map.GridData { Touch = 7, TouchId = 70002706, WordPosX = 6, WordPosY = 3 });
             GameObject give = GameRun.Started(GameRun.Canvas, "ui_4/mapEvent/MapEventItemGive");
-            Assert.NotNull(give);
 
             _game.Click(give, "obj_btn_sure");
             Assert.Contains("请选择一个物品", Toasts);
@@ -83,7 +76,6 @@ namespace XXGame.Tests
         {
             EnterMap();
             NewItemService items = Service<NewItemService>(NewItemService.NAME);
-            // a shipped pill in the bag
             items.AddItem(301001, 2, false, "-10000");
             GameObject mapUI = GameRun.Started(GameRun.Canvas, "ui_4/mapui/mapUI");
 

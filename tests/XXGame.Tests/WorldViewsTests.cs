@@ -1,9 +1,7 @@
 using System.Linq;
 using HotFix_XXGame.globals;
 using HotFix_XXGame.models;
-using HotFix_XXGame.models.vo;
 using HotFix_XXGame.services;
-using ILRuntimeMVCS;
 using UnityEngine;
 using Google.Protobuf;
 using Xiuxian.Zhangmen.Road;
@@ -11,10 +9,7 @@ using Xunit;
 
 namespace XXGame.Tests
 {
-    /// <summary>
-    /// The game as the scene starts it, its server on loopback, a guest logged in:
-    /// the world and social screens open on top of it by CREAT_GAME_OBJ with their prefab paths, as the game opens them.
-    /// </summary>
+    /// <summary>The game as the scene starts it, its server on loopback, a guest logged in.</summary>
     public class WorldGame : GameRun
     {
         public WorldGame()
