@@ -248,7 +248,6 @@ namespace XXGame.Tests
             PlayerLoop.RunFrames(1);
             Assert.StartsWith("11:59", Text(screen, "obj_time"));
 
-            // the same button shuts it
             _game.Click(screen, "obj_btn_start");
             Assert.False(hushan.IsOpen);
             Assert.True(Node(screen, "obj_weikaiqi").activeSelf);

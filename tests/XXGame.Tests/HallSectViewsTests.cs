@@ -112,7 +112,6 @@ namespace XXGame.Tests
             Assert.Contains("该门派暂未解锁", Toasts);
             _game.Click(sects.First(v => v.objDic["obj_label_mpName"].GetComponent<UILabel>().text == "太初门").gameObject, "obj_sp_icon");
             GameObject detail = GameRun.Started(GameRun.Canvas, "ui_4/dadian/piandian/DDMenPaiDetailUI");
-            // gifts to a sect are not open yet: the button says so
             _game.Click(detail, "obj_btn_songli");
             Assert.Contains("功能暂未开放", Toasts);
 

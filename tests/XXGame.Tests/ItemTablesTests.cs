@@ -27,7 +27,6 @@ namespace XXGame.Tests
             PlayerLoop.RunFrames(2);
             Transform grid = Node(screen, "obj_kjg_grid").transform;
             List<GameObject> lines = grid.Cast<Transform>().Select(t => t.gameObject).ToList();
-            Assert.NotEmpty(lines);
             Assert.Contains("凝血草精粹", lines.Select(l => Text(l, "obj_jinglianCailao_text")));
             Assert.All(lines, l => Assert.Contains("药园精炼的", Text(l, "obj_jianjie")));
 

@@ -250,31 +250,10 @@ namespace XXGame.Tests
                 PlayerLoop.RunFrames(2);
             }
 
-            // the gathering array opens with the first disciple's retreat, not before
             Model<DaDianModel>(DaDianModel.NAME).jlzUnclock = 0;
             _game.Click(OpenMainScreen(), "obj_btn_jlz");
             Assert.Contains("首位弟子闭关解锁", Toasts);
             Assert.Null(GameRun.Started(GameRun.Canvas, "ui_4/jlz/JuLingZhengUI"));
-        }
-
-        [Fact]
-        public void WorldChatStripOfTheMainScreenShowsTheLastThreeMessagesPushed()
-        {
-            GameObject main = OpenMainScreen();
-            Transform strip = Node(main, "obj_chat").transform.Find("obj_main_ui_world_chat");
-
-            // the server's pushes of world messages, as WebSocketService hands them on
-            ChatService chat = Service<ChatService>(ChatService.NAME);
-            for (int i = 1; i <= 4; i++)
-            {
-                GroupChatMsg msg = new GroupChatMsg { MsgId = 500 + i, GroupId = 0, Content = "第" + i + "句", SendTime = 100 + i, Sender = new ChatUserInfo { Uid = 20001, Menpai = "太初门", Avatar = "" } };
-                chat.netDataHandler(new Packet { Command = Command.CmdPushGroupChat, Body = msg.ToByteString() });
-            }
-
-            string shown = Text(strip.gameObject, "obj_chat_table");
-            Assert.DoesNotContain("第1句", shown);
-            Assert.Contains("太初门", shown);
-            Assert.True(shown.IndexOf("第2句") < shown.IndexOf("第3句") && shown.IndexOf("第3句") < shown.IndexOf("第4句") && shown.IndexOf("第2句") >= 0);
         }
     }
 }

@@ -24,7 +24,8 @@ namespace XXGame.Tests
         [Fact]
         public void SetOutRefusesAnEmptyTeamThenTakesAPickedDiscipleToTheMap()
         {
-            RoleVO role = Disciple("so1");
+            RoleVO role = Disciple("so1", "弟子so1", -1);
+            role.tili = 100;
             GameObject setOut = _game.Open("ui_4/chufa/SetOutUI", SetOutUIView.NAME);
 
             _game.Click(setOut, "obj_btn_map");
@@ -157,9 +158,7 @@ namespace XXGame.Tests
         [Fact]
         public void TheSingleTowerRefusesWithoutATicketThenSpendsOneToFightTheNextFloor()
         {
-            RoleVO role = Disciple("t1");
-            Model<SetOutModel>(SetOutModel.NAME).teamIndex = 1;
-            Model<SetOutModel>(SetOutModel.NAME).CurrentTeamData.TeamRoleDatas.Add(new TeamRoleData(role.DBId, 0, 0));
+            RoleVO role = Member("t1");
             TowerClimbingModel tower = Model<TowerClimbingModel>(TowerClimbingModel.NAME);
             tower.CurTowerType = 1;
             tower.SingleLevel = 0;

@@ -25,8 +25,11 @@ namespace XXGame.Tests
         public SocialViewsTests(WorldGame game) : base(game)
         {
             _gameModel = Model<GameModel>(GameModel.NAME);
-            // the server's task list arrived (the main screen's guide tasks are set over it)
-            game.RunUntil(() => Model<DailyTaskModel>(DailyTaskModel.NAME).dailyTaskVos.Count > 0);
+            // the server's task list arrived (the main screen's guide tasks are set over it), not due for a refresh
+            DailyTaskModel tasks = Model<DailyTaskModel>(DailyTaskModel.NAME);
+            game.RunUntil(() => tasks.dailyTaskVos.Count > 1);
+            foreach (DailyTaskVo vo in tasks.dailyTaskVos.Concat(tasks.weekTaskVos))
+                vo.m_TaskUpdateTime = (int)_gameModel.serverTime + 3600;
         }
 
         /// <summary>The item of the list whose label shows the text, once it has started.</summary>
@@ -41,9 +44,6 @@ namespace XXGame.Tests
         public void TaskScreenClaimsAFinishedDailyTaskAndSendsAnUnfinishedOneBackToTheMap()
         {
             DailyTaskModel tasks = Model<DailyTaskModel>(DailyTaskModel.NAME);
-            _game.RunUntil(() => tasks.dailyTaskVos.Count > 1);
-            foreach (DailyTaskVo vo in tasks.dailyTaskVos.Concat(tasks.weekTaskVos))
-                vo.m_TaskUpdateTime = (int)_gameModel.serverTime + 3600;
             DailyTaskVo done = tasks.dailyTaskVos[0];
             DailyTaskVo open = tasks.dailyTaskVos[1];
             done.m_dailyTaskTimeNum = done.m_finashTaskNum;
@@ -77,8 +77,6 @@ namespace XXGame.Tests
         public void AnOpenDailyTaskGoesToTheBuildingItIsDoneIn()
         {
             DailyTaskModel tasks = Model<DailyTaskModel>(DailyTaskModel.NAME);
-            foreach (DailyTaskVo vo in tasks.dailyTaskVos.Concat(tasks.weekTaskVos))
-                vo.m_TaskUpdateTime = (int)_gameModel.serverTime + 3600;
             // recruiting, not done yet: the shipped task goes to the recruit building
             DailyTaskVo recruit = tasks.dailyTaskVos.First(v => v.Key == 40008);
             recruit.m_dailyTaskTimeNum = 0;
@@ -95,10 +93,6 @@ namespace XXGame.Tests
         public void StoryTaskDetailShowsItsRewardAndIsFollowed()
         {
             TaskModel tasks = Model<TaskModel>(TaskModel.NAME);
-            DailyTaskModel daily = Model<DailyTaskModel>(DailyTaskModel.NAME);
-            _game.RunUntil(() => daily.dailyTaskVos.Count > 0);
-            foreach (DailyTaskVo vo in daily.dailyTaskVos.Concat(daily.weekTaskVos))
-                vo.m_TaskUpdateTime = (int)_gameModel.serverTime + 3600;
             // a received main task, its row as the task table gives it
             HotFix_XXGame.models.vo.Task row = new HotFix_XXGame.models.vo.Task
             {
@@ -190,8 +184,8 @@ namespace XXGame.Tests
             _gameModel.money = 0;
 
             GameObject screen = _game.Open("ui/email/EmailUI", EmailUIView.NAME);
-            _game.RunUntil(() => GameRun.Started(screen.transform.Find("obj_grid"), "ui/email/EmailItem") != null);
-            GameObject item = GameRun.Started(screen.transform.Find("obj_grid"), "ui/email/EmailItem");
+            GameObject item = null;
+            _game.RunUntil(() => (item = GameRun.Started(screen.transform.Find("obj_grid"), "ui/email/EmailItem")) != null);
             Assert.Equal(1, screen.transform.Find("obj_grid").childCount);
             EmailVO vo = Assert.Single(mails.emailVOList);
 
@@ -273,18 +267,19 @@ namespace XXGame.Tests
         }
 
         [Fact]
-        public void MainScreenChatShowsAnotherPlayersWorldMessage()
+        public void MainScreenChatShowsTheLastThreeWorldMessagesOfAnotherPlayer()
         {
             GameObject main = OpenMainScreen();
             // the chat bar names itself once started
             _game.RunUntil(() => main.transform.Find("obj_chat/obj_main_ui_world_chat") != null);
-            Transform chat = main.transform.Find("obj_chat/obj_main_ui_world_chat");
+            UILabel table = main.transform.Find("obj_chat/obj_main_ui_world_chat/obj_chat_table").GetComponent<UILabel>();
             using (ClientWebSocket talker = OtherPlayer("talker", "青城派"))
             {
-                Send(talker, new Packet { Command = Command.CmdSendGroupChat, Body = new ReqSendGroupChat { GroupId = 0, Content = "道友好" }.ToByteString() });
-                UILabel table = chat.transform.Find("obj_chat_table").GetComponent<UILabel>();
-                _game.RunUntil(() => table.text.Contains("道友好"));
-                Assert.Equal(MainUIWorldChat.NAME_COLOR + "青城派: " + MainUIWorldChat.CONTENT_COLOR + "道友好", table.text);
+                for (int i = 1; i <= 4; i++)
+                    Send(talker, new Packet { Command = Command.CmdSendGroupChat, Body = new ReqSendGroupChat { GroupId = 0, Content = "第" + i + "句" }.ToByteString() });
+                _game.RunUntil(() => table.text.Contains("第4句"));
+                string line = MainUIWorldChat.NAME_COLOR + "青城派: " + MainUIWorldChat.CONTENT_COLOR;
+                Assert.Equal(line + "第2句\n" + line + "第3句\n" + line + "第4句", table.text);
             }
         }
 
@@ -361,8 +356,8 @@ namespace XXGame.Tests
                 int actId = LiveActivityInfo.Parser.ParseFrom(Send(anchor, new Packet { Command = Command.CmdCdcCreate }).Body).ActId;
 
                 GameObject list = _game.Open("ui_4/live/LiveListUI", LiveListUI.NAME);
-                _game.RunUntil(() => GameRun.Started(list.transform.Find("obj_grid"), "ui_4/live/LiveItem") != null);
-                GameObject item = GameRun.Started(list.transform.Find("obj_grid"), "ui_4/live/LiveItem");
+                GameObject item = null;
+                _game.RunUntil(() => (item = GameRun.Started(list.transform.Find("obj_grid"), "ui_4/live/LiveItem")) != null);
                 Assert.Equal(1, list.transform.Find("obj_grid").childCount);
                 Assert.Equal("玄天宗", item.transform.Find("obj_des").GetComponent<UILabel>().text);
 
@@ -414,8 +409,8 @@ namespace XXGame.Tests
 
                 GameObject friends = _game.Open("ui/FriendSystem/FriendMainUI", "FriendMainUIView");
                 _game.Click(friends, "obj_btn_3");
-                _game.RunUntil(() => GameRun.Started(friends.transform.Find("obj_grid_3"), "ui/FriendSystem/FriendApplyItem") != null);
-                GameObject apply = GameRun.Started(friends.transform.Find("obj_grid_3"), "ui/FriendSystem/FriendApplyItem");
+                GameObject apply = null;
+                _game.RunUntil(() => (apply = GameRun.Started(friends.transform.Find("obj_grid_3"), "ui/FriendSystem/FriendApplyItem")) != null);
                 Assert.Equal("太初门", apply.transform.Find("obj_name").GetComponent<UILabel>().text);
                 _game.Click(apply, "obj_yes");
                 _game.RunUntil(() => friends.transform.Find("obj_NoApplyContent").gameObject.activeSelf);
@@ -423,8 +418,8 @@ namespace XXGame.Tests
                 // the new friend sends a friend point: it waits in the list and is received once
                 Send(suitor, new Packet { Command = Command.CmdSendFriendPoint, Body = new ReqSendFriendPoint { Uid = _gameModel.UID }.ToByteString() });
                 _game.Click(friends, "obj_btn_1");
-                _game.RunUntil(() => GameRun.Started(friends.transform.Find("obj_grid_1"), "ui/FriendSystem/FriendItem") != null);
-                GameObject friend = GameRun.Started(friends.transform.Find("obj_grid_1"), "ui/FriendSystem/FriendItem");
+                GameObject friend = null;
+                _game.RunUntil(() => (friend = GameRun.Started(friends.transform.Find("obj_grid_1"), "ui/FriendSystem/FriendItem")) != null);
                 Assert.StartsWith("1/", friends.transform.Find("obj_friendCount").GetComponent<UILabel>().text);
                 int points = _gameModel.FriendPoint;
                 _game.Click(friend, "obj_receivePoint");

@@ -269,11 +269,14 @@ namespace XXGame.Tests
             base.Dispose();
         }
 
-        /// <summary>A disciple of the hall, as the login's disciple list makes one.</summary>
-        protected RoleVO Disciple(string id)
+        /// <summary>A disciple of the hall, as the login's disciple list makes one, in the first team.</summary>
+        protected RoleVO Member(string id)
         {
             RoleVO role = Disciple(id, "弟子" + id, -1);
             role.tili = 100;
+            SetOutModel setOut = Model<SetOutModel>(SetOutModel.NAME);
+            setOut.teamIndex = 1;
+            setOut.CurrentTeamData.TeamRoleDatas.Add(new TeamRoleData(role.DBId, 0, 0));
             return role;
         }
 
@@ -287,10 +290,7 @@ namespace XXGame.Tests
         /// <summary>A team of one disciple taken into map 100 the way the map choice sends it (the loading screen, fromID 1).</summary>
         protected GameObject EnterMap()
         {
-            RoleVO role = Disciple("m1");
-            SetOutModel setOut = Model<SetOutModel>(SetOutModel.NAME);
-            setOut.teamIndex = 1;
-            setOut.CurrentTeamData.TeamRoleDatas.Add(new TeamRoleData(role.DBId, 0, 0));
+            Member("m1");
             MapModel mapModel = Model<MapModel>(MapModel.NAME);
             mapModel.curMapId = 100;
             mapModel.CurPos = "";
