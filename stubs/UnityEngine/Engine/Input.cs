@@ -6,21 +6,14 @@ using System.Collections.Generic;
 namespace UnityEngine
 {
     public enum TouchPhase { Began = 0, Moved = 1, Stationary = 2, Ended = 3, Canceled = 4 }
-    public enum IMECompositionMode { Auto = 0, On = 1, Off = 2 }
-    public enum DeviceOrientation { Unknown = 0, Portrait = 1, PortraitUpsideDown = 2, LandscapeLeft = 3, LandscapeRight = 4, FaceUp = 5, FaceDown = 6 }
 
     public partial struct Touch
     {
         public int fingerId { get; set; }
         public Vector2 position { get; set; }
         public Vector2 rawPosition { get; set; }
-        public Vector2 deltaPosition { get; set; }
-        public float deltaTime { get; set; }
         public int tapCount { get; set; }
         public TouchPhase phase { get; set; }
-        public float pressure { get; set; }
-        public float maximumPossiblePressure { get; set; }
-        public float radius { get; set; }
     }
 
     public enum KeyCode
@@ -176,41 +169,17 @@ namespace UnityEngine
         static int s_eventFrame = -1;
 
         public static Vector3 mousePosition { get; set; }
-        public static Vector2 mouseScrollDelta { get; set; }
-        public static bool mousePresent { get { return true; } }
-        public static bool touchSupported { get { return true; } }
         public static bool multiTouchEnabled { get; set; } = true;
-        public static bool simulateMouseWithTouches { get; set; } = true;
-        public static bool imeIsSelected { get { return false; } }
-        public static string compositionString { get { return ""; } }
-        public static Vector2 compositionCursorPos { get; set; }
-        public static IMECompositionMode imeCompositionMode { get; set; }
-        public static string inputString { get; set; } = "";
-        public static DeviceOrientation deviceOrientation { get { return DeviceOrientation.Portrait; } }
-        public static Vector3 acceleration { get { return new Vector3(0, -1, 0); } }
-        public static bool backButtonLeavesApp { get; set; }
         public static int touchCount { get { return s_touches.Count; } }
-        public static Touch[] touches { get { return s_touches.ToArray(); } }
         public static Touch GetTouch(int index) { return s_touches[index]; }
-        public static bool anyKey { get { return s_held.Count > 0; } }
-        public static bool anyKeyDown { get { Expire(); return s_down.Count > 0; } }
 
         static void Expire() { if (s_eventFrame != Time.frameCount) { s_down.Clear(); s_up.Clear(); } }
         public static bool GetKey(KeyCode key) { return s_held.Contains(key); }
         public static bool GetKeyDown(KeyCode key) { Expire(); return s_down.Contains(key); }
         public static bool GetKeyUp(KeyCode key) { Expire(); return s_up.Contains(key); }
-        static KeyCode Parse(string name) { KeyCode k; return Enum.TryParse(name, true, out k) ? k : KeyCode.None; }
-        public static bool GetKey(string name) { return GetKey(Parse(name)); }
-        public static bool GetKeyDown(string name) { return GetKeyDown(Parse(name)); }
-        public static bool GetKeyUp(string name) { return GetKeyUp(Parse(name)); }
         public static bool GetMouseButton(int button) { return GetKey(KeyCode.Mouse0 + button); }
         public static bool GetMouseButtonDown(int button) { return GetKeyDown(KeyCode.Mouse0 + button); }
         public static bool GetMouseButtonUp(int button) { return GetKeyUp(KeyCode.Mouse0 + button); }
-        public static bool GetButton(string buttonName) { return false; }
-        public static bool GetButtonDown(string buttonName) { return false; }
-        public static bool GetButtonUp(string buttonName) { return false; }
-        public static float GetAxis(string axisName) { return 0f; }
-        public static float GetAxisRaw(string axisName) { return 0f; }
         public static void ResetInputAxes() { s_held.Clear(); s_down.Clear(); s_up.Clear(); s_touches.Clear(); }
 
         /// <summary>Presses or releases a key (or mouse button KeyCode.Mouse0..) for the frame that comes next.</summary>

@@ -49,8 +49,6 @@ namespace Spine
     {
         public Bone(string name) { Name = name; }
         public string Name { get; private set; }
-        public float X { get; set; }
-        public float Y { get; set; }
         public float WorldX { get; set; }
         public float WorldY { get; set; }
     }
@@ -160,9 +158,6 @@ namespace Spine
             if (!bones.TryGetValue(boneName, out b)) bones[boneName] = b = new Bone(boneName);
             return b;
         }
-
-        public void SetToSetupPose() { SetBonesToSetupPose(); SetSlotsToSetupPose(); }
-        public void SetBonesToSetupPose() { }
         public void SetSlotsToSetupPose() { }
     }
 
@@ -180,7 +175,6 @@ namespace Spine
         public float TrackTime { get; set; }
         public float TimeScale { get; set; } = 1f;
         public float AnimationEnd { get { return Animation != null ? Animation.Duration : 0f; } }
-        public bool IsComplete { get { return TrackTime >= AnimationEnd; } }
         public TrackEntry Next { get; internal set; }
 
         internal void OnStart() { if (Start != null) Start(this); }
@@ -196,7 +190,6 @@ namespace Spine
     {
         public AnimationStateData(SkeletonData skeletonData) { SkeletonData = skeletonData; }
         public SkeletonData SkeletonData { get; private set; }
-        public float DefaultMix { get; set; }
     }
 
     /// <summary>Tracks of animations over time. A track's entry fires Start when set, Complete each time its
@@ -217,7 +210,6 @@ namespace Spine
         public AnimationState(AnimationStateData data) { Data = data; }
         public AnimationStateData Data { get; private set; }
         public float TimeScale { get; set; } = 1f;
-        public List<TrackEntry> Tracks { get { return tracks; } }
 
         public TrackEntry GetCurrent(int trackIndex)
         {
@@ -235,17 +227,6 @@ namespace Spine
         {
             var entry = new TrackEntry { Animation = animation, TrackIndex = trackIndex, Loop = loop };
             SetCurrent(trackIndex, entry, true);
-            return entry;
-        }
-
-        public TrackEntry AddAnimation(int trackIndex, string animationName, bool loop, float delay)
-        {
-            var entry = new TrackEntry { Animation = Data.SkeletonData.FindAnimation(animationName), TrackIndex = trackIndex, Loop = loop, Delay = delay };
-            var last = GetCurrent(trackIndex);
-            if (last == null) { SetCurrent(trackIndex, entry, true); return entry; }
-            while (last.Next != null) last = last.Next;
-            last.Next = entry;
-            if (delay <= 0f) entry.Delay = last.Loop ? last.AnimationEnd : System.Math.Max(last.AnimationEnd - last.TrackTime, 0f) + delay;
             return entry;
         }
 

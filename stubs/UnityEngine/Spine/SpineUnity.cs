@@ -27,8 +27,6 @@ namespace Spine.Unity
         public string skeletonJSONPath;
         [NonSerialized] internal Skeleton mSkeleton;
 
-        public bool valid { get { return mSkeleton != null; } }
-
         public Skeleton skeleton { get { Initialize(false); return mSkeleton; } set { mSkeleton = value; } }
         public Skeleton Skeleton { get { return skeleton; } }
 
