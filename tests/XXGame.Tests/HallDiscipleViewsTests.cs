@@ -148,11 +148,15 @@ namespace XXGame.Tests
             role.tili = 50;
             NewItemService items = Service<NewItemService>(NewItemService.NAME);
             items.AddItem(302001, 3);
+            // the breakthrough and restoring pills are not offered
+            items.AddItem(305001);
+            items.AddItem(301001);
             int pills = items.GetCountByItemId(302001);
             GameObject detail = Detail(role);
 
             _game.Click(detail, "obj_btn_danyao");
             GameObject pillsScreen = GameRun.Started(GameRun.Canvas, "ui_4/dadian/roleDetail/DDDanYaoFuShiUI");
+            Assert.Equal(new[] { 302001 }, pillsScreen.GetComponent<DDDanYaoFuShiUIView>().list.Select(i => i.itemId));
             Assert.NotNull(GameRun.Started(Node(pillsScreen, "obj_grid").transform, "ui_4/dadian/roleDetail/DDdanyaoItem"));
 
             _game.Click(pillsScreen, "obj_btn_fuyong");
@@ -166,12 +170,15 @@ namespace XXGame.Tests
         }
 
         [Fact]
-        public void AWeaponChosenForTheEmptySlotIsPutOnAndABusyDiscipleGetsNoChoice()
+        public void AWeaponAndAClothChosenForTheirEmptySlotsArePutOnAndABusyDiscipleGetsNoChoice()
         {
             // the equipment values by realm and grade, a table the client reads but does not ship
             Model<ConfigModel>(ConfigModel.NAME).itemDataDic.TryAdd(0, Enumerable.Range(1, 5).ToDictionary(lv => lv, lv => new FightDataVO { at = 20 * lv, acc = 10 * lv }));
             RoleVO role = Disciple();
-            ItemVO sword = Service<NewItemService>(NewItemService.NAME).AddItem(201001, 1)[0];
+            NewItemService items = Service<NewItemService>(NewItemService.NAME);
+            ItemVO sword = items.AddItem(201001, 1)[0];
+            ItemVO accessory = items.AddItem(261001)[0];
+            ItemVO cloth = items.AddItem(231001)[0];
             GameObject detail = Detail(role);
 
             role.workType = 100;
@@ -186,6 +193,12 @@ namespace XXGame.Tests
             _game.Click(select, "obj_btn_sure");
             Assert.Equal(sword.DBId, role.ZbFbArr[0]);
             Assert.Equal(role.DBId, sword.Owner);
+
+            // the cloth slot offers the cloth kind, not the accessory
+            _game.Click(detail, "obj_sp_yifu");
+            _game.Click(GameRun.Started(GameRun.Canvas, "ui_4/dadian/roleDetail/DDZhuangBeiSelectUI"), "obj_btn_sure");
+            Assert.Equal(cloth.DBId, role.ZbFbArr[1]);
+            Assert.Equal("-10000", accessory.Owner);
         }
 
         [Fact]

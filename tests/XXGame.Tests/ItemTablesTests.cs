@@ -10,7 +10,7 @@ using Xunit;
 
 namespace XXGame.Tests
 {
-    /// <summary>The shipped item table's rows that the refining tabs, the pill screen and the equipment slots ask for.</summary>
+    /// <summary>The shipped item table's rows that the herb garden's refining tab asks for.</summary>
     public class ItemTablesTests : ScreensSetup, IClassFixture<GameRun>
     {
         public ItemTablesTests(GameRun game) : base(game)
@@ -43,37 +43,6 @@ namespace XXGame.Tests
             Transform materials = Node(refine, "obj_grid").transform;
             _game.Click(materials.GetChild(0).gameObject, "obj_itemBg_big");
             Assert.NotNull(GameRun.Canvas.Find("ItemFormPopup(Clone)"));
-        }
-
-        [Fact]
-        public void TheDisciplesPillScreenOffersOnlyTheShippedPillsADiscipleTakes()
-        {
-            // shipped pills (300) in the bag: breakthrough (开光丹), restoring (续生丹), strength (培元丹)
-            NewItemService items = Service<NewItemService>(NewItemService.NAME);
-            items.AddItem(305001);
-            items.AddItem(301001);
-            items.AddItem(302001, 2);
-            RoleVO role = Service<NewRoleService>(NewRoleService.NAME).CreatNewRoleVo(1, 1, 1);
-            // opened as the disciple detail's pill button opens it
-            GameObject screen = _game.Open("ui_4/dadian/roleDetail/DDDanYaoFuShiUI", DDDanYaoFuShiUIView.NAME, new DanYaoFuShiData { RoleVo = role, ChildType = 0 });
-            Assert.Equal(new[] { 302001 }, screen.GetComponent<DDDanYaoFuShiUIView>().list.Select(i => i.itemId));
-        }
-
-        [Fact]
-        public void TheDisciplesClothSlotOffersAndPutsOnTheClothKindNotTheAccessory()
-        {
-            // a shipped cloth (231) and accessory (261) of the first realm and grade
-            NewItemService items = Service<NewItemService>(NewItemService.NAME);
-            ItemVO accessory = items.AddItem(261001)[0];
-            ItemVO cloth = items.AddItem(231001)[0];
-            RoleVO role = Service<NewRoleService>(NewRoleService.NAME).CreatNewRoleVo(1, 1, 1);
-            GameObject detail = _game.Open("ui_4/dadian/roleDetail/DDRoleDetailUI", DDRoleDetailUIView.NAME, new MapToRoleDetailUtil(role, 0));
-
-            _game.Click(detail, "obj_sp_yifu");
-            GameObject select = GameRun.Started(GameRun.Canvas, "ui_4/dadian/roleDetail/DDZhuangBeiSelectUI");
-            _game.Click(select, "obj_btn_sure");
-            Assert.Equal(cloth.DBId, role.ZbFbArr[1]);
-            Assert.Equal("-10000", accessory.Owner);
         }
     }
 }
