@@ -313,9 +313,6 @@ namespace XXGame.Tests
         {
             GJGModel gjg = Model<GJGModel>(GJGModel.NAME);
             gjg.initFirstData(new BuildingProductInfo { Lv = 1 });
-            // the refined piece's row of the item table (天正彩云炉, the first refining of the valley: 1000 iron)
-            ConfigModel config = Model<ConfigModel>(ConfigModel.NAME);
-            config.ItemVODic.TryAdd(103006, new ItemVO { itemId = 103006, name = "天正彩云炉", type = 1, childType = 1 });
             NewItemService items = Service<NewItemService>(NewItemService.NAME);
             ItemVO iron = gjg.proDic().Values.First(v => v.itemId == 102001);
             iron.num = 500;
@@ -426,18 +423,6 @@ namespace XXGame.Tests
             // the map's gate to the Snake Valley (transfer 4), as the map service opens its entry
             GameModel game = Model<GameModel>(GameModel.NAME);
             game.rmb = 0;
-            // its enemies' rows of the role table (the recommended power is theirs): an adventure enemy's row, no gongfa,
-            // stands for them
-            ConfigModel config = Model<ConfigModel>(ConfigModel.NAME);
-            RoleVO enemy = config.RoleVoDic[1112];
-            enemy.mon_gfids = enemy.mon_gfids ?? new int[0];
-            enemy.mon_gflv = enemy.mon_gflv ?? new int[0];
-            foreach (int mon in config.DungeonVODic[10001].monList.SelectMany(m => config.MapMonsterDic[m].fixedList))
-            {
-                config.RoleVoDic.TryAdd(mon + 1000, enemy);
-            }
-            // and the herb it drops
-            config.ItemVODic.TryAdd(106052, new ItemVO { itemId = 106052, name = "毒谷药材", type = 1, childType = 1 });
             Map.GridData gate = new Map.GridData { TouchId = 4 };
             GameObject screen = _game.Open("ui_4/mapui/DungeonEnterUI", DungeonEnterUIView.NAME, gate);
             Assert.Equal("万毒蛇谷", Text(screen, "obj_title"));

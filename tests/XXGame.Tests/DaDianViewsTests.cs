@@ -38,7 +38,6 @@ namespace XXGame.Tests
         {
             // the retreat hall as the login sets it up: level 1, its seats empty
             JLZModel jlz = Model<JLZModel>(JLZModel.NAME);
-            Model<ConfigModel>(ConfigModel.NAME).JlzLvupVODic.TryAdd(1, new JlzLvupVO { Key = 1, expadd = 1 });
             jlz.ClosedRoleDic.Clear();
             jlz.initFirstData(new BuildingCommonInfo { Lv = 1 });
             RoleVO busy = new RoleVO { name = "甲", lv = 11, workType = 100 };

@@ -73,7 +73,6 @@ namespace XXGame.Tests
         [Fact]
         public void GongtiIsStudiedOnceFromItsBookAndPutOnFromTheStudyPopup()
         {
-            GongtiBattleValues();
             RoleVO role = Disciple();
             NewItemService items = Service<NewItemService>(NewItemService.NAME);
             items.AddItem(1000101, 2);
@@ -106,7 +105,6 @@ namespace XXGame.Tests
         [Fact]
         public void GongtiRisesARankForItsBooksOnceTheDiscipleIsHighEnough()
         {
-            GongtiBattleValues();
             RoleVO role = Disciple();
             ConfigModel config = Model<ConfigModel>(ConfigModel.NAME);
             gt gongti = config.creatNewGT(1);
@@ -172,8 +170,6 @@ namespace XXGame.Tests
         [Fact]
         public void AWeaponAndAClothChosenForTheirEmptySlotsArePutOnAndABusyDiscipleGetsNoChoice()
         {
-            // the equipment values by realm and grade, a table the client reads but does not ship
-            Model<ConfigModel>(ConfigModel.NAME).itemDataDic.TryAdd(0, Enumerable.Range(1, 5).ToDictionary(lv => lv, lv => new FightDataVO { at = 20 * lv, acc = 10 * lv }));
             RoleVO role = Disciple();
             NewItemService items = Service<NewItemService>(NewItemService.NAME);
             ItemVO sword = items.AddItem(201001, 1)[0];
@@ -204,7 +200,6 @@ namespace XXGame.Tests
         [Fact]
         public void ChuanGongHandsAGongtiToTheChosenDiscipleAtHalfItsRankForTwoPills()
         {
-            GongtiBattleValues();
             RoleVO giver = Disciple(), taker = Disciple();
             taker.name = "传功乙";
             gt gongti = Model<ConfigModel>(ConfigModel.NAME).creatNewGT(1);
@@ -237,20 +232,10 @@ namespace XXGame.Tests
             Assert.Contains("已传授 传功乙 弟子 太初道体 功体 ", Toasts);
         }
 
-        /// <summary>A yellow gongfa's top layer and its numbers by layer, tables the client reads but does not ship.</summary>
-        private ConfigModel GongfaTables()
-        {
-            ConfigModel config = Model<ConfigModel>(ConfigModel.NAME);
-            config.gjzlSkillMaxLv.TryAdd(1, 10);
-            config.skillDataNum.TryAdd(1, Enumerable.Range(0, 11).ToDictionary(l => l, l => new SkillNumDataVO(100 + 10 * l, 50 + 5 * l, 0, 0)));
-            config.gjzlSkillGLVODic.TryAdd(1, new List<SkillGLVO>());
-            return config;
-        }
-
         [Fact]
         public void GongfaIsStudiedFromItsBookAndSlottedWhileTheRealmsPointsLast()
         {
-            ConfigModel config = GongfaTables();
+            ConfigModel config = Model<ConfigModel>(ConfigModel.NAME);
             RoleVO role = Disciple();
             NewItemService items = Service<NewItemService>(NewItemService.NAME);
             items.AddItem(1100101, 1);
@@ -285,7 +270,7 @@ namespace XXGame.Tests
         [Fact]
         public void ASlottedGongfaRisesALayerForTheDisciplesGongfaExperience()
         {
-            ConfigModel config = GongfaTables();
+            ConfigModel config = Model<ConfigModel>(ConfigModel.NAME);
             RoleVO role = Disciple();
             skill gongfa = config.creatNewSkill(1);
             role.learnSkillList.Add(gongfa);

@@ -160,8 +160,6 @@ namespace XXGame.Tests
             role.lv = 21;
             role.baseRoleDataVO.meili = 0;
             ConfigModel config = Model<ConfigModel>(ConfigModel.NAME);
-            // the talent bonus the detail screen reads (a global row the client does not ship)
-            config.tfNumAdd = config.tfNumAdd ?? new[] { 0, 5, 10, 15 };
             GameModel game = Model<GameModel>(GameModel.NAME);
             // the server's clock, as the login hands it over
             game.serverTime = DateTimeOffset.UtcNow.ToUnixTimeSeconds();
@@ -257,8 +255,6 @@ namespace XXGame.Tests
             hall.gtGetList.Clear();
             hall.gtGetList.Add(1);
             hall.RefreshGtGfGetDict();
-            // its battle values by rank, which its book shows
-            GongtiBattleValues();
             GameObject hallScreen = _game.Open("ui_4/dadian/DDMainUI", DDMainUIView.NAME);
             _game.Click(hallScreen, "obj_nbtn_tit_1");
             GameObject select = GameRun.Started(Node(hallScreen, "obj_sp_contentBg").transform, "ui_4/dadian/fudian/DDFuDianSelectUI");

@@ -219,12 +219,6 @@ namespace XXGame.Tests
             return role;
         }
 
-        /// <summary>The gongti battle values by grade and rank, a table the client reads but does not ship.</summary>
-        protected void GongtiBattleValues()
-        {
-            Model<ConfigModel>(ConfigModel.NAME).gtFightDataDic[1] = Enumerable.Range(0, 11).ToDictionary(c => c, c => new FightDataGTVO { hp = 100 * c });
-        }
-
         /// <summary>The main screen as the login opens it for a new guest (no teams, no tasks listed by the server).</summary>
         protected GameObject OpenMainScreen()
         {
