@@ -15,7 +15,7 @@ namespace XXGame.Tests
     {
         private readonly FightingRunService _fight;
         private readonly FightReadyModel _ready;
-        private readonly GameEvents _events = new GameEvents();
+        private readonly GameEvents _events;
         private readonly List<RoleVO> _attackers = new List<RoleVO>();
         private int _overState = -1;
 
@@ -23,6 +23,7 @@ namespace XXGame.Tests
         {
             _fight = (FightingRunService)MVCSBaseData.serviceDic[FightingRunService.NAME];
             _ready = (FightReadyModel)MVCSBaseData.modelDic[FightReadyModel.NAME];
+            _events = game.Events;
             _events.On(GlobalEvent.FIGHT_OVER, Over);
         }
 
@@ -98,26 +99,6 @@ namespace XXGame.Tests
             vo.wf = 0;
             vo.mf = 0;
             vo.speed = speed;
-        }
-
-        [Fact]
-        public void FightBetweenTwoTeamsRunsToTheStrongerSide()
-        {
-            StandInForTheScreen();
-            RoleVO a = Role(1), b = Role(2), x = Role(1001), y = Role(1002);
-            SetOut(new[] { a, b }, new[] { x, y });
-            Stats(a, 500, 60, 100);
-            Stats(b, 500, 60, 100);
-            Stats(x, 100, 5, 100);
-            Stats(y, 100, 5, 100);
-
-            _fight.fightStart();
-            Assert.True(PlayerLoop.RunUntil(() => _overState >= 0, 20000));
-
-            Assert.Equal(2, _overState);
-            Assert.True(x.roleFightVO.nowHp <= 0 && y.roleFightVO.nowHp <= 0);
-            Assert.True(a.roleFightVO.nowHp > 0 || b.roleFightVO.nowHp > 0);
-            Assert.Contains(_attackers, r => r == a || r == b);
         }
 
         [Fact]

@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using System.Linq;
 using HotFix_XXGame.models;
-using HotFix_XXGame.models.vo;
 using HotFix_XXGame.services;
 using HotFix_XXGame.views;
 using UnityEngine;

@@ -34,7 +34,6 @@ namespace XXGame.Tests
             Tap(x, y);
         }
 
-        /// <summary>The player's position at the centre of the cell x_y, as the map keeps it.</summary>
         private string At(int x, int y)
         {
             Vector2 centre = Map.getCenterPointByWordPoint(new Vector2(x, y));

@@ -18,14 +18,6 @@ namespace XXGame.Tests
 
     public class ProtocolTests : IClassFixture<ProtocolGame>
     {
-        private class Events : MVCSContext
-        {
-            public void Dispatch(object type)
-            {
-                dispatchEvent(type);
-            }
-        }
-
         private readonly ProtocolGame _game;
 
         public ProtocolTests(ProtocolGame game)
@@ -41,7 +33,7 @@ namespace XXGame.Tests
             gameModel.PlayerPassword = "secret";
 
             // what the start button does with a saved account
-            new Events().Dispatch(GlobalEvent.WEBSOCKET_CONNECT_COMPLETE);
+            _game.Events.Dispatch(GlobalEvent.WEBSOCKET_CONNECT_COMPLETE);
 
             _game.RunUntil(() => PlayerLoop.Roots.SelectMany(r => r.GetComponentsInChildren<UILabel>(true)).Any(l => l.text == "账号或密码错误"));
         }

@@ -96,7 +96,6 @@ namespace XXGame.Tests
             return _game.Open("ui_4/zmdz/getRoleDetailUI_4", getRoleDetailView.NAME, new GetRoleData { roleVO = candidate, weizhi = 2 });
         }
 
-        /// <summary>The first training of the training hall's list.</summary>
         private GameObject Training()
         {
             GameObject training = GameRun.Started(Node(Trainings(), "obj_renwu_Grid").transform, "ui_4/renwu/renwu_item_4");

@@ -116,7 +116,6 @@ namespace XXGame.Tests
             return Find(parent, path);
         }
 
-        /// <summary>The screen of this prefab path under parent now, else null.</summary>
         public static GameObject Find(Transform parent, string path)
         {
             return parent.Find(path.Substring(path.LastIndexOf('/') + 1) + "(Clone)")?.gameObject;
@@ -131,7 +130,6 @@ namespace XXGame.Tests
             PlayerLoop.RunFrames(3);
         }
 
-        /// <summary>Whether some label of the scene shows the text.</summary>
         public bool Shown(string text)
         {
             return PlayerLoop.Roots.SelectMany(r => r.GetComponentsInChildren<UILabel>(true)).Any(l => l.text != null && l.text.Contains(text));

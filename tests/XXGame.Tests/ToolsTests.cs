@@ -260,7 +260,6 @@ namespace XXGame.Tests
             return new Vector2((x - y) * 40, (x + y) * 20);
         }
 
-        /// <summary>A touch on the map's cell.</summary>
         private void PressCell(int x, int y)
         {
             Assert.Equal("", host.Press("MapEditorView/mapContent/posScaleContent/bgTexture", Centre(x, y)));
