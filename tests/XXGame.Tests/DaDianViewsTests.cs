@@ -36,7 +36,6 @@ namespace XXGame.Tests
         [Fact]
         public void RetreatTakesAFreeDiscipleIntoTheFirstFreeSeatAndRefusesABusyOne()
         {
-            // the retreat hall as the login sets it up: level 1, its seats empty
             JLZModel jlz = Model<JLZModel>(JLZModel.NAME);
             jlz.ClosedRoleDic.Clear();
             jlz.initFirstData(new BuildingCommonInfo { Lv = 1 });

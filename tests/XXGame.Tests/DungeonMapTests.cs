@@ -26,11 +26,6 @@ namespace XXGame.Tests
             Model<DungeonModel>(DungeonModel.NAME).DungeonDic.Remove(10001);
         }
 
-        private static Transform Items()
-        {
-            return PlayerHost.Find("mapMain(Clone)").GetComponent<MVCSView>().objDic["obj_itemContent"].transform;
-        }
-
         private void WaitForTheMap()
         {
             _game.RunUntil(() => Model<MapModel>(MapModel.NAME).curMapId == 10001 && PlayerHost.Find("MapLoadingUI(Clone)") == null

@@ -59,11 +59,7 @@ namespace XXGame.Tests
 
         private static RoleVO Role(int roleId, gt gongTi = null)
         {
-            RoleVO role = new RoleVO();
-            role.roleId = roleId;
-            role.name = "r" + roleId;
-            role.mon_name = "m" + roleId;
-            role.tfid = 0;
+            RoleVO role = new RoleVO { roleId = roleId, name = "r" + roleId, mon_name = "m" + roleId, tfid = 0 };
             role.gtArr[0] = gongTi;
             return role;
         }

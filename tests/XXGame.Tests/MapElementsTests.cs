@@ -20,11 +20,6 @@ namespace XXGame.Tests
         {
         }
 
-        private static Dictionary<string, GameObject> MapNodes()
-        {
-            return PlayerHost.Find("mapMain(Clone)").GetComponent<MVCSView>().objDic;
-        }
-
         /// <summary>Where a node stands in the map's own coordinates (those of the cells' centre points).</summary>
         private static Vector2 OnMap(GameObject go)
         {
@@ -36,7 +31,7 @@ namespace XXGame.Tests
         {
             GameObject player = EnterMap();
             SingleMapModel map = Model<SingleMapModel>(SingleMapModel.NAME);
-            Transform items = MapNodes()["obj_itemContent"].transform;
+            Transform items = Items();
 
             GameObject entrance = items.Find("3_0").gameObject;
             Assert.IsType<MapItemTransfer>(entrance.GetComponent<MVCSView>());
@@ -73,7 +68,7 @@ namespace XXGame.Tests
                 EnterMap();
                 Assert.Contains(adventures.AdventureServerDataDic.Values, a => a.EventId == 790001 && a.Status == 1);
                 Assert.Equal(100, Model<SingleMapModel>(SingleMapModel.NAME).GridDataDictionary["20_10"].GetElementType());
-                Assert.NotNull(MapNodes()["obj_itemContent"].transform.Find("20_10"));
+                Assert.NotNull(Items().Find("20_10"));
             }
             finally
             {
@@ -90,7 +85,7 @@ namespace XXGame.Tests
         public void TheTransfersStartPlaysItsAnimationThenHidesIt()
         {
             EnterMap();
-            Dictionary<string, GameObject> nodes = MapNodes()["obj_itemContent"].transform.Find("3_0").GetComponent<MVCSView>().objDic;
+            Dictionary<string, GameObject> nodes = Items().Find("3_0").GetComponent<MVCSView>().objDic;
             GameObject up = nodes["obj_transfer_up"];
 
             _game.Events.Dispatch(GlobalEvent.MAP_START_TRANSFER, "3_0");
@@ -109,7 +104,7 @@ namespace XXGame.Tests
                 // a finished pick of the whole wood pile
                 Service<MapService>(MapService.NAME).DeleteItem("12_4", true);
                 PlayerLoop.RunFrames(1);
-                Assert.Null(MapNodes()["obj_itemContent"].transform.Find("12_4"));
+                Assert.Null(Items().Find("12_4"));
                 Assert.Contains(mapModel.DbMapDatas[100], d => d.Key == "12_4" && d.Touch == 2 && d.TouchId == 1 && d.IsDel);
 
                 // the map entered again (as a transfer enters it)
@@ -117,7 +112,7 @@ namespace XXGame.Tests
                 _game.Events.Dispatch(GlobalEvent.CREAT_GAME_OBJ, new CreatObjVO("ui_4/mapui/MapLoadingUI", GameRun.Canvas, MapLoadingUIView.NAME,
                     new MapLoadData { mapID = 100, lastMapID = 100, fromID = 2, isCreateUI = false }));
                 _game.RunUntil(() => PlayerHost.Find("MapLoadingUI(Clone)") == null && PlayerHost.Find("MapPlayer(Clone)")?.GetComponent<MVCSView>().objDic != null);
-                Transform items = MapNodes()["obj_itemContent"].transform;
+                Transform items = Items();
                 Assert.Null(items.Find("12_4"));
                 Assert.NotNull(items.Find("14_8"));
             }
@@ -132,7 +127,7 @@ namespace XXGame.Tests
         {
             EnterMap();
             Map.GridData cell = Model<SingleMapModel>(SingleMapModel.NAME).GridDataDictionary["4_2"];
-            UIPanel hidden = MapNodes()["obj_itemContent"].transform.Find("4_2").GetComponent<UIPanel>();
+            UIPanel hidden = Items().Find("4_2").GetComponent<UIPanel>();
             Assert.Equal(0f, hidden.alpha);
             Assert.False(cell.CanInteractive);
 
@@ -163,7 +158,7 @@ namespace XXGame.Tests
                 EnterMap();
                 SingleMapModel map = Model<SingleMapModel>(SingleMapModel.NAME);
                 GameObject guide = GameRun.Started(MapNodes()["obj_playerContent"].transform, "map/MapTaskGuide");
-                GameObject tip = MapNodes()["obj_itemContent"].transform.Find("60_15").GetComponent<MVCSView>().objDic["obj_sp_tip"];
+                GameObject tip = Items().Find("60_15").GetComponent<MVCSView>().objDic["obj_sp_tip"];
                 TaskService taskService = Service<TaskService>(TaskService.NAME);
                 Func<int, int, bool> pointsAt = (x, y) => guide.GetComponent<UIPanel>().alpha == 1f && Vector2.Distance(
                     (map.getCenterPointByWordPoint(new Vector2(x, y)) - map.getCenterPointByWordPoint(new Vector2(3, 0))).normalized, guide.transform.rotation * Vector3.up) < 0.01f;

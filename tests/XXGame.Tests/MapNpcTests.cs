@@ -15,11 +15,6 @@ namespace XXGame.Tests
         {
         }
 
-        private static Transform Items()
-        {
-            return PlayerHost.Find("mapMain(Clone)").GetComponent<MVCSView>().objDic["obj_itemContent"].transform;
-        }
-
         [Fact]
         public void TheNpcWithATaskToTakeShowsItsTipAndSteppingOnItOpensItsDialogWhichHandsTheTaskOn()
         {

@@ -56,7 +56,7 @@ namespace XXGame.Tests
             Dictionary<string, GameObject> end = GameRun.Started(GameRun.Canvas, "ui_4/fighting/fightRelated/FightEndUI").GetComponent<MVCSView>().objDic;
             Assert.True(end["obj_succ"].activeSelf);
             Assert.NotNull(GameRun.Started(end["obj_roleGrid"].transform, "ui_4/fighting/fightRelated/FERoleItem"));
-            Assert.Null(PlayerHost.Find("mapMain(Clone)").GetComponent<MVCSView>().objDic["obj_itemContent"].transform.Find("14_8"));
+            Assert.Null(Items().Find("14_8"));
             _game.Click(end["obj_zsy_bl_mask"].transform.parent.gameObject, "obj_zsy_bl_mask");
             _game.RunUntil(() => PlayerHost.Find("FightEndUI(Clone)") == null && PlayerHost.Find("FinghtingScene(Clone)") == null);
         }

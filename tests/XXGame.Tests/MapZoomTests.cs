@@ -27,7 +27,7 @@ namespace XXGame.Tests
             {
                 EnterMap();
                 SingleMapModel map = Model<SingleMapModel>(SingleMapModel.NAME);
-                Dictionary<string, GameObject> nodes = PlayerHost.Find("mapMain(Clone)").GetComponent<MVCSView>().objDic;
+                Dictionary<string, GameObject> nodes = MapNodes();
                 Camera camera = nodes["obj_camera"].GetComponent<Camera>();
                 Transform guide = GameRun.Started(nodes["obj_playerContent"].transform, "map/MapTaskGuide").transform;
                 System.Func<float> guideOut = () => Vector2.Distance(guide.localPosition, map.GetStartPos());

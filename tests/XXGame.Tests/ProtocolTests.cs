@@ -1,7 +1,6 @@
 using System.Linq;
 using HotFix_XXGame.globals;
 using HotFix_XXGame.models;
-using ILRuntimeMVCS;
 using UnityEngine;
 using Xunit;
 

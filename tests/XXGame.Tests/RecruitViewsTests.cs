@@ -328,7 +328,6 @@ namespace XXGame.Tests
         {
             getRole.zmdzUseTianfuCount = 0;
             mainHall.collectTianfuList.Clear();
-            // a candidate waiting in the hall, as the login hands him over
             foreach (RoleVO other in roles.WXGRoles.Values.Where(r => r.inZMDZPos == 2).ToList())
             {
                 roles.WXGRoles.Remove(other.DBId);

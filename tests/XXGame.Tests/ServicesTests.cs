@@ -114,7 +114,6 @@ namespace XXGame.Tests
             Assert.Equal(gameModel.CurrentServerTime, tasks.GetTaskCompleteTime(side.Key));
             Assert.False(tasks.IsTaskReadyReceive(side.Key));
 
-            // not received: completing it is refused
             tasks.CompleteTask(other.Key);
             Assert.False(tasks.IsTaskOk(other.Key));
             model.TaskVoDic = loggedIn;

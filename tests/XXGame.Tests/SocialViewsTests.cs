@@ -184,8 +184,8 @@ namespace XXGame.Tests
             _gameModel.money = 0;
 
             GameObject screen = _game.Open("ui/email/EmailUI", EmailUIView.NAME);
-            GameObject item = null;
-            _game.RunUntil(() => (item = GameRun.Started(screen.transform.Find("obj_grid"), "ui/email/EmailItem")) != null);
+            _game.RunUntil(() => GameRun.Started(screen.transform.Find("obj_grid"), "ui/email/EmailItem") != null);
+            GameObject item = GameRun.Started(screen.transform.Find("obj_grid"), "ui/email/EmailItem");
             Assert.Equal(1, screen.transform.Find("obj_grid").childCount);
             EmailVO vo = Assert.Single(mails.emailVOList);
 
@@ -270,7 +270,6 @@ namespace XXGame.Tests
         public void MainScreenChatShowsTheLastThreeWorldMessagesOfAnotherPlayer()
         {
             GameObject main = OpenMainScreen();
-            // the chat bar names itself once started
             _game.RunUntil(() => main.transform.Find("obj_chat/obj_main_ui_world_chat") != null);
             UILabel table = main.transform.Find("obj_chat/obj_main_ui_world_chat/obj_chat_table").GetComponent<UILabel>();
             using (ClientWebSocket talker = OtherPlayer("talker", "青城派"))
@@ -356,8 +355,8 @@ namespace XXGame.Tests
                 int actId = LiveActivityInfo.Parser.ParseFrom(Send(anchor, new Packet { Command = Command.CmdCdcCreate }).Body).ActId;
 
                 GameObject list = _game.Open("ui_4/live/LiveListUI", LiveListUI.NAME);
-                GameObject item = null;
-                _game.RunUntil(() => (item = GameRun.Started(list.transform.Find("obj_grid"), "ui_4/live/LiveItem")) != null);
+                _game.RunUntil(() => GameRun.Started(list.transform.Find("obj_grid"), "ui_4/live/LiveItem") != null);
+                GameObject item = GameRun.Started(list.transform.Find("obj_grid"), "ui_4/live/LiveItem");
                 Assert.Equal(1, list.transform.Find("obj_grid").childCount);
                 Assert.Equal("玄天宗", item.transform.Find("obj_des").GetComponent<UILabel>().text);
 
@@ -409,8 +408,8 @@ namespace XXGame.Tests
 
                 GameObject friends = _game.Open("ui/FriendSystem/FriendMainUI", "FriendMainUIView");
                 _game.Click(friends, "obj_btn_3");
-                GameObject apply = null;
-                _game.RunUntil(() => (apply = GameRun.Started(friends.transform.Find("obj_grid_3"), "ui/FriendSystem/FriendApplyItem")) != null);
+                _game.RunUntil(() => GameRun.Started(friends.transform.Find("obj_grid_3"), "ui/FriendSystem/FriendApplyItem") != null);
+                GameObject apply = GameRun.Started(friends.transform.Find("obj_grid_3"), "ui/FriendSystem/FriendApplyItem");
                 Assert.Equal("太初门", apply.transform.Find("obj_name").GetComponent<UILabel>().text);
                 _game.Click(apply, "obj_yes");
                 _game.RunUntil(() => friends.transform.Find("obj_NoApplyContent").gameObject.activeSelf);
@@ -418,8 +417,8 @@ namespace XXGame.Tests
                 // the new friend sends a friend point: it waits in the list and is received once
                 Send(suitor, new Packet { Command = Command.CmdSendFriendPoint, Body = new ReqSendFriendPoint { Uid = _gameModel.UID }.ToByteString() });
                 _game.Click(friends, "obj_btn_1");
-                GameObject friend = null;
-                _game.RunUntil(() => (friend = GameRun.Started(friends.transform.Find("obj_grid_1"), "ui/FriendSystem/FriendItem")) != null);
+                _game.RunUntil(() => GameRun.Started(friends.transform.Find("obj_grid_1"), "ui/FriendSystem/FriendItem") != null);
+                GameObject friend = GameRun.Started(friends.transform.Find("obj_grid_1"), "ui/FriendSystem/FriendItem");
                 Assert.StartsWith("1/", friends.transform.Find("obj_friendCount").GetComponent<UILabel>().text);
                 int points = _gameModel.FriendPoint;
                 _game.Click(friend, "obj_receivePoint");

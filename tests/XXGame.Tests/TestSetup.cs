@@ -272,6 +272,17 @@ namespace XXGame.Tests
             return role;
         }
 
+        protected static Dictionary<string, GameObject> MapNodes()
+        {
+            return PlayerHost.Find("mapMain(Clone)").GetComponent<MVCSView>().objDic;
+        }
+
+        /// <summary>The elements placed on the map, by their cells.</summary>
+        protected static Transform Items()
+        {
+            return MapNodes()["obj_itemContent"].transform;
+        }
+
         /// <summary>A tap on the map's ground at the centre of the cell x_y (the Player's press).</summary>
         protected void Tap(int x, int y)
         {

@@ -63,7 +63,7 @@ namespace XXGame.Tests
             Assert.Contains("btnObj(Clone)\n    label: 物品", host.Tree());
             File.WriteAllText(EditorMain.WORKURL + "/xml/items.xml", "<xml>\n<item id=\"1\" name=\"刀\"/>\n</xml>\n");
 
-            Click("TxtMain/btnObj(Clone)"); // opens SetXML on the template
+            Click("TxtMain/btnObj(Clone)");
             Assert.Equal("items", SetXML.TEMPNAME);
             Assert.Contains("itemObj(Clone)\n        label: 刀", host.Tree());
             Click("SetXML/addBtn");
