@@ -12,11 +12,7 @@ using Xunit;
 
 namespace XXGame.Tests
 {
-    /// <summary>
-    /// The building screens of the retreat (JLZ: tiaoxi, breakthrough, level-up), the mountain guard array (Hushan), the herb
-    /// garden's production lines (Yaoyuan), the valley's refining, the gongfa hall and the adventure/dungeon screens, opened
-    /// the way the program opens them, clicked through their buttons.
-    /// </summary>
+    /// <summary>The retreat, the guard array, the herb lines, the valley's refining, the gongfa hall and the adventure/dungeon screens.</summary>
     public class BuildingScreensTests : ScreensSetup, IClassFixture<GameRun>
     {
         public BuildingScreensTests(GameRun game) : base(game)
@@ -44,6 +40,20 @@ namespace XXGame.Tests
             return jlz;
         }
 
+        /// <summary>A disciple of level lv in seat 1, his retreat started at now + start for need seconds.</summary>
+        private RoleVO Seated(JLZModel jlz, string id, string name, int lv, int start, int need)
+        {
+            RoleVO role = Disciple(id, name);
+            role.lv = lv;
+            role.workType = 5;
+            role.closeIndex = 1;
+            role.closedNeedTime = need;
+            role.startClosedTime = Model<GameModel>(GameModel.NAME).CurrentServerTime + start;
+            role.closedEndTime = role.startClosedTime + need;
+            jlz.ClosedRoleDic[1] = role;
+            return role;
+        }
+
         [Fact]
         public void TiaoxiSeatsThePickedDiscipleAndShowsHisRetreatButAsksForAFreeOne()
         {
@@ -53,14 +63,13 @@ namespace XXGame.Tests
 
             _game.Click(screen, "obj_btn_selectRole");
             Assert.Contains("没有可调息弟子", Toasts);
-            Assert.Null(Find(GameRun.Canvas, "ui_4/jlz/TiaoxiSelectRoleUI"));
+            Assert.Null(GameRun.Find(GameRun.Canvas, "ui_4/jlz/TiaoxiSelectRoleUI"));
 
             RoleVO role = Disciple("d1", "甲");
             // one listed who cannot go: the pick refuses him
             Disciple("d0", "丁").isDeath = 1;
             _game.Click(screen, "obj_btn_selectRole");
             GameObject select = GameRun.Started(GameRun.Canvas, "ui_4/jlz/TiaoxiSelectRoleUI");
-            Assert.NotNull(select);
             Transform grid = Node(select, "obj_grid").transform;
             GameRun.Started(grid, "ui_4/jlz/TiaoxiSelectRoleItem");
             PlayerLoop.RunFrames(1);
@@ -93,7 +102,7 @@ namespace XXGame.Tests
             _game.Click(tiaoxi, "obj_btn_jiasu");
             Assert.Equal(0, items.GetCountByItemId(308001));
             Assert.Equal(left / 2, role.closedNeedTime);
-            Assert.Null(Find(GameRun.Canvas, "ui_4/jlz/TiaoXizhongUI"));
+            Assert.Null(GameRun.Find(GameRun.Canvas, "ui_4/jlz/TiaoXizhongUI"));
         }
 
         [Fact]
@@ -101,16 +110,8 @@ namespace XXGame.Tests
         {
             JLZModel jlz = Retreat();
             Model<UserAttributeModel>(UserAttributeModel.NAME).LoadData(new UserAttrib(), null);
-            RoleVO role = Disciple("d2", "乙");
-            role.lv = 20;
-            GameModel game = Model<GameModel>(GameModel.NAME);
             // a retreat over: the disciple waits in seat 1 for his breakthrough
-            role.workType = 5;
-            role.closeIndex = 1;
-            role.closedNeedTime = 60;
-            role.startClosedTime = game.CurrentServerTime - 120;
-            role.closedEndTime = game.CurrentServerTime - 60;
-            jlz.ClosedRoleDic[1] = role;
+            RoleVO role = Seated(jlz, "d2", "乙", 20, -120, 60);
             GameObject screen = _game.Open("ui_4/jlz/JuLingZhengUI", JlzUIView.NAME, 1);
             Assert.True(Node(screen, "obj_pojing").activeSelf);
 
@@ -129,7 +130,6 @@ namespace XXGame.Tests
             _game.Click(pojing, "obj_btn_fuyong");
             Assert.Equal(0, items.GetCountByItemId(305001));
             GameObject end = GameRun.Started(GameRun.Canvas, "ui/jlz/JlzEndUI");
-            Assert.NotNull(end);
             Assert.Equal("乙", Text(end, "obj_label_roleName"));
             Assert.Null(jlz.ClosedRoleDic[1]);
             Assert.Equal(0, role.workType);
@@ -140,16 +140,8 @@ namespace XXGame.Tests
         {
             JLZModel jlz = Retreat();
             Model<UserAttributeModel>(UserAttributeModel.NAME).LoadData(new UserAttrib(), null);
-            RoleVO role = Disciple("d5", "戊");
             // 筑基 at its peak, its retreat over in seat 1
-            role.lv = 30;
-            GameModel game = Model<GameModel>(GameModel.NAME);
-            role.workType = 5;
-            role.closeIndex = 1;
-            role.closedNeedTime = 60;
-            role.startClosedTime = game.CurrentServerTime - 120;
-            role.closedEndTime = game.CurrentServerTime - 60;
-            jlz.ClosedRoleDic[1] = role;
+            RoleVO role = Seated(jlz, "d5", "戊", 30, -120, 60);
             NewItemService items = Service<NewItemService>(NewItemService.NAME);
             items.AddItem(305002, 1);
             GameObject screen = _game.Open("ui_4/jlz/JuLingZhengUI", JlzUIView.NAME, 1);
@@ -161,7 +153,6 @@ namespace XXGame.Tests
             _game.Click(pojing, "obj_btn_fuyong");
             Assert.Equal(0, items.GetCountByItemId(305002));
             GameObject end = GameRun.Started(GameRun.Canvas, "ui/jlz/JlzEndUI");
-            Assert.NotNull(end);
             Assert.Null(jlz.ClosedRoleDic[1]);
             // through to 金丹, or fallen back within 筑基
             Assert.Equal(role.lv == 31, Node(end, "obj_tpSucc").activeSelf);
@@ -172,16 +163,8 @@ namespace XXGame.Tests
         public void StoppingATiaoxiAsksFirstThenCostsTheDiscipleLevelsAndFreesTheSeat()
         {
             JLZModel jlz = Retreat();
-            RoleVO role = Disciple("d3", "丙");
-            role.lv = 20;
-            GameModel game = Model<GameModel>(GameModel.NAME);
             // a tiaoxi under way in seat 1
-            role.workType = 5;
-            role.closeIndex = 1;
-            role.closedNeedTime = 300;
-            role.startClosedTime = game.CurrentServerTime;
-            role.closedEndTime = game.CurrentServerTime + 300;
-            jlz.ClosedRoleDic[1] = role;
+            RoleVO role = Seated(jlz, "d3", "丙", 20, 0, 300);
             GameObject screen = _game.Open("ui_4/jlz/JuLingZhengUI", JlzUIView.NAME, 1);
 
             _game.Click(screen, "obj_btn_Terminate");
@@ -233,7 +216,7 @@ namespace XXGame.Tests
             _game.Click(upgrade, "obj_btn_tisheng");
             Assert.Equal(2, jlz.lv);
             Assert.Equal(500, wood.num);
-            Assert.Null(Find(screen.transform, "ui_4/BuildLvUp/BuildLvUpUI"));
+            Assert.Null(GameRun.Find(screen.transform, "ui_4/BuildLvUp/BuildLvUpUI"));
         }
 
         [Fact]
@@ -265,7 +248,6 @@ namespace XXGame.Tests
             PlayerLoop.RunFrames(1);
             Assert.StartsWith("11:59", Text(screen, "obj_time"));
 
-            // the same button shuts it
             _game.Click(screen, "obj_btn_start");
             Assert.False(hushan.IsOpen);
             Assert.True(Node(screen, "obj_weikaiqi").activeSelf);
@@ -331,9 +313,6 @@ namespace XXGame.Tests
         {
             GJGModel gjg = Model<GJGModel>(GJGModel.NAME);
             gjg.initFirstData(new BuildingProductInfo { Lv = 1 });
-            // the refined piece's row of the item table (天正彩云炉, the first refining of the valley: 1000 iron)
-            ConfigModel config = Model<ConfigModel>(ConfigModel.NAME);
-            config.ItemVODic.TryAdd(103006, new ItemVO { itemId = 103006, name = "天正彩云炉", type = 1, childType = 1 });
             NewItemService items = Service<NewItemService>(NewItemService.NAME);
             ItemVO iron = gjg.proDic().Values.First(v => v.itemId == 102001);
             iron.num = 500;
@@ -434,7 +413,7 @@ namespace XXGame.Tests
             Assert.Contains("修士修炼邪功", Text(item, "obj_content"));
 
             _game.Click(screen, "obj_zsy_bl_mask");
-            Assert.Null(Find(GameRun.Canvas, "ui_4/Adventure/AdventureMainUI"));
+            Assert.Null(GameRun.Find(GameRun.Canvas, "ui_4/Adventure/AdventureMainUI"));
             Assert.False(MainUIView.doNotMove);
         }
 
@@ -444,18 +423,6 @@ namespace XXGame.Tests
             // the map's gate to the Snake Valley (transfer 4), as the map service opens its entry
             GameModel game = Model<GameModel>(GameModel.NAME);
             game.rmb = 0;
-            // its enemies' rows of the role table (the recommended power is theirs): an adventure enemy's row, no gongfa,
-            // stands for them
-            ConfigModel config = Model<ConfigModel>(ConfigModel.NAME);
-            RoleVO enemy = config.RoleVoDic[1112];
-            enemy.mon_gfids = enemy.mon_gfids ?? new int[0];
-            enemy.mon_gflv = enemy.mon_gflv ?? new int[0];
-            foreach (int mon in config.DungeonVODic[10001].monList.SelectMany(m => config.MapMonsterDic[m].fixedList))
-            {
-                config.RoleVoDic.TryAdd(mon + 1000, enemy);
-            }
-            // and the herb it drops
-            config.ItemVODic.TryAdd(106052, new ItemVO { itemId = 106052, name = "毒谷药材", type = 1, childType = 1 });
             Map.GridData gate = new Map.GridData { TouchId = 4 };
             GameObject screen = _game.Open("ui_4/mapui/DungeonEnterUI", DungeonEnterUIView.NAME, gate);
             Assert.Equal("万毒蛇谷", Text(screen, "obj_title"));
@@ -463,7 +430,7 @@ namespace XXGame.Tests
             _game.Click(screen, "obj_OkBtn");
             SingleDungeonData dungeon = Model<DungeonModel>(DungeonModel.NAME).DungeonDic[10001];
             Assert.Equal(1, dungeon.ExploreCount);
-            Assert.Null(Find(GameRun.Canvas, "ui_4/mapui/DungeonEnterUI"));
+            Assert.Null(GameRun.Find(GameRun.Canvas, "ui_4/mapui/DungeonEnterUI"));
 
             // the free explore of the day spent: the button offers a reset, which costs jade
             screen = _game.Open("ui_4/mapui/DungeonEnterUI", DungeonEnterUIView.NAME, gate);

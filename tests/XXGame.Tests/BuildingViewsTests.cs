@@ -1,7 +1,4 @@
-using System.Collections.Generic;
-using HotFix_XXGame.globals;
 using HotFix_XXGame.models;
-using HotFix_XXGame.services;
 using HotFix_XXGame.views;
 using UnityEngine;
 using Xiuxian.Zhangmen.Road;
@@ -9,10 +6,7 @@ using Xunit;
 
 namespace XXGame.Tests
 {
-    /// <summary>
-    /// The building screens and the common popups, opened the way the program opens them (CREAT_GAME_OBJ / CREAT_OPEN_UI
-    /// with the prefab path and the view's name), clicked through their buttons.
-    /// </summary>
+    /// <summary>The building screens and the common popups.</summary>
     public class BuildingViewsTests : ScreensSetup, IClassFixture<GameRun>
     {
         public BuildingViewsTests(GameRun game) : base(game, pastGuide: true)
@@ -32,7 +26,7 @@ namespace XXGame.Tests
 
             _game.Click(main, "obj_btn_gjg");
             Assert.Contains("大殿二级解锁", Toasts);
-            Assert.Null(Find(GameRun.Canvas, "ui_4/gjg/GjgBuildUI"));
+            Assert.Null(GameRun.Find(GameRun.Canvas, "ui_4/gjg/GjgBuildUI"));
 
             hall.lv = 2;
             _game.Click(main, "obj_btn_gjg");
@@ -58,7 +52,7 @@ namespace XXGame.Tests
             gjg.lv = 3;
             _game.Click(screen, "obj_lvup");
             Assert.Contains("建筑等级已达上限，请先提升大殿等级", Toasts);
-            Assert.Null(Find(GameRun.Canvas, "ui_4/BuildLvUp/BuildLvUpUI"));
+            Assert.Null(GameRun.Find(GameRun.Canvas, "ui_4/BuildLvUp/BuildLvUpUI"));
         }
 
         [Fact]
@@ -71,31 +65,11 @@ namespace XXGame.Tests
 
             _game.Click(screen, "obj_nbtn_tit_1");
             Assert.Contains("请提升渊火阁等级至十一级解锁重铸", Toasts);
-            Assert.Null(Find(content, "ui_4/cast/ReCastingUI"));
+            Assert.Null(GameRun.Find(content, "ui_4/cast/ReCastingUI"));
 
             casting.lv = 11;
             _game.Click(screen, "obj_nbtn_tit_1");
             Assert.NotNull(GameRun.Started(content, "ui_4/cast/ReCastingUI"));
-        }
-
-        [Fact]
-        public void ConfirmPopupRunsTheChosenAnswerAndCloses()
-        {
-            int sure = 0;
-            int cancel = 0;
-            ConfirmPopupData data = new ConfirmPopupData
-            {
-                popupDes = "确定分解？",
-                sureCB = o => sure++,
-                cancelCB = o => cancel++
-            };
-            GameObject popup = _game.Open("ui_4/compop/ConfirmPopup", ConfirmPopupView.NAME, data);
-
-            _game.Click(popup, "obj_btn_sure");
-
-            Assert.Equal(1, sure);
-            Assert.Equal(0, cancel);
-            Assert.Null(Find(GameRun.Canvas, "ui_4/compop/ConfirmPopup"));
         }
 
         [Fact]
@@ -106,7 +80,7 @@ namespace XXGame.Tests
 
             _game.Click(popup, "obj_zsy_bl_mask");
 
-            Assert.Null(Find(GameRun.Canvas, "ui/PromptMessage/PromptPopup"));
+            Assert.Null(GameRun.Find(GameRun.Canvas, "ui/PromptMessage/PromptPopup"));
         }
     }
 }

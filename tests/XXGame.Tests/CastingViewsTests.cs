@@ -11,10 +11,7 @@ using Xunit;
 
 namespace XXGame.Tests
 {
-    /// <summary>
-    /// The casting hall (weapons, enchanting), the alchemy recipe picker, the card draw, recharge and the settings,
-    /// opened the way the program opens them and clicked through their buttons.
-    /// </summary>
+    /// <summary>The casting hall, the alchemy recipe picker, the card draw, recharge and the settings.</summary>
     public class CastingViewsTests : ScreensSetup, IClassFixture<GameRun>
     {
         public CastingViewsTests(GameRun game) : base(game, pastGuide: true)
@@ -43,13 +40,16 @@ namespace XXGame.Tests
             Config.ItemVODic[id] = new ItemVO { itemId = id, name = name, type = type, childType = childType, isInbag = 1, lv = lv, kind = 1, is_add = isAdd, maxAdd = 99999999, pic = "icon_" + id };
         }
 
-        /// <summary>A disciple of the sect at work in the casting hall, as the login hands it over.</summary>
-        private RoleVO Smith()
+        /// <summary>The casting hall at level 1, a smith of level lv at work, the recipe's money (and more) and material.</summary>
+        private CastVO Materials(int index, int money, int lv = 1)
         {
-            NewRoleModel roles = Model<NewRoleModel>(NewRoleModel.NAME);
-            RoleVO smith = new RoleVO { DBId = "casting-smith", name = "铁匠", pic = "1", lv = 1, workType = 4, workChildType = 100 };
-            roles.DDRoles[smith.DBId] = smith;
-            return smith;
+            Model<CastingModel>(CastingModel.NAME).lv = 1;
+            RoleVO smith = new RoleVO { DBId = "casting-smith", name = "铁匠", pic = "1", lv = lv, workType = 4, workChildType = 100 };
+            Model<NewRoleModel>(NewRoleModel.NAME).DDRoles[smith.DBId] = smith;
+            CastVO recipe = Config.CastVODic[index];
+            Model<GameModel>(GameModel.NAME).money = recipe.needINumArr[0] + money;
+            Service<NewItemService>(NewItemService.NAME).AddItem(recipe.needItemIdArr[1], recipe.needINumArr[1]);
+            return recipe;
         }
 
         [Fact]
@@ -57,16 +57,11 @@ namespace XXGame.Tests
         {
             GameModel gameModel = Model<GameModel>(GameModel.NAME);
             NewItemService items = Service<NewItemService>(NewItemService.NAME);
-            Model<CastingModel>(CastingModel.NAME).lv = 1;
-            Smith();
-            CastVO recipe = Model<ConfigModel>(ConfigModel.NAME).CastVODic[0];
-            gameModel.money = recipe.needINumArr[0] + 100;
-            items.AddItem(recipe.needItemIdArr[1], recipe.needINumArr[1]);
+            CastVO recipe = Materials(0, 100);
 
             GameObject build = _game.Open("ui_4/cast/CastingBuildUI", CastingBuildUIView.NAME);
             _game.Click(build, "obj_nbtn_tit_0");
             GameObject select = Started(Node(build, "obj_sp_contentBg").transform, "ui_4/cast/CastingSelectUi");
-            // talismans and treasures are not cast in this version
             _game.Click(select, "obj_btn_fuzhou");
             Assert.Equal("暂未开放", Toasts.Last());
             _game.Click(select, "obj_btn_wuqi");
@@ -94,12 +89,7 @@ namespace XXGame.Tests
         [Fact]
         public void CastingClothesMakesAClothOfTheShippedRowsForTheSmithsRealm()
         {
-            NewItemService items = Service<NewItemService>(NewItemService.NAME);
-            Model<CastingModel>(CastingModel.NAME).lv = 1;
-            Smith();
-            CastVO recipe = Config.CastVODic[0];
-            Model<GameModel>(GameModel.NAME).money = recipe.needINumArr[0];
-            items.AddItem(recipe.needItemIdArr[1], recipe.needINumArr[1]);
+            Materials(0, 0);
             Dictionary<string, ItemVO> equipment = Model<NewItemModel>(NewItemModel.NAME).EquipItemVos;
             HashSet<string> before = new HashSet<string>(equipment.Keys);
 
@@ -115,14 +105,9 @@ namespace XXGame.Tests
         [Fact]
         public void CastingWithTheChosenOptionalMaterialSpendsItToo()
         {
-            GameModel gameModel = Model<GameModel>(GameModel.NAME);
             NewItemService items = Service<NewItemService>(NewItemService.NAME);
-            Model<CastingModel>(CastingModel.NAME).lv = 1;
             // a smith of the third realm: his recipe takes an optional material that raises the grade
-            Smith().lv = 21;
-            CastVO recipe = Config.CastVODic[2];
-            gameModel.money = recipe.needINumArr[0];
-            items.AddItem(recipe.needItemIdArr[1], recipe.needINumArr[1]);
+            CastVO recipe = Materials(2, 0, 21);
             items.AddItem(recipe.xpItemId, recipe.xpItemCount);
 
             GameObject equip = _game.Open("ui_4/cast/CastingEquipUI", CastingEquipUIView.NAME, 1);
@@ -180,13 +165,11 @@ namespace XXGame.Tests
         [Fact]
         public void AlchemyPickerChoosesARecipeWhichStartsWithItsMaterialsAndStopsGivingThemBack()
         {
-            // the furnace at its first level, its first recipe open; the herb and the pill of the recipe as the table holds them
             HotFix_XXGame.AlchemyModel alchemy = Model<HotFix_XXGame.AlchemyModel>(HotFix_XXGame.AlchemyModel.NAME);
             alchemy.lv = 1;
             alchemy.openAlchemy();
             AlchemysVO recipeRow = Config.AlchemysVODic[1];
             GameObject furnace = _game.Open("ui_4/Refining/RefiningUI", "RefiningUIView");
-            // no start offered before a recipe
             Assert.False(Node(furnace, "obj_btn_immediate").activeSelf);
             _game.Click(furnace, "obj_btn_pick");
             GameObject picker = Started(GameRun.Canvas, "ui_4/Refining/SelectDanfangUI");
@@ -208,8 +191,7 @@ namespace XXGame.Tests
             NewItemService items = Service<NewItemService>(NewItemService.NAME);
             int herb = recipeRow.itemIdArr[0];
             items.AddItem(herb, recipeRow.itemNumArr[0]);
-            RoleVO alchemist = new RoleVO { DBId = "alchemist", name = "丹师", pic = "1", lv = 1, workType = 3 };
-            Model<NewRoleModel>(NewRoleModel.NAME).DDRoles[alchemist.DBId] = alchemist;
+            Disciple("alchemist").workType = 3;
             _game.Click(furnace, "obj_btn_jia");
             _game.Click(furnace, "obj_btn_immediate");
             Assert.Equal(0, items.GetCountByItemId(herb));
@@ -262,21 +244,12 @@ namespace XXGame.Tests
         }
 
         [Fact]
-        public void LiveQuizTakesOneBetAmongItsTenCardsAndClosesWhenItsTimeIsUp()
+        public void LiveQuizClosesWhenItsTimeIsUp()
         {
             GameModel gameModel = Model<GameModel>(GameModel.NAME);
             QuizUIData quiz = new QuizUIData(0, 1, (int)gameModel.serverTime + 600);
             GameObject screen = _game.Open("ui_4/live/QuizUI", QuizUI.NAME, quiz);
-            QuizItem[] cards = Node(screen, "obj_grid").GetComponentsInChildren<QuizItem>();
-            Assert.Equal(10, cards.Length);
-            _game.RunUntil(() => cards.All(c => c.objDic != null));
-
-            _game.Click(cards[2].gameObject, "obj_inRoom");
-            GameObject confirm = Started(GameRun.Canvas, "ui_4/compop/ConfirmPopup");
-            Assert.True(_game.Shown("是否竞猜第3本功法为天阶功法"));
-            _game.Click(confirm, "obj_btn_sure");
-            Assert.Equal("已下注", cards[2].objDic["obj_btnLab"].GetComponent<UILabel>().text);
-            Assert.False(cards[0].objDic["obj_inRoom"].activeSelf);
+            Assert.Equal(10, Node(screen, "obj_grid").GetComponentsInChildren<QuizItem>().Length);
 
             quiz.endTime = (int)gameModel.serverTime - 1;
             PlayerLoop.RunFrames(3);
@@ -357,7 +330,6 @@ namespace XXGame.Tests
             GameObject settings = _game.Open("ui/set/setbasUIPanel", GamesetUIView.NAME);
             _game.Click(settings, "obj_xinx");
             GameObject panel = GameRun.Started(GameRun.Canvas, "ui/set/setmessageUIPanel");
-            Assert.NotNull(panel);
             _game.Click(panel, "obj_zsy_bl_xxx");
             Assert.Equal(before, gameModel.mpName);
 
@@ -367,9 +339,7 @@ namespace XXGame.Tests
             Node(panel, "obj_united_name").GetComponent<UIInput>().value = "青云门";
             _game.Click(panel, "obj_jcque_btn");
             Assert.Equal("青云门", gameModel.mpName);
-            // the confirm goes back to the settings
             settings = GameRun.Started(GameRun.Canvas, "ui/set/setbasUIPanel");
-            Assert.NotNull(settings);
             _game.Click(settings, "obj_zsy_bl_xxx");
         }
     }

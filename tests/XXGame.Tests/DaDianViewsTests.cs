@@ -1,5 +1,3 @@
-using System.Collections.Generic;
-using HotFix_XXGame.globals;
 using HotFix_XXGame.models;
 using HotFix_XXGame.models.vo;
 using HotFix_XXGame.views;
@@ -9,10 +7,7 @@ using Xunit;
 
 namespace XXGame.Tests
 {
-    /// <summary>
-    /// The hall (DaDian) screens, opened the way the program opens them (CREAT_GAME_OBJ with the prefab path and the
-    /// view's name) in the game the scene starts (GameRun), clicked through their buttons.
-    /// </summary>
+    /// <summary>The hall (DaDian) screens.</summary>
     public class DaDianViewsTests : ScreensSetup, IClassFixture<GameRun>
     {
         public DaDianViewsTests(GameRun game) : base(game)
@@ -41,9 +36,7 @@ namespace XXGame.Tests
         [Fact]
         public void RetreatTakesAFreeDiscipleIntoTheFirstFreeSeatAndRefusesABusyOne()
         {
-            // the retreat hall as the login sets it up: level 1, its seats empty
             JLZModel jlz = Model<JLZModel>(JLZModel.NAME);
-            Model<ConfigModel>(ConfigModel.NAME).JlzLvupVODic.TryAdd(1, new JlzLvupVO { Key = 1, expadd = 1 });
             jlz.ClosedRoleDic.Clear();
             jlz.initFirstData(new BuildingCommonInfo { Lv = 1 });
             RoleVO busy = new RoleVO { name = "甲", lv = 11, workType = 100 };

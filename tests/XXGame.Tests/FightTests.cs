@@ -15,7 +15,7 @@ namespace XXGame.Tests
     {
         private readonly FightingRunService _fight;
         private readonly FightReadyModel _ready;
-        private readonly GameEvents _events = new GameEvents();
+        private readonly GameEvents _events;
         private readonly List<RoleVO> _attackers = new List<RoleVO>();
         private int _overState = -1;
 
@@ -23,6 +23,7 @@ namespace XXGame.Tests
         {
             _fight = (FightingRunService)MVCSBaseData.serviceDic[FightingRunService.NAME];
             _ready = (FightReadyModel)MVCSBaseData.modelDic[FightReadyModel.NAME];
+            _events = game.Events;
             _events.On(GlobalEvent.FIGHT_OVER, Over);
         }
 
@@ -58,11 +59,7 @@ namespace XXGame.Tests
 
         private static RoleVO Role(int roleId, gt gongTi = null)
         {
-            RoleVO role = new RoleVO();
-            role.roleId = roleId;
-            role.name = "r" + roleId;
-            role.mon_name = "m" + roleId;
-            role.tfid = 0;
+            RoleVO role = new RoleVO { roleId = roleId, name = "r" + roleId, mon_name = "m" + roleId, tfid = 0 };
             role.gtArr[0] = gongTi;
             return role;
         }
@@ -98,26 +95,6 @@ namespace XXGame.Tests
             vo.wf = 0;
             vo.mf = 0;
             vo.speed = speed;
-        }
-
-        [Fact]
-        public void FightBetweenTwoTeamsRunsToTheStrongerSide()
-        {
-            StandInForTheScreen();
-            RoleVO a = Role(1), b = Role(2), x = Role(1001), y = Role(1002);
-            SetOut(new[] { a, b }, new[] { x, y });
-            Stats(a, 500, 60, 100);
-            Stats(b, 500, 60, 100);
-            Stats(x, 100, 5, 100);
-            Stats(y, 100, 5, 100);
-
-            _fight.fightStart();
-            Assert.True(PlayerLoop.RunUntil(() => _overState >= 0, 20000));
-
-            Assert.Equal(2, _overState);
-            Assert.True(x.roleFightVO.nowHp <= 0 && y.roleFightVO.nowHp <= 0);
-            Assert.True(a.roleFightVO.nowHp > 0 || b.roleFightVO.nowHp > 0);
-            Assert.Contains(_attackers, r => r == a || r == b);
         }
 
         [Fact]
@@ -201,7 +178,7 @@ namespace XXGame.Tests
         }
 
         [Fact]
-        public void FightOpenedOnTheFightScreenRunsToItsResult()
+        public void FightOpenedOnTheFightScreenFloatsEachHitsDamageAndRunsToItsResult()
         {
             // the screen takes the roles' fight data from their attributes (initFightData), and answers each turn itself
             RoleVO a = Role(1), x = Role(1001);
@@ -213,6 +190,20 @@ namespace XXGame.Tests
             _events.On(GlobalEvent.FIGHT_STOP_REBACK, reset);
 
             _events.Dispatch(GlobalEvent.CREAT_GAME_OBJ, new CreatObjVO("ui/fighting/fightingnew/FinghtingScene", MVCSBaseData.UICanvas.transform, HotFix_XXGame.views.NewFightingUIView.NAME));
+            Transform scene = GameRun.Started(MVCSBaseData.UICanvas.transform, "ui/fighting/fightingnew/FinghtingScene").transform;
+            // a hit's number floats up over the role, then fades back to its pool, as does the hit effect once played
+            Func<UILabel> floating = () => scene.GetComponentsInChildren<UILabel>().FirstOrDefault(l => l.text != "" && (l.transform.parent.name == "subHp(Clone)" || l.transform.parent.name == "bjSubHp(Clone)"));
+            Assert.True(PlayerLoop.RunUntil(() => floating() != null, 6000));
+            UILabel number = floating();
+            Assert.StartsWith("-", number.text);
+            Func<bool> hitEffect = () => scene.GetComponentsInChildren<Transform>().Any(t => t.name == "tysj(Clone)");
+            Assert.True(hitEffect());
+            float y = number.transform.parent.localPosition.y;
+            PlayerLoop.RunFrames(5);
+            Assert.True(number.transform.parent.localPosition.y > y);
+            Assert.True(PlayerLoop.RunUntil(() => !number.gameObject.activeInHierarchy, 600));
+            Assert.True(PlayerLoop.RunUntil(() => !hitEffect(), 600));
+
             bool over = PlayerLoop.RunUntil(() => _overState >= 0, 20000);
             _events.Off(GlobalEvent.FIGHT_STOP_REBACK, reset);
             GameObject.Destroy(MVCSBaseData.UICanvas.transform.Find("FinghtingScene(Clone)")?.gameObject);

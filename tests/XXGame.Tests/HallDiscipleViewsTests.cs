@@ -12,10 +12,7 @@ using Xunit;
 
 namespace XXGame.Tests
 {
-    /// <summary>
-    /// The hall's disciple screens (detail, gongti/gongfa, chuan gong, pills, equipment), opened the way the program
-    /// opens them, on disciples added as the recruit screen adds them (NewRoleService.AddDiZi, the server keeping them).
-    /// </summary>
+    /// <summary>The hall's disciple screens, on disciples added as the recruit screen adds them (the server keeping them).</summary>
     public class HallDiscipleViewsTests : ScreensSetup, IClassFixture<GameRun>
     {
         public HallDiscipleViewsTests(GameRun game) : base(game, logIn: true)
@@ -55,7 +52,6 @@ namespace XXGame.Tests
 
             _game.Click(item, "obj_roleBg");
             GameObject detail = GameRun.Started(GameRun.Canvas, "ui_4/dadian/roleDetail/DDRoleDetailUI");
-            Assert.NotNull(detail);
             Assert.False(hall.activeSelf);
             Assert.Equal(role.name, Text(detail, "obj_roleName"));
 
@@ -64,7 +60,6 @@ namespace XXGame.Tests
             Assert.Contains("弟子卧底中,无法服用丹药", Toasts);
             Assert.Null(GameRun.Canvas.Find("DDDanYaoFuShiUI(Clone)"));
 
-            // closing the detail brings the hall back
             _game.Click(detail, "obj_btn_close");
             Assert.Null(GameRun.Canvas.Find("DDRoleDetailUI(Clone)"));
             Assert.True(hall.activeSelf);
@@ -78,7 +73,6 @@ namespace XXGame.Tests
         [Fact]
         public void GongtiIsStudiedOnceFromItsBookAndPutOnFromTheStudyPopup()
         {
-            GongtiBattleValues();
             RoleVO role = Disciple();
             NewItemService items = Service<NewItemService>(NewItemService.NAME);
             items.AddItem(1000101, 2);
@@ -111,7 +105,6 @@ namespace XXGame.Tests
         [Fact]
         public void GongtiRisesARankForItsBooksOnceTheDiscipleIsHighEnough()
         {
-            GongtiBattleValues();
             RoleVO role = Disciple();
             ConfigModel config = Model<ConfigModel>(ConfigModel.NAME);
             gt gongti = config.creatNewGT(1);
@@ -153,14 +146,17 @@ namespace XXGame.Tests
             role.tili = 50;
             NewItemService items = Service<NewItemService>(NewItemService.NAME);
             items.AddItem(302001, 3);
+            // the breakthrough and restoring pills are not offered
+            items.AddItem(305001);
+            items.AddItem(301001);
             int pills = items.GetCountByItemId(302001);
             GameObject detail = Detail(role);
 
             _game.Click(detail, "obj_btn_danyao");
             GameObject pillsScreen = GameRun.Started(GameRun.Canvas, "ui_4/dadian/roleDetail/DDDanYaoFuShiUI");
+            Assert.Equal(new[] { 302001 }, pillsScreen.GetComponent<DDDanYaoFuShiUIView>().list.Select(i => i.itemId));
             Assert.NotNull(GameRun.Started(Node(pillsScreen, "obj_grid").transform, "ui_4/dadian/roleDetail/DDdanyaoItem"));
 
-            // none chosen yet: nothing is taken
             _game.Click(pillsScreen, "obj_btn_fuyong");
             Assert.Equal(pills, items.GetCountByItemId(302001));
 
@@ -172,12 +168,13 @@ namespace XXGame.Tests
         }
 
         [Fact]
-        public void AWeaponChosenForTheEmptySlotIsPutOnAndABusyDiscipleGetsNoChoice()
+        public void AWeaponAndAClothChosenForTheirEmptySlotsArePutOnAndABusyDiscipleGetsNoChoice()
         {
-            // the equipment values by realm and grade, a table the client reads but does not ship
-            Model<ConfigModel>(ConfigModel.NAME).itemDataDic.TryAdd(0, Enumerable.Range(1, 5).ToDictionary(lv => lv, lv => new FightDataVO { at = 20 * lv, acc = 10 * lv }));
             RoleVO role = Disciple();
-            ItemVO sword = Service<NewItemService>(NewItemService.NAME).AddItem(201001, 1)[0];
+            NewItemService items = Service<NewItemService>(NewItemService.NAME);
+            ItemVO sword = items.AddItem(201001, 1)[0];
+            ItemVO accessory = items.AddItem(261001)[0];
+            ItemVO cloth = items.AddItem(231001)[0];
             GameObject detail = Detail(role);
 
             role.workType = 100;
@@ -192,12 +189,17 @@ namespace XXGame.Tests
             _game.Click(select, "obj_btn_sure");
             Assert.Equal(sword.DBId, role.ZbFbArr[0]);
             Assert.Equal(role.DBId, sword.Owner);
+
+            // the cloth slot offers the cloth kind, not the accessory
+            _game.Click(detail, "obj_sp_yifu");
+            _game.Click(GameRun.Started(GameRun.Canvas, "ui_4/dadian/roleDetail/DDZhuangBeiSelectUI"), "obj_btn_sure");
+            Assert.Equal(cloth.DBId, role.ZbFbArr[1]);
+            Assert.Equal("-10000", accessory.Owner);
         }
 
         [Fact]
         public void ChuanGongHandsAGongtiToTheChosenDiscipleAtHalfItsRankForTwoPills()
         {
-            GongtiBattleValues();
             RoleVO giver = Disciple(), taker = Disciple();
             taker.name = "传功乙";
             gt gongti = Model<ConfigModel>(ConfigModel.NAME).creatNewGT(1);
@@ -230,20 +232,10 @@ namespace XXGame.Tests
             Assert.Contains("已传授 传功乙 弟子 太初道体 功体 ", Toasts);
         }
 
-        /// <summary>A yellow gongfa's top layer and its numbers by layer, tables the client reads but does not ship.</summary>
-        private ConfigModel GongfaTables()
-        {
-            ConfigModel config = Model<ConfigModel>(ConfigModel.NAME);
-            config.gjzlSkillMaxLv.TryAdd(1, 10);
-            config.skillDataNum.TryAdd(1, Enumerable.Range(0, 11).ToDictionary(l => l, l => new SkillNumDataVO(100 + 10 * l, 50 + 5 * l, 0, 0)));
-            config.gjzlSkillGLVODic.TryAdd(1, new List<SkillGLVO>());
-            return config;
-        }
-
         [Fact]
         public void GongfaIsStudiedFromItsBookAndSlottedWhileTheRealmsPointsLast()
         {
-            ConfigModel config = GongfaTables();
+            ConfigModel config = Model<ConfigModel>(ConfigModel.NAME);
             RoleVO role = Disciple();
             NewItemService items = Service<NewItemService>(NewItemService.NAME);
             items.AddItem(1100101, 1);
@@ -278,7 +270,7 @@ namespace XXGame.Tests
         [Fact]
         public void ASlottedGongfaRisesALayerForTheDisciplesGongfaExperience()
         {
-            ConfigModel config = GongfaTables();
+            ConfigModel config = Model<ConfigModel>(ConfigModel.NAME);
             RoleVO role = Disciple();
             skill gongfa = config.creatNewSkill(1);
             role.learnSkillList.Add(gongfa);

@@ -15,10 +15,7 @@ using Xunit;
 
 namespace XXGame.Tests
 {
-    /// <summary>
-    /// The main screen's side widgets (red points) and the common screens over it (unlock popups, the scrolling
-    /// notice), opened the way the program opens them, on data filled as the login and the server fill it.
-    /// </summary>
+    /// <summary>The main screen's widgets and the common screens over it.</summary>
     public class MainScreenViewsTests : ScreensSetup, IClassFixture<GameRun>
     {
         public MainScreenViewsTests(GameRun game) : base(game, logIn: true, pastGuide: true)
@@ -42,10 +39,8 @@ namespace XXGame.Tests
             mail.netDataHandler(new Packet { Command = Command.CmdUnreadMail, Body = new AckUnreadMail { Count = 0 }.ToByteString() });
             Assert.Equal(0, Node(main, "obj_redPoint_email").GetComponent<UISprite>().alpha);
 
-            // the shop visited: back on the main screen its red point is gone
             _game.Click(main, "obj_shop");
             GameObject shop = GameRun.Started(GameRun.Canvas, "ui_4/newShop/ShopUI");
-            Assert.NotNull(shop);
             _game.Click(shop, "obj_btn_back");
             main = GameRun.Started(GameRun.Canvas, "ui_4/mainui/mainUI");
             CloseGuide();
@@ -87,22 +82,26 @@ namespace XXGame.Tests
         }
 
         [Fact]
-        public void ShopSellsTheServersGoodsForTheirPrice()
+        public void ShopSellsTheServersGoodsForTheirPriceAndRefusesWhenTheStonesAreShort()
         {
             GameModel gameModel = Model<GameModel>(GameModel.NAME);
             NewItemService items = Service<NewItemService>(NewItemService.NAME);
-            gameModel.money = 1000;
             _game.Click(OpenMainScreen(), "obj_shop");
             GameObject shop = GameRun.Started(GameRun.Canvas, "ui_4/newShop/ShopUI");
             // the spirit-stone store's first goods, drawn from the store config the server answers with
             GameObject first = GameRun.Started(Node(shop, "obj_grid").transform, "ui_4/newShop/ShopItem");
-            Assert.NotNull(first);
             GoodsItemVO goods = Model<ShopModel>(ShopModel.NAME).LinShiShopDic[0];
-            int have = items.GetCountByItemId(goods.itemId);
+            int have = items.GetCountByItemId(goods.itemId), left = goods.remained;
+            gameModel.money = goods.price - 1;
+            _game.Click(first, "obj_buy");
+            Assert.Contains("灵石数量不足！", Toasts);
+            Assert.Equal(have, items.GetCountByItemId(goods.itemId));
 
+            gameModel.money = 1000;
             _game.Click(first, "obj_buy");
             Assert.Equal(1000 - goods.price, gameModel.money);
             Assert.Equal(have + goods.quantity, items.GetCountByItemId(goods.itemId));
+            Assert.Equal(left - 1, goods.remained);
             GameObject gain = GameRun.Started(GameRun.Canvas, "ui_4/newShop/ShopGainUI");
             Assert.Equal(Model<ConfigModel>(ConfigModel.NAME).ItemVODic[goods.itemId].name, Text(gain, "obj_label_name"));
         }
@@ -115,10 +114,8 @@ namespace XXGame.Tests
             alchemy.openAlchemy();
             AlchemysVO recipeRow = Model<ConfigModel>(ConfigModel.NAME).AlchemysVODic[1];
             Service<NewItemService>(NewItemService.NAME).AddItem(recipeRow.itemIdArr[0], recipeRow.itemNumArr[0] * 3);
-            // a disciple of the sect at work in the furnace
             Disciple("alchemist").workType = 3;
 
-            // a batch of three of the first recipe
             GameObject furnace = _game.Open("ui_4/Refining/RefiningUI", "RefiningUIView");
             _game.Click(furnace, "obj_btn_pick");
             GameObject picker = GameRun.Started(GameRun.Canvas, "ui_4/Refining/SelectDanfangUI");
@@ -156,7 +153,6 @@ namespace XXGame.Tests
             // the hall rises to level 2 for jade: the mine valley (庚金谷) and the store (仓库) open
             Service<DaDianService>(DaDianService.NAME).buildLvup(1);
             GameObject popup = GameRun.Started(GameRun.Canvas, "ui_4/chengjiujiesuo/UnlockPopup");
-            Assert.NotNull(popup);
             Assert.True(Node(popup, "obj_building_unlock").activeSelf);
             Assert.Equal("庚金谷", Text(popup, "obj_building_name"));
             Assert.Equal("产出矿产，并精炼作为炼器的原料", Text(popup, "obj_building_des"));
@@ -182,12 +178,10 @@ namespace XXGame.Tests
             GameObject main = OpenMainScreen();
             Assert.False(Node(main, "obj_redPoint_ChengJiu").activeSelf);
 
-            // the count of an achievement reaches its first stage
             AchievementVo achievement = new AchievementVo(90001, "广纳门徒", 1, "招募_名弟子", new[] { 1, 5 }, new[] { 0, 0 }, 0, new List<int> { -1, -1 }, 1, new List<string>());
             Service<AchievementService>(AchievementService.NAME).AchievementStatus(achievement);
 
             GameObject popup = GameRun.Started(GameRun.Canvas, "ui_4/chengjiujiesuo/UnlockPopup");
-            Assert.NotNull(popup);
             Assert.True(Node(popup, "obj_chengjiu").activeSelf);
             Assert.Equal("招募1名弟子!", Text(popup, "obj_content"));
             Assert.True(Node(main, "obj_redPoint_ChengJiu").activeSelf);
@@ -202,7 +196,6 @@ namespace XXGame.Tests
         {
             _game.Events.Dispatch(GlobalEvent.SHOW_LED, "恭喜道友突破元婴");
             GameObject notice = GameRun.Started(GameRun.Canvas, "ui_4/toolui/LEDHint");
-            Assert.NotNull(notice);
             UILabel text = Node(notice, "obj_text").GetComponent<UILabel>();
             Assert.Equal("恭喜道友突破元婴", text.text);
             float start = text.transform.localPosition.x;
@@ -223,7 +216,6 @@ namespace XXGame.Tests
         public void ATouchShowsTheClickEffectUntilItHasPlayed()
         {
             Transform panel = GameRun.Canvas.Find("dianjiPanel(Clone)");
-            Assert.NotNull(panel);
             Func<int> shown = () => panel.Cast<Transform>().Count(t => t.gameObject.activeSelf && t.name.StartsWith("dianjiobj"));
             Assert.Equal(0, shown());
 
@@ -255,69 +247,10 @@ namespace XXGame.Tests
                 PlayerLoop.RunFrames(2);
             }
 
-            // the gathering array opens with the first disciple's retreat, not before
             Model<DaDianModel>(DaDianModel.NAME).jlzUnclock = 0;
             _game.Click(OpenMainScreen(), "obj_btn_jlz");
             Assert.Contains("首位弟子闭关解锁", Toasts);
             Assert.Null(GameRun.Started(GameRun.Canvas, "ui_4/jlz/JuLingZhengUI"));
-        }
-
-        [Fact]
-        public void WorldChatStripOfTheMainScreenShowsTheLastThreeMessagesPushed()
-        {
-            GameObject main = OpenMainScreen();
-            Transform strip = Node(main, "obj_chat").transform.Find("obj_main_ui_world_chat");
-            Assert.NotNull(strip);
-
-            // the server's pushes of world messages, as WebSocketService hands them on
-            ChatService chat = Service<ChatService>(ChatService.NAME);
-            for (int i = 1; i <= 4; i++)
-            {
-                GroupChatMsg msg = new GroupChatMsg { MsgId = 500 + i, GroupId = 0, Content = "第" + i + "句", SendTime = 100 + i, Sender = new ChatUserInfo { Uid = 20001, Menpai = "太初门", Avatar = "" } };
-                chat.netDataHandler(new Packet { Command = Command.CmdPushGroupChat, Body = msg.ToByteString() });
-            }
-
-            string shown = Text(strip.gameObject, "obj_chat_table");
-            Assert.DoesNotContain("第1句", shown);
-            Assert.Contains("太初门", shown);
-            Assert.True(shown.IndexOf("第2句") < shown.IndexOf("第3句") && shown.IndexOf("第3句") < shown.IndexOf("第4句") && shown.IndexOf("第2句") >= 0);
-        }
-
-        [Fact]
-        public void AHitInAFightFloatsItsDamageOverTheRoleUntilTheNumberFades()
-        {
-            // two roles set out as the fight-ready model holds them; the fight screen takes their fight data from their attributes
-            FightReadyModel ready = Model<FightReadyModel>(FightReadyModel.NAME);
-            FightingRunService fight = Service<FightingRunService>(FightingRunService.NAME);
-            RoleVO a = new RoleVO { roleId = 1, name = "r1", mon_name = "m1", tfid = 0 };
-            RoleVO x = new RoleVO { roleId = 1001, name = "r1001", mon_name = "m1001", tfid = 0 };
-            a.baseRoleDataVO.tipo = 100; a.baseRoleDataVO.gengu = 60; a.baseRoleDataVO.shenshi = 100; a.mon_speed = 100; a.nowHp = a.hp;
-            x.baseRoleDataVO.tipo = 10; x.mon_at = 5; x.mon_mz = 100; x.mon_speed = 100; x.nowHp = x.hp;
-            ready.FightType = FightType.NormalBoss;
-            for (int i = 0; i < 4; i++)
-            {
-                ready.FightRoleDic[i] = i == 0 ? a : null;
-                ready.EnemyDic[i] = i == 0 ? x : null;
-            }
-            a.fightPos = 0;
-            fight.initData();
-            _game.Events.Dispatch(GlobalEvent.CREAT_GAME_OBJ, new CreatObjVO("ui/fighting/fightingnew/FinghtingScene", GameRun.Canvas, NewFightingUIView.NAME));
-            Transform scene = GameRun.Started(GameRun.Canvas, "ui/fighting/fightingnew/FinghtingScene").transform;
-
-            Func<UILabel> floating = () => scene.GetComponentsInChildren<UILabel>().FirstOrDefault(l => l.text != "" && (l.transform.parent.name == "subHp(Clone)" || l.transform.parent.name == "bjSubHp(Clone)"));
-            Assert.True(PlayerLoop.RunUntil(() => floating() != null, 6000));
-            UILabel number = floating();
-            Assert.StartsWith("-", number.text);
-            Func<bool> hitEffect = () => scene.GetComponentsInChildren<Transform>().Any(t => t.name == "tysj(Clone)");
-            Assert.True(hitEffect());
-            float y = number.transform.parent.localPosition.y;
-            PlayerLoop.RunFrames(5);
-            Assert.True(number.transform.parent.localPosition.y > y);
-
-            // it fades and goes back to its pool, as does the hit effect once played
-            Assert.True(PlayerLoop.RunUntil(() => !number.gameObject.activeInHierarchy, 600));
-            Assert.True(PlayerLoop.RunUntil(() => !hitEffect(), 600));
-            fight.isOver = true;
         }
     }
 }

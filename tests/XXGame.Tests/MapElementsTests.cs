@@ -13,20 +13,11 @@ using Xunit;
 
 namespace XXGame.Tests
 {
-    /// <summary>
-    /// The map's start (issue 9): the elements of map 100's grid placed at their cells (the entrance, a wood pile, a wolf,
-    /// a hidden pile, the transfer to the village), the map camera following the player, the probe, the task guide;
-    /// entered as MapViewsTests enters (the loading screen).
-    /// </summary>
+    /// <summary>The elements of map 100 placed at their cells, the map camera, the probe and the task guide.</summary>
     public class MapElementsTests : MapScreensSetup, IClassFixture<WorldGame>
     {
         public MapElementsTests(WorldGame game) : base(game)
         {
-        }
-
-        private static Dictionary<string, GameObject> MapNodes()
-        {
-            return PlayerHost.Find("mapMain(Clone)").GetComponent<MVCSView>().objDic;
         }
 
         /// <summary>Where a node stands in the map's own coordinates (those of the cells' centre points).</summary>
@@ -39,14 +30,17 @@ namespace XXGame.Tests
         public void EnteringPlacesTheGridsElementsAndTheCameraFollowsThePlayer()
         {
             GameObject player = EnterMap();
-            SingleMapModel map = _game.Model<SingleMapModel>(SingleMapModel.NAME);
-            Transform items = MapNodes()["obj_itemContent"].transform;
+            SingleMapModel map = Model<SingleMapModel>(SingleMapModel.NAME);
+            Transform items = Items();
 
             GameObject entrance = items.Find("3_0").gameObject;
             Assert.IsType<MapItemTransfer>(entrance.GetComponent<MVCSView>());
             Assert.Equal(map.getCenterPointByWordPoint(new Vector2(3, 0)), (Vector2)entrance.transform.localPosition);
             Assert.Equal(map.getCenterPointByWordPoint(new Vector2(12, 4)), (Vector2)items.Find("12_4").localPosition);
             Assert.Contains("狼", items.Find("14_8/obj_monName").GetComponent<UILabel>().text);
+            Assert.Equal("牛嫂", items.Find("8_2/obj_name").GetComponent<UILabel>().text);
+            Assert.Equal("ty_1", items.Find("8_2/obj_item/obj_sp_icon").GetComponent<SpriteRenderer>().sprite.name);
+            Assert.Equal("10001", items.Find("9_4/obj_item").GetComponent<SpriteRenderer>().sprite.name);
 
             // the player starts at the map's corner: the camera stops at the map's edge (its view 720x1280 wide)
             GameObject camera = MapNodes()["obj_camera"];
@@ -62,7 +56,7 @@ namespace XXGame.Tests
         public void EnteringStartsTheMapsAdventureAndPlacesIt()
         {
             // an adventure of the table that starts on entering map 100 (trigger 1), at 20_10
-            AdventureModel adventures = _game.Model<AdventureModel>(AdventureModel.NAME);
+            AdventureModel adventures = Model<AdventureModel>(AdventureModel.NAME);
             adventures.AdventureVoDic[790001] = new AdventureVo
             {
                 Key = 790001, Title = "林中异响", Contents = new[] { "@address传来异响" }, DurationTime = 3600, RefreshCycle = 60, Condition = "",
@@ -73,8 +67,8 @@ namespace XXGame.Tests
             {
                 EnterMap();
                 Assert.Contains(adventures.AdventureServerDataDic.Values, a => a.EventId == 790001 && a.Status == 1);
-                Assert.Equal(100, _game.Model<SingleMapModel>(SingleMapModel.NAME).GridDataDictionary["20_10"].GetElementType());
-                Assert.NotNull(MapNodes()["obj_itemContent"].transform.Find("20_10"));
+                Assert.Equal(100, Model<SingleMapModel>(SingleMapModel.NAME).GridDataDictionary["20_10"].GetElementType());
+                Assert.NotNull(Items().Find("20_10"));
             }
             finally
             {
@@ -91,7 +85,7 @@ namespace XXGame.Tests
         public void TheTransfersStartPlaysItsAnimationThenHidesIt()
         {
             EnterMap();
-            Dictionary<string, GameObject> nodes = MapNodes()["obj_itemContent"].transform.Find("3_0").GetComponent<MVCSView>().objDic;
+            Dictionary<string, GameObject> nodes = Items().Find("3_0").GetComponent<MVCSView>().objDic;
             GameObject up = nodes["obj_transfer_up"];
 
             _game.Events.Dispatch(GlobalEvent.MAP_START_TRANSFER, "3_0");
@@ -104,13 +98,13 @@ namespace XXGame.Tests
         public void AnElementRemovedForGoodLeavesTheMapAndIsNotPlacedOnTheNextEntry()
         {
             EnterMap();
-            MapModel mapModel = _game.Model<MapModel>(MapModel.NAME);
+            MapModel mapModel = Model<MapModel>(MapModel.NAME);
             try
             {
                 // a finished pick of the whole wood pile
-                _game.Service<MapService>(MapService.NAME).DeleteItem("12_4", true);
+                Service<MapService>(MapService.NAME).DeleteItem("12_4", true);
                 PlayerLoop.RunFrames(1);
-                Assert.Null(MapNodes()["obj_itemContent"].transform.Find("12_4"));
+                Assert.Null(Items().Find("12_4"));
                 Assert.Contains(mapModel.DbMapDatas[100], d => d.Key == "12_4" && d.Touch == 2 && d.TouchId == 1 && d.IsDel);
 
                 // the map entered again (as a transfer enters it)
@@ -118,7 +112,7 @@ namespace XXGame.Tests
                 _game.Events.Dispatch(GlobalEvent.CREAT_GAME_OBJ, new CreatObjVO("ui_4/mapui/MapLoadingUI", GameRun.Canvas, MapLoadingUIView.NAME,
                     new MapLoadData { mapID = 100, lastMapID = 100, fromID = 2, isCreateUI = false }));
                 _game.RunUntil(() => PlayerHost.Find("MapLoadingUI(Clone)") == null && PlayerHost.Find("MapPlayer(Clone)")?.GetComponent<MVCSView>().objDic != null);
-                Transform items = MapNodes()["obj_itemContent"].transform;
+                Transform items = Items();
                 Assert.Null(items.Find("12_4"));
                 Assert.NotNull(items.Find("14_8"));
             }
@@ -132,8 +126,8 @@ namespace XXGame.Tests
         public void TheProbeShowsTheHiddenElementNearThePlayerUntilItsTimeEnds()
         {
             EnterMap();
-            Map.GridData cell = _game.Model<SingleMapModel>(SingleMapModel.NAME).GridDataDictionary["4_2"];
-            UIPanel hidden = MapNodes()["obj_itemContent"].transform.Find("4_2").GetComponent<UIPanel>();
+            Map.GridData cell = Model<SingleMapModel>(SingleMapModel.NAME).GridDataDictionary["4_2"];
+            UIPanel hidden = Items().Find("4_2").GetComponent<UIPanel>();
             Assert.Equal(0f, hidden.alpha);
             Assert.False(cell.CanInteractive);
 
@@ -147,7 +141,7 @@ namespace XXGame.Tests
         [Fact]
         public void TheTaskGuidePointsAtTheDestinationOrTheTransferTowardsItAndHidesWhenItIsInView()
         {
-            TaskModel tasks = _game.Model<TaskModel>(TaskModel.NAME);
+            TaskModel tasks = Model<TaskModel>(TaskModel.NAME);
             TaskVo followed = tasks.CurrentMainTaskVo;
             // main tasks as the task table gives them: far off on this map, in the village (map 101, reached through the transfer at 60_15), by the entrance
             string[] dests = { "100_79_27", "101_26_15", "100_12_4" };
@@ -162,10 +156,10 @@ namespace XXGame.Tests
             try
             {
                 EnterMap();
-                SingleMapModel map = _game.Model<SingleMapModel>(SingleMapModel.NAME);
+                SingleMapModel map = Model<SingleMapModel>(SingleMapModel.NAME);
                 GameObject guide = GameRun.Started(MapNodes()["obj_playerContent"].transform, "map/MapTaskGuide");
-                GameObject tip = MapNodes()["obj_itemContent"].transform.Find("60_15").GetComponent<MVCSView>().objDic["obj_sp_tip"];
-                TaskService taskService = _game.Service<TaskService>(TaskService.NAME);
+                GameObject tip = Items().Find("60_15").GetComponent<MVCSView>().objDic["obj_sp_tip"];
+                TaskService taskService = Service<TaskService>(TaskService.NAME);
                 Func<int, int, bool> pointsAt = (x, y) => guide.GetComponent<UIPanel>().alpha == 1f && Vector2.Distance(
                     (map.getCenterPointByWordPoint(new Vector2(x, y)) - map.getCenterPointByWordPoint(new Vector2(3, 0))).normalized, guide.transform.rotation * Vector3.up) < 0.01f;
 

@@ -2,45 +2,25 @@ using System.Collections.Generic;
 using HotFix_XXGame.models;
 using HotFix_XXGame.models.vo;
 using HotFix_XXGame.services;
-using HotFix_XXGame.views;
 using ILRuntimeMVCS;
 using UnityEngine;
 using Xunit;
 
 namespace XXGame.Tests
 {
-    /// <summary>
-    /// The map's NPCs and interactive objects (issue 9): map 100 holds 牛嫂 (NPC 2) at 8_2 and the herb 百妖草
-    /// (interactive object 10001) at 9_4; entering places them (map/MapItem_Role, map/MapItem_Act), an NPC with a task to
-    /// take shows its tip (map/MapItemTip), stepping on the NPC opens its dialog and the dialog hands on its task.
-    /// </summary>
+    /// <summary>The map's NPC 牛嫂 (8_2): its tip, its dialog and the task it hands on.</summary>
     public class MapNpcTests : MapScreensSetup, IClassFixture<WorldGame>
     {
         public MapNpcTests(WorldGame game) : base(game)
         {
         }
 
-        private static Transform Items()
-        {
-            return PlayerHost.Find("mapMain(Clone)").GetComponent<MVCSView>().objDic["obj_itemContent"].transform;
-        }
-
-        [Fact]
-        public void EnteringPlacesTheNpcAndTheObject()
-        {
-            EnterMap();
-            Transform npc = Items().Find("8_2");
-            Assert.Equal("牛嫂", npc.Find("obj_name").GetComponent<UILabel>().text);
-            Assert.Equal("ty_1", npc.Find("obj_item/obj_sp_icon").GetComponent<SpriteRenderer>().sprite.name);
-            Assert.Equal("10001", Items().Find("9_4/obj_item").GetComponent<SpriteRenderer>().sprite.name);
-        }
-
         [Fact]
         public void TheNpcWithATaskToTakeShowsItsTipAndSteppingOnItOpensItsDialogWhichHandsTheTaskOn()
         {
-            TaskModel tasks = _game.Model<TaskModel>(TaskModel.NAME);
+            TaskModel tasks = Model<TaskModel>(TaskModel.NAME);
             TaskVo followed = tasks.CurrentMainTaskVo;
-            TaskService taskService = _game.Service<TaskService>(TaskService.NAME);
+            TaskService taskService = Service<TaskService>(TaskService.NAME);
             try
             {
                 // 探听消息 (100000) done: 牛嫂 has 拯救牛二 (100001) to give
@@ -56,7 +36,7 @@ namespace XXGame.Tests
                 GameObject ui = null;
                 _game.RunUntil(() => (ui = PlayerHost.Find("MapEventMainUI(Clone)"))?.GetComponent<MVCSView>().objDic != null);
                 Dictionary<string, GameObject> nodes = ui.GetComponent<MVCSView>().objDic;
-                DZJService typer = _game.Service<DZJService>(DZJService.NAME);
+                DZJService typer = Service<DZJService>(DZJService.NAME);
                 _game.RunUntil(() => nodes["obj_content"].GetComponent<UILabel>().text == "我家当家的好几天没回来了，仙长可否帮忙找找？" && !typer.isRun);
                 Assert.Equal("牛嫂", nodes["obj_name"].GetComponent<UILabel>().text);
 

@@ -2,16 +2,12 @@ using System.Collections.Generic;
 using HotFix_XXGame.globals;
 using HotFix_XXGame.models;
 using HotFix_XXGame.services;
-using ILRuntimeMVCS;
 using UnityEngine;
 using Xunit;
 
 namespace XXGame.Tests
 {
-    /// <summary>
-    /// The map's touch: a tap on the map's ground (map/mapMain) finds the road from the player's cell to the tapped
-    /// one and walks the player along it.
-    /// </summary>
+    /// <summary>The map's touch: a tap on the ground walks the player along the road to the tapped cell.</summary>
     public class MapTouchTests : MapScreensSetup, IClassFixture<WorldGame>
     {
         // the player's positions (MapModel.CurPos) at the end of each step it takes after a touch
@@ -24,7 +20,7 @@ namespace XXGame.Tests
 
         private SingleMapModel Map
         {
-            get { return _game.Model<SingleMapModel>(SingleMapModel.NAME); }
+            get { return Model<SingleMapModel>(SingleMapModel.NAME); }
         }
 
         /// <summary>A tap on the cell x_y, the player's steps heard from then on.</summary>
@@ -33,12 +29,11 @@ namespace XXGame.Tests
             if (!_hearing)
             {
                 _hearing = true;
-                _game.Events.On(GlobalEvent.MAP_POS_CHANGE, evt => _steps.Add(_game.Model<MapModel>(MapModel.NAME).CurPos));
+                _game.Events.On(GlobalEvent.MAP_POS_CHANGE, evt => _steps.Add(Model<MapModel>(MapModel.NAME).CurPos));
             }
             Tap(x, y);
         }
 
-        /// <summary>The player's position at the centre of the cell x_y, as the map keeps it.</summary>
         private string At(int x, int y)
         {
             Vector2 centre = Map.getCenterPointByWordPoint(new Vector2(x, y));
@@ -49,7 +44,7 @@ namespace XXGame.Tests
         public void ATouchOnACellWalksThePlayerThereAlongTheRoadAndLiftsTheFog()
         {
             EnterMap();
-            FogCloudService fog = _game.Service<FogCloudService>(FogCloudService.NAME);
+            FogCloudService fog = Service<FogCloudService>(FogCloudService.NAME);
             Assert.True(fog.ShowCloudDic.ContainsKey("6_3"));
 
             // from the entrance 3_0 to 6_3: a cell a step
@@ -57,6 +52,9 @@ namespace XXGame.Tests
             _game.RunUntil(() => _steps.Count == 3 && fog.HideCloudDic.ContainsKey("6_3"));
             Assert.Equal(new[] { At(4, 1), At(5, 2), At(6, 3) }, _steps);
             Assert.False(fog.ShowCloudDic.ContainsKey("6_3"));
+            Assert.Equal(0f, fog.HideCloudDic["6_3"].GetComponent<UISprite>().alpha);
+            Assert.Contains("6_3", Model<MapModel>(MapModel.NAME).GetMapCloudFog().Split('|'));
+            Assert.Equal(At(6, 3), Model<MapModel>(MapModel.NAME).CurPos);
         }
 
         [Fact]

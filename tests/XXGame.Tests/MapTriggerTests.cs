@@ -10,10 +10,7 @@ using Xunit;
 
 namespace XXGame.Tests
 {
-    /// <summary>
-    /// Walking onto a map element starts its event (issue 9): the player's trigger collider (map/MapPlayer) meets the
-    /// element's collider, and the 2D physics tells MapPlayer (OnTriggerEnter2D), which hands the cell to MapService.
-    /// </summary>
+    /// <summary>Walking onto a map element starts its event (MapPlayer's OnTriggerEnter2D).</summary>
     public class MapTriggerTests : MapScreensSetup, IClassFixture<WorldGame>
     {
         public MapTriggerTests(WorldGame game) : base(game)
@@ -24,7 +21,7 @@ namespace XXGame.Tests
         public void WalkingOntoTheWoodPileOpensItsPickScreenAndWalkingPastItOpensNothing()
         {
             GameObject player = EnterMap();
-            SingleMapModel map = _game.Model<SingleMapModel>(SingleMapModel.NAME);
+            SingleMapModel map = Model<SingleMapModel>(SingleMapModel.NAME);
             // carried to 11_2, away from the NPC and the herb
             _game.Events.Dispatch(GlobalEvent.MAP_TRANSFER_TO_CUR_MAP_POS, new Map.GridData { WordPosX = 11, WordPosY = 2 });
             PlayerLoop.RunFrames(30);
@@ -46,20 +43,20 @@ namespace XXGame.Tests
         {
             GameObject player = EnterMap();
             // the team's disciple far stronger than the wolves (monster 1, the pack of roles 1010/1011)
-            RoleVO role = _game.Model<FightReadyModel>(FightReadyModel.NAME).GetFightRoleList()[0];
+            RoleVO role = Model<FightReadyModel>(FightReadyModel.NAME).GetFightRoleList()[0];
             role.baseRoleDataVO.tipo = 200; role.baseRoleDataVO.gengu = 200; role.mon_speed = 100;
             _game.Events.Dispatch(GlobalEvent.MAP_TRANSFER_TO_CUR_MAP_POS, new Map.GridData { WordPosX = 10, WordPosY = 3 });
             PlayerLoop.RunFrames(30);
 
             Tap(14, 8);
             Assert.NotNull(GameRun.Started(GameRun.Canvas, "ui/fighting/fightingnew/FinghtingScene"));
-            Assert.Contains(1010, _game.Service<FightingRunService>(FightingRunService.NAME).roleList.Where(r => r != null).Select(r => r.roleId));
+            Assert.Contains(1010, Service<FightingRunService>(FightingRunService.NAME).roleList.Where(r => r != null).Select(r => r.roleId));
             Assert.True(PlayerLoop.RunUntil(() => PlayerHost.Find("FightEndUI(Clone)") != null, 20000));
 
             Dictionary<string, GameObject> end = GameRun.Started(GameRun.Canvas, "ui_4/fighting/fightRelated/FightEndUI").GetComponent<MVCSView>().objDic;
             Assert.True(end["obj_succ"].activeSelf);
             Assert.NotNull(GameRun.Started(end["obj_roleGrid"].transform, "ui_4/fighting/fightRelated/FERoleItem"));
-            Assert.Null(PlayerHost.Find("mapMain(Clone)").GetComponent<MVCSView>().objDic["obj_itemContent"].transform.Find("14_8"));
+            Assert.Null(Items().Find("14_8"));
             _game.Click(end["obj_zsy_bl_mask"].transform.parent.gameObject, "obj_zsy_bl_mask");
             _game.RunUntil(() => PlayerHost.Find("FightEndUI(Clone)") == null && PlayerHost.Find("FinghtingScene(Clone)") == null);
         }

@@ -1,16 +1,12 @@
 using System.Linq;
 using HotFix_XXGame.globals;
 using HotFix_XXGame.models;
-using ILRuntimeMVCS;
 using UnityEngine;
 using Xunit;
 
 namespace XXGame.Tests
 {
-    /// <summary>
-    /// The game as the scene starts it (Main loads the hotfix), its server on loopback;
-    /// the start screen connects to the server as it does for a player.
-    /// </summary>
+    /// <summary>The game as the scene starts it, connected to its server on loopback.</summary>
     public class ProtocolGame : GameRun
     {
         public ProtocolGame()
@@ -21,14 +17,6 @@ namespace XXGame.Tests
 
     public class ProtocolTests : IClassFixture<ProtocolGame>
     {
-        private class Events : MVCSContext
-        {
-            public void Dispatch(object type)
-            {
-                dispatchEvent(type);
-            }
-        }
-
         private readonly ProtocolGame _game;
 
         public ProtocolTests(ProtocolGame game)
@@ -44,7 +32,7 @@ namespace XXGame.Tests
             gameModel.PlayerPassword = "secret";
 
             // what the start button does with a saved account
-            new Events().Dispatch(GlobalEvent.WEBSOCKET_CONNECT_COMPLETE);
+            _game.Events.Dispatch(GlobalEvent.WEBSOCKET_CONNECT_COMPLETE);
 
             _game.RunUntil(() => PlayerLoop.Roots.SelectMany(r => r.GetComponentsInChildren<UILabel>(true)).Any(l => l.text == "账号或密码错误"));
         }

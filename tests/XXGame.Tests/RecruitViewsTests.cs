@@ -13,23 +13,30 @@ using Xunit;
 
 namespace XXGame.Tests
 {
-    /// <summary>
-    /// The recruiting hall (闻贤楼), the training hall (定世斋) and the beginner's guide, opened the way the program
-    /// opens them and clicked through their buttons.
-    /// </summary>
+    /// <summary>The recruiting hall (闻贤楼), the training hall (定世斋) and the beginner's guide.</summary>
     public class RecruitViewsTests : ScreensSetup, IClassFixture<GameRun>
     {
+        private readonly GameModel gameModel;
+        private readonly NewRoleModel roles;
+        private readonly GetRoleModel getRole;
+        private readonly DaDianModel mainHall;
+        private readonly ConfigModel config;
+        private readonly ExperienceModel experience;
+
         public RecruitViewsTests(GameRun game) : base(game, pastGuide: true)
         {
-            // the production building as the login hands it over: the level-up costs of the buildings are its goods
+            gameModel = Model<GameModel>(GameModel.NAME);
+            roles = Model<NewRoleModel>(NewRoleModel.NAME);
+            getRole = Model<GetRoleModel>(GetRoleModel.NAME);
+            mainHall = Model<DaDianModel>(DaDianModel.NAME);
+            config = Model<ConfigModel>(ConfigModel.NAME);
+            experience = Model<ExperienceModel>(ExperienceModel.NAME);
+            // the production building, the main hall (once a game) and the player's attributes as the login hands them over
             Model<GJGModel>(GJGModel.NAME).initFirstData(new BuildingProductInfo { Lv = 1 });
-            // the main hall as the login hands it over (once a game): its level sets how many disciples it holds
-            DaDianModel mainHall = Model<DaDianModel>(DaDianModel.NAME);
             if (mainHall.MaxRoleNum == 0)
             {
                 mainHall.initFirstData(new BuildingCommonInfo { Lv = 1, ExInfo = "{}" });
             }
-            // the player's attributes as the server hands them to a new user
             Model<UserAttributeModel>(UserAttributeModel.NAME).LoadData(new UserAttrib(), new Google.Protobuf.Collections.RepeatedField<UserAttribTemp>());
         }
 
@@ -50,7 +57,6 @@ namespace XXGame.Tests
         {
             _game.Events.Dispatch(GlobalEvent.CREAT_OPEN_UI, new CreatObjVO("ui_4/zmdz/GetRoleUI_1", GameRun.Canvas, GetRoleMainUIView.NAME));
             hall = GameRun.Started(GameRun.Canvas, "ui_4/zmdz/GetRoleUI_1");
-            Assert.NotNull(hall);
             GameObject floor = GameRun.Started(Node(hall, "obj_parent_zmdz").transform, "ui_4/zmdz/zmdz_zhulouUI");
             Assert.NotNull(floor);
             return floor;
@@ -61,13 +67,35 @@ namespace XXGame.Tests
         {
             _game.Events.Dispatch(GlobalEvent.CREAT_GAME_OBJ, new CreatObjVO("ui_4/renwu/renwu_list_MainUI", GameRun.Canvas, DingShiZhaiMainUIView.NAME));
             GameObject hall = GameRun.Started(GameRun.Canvas, "ui_4/renwu/renwu_list_MainUI");
-            Assert.NotNull(hall);
             GameObject list = GameRun.Started(Node(hall, "obj_parent_renwu").transform, "ui_4/renwu/renwu_list");
-            Assert.NotNull(list);
             return list;
         }
 
-        /// <summary>The first training of the training hall's list.</summary>
+        /// <summary>A disciple on the day's first training (of this status and end), as the login hands them over.</summary>
+        private RoleVO OnTraining(string id, int status, int end)
+        {
+            gameModel.serverTime = DateTimeOffset.UtcNow.ToUnixTimeSeconds();
+            RoleVO disciple = Disciple(id, tfid: 0);
+            disciple.workType = 600;
+            disciple.workChildType = 0;
+            experience.InitData("{\"maxjj\":0,\"showCount\":1,\"refNum\":0,\"refTime\":" + (gameModel.CurrentServerTime + 86400) + ",\"Extra\":[{\"Id\":0,\"Status\":"
+                + status + ",\"EndTime\":" + end + ",\"ExperienceId\":" + config.ExperienceVODic.Keys.First() + ",\"Jj\":0,\"DiZiName\":\"\"}]}");
+            return disciple;
+        }
+
+        /// <summary>A candidate waiting at the hall's third place, as the login hands him over.</summary>
+        private RoleVO Candidate(string id)
+        {
+            RoleVO candidate = Disciple(id, tfid: 0, inZMDZ: 1);
+            candidate.inZMDZPos = 2;
+            return candidate;
+        }
+
+        private GameObject CandidateDetail(RoleVO candidate)
+        {
+            return _game.Open("ui_4/zmdz/getRoleDetailUI_4", getRoleDetailView.NAME, new GetRoleData { roleVO = candidate, weizhi = 2 });
+        }
+
         private GameObject Training()
         {
             GameObject training = GameRun.Started(Node(Trainings(), "obj_renwu_Grid").transform, "ui_4/renwu/renwu_item_4");
@@ -78,9 +106,6 @@ namespace XXGame.Tests
         [Fact]
         public void RecruitingACandidateSpendsHisJadeAndPutsHimInTheHallUnlessTheJadeIsShort()
         {
-            GameModel gameModel = Model<GameModel>(GameModel.NAME);
-            NewRoleModel roles = Model<NewRoleModel>(NewRoleModel.NAME);
-            GetRoleModel getRole = Model<GetRoleModel>(GetRoleModel.NAME);
             getRole.refreshNum = 0;
             GameObject floor = Floor(out _);
 
@@ -89,14 +114,11 @@ namespace XXGame.Tests
             Assert.Equal(1, getRole.refreshNum);
             Assert.Equal(3, roles.WXGRoles.Count);
             GameObject item = GameRun.Started(Node(floor, "obj_pos0").transform, "ui/getRole/RoleItem");
-            Assert.NotNull(item);
             RoleVO candidate = getRole.getRoleDic()[0];
             Assert.Equal(candidate.name, Text(item, "obj_name_0"));
 
-            // the candidate's details, and his price in jade
             _game.Click(item, "obj_man_0");
             GameObject detail = GameRun.Started(GameRun.Canvas, "ui_4/zmdz/getRoleDetailUI_4");
-            Assert.NotNull(detail);
             Assert.Equal(candidate.money.ToString(), Text(detail, "obj_lab_money"));
 
             gameModel.rmb = candidate.money - 1;
@@ -116,28 +138,22 @@ namespace XXGame.Tests
         [Fact]
         public void TrainingHallSendsAPickedDiscipleOnATrainingOfHisRealmAndRefusesOneFarAboveIt()
         {
-            ExperienceModel experience = Model<ExperienceModel>(ExperienceModel.NAME);
-            // a disciple of the hall as the login hands him over, free of work
             RoleVO disciple = Disciple("recruit-test-trainee", "试炼弟子", 0);
             experience.ExperienceDataDic.Clear();
             experience.RefreshTime = 0;
             experience.curMaxJJ = 0;
 
-            // the training hall's list draws the day's trainings
             GameObject training = Training();
             Assert.True(experience.ExperienceDataDic.Count > 0);
             int trainingId = training.GetComponent<RenWuItem>().dat.expVosId;
 
-            // its place opens the pick of the free disciples
             _game.Click(training, "obj_role_click");
             GameObject pick = GameRun.Started(GameRun.Canvas, "ui_4/Selectdisciple/PickRoleToActionUI");
-            Assert.NotNull(pick);
             Assert.NotNull(GameRun.Started(Node(pick, "obj_roleItem_Grid").transform, "ui_4/Selectdisciple/PickRoleItemUI"));
             GameObject item = Node(pick, "obj_roleItem_Grid").GetComponentsInChildren<MVCSView>()
                 .Select(v => v.gameObject).First(g => Text(g, "obj_roleName") == disciple.name);
             _game.Click(item, "obj_xinxiBg");
 
-            // a disciple far above the training's realm is refused
             int realm = experience.ExperienceDataDic[trainingId].Jj;
             disciple.lv = 201;
             _game.Click(pick, "obj_btn_sure");
@@ -154,8 +170,6 @@ namespace XXGame.Tests
         [Fact]
         public void GuideStepOnTheRecruitBuildingClosesWithItsButtonAndTheGuideMovesOn()
         {
-            GameModel gameModel = Model<GameModel>(GameModel.NAME);
-            ConfigModel config = Model<ConfigModel>(ConfigModel.NAME);
             // a new player's guide at its first step (recruit disciples)
             gameModel.nowYDIndex = (int)XSYDType.XS_DIZI;
             gameModel.nowRealYDIndex = (int)XSYDType.XS_DIZI;
@@ -163,7 +177,6 @@ namespace XXGame.Tests
             GameObject main = OpenMainScreen();
             Assert.NotNull(GameRun.Started(GameRun.Canvas, "ui_4/xsyd/xsydUI"));
 
-            // the pointed-at recruit building closes the step, opens the hall and the guide goes on to its next step
             _game.Click(main, "obj_btn_getRole");
             Assert.Empty(UnityEngine.Object.FindObjectsOfType<XsydUIView>());
             Assert.Equal(config.XsydNodeVODic[(int)XSYDType.XS_DIZI].next[0], gameModel.nowYDIndex);
@@ -172,24 +185,16 @@ namespace XXGame.Tests
         [Fact]
         public void HallUpperFloorGivesTheTalentMarkRewardOnlyOnceThreeMarksAreCollected()
         {
-            GameModel gameModel = Model<GameModel>(GameModel.NAME);
-            GetRoleModel getRole = Model<GetRoleModel>(GetRoleModel.NAME);
-            DaDianModel mainHall = Model<DaDianModel>(DaDianModel.NAME);
-            ConfigModel config = Model<ConfigModel>(ConfigModel.NAME);
             getRole.CollectStage = 0;
             mainHall.collectTianfuList.Clear();
             mainHall.collectTianfuList.AddRange(new[] { 1, 2 });
             Floor(out GameObject hall);
 
-            // the second tab shows the upper floor, whose reward button opens the rewards of the collected marks
             _game.Click(hall, "obj_nbtn_tit_1");
             GameObject floor = GameRun.Started(Node(hall, "obj_parent_zmdz").transform, "ui_4/zmdz/zmdz_fulouUI");
-            Assert.NotNull(floor);
             _game.Click(floor, "obj_btn_JL");
             GameObject rewards = GameRun.Started(GameRun.Canvas, "ui_4/zmdz/zmdz_fuloujiangli");
-            Assert.NotNull(rewards);
             Assert.Equal(0, hall.GetComponent<UIPanel>().alpha);
-            // the first stage's reward, its jade
             Transform grid = Node(rewards, "obj_fuloujiangli_grid").transform;
             Assert.NotNull(GameRun.Started(grid, "ui_4/zmdz/getjiangli_item"));
             Assert.Contains(grid.GetComponentsInChildren<UILabel>(), l => l.text == "x" + config.TianfuCollectVODic[1].moneyCount);
@@ -214,11 +219,9 @@ namespace XXGame.Tests
             away.workType = 600;
             RoleVO free = Disciple("recruit-test-free", "空闲弟子", 0);
 
-            // the production building's head place opens the pick of disciples
             GameObject building = _game.Open("ui_4/gjg/GjgBuildUI", "GjgUIView");
             _game.Click(building, "obj_btn_ChiefINdisciple1");
             GameObject pick = GameRun.Started(GameRun.Canvas, "ui_4/Selectdisciple/SelectdiscipleUI");
-            Assert.NotNull(pick);
             Transform grid = Node(pick, "obj_Indisciple_Grid").transform;
             Assert.NotNull(GameRun.Started(grid, "ui_4/Selectdisciple/DiscipleItemUI"));
             Func<RoleVO, GameObject> itemOf = role => grid.GetComponentsInChildren<MVCSView>()
@@ -238,9 +241,6 @@ namespace XXGame.Tests
         [Fact]
         public void RefreshingPastTheFreeOnesCostsSpiritStonesAndIsRefusedWithoutThem()
         {
-            GameModel gameModel = Model<GameModel>(GameModel.NAME);
-            NewRoleModel roles = Model<NewRoleModel>(NewRoleModel.NAME);
-            GetRoleModel getRole = Model<GetRoleModel>(GetRoleModel.NAME);
             getRole.refreshNum = 0;
             gameModel.money = 0;
             GameObject floor = Floor(out _);
@@ -270,17 +270,9 @@ namespace XXGame.Tests
         [Fact]
         public void AFinishedTrainingPaysItsSpiritStonesAndFreesItsDisciple()
         {
-            GameModel gameModel = Model<GameModel>(GameModel.NAME);
-            ConfigModel config = Model<ConfigModel>(ConfigModel.NAME);
-            ExperienceModel experience = Model<ExperienceModel>(ExperienceModel.NAME);
-            // the login hands over a disciple back from a training and the day's trainings, the first one done
-            RoleVO disciple = Disciple("recruit-test-returned", tfid: 0);
-            disciple.workType = 600;
-            disciple.workChildType = 0;
+            // the login hands over a disciple back from the day's first training
+            RoleVO disciple = OnTraining("recruit-test-returned", 2, 10);
             int trainingId = config.ExperienceVODic.Keys.First();
-            gameModel.serverTime = DateTimeOffset.UtcNow.ToUnixTimeSeconds();
-            experience.InitData("{\"maxjj\":0,\"showCount\":1,\"refNum\":0,\"refTime\":" + (gameModel.CurrentServerTime + 86400)
-                + ",\"Extra\":[{\"Id\":0,\"Status\":2,\"EndTime\":10,\"ExperienceId\":" + trainingId + ",\"Jj\":0,\"DiZiName\":\"\"}]}");
             int pay = config.ExperienceVODic[trainingId].awardCount[0] + config.ExperienceBaseAward[0];
             gameModel.money = 5;
 
@@ -297,12 +289,10 @@ namespace XXGame.Tests
         [Fact]
         public void ANewSectNameOfOneCharacterIsRefused()
         {
-            GameModel gameModel = Model<GameModel>(GameModel.NAME);
             string sectName = gameModel.mpName;
             // the start opens the sect's founding for a new player
             _game.Events.Dispatch(GlobalEvent.CREAT_OPEN_UI, new CreatObjVO("ui_4/xsyd/CreatMPUI", GameRun.Canvas, NewUIView.NAME));
             GameObject founding = GameRun.Started(GameRun.Canvas, "ui_4/xsyd/CreatMPUI");
-            Assert.NotNull(founding);
             _game.Click(founding, "obj_man");
             _game.Click(founding, "obj_sexOKBtn");
             Assert.Equal(1, Node(founding, "obj_mpname").GetComponent<UIPanel>().alpha);
@@ -316,9 +306,6 @@ namespace XXGame.Tests
         [Fact]
         public void TrainingListRefreshIsConfirmedAndPaidAndRefusedWithoutTheStones()
         {
-            GameModel gameModel = Model<GameModel>(GameModel.NAME);
-            ConfigModel config = Model<ConfigModel>(ConfigModel.NAME);
-            ExperienceModel experience = Model<ExperienceModel>(ExperienceModel.NAME);
             experience.refreshCount = 0;
             GameObject list = Trainings();
             int cost = config.ExperienceRefreshData[experience.curMaxJJ][0];
@@ -326,7 +313,6 @@ namespace XXGame.Tests
             // the refresh asks first; its yes is refused without the stones
             gameModel.money = cost - 1;
             GameObject ask = Opens("ui_4/compop/ConfirmPopup", list, "obj_shuaxin_btn");
-            Assert.NotNull(ask);
             Assert.Contains(cost.ToString(), Text(ask, "obj_label_des"));
             _game.Click(ask, "obj_btn_sure");
             Assert.Contains("灵石不足，无法刷新", Toasts);
@@ -340,21 +326,15 @@ namespace XXGame.Tests
         [Fact]
         public void TheDaysTalentRecruitGivesACollectedTalentOnceAndNeedsACollectedMark()
         {
-            GameModel gameModel = Model<GameModel>(GameModel.NAME);
-            NewRoleModel roles = Model<NewRoleModel>(NewRoleModel.NAME);
-            GetRoleModel getRole = Model<GetRoleModel>(GetRoleModel.NAME);
-            DaDianModel mainHall = Model<DaDianModel>(DaDianModel.NAME);
             getRole.zmdzUseTianfuCount = 0;
             mainHall.collectTianfuList.Clear();
-            // a candidate waiting in the hall, as the login hands him over
             foreach (RoleVO other in roles.WXGRoles.Values.Where(r => r.inZMDZPos == 2).ToList())
             {
                 roles.WXGRoles.Remove(other.DBId);
             }
-            RoleVO candidate = Disciple("recruit-test-talented", tfid: 0, inZMDZ: 1);
-            candidate.inZMDZPos = 2;
+            RoleVO candidate = Candidate("recruit-test-talented");
             gameModel.rmb = candidate.money;
-            GameObject detail = _game.Open("ui_4/zmdz/getRoleDetailUI_4", getRoleDetailView.NAME, new GetRoleData { roleVO = candidate, weizhi = 2 });
+            GameObject detail = CandidateDetail(candidate);
 
             _game.Click(detail, "obj_tianfu");
             Assert.Contains("未收集人道印记", Toasts);
@@ -370,18 +350,13 @@ namespace XXGame.Tests
 
             // once a day: the next candidate's talent recruit is refused
             _game.Click(detail, "obj_queding");
-            RoleVO next = Service<NewRoleService>(NewRoleService.NAME).CreatNewRoleVo(1, 1, 0);
-            next.inZMDZ = 1;
-            next.inZMDZPos = 2;
-            detail = _game.Open("ui_4/zmdz/getRoleDetailUI_4", getRoleDetailView.NAME, new GetRoleData { roleVO = next, weizhi = 2 });
+            detail = CandidateDetail(Candidate("recruit-test-next"));
             _game.Click(detail, "obj_tianfu");
             Assert.Contains("每日机会已使用，请等待刷新", Toasts);
         }
         [Fact]
         public void HallLevelUpSpendsItsGoodsUnlessTheMainHallCapsIt()
         {
-            GetRoleModel getRole = Model<GetRoleModel>(GetRoleModel.NAME);
-            DaDianModel mainHall = Model<DaDianModel>(DaDianModel.NAME);
             GJGModel gjg = Model<GJGModel>(GJGModel.NAME);
             getRole.lv = 1;
             mainHall.lv = 1;
@@ -401,7 +376,6 @@ namespace XXGame.Tests
             }
             _game.Click(floor, "obj_btn_lvup");
             GameObject upgrade = GameRun.Started(GameRun.Canvas, "ui_4/BuildLvUp/BuildLvUpUI");
-            Assert.NotNull(upgrade);
             _game.Click(upgrade, "obj_btn_tisheng");
             Assert.Equal(2, getRole.lv);
             for (int i = 0; i < need.proIdArr.Length; i++)
@@ -412,7 +386,6 @@ namespace XXGame.Tests
         [Fact]
         public void GuideSkipButtonEndsTheWholeGuide()
         {
-            GameModel gameModel = Model<GameModel>(GameModel.NAME);
             gameModel.nowYDIndex = (int)XSYDType.XS_DIZI;
             gameModel.nowRealYDIndex = (int)XSYDType.XS_DIZI;
             // a new player: the login tells none of the guide's gifts (the gongti/gongfa books, the alchemy and casting goods) given yet
@@ -423,7 +396,6 @@ namespace XXGame.Tests
             // a step of the guide pointing at the recruit building, as the main screen puts it up
             _game.Events.Dispatch(GlobalEvent.XSYD, new XSYDDataVO((int)XSYDType.XS_DIZI, null));
             GameObject guide = GameRun.Started(GameRun.Canvas, "ui_4/xsyd/xsydUI");
-            Assert.NotNull(guide);
 
             _game.Click(guide, "obj_tg");
             Assert.Empty(UnityEngine.Object.FindObjectsOfType<XsydUIView>());
@@ -442,24 +414,15 @@ namespace XXGame.Tests
         [Fact]
         public void RecallingADiscipleFromATrainingIsConfirmedAndFailsTheTraining()
         {
-            GameModel gameModel = Model<GameModel>(GameModel.NAME);
-            ConfigModel config = Model<ConfigModel>(ConfigModel.NAME);
-            ExperienceModel experience = Model<ExperienceModel>(ExperienceModel.NAME);
             // the login hands over a disciple half-way through the day's first training
-            gameModel.serverTime = DateTimeOffset.UtcNow.ToUnixTimeSeconds();
-            RoleVO disciple = Disciple("recruit-test-training", tfid: 0);
-            disciple.workType = 600;
-            disciple.workChildType = 0;
+            RoleVO disciple = OnTraining("recruit-test-training", 0, 60);
             disciple.weipaiStartTime = gameModel.CurrentServerTime;
             disciple.weipaiNeedTime = 3600;
-            experience.InitData("{\"maxjj\":0,\"showCount\":1,\"refNum\":0,\"refTime\":" + (gameModel.CurrentServerTime + 86400)
-                + ",\"Extra\":[{\"Id\":0,\"Status\":0,\"EndTime\":60,\"ExperienceId\":" + config.ExperienceVODic.Keys.First() + ",\"Jj\":0,\"DiZiName\":\"\"}]}");
 
             GameObject training = Training();
             Assert.True(Node(training, "obj_zhaohui_btn").activeSelf);
 
             GameObject ask = Opens("ui_4/compop/ConfirmPopup", training, "obj_zhaohui_btn");
-            Assert.NotNull(ask);
             Assert.Equal(600, disciple.workType);
             _game.Click(ask, "obj_btn_sure");
             Assert.Equal(1, experience.ExperienceDataDic[0].Status);

@@ -1,5 +1,4 @@
 using System;
-using System.Collections.Generic;
 using System.Linq;
 using System.Net.WebSockets;
 using System.Threading;
@@ -18,10 +17,7 @@ using Xunit;
 
 namespace XXGame.Tests
 {
-    /// <summary>
-    /// The tasks, mail, sign-in, lot draw and live stream screens of a logged-in guest, opened as the game opens them
-    /// (CREAT_GAME_OBJ with their prefab paths, or the button of the screen before).
-    /// </summary>
+    /// <summary>The tasks, mail, sign-in, lot draw, chat, live stream and friend screens of a logged-in guest.</summary>
     public class SocialViewsTests : ScreensSetup, IClassFixture<WorldGame>
     {
         private readonly GameModel _gameModel;
@@ -29,8 +25,11 @@ namespace XXGame.Tests
         public SocialViewsTests(WorldGame game) : base(game)
         {
             _gameModel = Model<GameModel>(GameModel.NAME);
-            // the server's task list arrived (the main screen's guide tasks are set over it)
-            game.RunUntil(() => Model<DailyTaskModel>(DailyTaskModel.NAME).dailyTaskVos.Count > 0);
+            // the server's task list arrived (the main screen's guide tasks are set over it), not due for a refresh
+            DailyTaskModel tasks = Model<DailyTaskModel>(DailyTaskModel.NAME);
+            game.RunUntil(() => tasks.dailyTaskVos.Count > 1);
+            foreach (DailyTaskVo vo in tasks.dailyTaskVos.Concat(tasks.weekTaskVos))
+                vo.m_TaskUpdateTime = (int)_gameModel.serverTime + 3600;
         }
 
         /// <summary>The item of the list whose label shows the text, once it has started.</summary>
@@ -45,9 +44,6 @@ namespace XXGame.Tests
         public void TaskScreenClaimsAFinishedDailyTaskAndSendsAnUnfinishedOneBackToTheMap()
         {
             DailyTaskModel tasks = Model<DailyTaskModel>(DailyTaskModel.NAME);
-            _game.RunUntil(() => tasks.dailyTaskVos.Count > 1);
-            foreach (DailyTaskVo vo in tasks.dailyTaskVos.Concat(tasks.weekTaskVos))
-                vo.m_TaskUpdateTime = (int)_gameModel.serverTime + 3600;
             DailyTaskVo done = tasks.dailyTaskVos[0];
             DailyTaskVo open = tasks.dailyTaskVos[1];
             done.m_dailyTaskTimeNum = done.m_finashTaskNum;
@@ -81,8 +77,6 @@ namespace XXGame.Tests
         public void AnOpenDailyTaskGoesToTheBuildingItIsDoneIn()
         {
             DailyTaskModel tasks = Model<DailyTaskModel>(DailyTaskModel.NAME);
-            foreach (DailyTaskVo vo in tasks.dailyTaskVos.Concat(tasks.weekTaskVos))
-                vo.m_TaskUpdateTime = (int)_gameModel.serverTime + 3600;
             // recruiting, not done yet: the shipped task goes to the recruit building
             DailyTaskVo recruit = tasks.dailyTaskVos.First(v => v.Key == 40008);
             recruit.m_dailyTaskTimeNum = 0;
@@ -99,10 +93,6 @@ namespace XXGame.Tests
         public void StoryTaskDetailShowsItsRewardAndIsFollowed()
         {
             TaskModel tasks = Model<TaskModel>(TaskModel.NAME);
-            DailyTaskModel daily = Model<DailyTaskModel>(DailyTaskModel.NAME);
-            _game.RunUntil(() => daily.dailyTaskVos.Count > 0);
-            foreach (DailyTaskVo vo in daily.dailyTaskVos.Concat(daily.weekTaskVos))
-                vo.m_TaskUpdateTime = (int)_gameModel.serverTime + 3600;
             // a received main task, its row as the task table gives it
             HotFix_XXGame.models.vo.Task row = new HotFix_XXGame.models.vo.Task
             {
@@ -277,18 +267,18 @@ namespace XXGame.Tests
         }
 
         [Fact]
-        public void MainScreenChatShowsAnotherPlayersWorldMessage()
+        public void MainScreenChatShowsTheLastThreeWorldMessagesOfAnotherPlayer()
         {
             GameObject main = OpenMainScreen();
-            // the chat bar names itself once started
             _game.RunUntil(() => main.transform.Find("obj_chat/obj_main_ui_world_chat") != null);
-            Transform chat = main.transform.Find("obj_chat/obj_main_ui_world_chat");
+            UILabel table = main.transform.Find("obj_chat/obj_main_ui_world_chat/obj_chat_table").GetComponent<UILabel>();
             using (ClientWebSocket talker = OtherPlayer("talker", "青城派"))
             {
-                Send(talker, new Packet { Command = Command.CmdSendGroupChat, Body = new ReqSendGroupChat { GroupId = 0, Content = "道友好" }.ToByteString() });
-                UILabel table = chat.transform.Find("obj_chat_table").GetComponent<UILabel>();
-                _game.RunUntil(() => table.text.Contains("道友好"));
-                Assert.Equal(MainUIWorldChat.NAME_COLOR + "青城派: " + MainUIWorldChat.CONTENT_COLOR + "道友好", table.text);
+                for (int i = 1; i <= 4; i++)
+                    Send(talker, new Packet { Command = Command.CmdSendGroupChat, Body = new ReqSendGroupChat { GroupId = 0, Content = "第" + i + "句" }.ToByteString() });
+                _game.RunUntil(() => table.text.Contains("第4句"));
+                string line = MainUIWorldChat.NAME_COLOR + "青城派: " + MainUIWorldChat.CONTENT_COLOR;
+                Assert.Equal(line + "第2句\n" + line + "第3句\n" + line + "第4句", table.text);
             }
         }
 

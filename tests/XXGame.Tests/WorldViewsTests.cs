@@ -1,9 +1,7 @@
 using System.Linq;
 using HotFix_XXGame.globals;
 using HotFix_XXGame.models;
-using HotFix_XXGame.models.vo;
 using HotFix_XXGame.services;
-using ILRuntimeMVCS;
 using UnityEngine;
 using Google.Protobuf;
 using Xiuxian.Zhangmen.Road;
@@ -11,10 +9,7 @@ using Xunit;
 
 namespace XXGame.Tests
 {
-    /// <summary>
-    /// The game as the scene starts it, its server on loopback, a guest logged in:
-    /// the world and social screens open on top of it by CREAT_GAME_OBJ with their prefab paths, as the game opens them.
-    /// </summary>
+    /// <summary>The game as the scene starts it, its server on loopback, a guest logged in.</summary>
     public class WorldGame : GameRun
     {
         public WorldGame()
@@ -67,27 +62,6 @@ namespace XXGame.Tests
             friends.transform.Find("obj_input").GetComponent<UIInput>().value = "道友";
             _game.Click(friends, "obj_search");
             Assert.True(_game.Shown("请输入正确格式的id"));
-        }
-
-        [Fact]
-        public void ShopItemBuysWithSpiritStonesAndRefusesWhenTheyAreShort()
-        {
-            GameModel gameModel = Model<GameModel>(GameModel.NAME);
-            GoodsItemVO goods = new GoodsItemVO { id = 1, itemId = 101001, price = 100, quantity = 2, costId = 1, remained = 1, buyCount = 1, shopId = 1 };
-            GameObject grid = new GameObject("grid");
-            grid.transform.parent = MVCSBaseData.UICanvas.transform;
-            GameObject item = _game.Open("ui_4/newShop/ShopItem", "ShopItem", goods, grid.transform);
-
-            gameModel.money = 99;
-            _game.Click(item, "obj_buy");
-            Assert.True(_game.Shown("灵石数量不足"));
-            Assert.Equal(1, goods.remained);
-
-            gameModel.money = 150;
-            _game.Click(item, "obj_buy");
-            Assert.Equal(50, gameModel.money);
-            Assert.Equal(0, goods.remained);
-            Assert.NotNull(PlayerHost.Find("ShopGainUI(Clone)"));
         }
 
         [Fact]
