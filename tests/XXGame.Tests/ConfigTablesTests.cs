@@ -69,6 +69,17 @@ namespace XXGame.Tests
         }
 
         [Fact]
+        public void EveryDisciplesImageFightsWithItsClipAndItsAttackSound()
+        {
+            // the images a disciple is drawn with (the role rows up to 1000): a fight shows the clip and plays the attack sound
+            foreach (int image in _game.Model<ConfigModel>(ConfigModel.NAME).RoleVoDic.Keys.Where(k => k <= 1000))
+            {
+                Assert.True(Resources.Load<GameObject>("fightRoleClip/obj/f" + image) != null, "clip " + image);
+                Assert.True(Resources.Load<GameObject>("sounds/so_pg/so_r_at_" + image) != null, "sound " + image);
+            }
+        }
+
+        [Fact]
         public void TheShopRefreshCostsTheShippedJadeOfItsCountAndIsRefusedWithoutIt()
         {
             ConfigModel config = _game.Model<ConfigModel>(ConfigModel.NAME);

@@ -78,6 +78,36 @@ namespace XXGame.Tests
         }
 
         [Fact]
+        public void TheDaysEightyActivenessChestGivesTheTowerTicket()
+        {
+            DailyTaskModel tasks = Model<DailyTaskModel>(DailyTaskModel.NAME);
+            foreach (DailyTaskVo vo in tasks.dailyTaskVos.Concat(tasks.weekTaskVos))
+                vo.m_TaskUpdateTime = (int)_gameModel.serverTime + 3600;
+            foreach (ActivityVo chest in tasks.dayActivityVos)
+                chest.m_status = -1;
+            // the day's tasks claimed up to 75 activeness; the recruiting done, not yet claimed
+            DailyTaskVo recruit = tasks.dailyTaskVos.First(v => v.Key == 40008);
+            int points = 0;
+            foreach (DailyTaskVo vo in tasks.dailyTaskVos.Where(v => v != recruit))
+            {
+                vo.m_status = points < 75 ? 1 : -1;
+                points += vo.m_status == 1 ? vo.m_livenessNum : 0;
+            }
+            recruit.m_dailyTaskTimeNum = recruit.m_finashTaskNum;
+            recruit.m_status = -1;
+            NewItemService items = Service<NewItemService>(NewItemService.NAME);
+            int tickets = items.GetCountByItemId(800029);
+
+            GameObject screen = _game.Open("ui_4/taskNew/Task", TaskMainUIView.NAME, new MapToTask(0));
+            _game.Click(Item(screen.transform.Find("obj_dailygrid").gameObject, "obj_msg", "招募2次弟子"), "obj_btnbg");
+            Assert.Equal(0, tasks.dayActivityVos[3].m_status);
+            // the chest of 80 opens: its goods, the 八苦塔 ticket among them
+            _game.Click(screen, "obj_daychest_3");
+            _game.RunUntil(() => items.GetCountByItemId(800029) == tickets + 1);
+            Assert.Equal(1, tasks.dayActivityVos[3].m_status);
+        }
+
+        [Fact]
         public void AnOpenDailyTaskGoesToTheBuildingItIsDoneIn()
         {
             DailyTaskModel tasks = Model<DailyTaskModel>(DailyTaskModel.NAME);
