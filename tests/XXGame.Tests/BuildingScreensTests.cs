@@ -233,6 +233,8 @@ namespace XXGame.Tests
             _game.Click(upgrade, "obj_btn_tisheng");
             Assert.Equal(2, jlz.lv);
             Assert.Equal(500, wood.num);
+            // the level-up's flash shows the new level
+            _game.RunUntil(() => Text(screen, "obj_text_lv2") == "二级");
             Assert.Null(Find(screen.transform, "ui_4/BuildLvUp/BuildLvUpUI"));
         }
 
