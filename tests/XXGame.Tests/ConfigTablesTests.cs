@@ -1,3 +1,4 @@
+using System.Linq;
 using HotFix_XXGame.models;
 using HotFix_XXGame.models.vo;
 using HotFix_XXGame.services;
@@ -40,6 +41,17 @@ namespace XXGame.Tests
                 role.gtArr[0] = config.creatNewGT(key);
                 role.gtArr[0].nowChong = 5;
                 Assert.True(role.Zhanli > bare, "gongti " + key);
+            }
+        }
+
+        [Fact]
+        public void EveryDisciplesImageFightsWithItsClipAndItsAttackSound()
+        {
+            // the images a disciple is drawn with (the role rows up to 1000): a fight shows the clip and plays the attack sound
+            foreach (int image in _game.Model<ConfigModel>(ConfigModel.NAME).RoleVoDic.Keys.Where(k => k <= 1000))
+            {
+                Assert.True(Resources.Load<GameObject>("fightRoleClip/obj/f" + image) != null, "clip " + image);
+                Assert.True(Resources.Load<GameObject>("sounds/so_pg/so_r_at_" + image) != null, "sound " + image);
             }
         }
 
