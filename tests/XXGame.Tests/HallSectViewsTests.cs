@@ -360,5 +360,31 @@ namespace XXGame.Tests
             Assert.False(Model<NewRoleModel>(NewRoleModel.NAME).DDRoles.ContainsKey("r1"));
             Assert.Null(GameRun.Canvas.Find("DDMaiZangUI(Clone)"));
         }
+
+        [Fact]
+        public void HallLevelUpMakesUpTheMissingWoodWithJadeAndTheHallShowsItsNewLevel()
+        {
+            DaDianModel hall = Model<DaDianModel>(DaDianModel.NAME);
+            hall.lv = 3;
+            GameModel game = Model<GameModel>(GameModel.NAME);
+            game.rmb = 100;
+            GameObject screen = _game.Open("ui_4/dadian/DDMainUI", DDMainUIView.NAME);
+            GameObject main = GameRun.Started(Node(screen, "obj_sp_contentBg").transform, "ui_4/dadian/DDZhengDianUI");
+            Assert.Equal("三级", Text(main, "obj_text_lv2"));
+
+            // level 4 takes 5000 wood or 7 jade: with half the wood, the rest is made up with 4 jade
+            ItemVO wood = Model<GJGModel>(GJGModel.NAME).proDic()[1];
+            wood.num = 2500;
+            _game.Click(main, "obj_lvup");
+            _game.Click(GameRun.Started(GameRun.Canvas, "ui_4/BuildLvUp/BuildLvUpUI"), "obj_btn_tisheng");
+            GameObject jade = GameRun.Started(GameRun.Canvas, "ui_4/BuildLvUp/ZuanshiLvUpUI");
+            Assert.Equal("X4 补齐提升?", Text(jade, "obj_needNum1"));
+            _game.Click(jade, "obj_sure");
+            Assert.Equal(4, hall.lv);
+            Assert.Equal(96, game.rmb);
+            Assert.Equal(0, wood.num);
+            // the level-up animation's event shows the new level on the open screen
+            _game.RunUntil(() => Text(main, "obj_text_lv2") == "四级");
+        }
     }
 }
