@@ -54,6 +54,7 @@ namespace HotFix_XXGame.views
             IsHasXpcl = false;
             updateRoleUI();
             showSpine();
+            dispatchEvent(GlobalEvent.XSYD, new XSYDDataVO(393, objDic["obj_role_di"].transform));
         }
 
         public override void OnRegister()
@@ -146,6 +147,8 @@ namespace HotFix_XXGame.views
 
         private void onCasting(GameObject btn)
         {
+            dispatchEvent(GlobalEvent.REMOVE_XSYD_UI, 396);
+            dispatchEvent(GlobalEvent.XSYD, new XSYDDataVO(397, objDic["obj_btn_close"].transform));
             if (isCanCsting)
             {
                 if (castingModel.castingRole == null)
@@ -291,6 +294,8 @@ namespace HotFix_XXGame.views
                     break;
             }
 
+            dispatchEvent(GlobalEvent.REMOVE_XSYD_UI, 397);
+            dispatchEvent(GlobalEvent.XSYD, new XSYDDataVO(398, uiCanvas.transform.Find("CastingBuildUI(Clone)/obj_btn_close")));
             dispatchEvent(GlobalEvent.CAST_SPINE_ORDER_CHANGE, CastSpineType.castBuild);
             GameObject.Destroy(this.gameObject);
         }
@@ -298,6 +303,7 @@ namespace HotFix_XXGame.views
 
         private void onSettleIn(GameObject btn)
         {
+            dispatchEvent(GlobalEvent.REMOVE_XSYD_UI, 393);
             SelectInfo selectInfo = new SelectInfo();
             selectInfo.buildIndex = GlobalBuildIndex.CASTING;
             selectInfo.workType = 4;

@@ -536,7 +536,7 @@ namespace HotFix_XXGame.views
             this.dispatchEvent(GlobalEvent.REMOVE_XSYD_UI, 33);
             this.dispatchEvent(GlobalEvent.XSYD, new XSYDDataVO(34, uiCanvas.transform.Find("RefiningUI(Clone)/obj_btn_pick")));
             this.dispatchEvent(GlobalEvent.REMOVE_XSYD_UI, 395);
-            this.dispatchEvent(GlobalEvent.XSYD, new XSYDDataVO(396, uiCanvas.transform.Find("CastingUI(Clone)/obj_zsy_bottom_btnPanel/obj_btn_Casting")));
+            this.dispatchEvent(GlobalEvent.XSYD, new XSYDDataVO(396, uiCanvas.transform.Find("CastingEquipUI(Clone)/obj_zsy_bottom_btnPanel/obj_btn_Casting")));
             UnityEngine.Object.Destroy(this.gameObject);
         }
 
