@@ -87,6 +87,43 @@ namespace XXGame.Tests
         }
 
         [Fact]
+        public void GuideLeadsThroughTheCastingFromTheWeaponButtonToTheFurnace()
+        {
+            GameModel gameModel = Model<GameModel>(GameModel.NAME);
+            Materials(0, 0);
+            // no smith seated yet, and the guide's recruits: the disciple select points at its first one when it lists three or more
+            Model<NewRoleModel>(NewRoleModel.NAME).DDRoles["casting-smith"].workType = 0;
+            for (int i = 0; i < 2; i++)
+            {
+                Model<NewRoleModel>(NewRoleModel.NAME).DDRoles["guide-disciple" + i] = new RoleVO { DBId = "guide-disciple" + i, name = "弟子" + i, pic = "1", lv = 1 };
+            }
+            // a new player's guide at the casting hall's first step (the weapon button)
+            gameModel.nowYDIndex = 392;
+            gameModel.nowRealYDIndex = 392;
+
+            GameObject build = _game.Open("ui_4/cast/CastingBuildUI", CastingBuildUIView.NAME);
+            GameObject select = Started(Node(build, "obj_sp_contentBg").transform, "ui_4/cast/CastingSelectUi");
+            _game.Click(select, "obj_btn_wuqi");
+            GameObject equip = Started(GameRun.Canvas, "ui_4/cast/CastingEquipUI");
+            Assert.Equal(393, gameModel.nowYDIndex);
+            Assert.NotEmpty(UnityEngine.Object.FindObjectsOfType<XsydUIView>());
+            _game.Click(equip, "obj_role_di");
+            GameObject disciples = Started(GameRun.Canvas, "ui_4/Selectdisciple/SelectdiscipleUI");
+            Assert.Equal(394, gameModel.nowYDIndex);
+            _game.Click(Started(Node(disciples, "obj_Indisciple_Grid").transform, "ui_4/Selectdisciple/DiscipleItemUI"), "obj_xinxiBg");
+            _game.Click(disciples, "obj_btn_sure");
+            Assert.Equal(396, gameModel.nowYDIndex);
+            _game.Click(equip, "obj_btn_Casting");
+            Assert.Equal(397, gameModel.nowYDIndex);
+            _game.Click(Started(GameRun.Canvas, "ui_4/cast/CastingGainUI"), "obj_btn_sure");
+            _game.Click(equip, "obj_btn_close");
+            Assert.Equal(398, gameModel.nowYDIndex);
+            _game.Click(build, "obj_btn_close");
+            // on to the furnace's guide
+            Assert.Equal(30, gameModel.nowYDIndex);
+        }
+
+        [Fact]
         public void CastingClothesMakesAClothOfTheShippedRowsForTheSmithsRealm()
         {
             Materials(0, 0);

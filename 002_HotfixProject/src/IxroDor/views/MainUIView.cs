@@ -652,6 +652,7 @@ namespace HotFix_XXGame.views
         private void OldRoleHandler(GameObject btn)
         {
             FirstTalk();
+            dispatchEvent(GlobalEvent.REMOVE_XSYD_UI, (int)XSYDType.OLD_TASK);
         }
 
         /// <summary>掌门欠款事件判断</summary>

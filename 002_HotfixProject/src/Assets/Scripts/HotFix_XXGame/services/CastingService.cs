@@ -172,11 +172,12 @@ public class CastingService : ILRuntimeMVCS.MVCSService
         
         if (type == 100 || type == 101)
         {
-            if (model.castingRole != null)
+            RoleVO castingRole = model.castingRole;
+            if (castingRole != null)
             {
-                model.castingRole.workType = 0;
-                model.castingRole.workChildType = 0;
-                model.castingRole.inBUILDPos = -1;
+                castingRole.workType = 0;
+                castingRole.workChildType = 0;
+                castingRole.inBUILDPos = -1;
             }
         }
         else if (type == 102)

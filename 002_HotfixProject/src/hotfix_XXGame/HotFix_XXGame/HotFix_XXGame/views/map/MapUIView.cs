@@ -54,6 +54,7 @@ namespace HotFix_XXGame.views
             CurrentMapId = (int)data;
             btnTeam = objDic["obj_btn_team"];
             InitUI();
+            dispatchEvent(GlobalEvent.XSYD, new XSYDDataVO((int)XSYD_GUID.地图初始剧情));
         }
 
 
