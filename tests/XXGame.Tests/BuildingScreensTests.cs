@@ -267,7 +267,7 @@ namespace XXGame.Tests
             Assert.Equal("谷精草", Text(line, "obj_Cailao_text"));
 
             // all the power to the first line; its herbs come at the next harvest (the clock runs from the login on)
-            Assert.Equal("", new PlayerHost().Slide("gjgshengchanpanel(Clone)/obj_shengchanliSlider", 1f));
+            Assert.Equal("", new PlayerHost().Slide("gjgshengchanpanel(Clone)/gjgshengchanpBG/obj_shengchanliSlider", 1f));
             Assert.Equal(yy.proPow, yy.proPowDic[1]);
             Assert.Equal(0, yy.proPowLess);
             Assert.Equal(yy.proPow.ToString(), Text(line, "obj_shegnchanli_yifenpei"));
