@@ -54,13 +54,13 @@ namespace XXGame.Tests
                 int jade = gameModel.rmb;
                 for (int i = 0; i < 3; i++)
                 {
-                    string candidate = "Camera/GetRoleUI_1(Clone)/obj_parent_zmdz/zmdz_zhulouUI(Clone)/obj_pos" + i + "/RoleItem(Clone)";
+                    string candidate = "Camera/GetRoleUI_1(Clone)/obj_parent_zmdz/zmdz_zhulouUI(Clone)/bubianPanel/obj_pos" + i + "/RoleItem(Clone)";
                     Assert.True(PlayerLoop.RunUntil(() => PlayerHost.Find(candidate)?.GetComponent<MVCSView>()?.objDic != null, 300, true));
-                    Assert.Equal("", player.Execute("click " + candidate + "/obj_man_0"));
+                    Assert.Equal("", player.Execute("click " + candidate + "/Panel/obj_man_0"));
                     string price = "Camera/getRoleDetailUI_4(Clone)/obj_lab_money";
                     Assert.True(PlayerLoop.RunUntil(() => PlayerHost.Find(price) != null && PlayerHost.TextOf(PlayerHost.Find(price)) != "", 300, true));
                     jade -= int.Parse(PlayerHost.TextOf(PlayerHost.Find(price)));
-                    Assert.Equal("", player.Execute("click Camera/getRoleDetailUI_4(Clone)/obj_zm0"));
+                    Assert.Equal("", player.Execute("click Camera/getRoleDetailUI_4(Clone)/roleInfoPanel/obj_zm0"));
                     player.Wait(10);
                 }
                 Assert.Equal(3, roles.DDRoles.Count);
