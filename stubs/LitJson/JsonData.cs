@@ -110,9 +110,10 @@ namespace LitJson
             return value;
         }
 
+        // a value never set writes nothing, as LitJson's writer does
         public string ToJson()
         {
-            return ToToken().ToString(Formatting.None);
+            return type == JsonType.None ? "" : ToToken().ToString(Formatting.None);
         }
 
         public override string ToString()

@@ -104,6 +104,11 @@ namespace XXGame.Tests
             Assert.Equal(left - 1, goods.remained);
             GameObject gain = GameRun.Started(GameRun.Canvas, "ui_4/newShop/ShopGainUI");
             Assert.Equal(Model<ConfigModel>(ConfigModel.NAME).ItemVODic[goods.itemId].name, Text(gain, "obj_label_name"));
+
+            // the goods saved on the way out are read back at the next login
+            Service<ShopService>(ShopService.NAME).SaveShopInfo();
+            Model<ShopModel>(ShopModel.NAME).InitData("{\"UpdateCountLS\":0}");
+            Assert.Equal(left - 1, Model<ShopModel>(ShopModel.NAME).LinShiShopDic[0].remained);
         }
 
         [Fact]
