@@ -140,7 +140,7 @@ namespace XXGame.Tests
         {
             JLZModel jlz = Retreat();
             Model<UserAttributeModel>(UserAttributeModel.NAME).LoadData(new UserAttrib(), null);
-            // 筑基 at its peak, its retreat over in seat 1
+            // 开光 at its peak, its retreat over in seat 1
             RoleVO role = Seated(jlz, "d5", "戊", 30, -120, 60);
             NewItemService items = Service<NewItemService>(NewItemService.NAME);
             items.AddItem(305002, 1);
@@ -154,7 +154,7 @@ namespace XXGame.Tests
             Assert.Equal(0, items.GetCountByItemId(305002));
             GameObject end = GameRun.Started(GameRun.Canvas, "ui/jlz/JlzEndUI");
             Assert.Null(jlz.ClosedRoleDic[1]);
-            // through to 金丹, or fallen back within 筑基
+            // through to 金丹, or fallen back within 开光
             Assert.Equal(role.lv == 31, Node(end, "obj_tpSucc").activeSelf);
             Assert.True(role.lv == 31 || role.lv < 30);
         }

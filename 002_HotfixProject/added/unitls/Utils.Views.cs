@@ -9,13 +9,13 @@ namespace HotFix_XXGame.unitls
     /// </summary>
     public static partial class Utils
     {
-        static readonly string[] JingJieNames = { "凡人", "炼气", "筑基", "金丹", "元婴", "化神", "炼虚", "合体", "大乘", "渡劫" };
+        static readonly string[] JingJieNames = { "炼气", "筑基", "开光", "金丹", "元婴", "分神", "合体", "洞虚", "大乘", "渡劫" };
 
         // 以数值显示的基础属性，其余属性（暴击、闪避、吸血……）以百分比显示
         static readonly HashSet<string> FlatAttrs = new HashSet<string> { "hp", "mp", "at", "atType", "wf", "mf" };
 
         /// <summary>
-        /// 境界名：1炼气 2筑基 3金丹 4元婴 ……
+        /// 境界名：0炼气 1筑基 2开光 3金丹 4元婴 ……
         /// </summary>
         public static string GetJingJieName(int jj)
         {
