@@ -4,7 +4,6 @@ using System.Linq;
 using System.Reflection;
 using Map;
 using UnityEngine;
-using UnityEngine.UI;
 using Xunit;
 
 namespace XXGame.Tests
@@ -152,25 +151,12 @@ namespace XXGame.Tests
         }
 
         [Fact]
-        public void FontGradient_ColoursTheVerticesFromTopToBottom()
+        public void FontGradient_ColoursATextsVerticesByHeight_AndLeavesAnEmptyTextAlone()
         {
-            Start("FontGradient");
-            var gradient = (FontGradient)host.Script;
-            gradient.topColor = new Color32(255, 0, 0, 255);
-            gradient.bottomColor = new Color32(0, 0, 255, 255);
-            var vh = new VertexHelper();
-            foreach (float y in new[] { 0f, 5f, 10f })
-            {
-                vh.AddVert(new Vector3(0, y, 0), new Color32(0, 0, 0, 255), Vector2.zero);
-            }
-            gradient.ModifyMesh(vh);
-            UIVertex v = new UIVertex();
-            vh.PopulateUIVertex(ref v, 0);
-            Assert.Equal(new Color32(0, 0, 255, 255), v.color);
-            vh.PopulateUIVertex(ref v, 1);
-            Assert.Equal(new Color32(127, 0, 127, 255), v.color);
-            vh.PopulateUIVertex(ref v, 2);
-            Assert.Equal(new Color32(255, 0, 0, 255), v.color);
+            Start("FontGradient"); // its scene: a two-line Text, red on top, blue below, and an empty Text
+            Assert.Equal("FontGradient: 上\\n下 (vertices: -14 RGBA(127, 0, 127, 255), 0 RGBA(255, 0, 0, 255), 0 RGBA(255, 0, 0, 255), "
+                + "-14 RGBA(127, 0, 127, 255), -28 RGBA(0, 0, 255, 255), -14 RGBA(127, 0, 127, 255), -14 RGBA(127, 0, 127, 255), "
+                + "-28 RGBA(0, 0, 255, 255))\n  empty:  (no vertices)", host.Tree());
         }
 
         [Fact]

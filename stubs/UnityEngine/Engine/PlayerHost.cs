@@ -56,7 +56,7 @@ namespace UnityEngine
         {
             var go = SceneLayout(type) ?? new GameObject(type.Name);
             go.SetActive(false);
-            var script = (MonoBehaviour)go.AddComponent(type);
+            var script = (MonoBehaviour)(go.GetComponent(type) ?? go.AddComponent(type));
             BindScene(go, script);
             foreach (var f in type.GetFields(BindingFlags.Instance | BindingFlags.Public))
             {
@@ -146,7 +146,7 @@ namespace UnityEngine
         }
 
         /// <summary>The active objects, two spaces a level, `[n]` after a name that siblings share; an object with a text
-        /// (a label, an input) shows it after a colon.</summary>
+        /// (a label, an input) shows it after a colon; a uGUI graphic's mesh shows each vertex's height and colour.</summary>
         public string Tree()
         {
             var sb = new StringBuilder();
@@ -160,6 +160,9 @@ namespace UnityEngine
             if (same > 1) sb.Append('[').Append(index).Append(']');
             var text = TextOf(t.gameObject);
             if (text != null) sb.Append(": ").Append(text.Replace("\r", "").Replace("\n", "\\n"));
+            var mesh = t.GetComponent<CanvasRenderer>()?.mesh;
+            if (mesh != null) sb.Append(mesh.vertices.Length == 0 ? " (no vertices)"
+                : " (vertices: " + string.Join(", ", mesh.vertices.Select((v, i) => v.y + " " + mesh.colors32[i])) + ")");
             sb.Append('\n');
             foreach (Transform c in t) if (c.gameObject.activeSelf) Tree(sb, c, depth + 1);
         }

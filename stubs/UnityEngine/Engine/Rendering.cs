@@ -77,6 +77,7 @@ namespace UnityEngine
     {
         public Mesh() { name = ""; }
         public Vector3[] vertices { get; set; } = new Vector3[0];
+        public Color32[] colors32 { get; set; } = new Color32[0];
         public int[] triangles { get; set; } = new int[0];
     }
 

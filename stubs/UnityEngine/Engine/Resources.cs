@@ -178,9 +178,10 @@ namespace UnityEngine
             if (t == typeof(string)) return value;
             if (t.IsEnum) return Enum.Parse(t, value, true);
             if (typeof(Object).IsAssignableFrom(t)) return Load(value, t);
-            if (t == typeof(Vector3) || t == typeof(Vector2) || t == typeof(Color))
+            if (t == typeof(Vector3) || t == typeof(Vector2) || t == typeof(Color) || t == typeof(Color32))
             {
                 var n = value.Trim('(', ')').Split(',').Select(s => float.Parse(s, CultureInfo.InvariantCulture)).ToArray();
+                if (t == typeof(Color32)) return new Color32((byte)n[0], (byte)n[1], (byte)n[2], (byte)(n.Length > 3 ? n[3] : 255));
                 if (t == typeof(Vector2)) return new Vector2(n[0], n[1]);
                 if (t == typeof(Vector3)) return new Vector3(n[0], n[1], n.Length > 2 ? n[2] : 0);
                 return new Color(n[0], n[1], n[2], n.Length > 3 ? n[3] : 1);

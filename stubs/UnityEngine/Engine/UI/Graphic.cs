@@ -1,4 +1,4 @@
-// Stands for UnityEngine.UI: Graphic and its mesh (VertexHelper, UIVertex, mesh effects on BaseMeshEffect).
+// Stands for UnityEngine.UI: Graphic and its mesh (VertexHelper, UIVertex, mesh effects on BaseMeshEffect) and Text.
 // A Graphic marked dirty rebuilds its mesh at the end of the frame: OnPopulateMesh, then each IMeshModifier on the object.
 using System;
 using System.Collections.Generic;
@@ -32,6 +32,7 @@ namespace UnityEngine.UI
         public void FillMesh(Mesh mesh)
         {
             mesh.vertices = m_verts.Select(v => v.position).ToArray();
+            mesh.colors32 = m_verts.Select(v => v.color).ToArray();
             mesh.triangles = m_indices.ToArray();
         }
     }
@@ -82,6 +83,32 @@ namespace UnityEngine.UI
             {
                 s_dirty.Remove(g);
                 if (g && g.isActiveAndEnabled) g.UpdateGeometry();
+            }
+        }
+    }
+
+    public partial class Text : Graphic
+    {
+        string m_text = "";
+        public virtual string text { get { return m_text; } set { if (m_text != (value ?? "")) { m_text = value ?? ""; SetVerticesDirty(); } } }
+        public int fontSize { get; set; } = 14;
+        /// <summary>One square quad per character, fontSize wide, laid out left to right, lines downwards.</summary>
+        protected override void OnPopulateMesh(VertexHelper vh)
+        {
+            vh.Clear();
+            Color32 c = color;
+            float x = 0, y = 0;
+            foreach (var ch in m_text)
+            {
+                if (ch == '\n') { x = 0; y -= fontSize; continue; }
+                int s = vh.currentVertCount;
+                vh.AddVert(new Vector3(x, y - fontSize), c, new Vector2(0, 0));
+                vh.AddVert(new Vector3(x, y), c, new Vector2(0, 1));
+                vh.AddVert(new Vector3(x + fontSize, y), c, new Vector2(1, 1));
+                vh.AddVert(new Vector3(x + fontSize, y - fontSize), c, new Vector2(1, 0));
+                vh.AddTriangle(s, s + 1, s + 2);
+                vh.AddTriangle(s + 2, s + 3, s);
+                x += fontSize;
             }
         }
     }
