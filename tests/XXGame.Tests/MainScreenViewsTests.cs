@@ -112,7 +112,7 @@ namespace XXGame.Tests
         }
 
         [Fact]
-        public void AFurnaceScreenReopenedDuringABatchNamesEachPillItFinishes()
+        public void AFurnaceScreenReopenedDuringABatchShowsItAndNamesEachPillItFinishes()
         {
             HotFix_XXGame.AlchemyModel alchemy = Model<HotFix_XXGame.AlchemyModel>(HotFix_XXGame.AlchemyModel.NAME);
             alchemy.lv = 1;
@@ -132,9 +132,11 @@ namespace XXGame.Tests
             _game.Click(furnace, "obj_btn_immediate");
             Assert.Equal(3, alchemy.lessNum);
 
-            // the screen closed and opened again: each pill made is named as it comes
+            // the screen closed and opened again shows the batch (pills left, the cancel button); each pill made is named as it comes
             _game.Click(furnace, "obj_btn_Close");
             furnace = _game.Open("ui_4/Refining/RefiningUI", "RefiningUIView");
+            Assert.Equal("3/3", Text(furnace, "obj_lianzhiNum"));
+            Assert.True(Node(furnace, "obj_btn_refineCancle").activeSelf);
             NewItemService items = Service<NewItemService>(NewItemService.NAME);
             int made = items.GetCountByItemId(recipeRow.item_id);
             PlayerLoop.RunFrames((int)(alchemy.nextAllTimeLess / PlayerLoop.DefaultDeltaTime) + 60);

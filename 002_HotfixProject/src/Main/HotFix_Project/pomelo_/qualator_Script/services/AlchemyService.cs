@@ -43,6 +43,8 @@ namespace HotFix_XXGame.services
             iList.Add(i);
             i.firstRoleHandler(model.firstRole, model.succ);
             i.lessTimeHandler(model.nextTimeLess, model.nextAllTimeLess);
+            AlchemyNeedVO needVO = model.nowAlchemyId == 0 ? null : model.getAlchemySubProNum(model.nowAlchemyId, model.nowAlchemyNum, 0);
+            i.startAlchemyHandler(model.nowAlchemyId, model.nowAlchemyNum, needVO, gjgModel.proNumDic(), model.nextAllTimeLess);
         }
 
         public void logout(IAlchemyBackHandlerToUI i)
