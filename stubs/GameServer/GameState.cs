@@ -75,6 +75,8 @@ namespace XXGame.Server
         // a quiz is on ten cards (the host's ten draws) and takes bets for a minute
         private const int CdcCards = 10;
         private const int CdcSeconds = 60;
+        // the deposit a host pays for a quiz (仙玉, item 1: twice the client's ten-draw price of 功法, drawGfNeed2 90)
+        private const int CdcDeposit = 180;
 
         // Save command -> the Get command that returns what it saved
         private static readonly Dictionary<Command, Command> SavedBy = new Dictionary<Command, Command>
@@ -341,7 +343,7 @@ namespace XXGame.Server
                 }
                 case Command.CmdSaveMail:
                     foreach (var m in ReqSaveMail.Parser.ParseFrom(body).Mails)
-                        user.Mails[m.MailId] = m;
+                        Keep(user, m);
                     return null;
                 case Command.CmdGetStoreCfg:
                     return StoreConfig();
@@ -660,6 +662,10 @@ namespace XXGame.Server
                         ack.Winners.Add(_byUid.TryGetValue(bet.Key, out winner) ? new CdcWinner { Uid = winner.Uid, Menpai = winner.Info.Menpai } : new CdcWinner());
                     }
                     _cdc.Remove(act.Info.ActId);
+                    // nobody bet: the host's deposit goes back by mail
+                    if (act.Bets.Count == 0)
+                        Keep(_byUid[act.HostUid], new MailInfo { Subject = "云竞猜流盘", Content = "由于没有玩家参与竞猜，本次云竞猜流盘，保证金退还", SendTime = Now,
+                            ExpireTime = Now + 7 * 86400, Attach = "{\"num\":1,\"id0\":1,\"num0\":" + CdcDeposit + "}" });
                     LiveRoomData room;
                     if (_rooms.TryGetValue(act.HostUid, out room) && room.ActInfo.ActId == act.Info.ActId)
                         room.ActInfo = new LiveActivityInfo();
@@ -792,6 +798,14 @@ namespace XXGame.Server
             _users[key] = user;
             _byUid[user.Uid] = user;
             return user;
+        }
+
+        // a mail saved with id 0 is a new one: it takes the next free id
+        private static void Keep(User user, MailInfo m)
+        {
+            if (m.MailId == 0)
+                m.MailId = user.Mails.Keys.DefaultIfEmpty().Max() + 1;
+            user.Mails[m.MailId] = m;
         }
 
         private static string AccountKey(string account)

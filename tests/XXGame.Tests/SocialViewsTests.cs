@@ -203,7 +203,7 @@ namespace XXGame.Tests
         }
 
         [Fact]
-        public void MailScreenReadsClaimsAndDeletesAMail()
+        public void MailScreenKeepsAMailBesideAQuizRefundAndReadsClaimsAndDeletesThem()
         {
             // a reward that did not fit goes by mail, as the game sends it; the server keeps it
             ConfigModel config = Model<ConfigModel>(ConfigModel.NAME);
@@ -213,11 +213,28 @@ namespace XXGame.Tests
             mail.sendNewEmail("任务奖励", "获得奖励:", new System.Collections.Generic.List<ItemVO> { stones });
             _gameModel.money = 0;
 
+            // a live quiz nobody bets on: the host's deposit comes back by mail
+            LiveStreamModel live = Model<LiveStreamModel>(LiveStreamModel.NAME);
+            _game.Click(_game.Open("ui_4/live/LiveListUI", LiveListUI.NAME), "obj_liveBtn");
+            _game.RunUntil(() => live.IsLive && PlayerHost.Find("Camera/LivePopBtn(Clone)") != null);
+            _gameModel.rmb = 180;
+            GameObject pop = GameRun.Started(GameRun.Canvas, "ui_4/live/LivePopBtn");
+            _game.Click(pop, "obj_quizBtn");
+            _game.Click(GameRun.Started(GameRun.Canvas, "ui_4/compop/ConfirmPopup"), "obj_btn_sure");
+            _game.RunUntil(() => live.CloudActId != 0);
+            _gameModel.serverTime = live.CdcEndTime;
+            _game.RunUntil(() => _game.Shown("保证金已通过邮件退还"));
+            _game.Click(GameRun.Started(GameRun.Canvas, "ui_4/compop/ConfirmPopup"), "obj_btn_singleSure");
+            _game.Click(pop, "obj_quitBtn");
+            _game.Click(GameRun.Started(GameRun.Canvas, "ui_4/compop/ConfirmPopup"), "obj_btn_sure");
+            Assert.Equal(0, _gameModel.rmb);
+
             GameObject screen = _game.Open("ui/email/EmailUI", EmailUIView.NAME);
-            _game.RunUntil(() => GameRun.Started(screen.transform.Find("obj_grid"), "ui/email/EmailItem") != null);
-            GameObject item = GameRun.Started(screen.transform.Find("obj_grid"), "ui/email/EmailItem");
-            Assert.Equal(1, screen.transform.Find("obj_grid").childCount);
-            EmailVO vo = Assert.Single(mails.emailVOList);
+            GameObject grid = screen.transform.Find("obj_grid").gameObject;
+            GameObject refund = Item(grid, "obj_tit_text", "云竞猜流盘");
+            GameObject item = Item(grid, "obj_tit_text", "任务奖励");
+            Assert.Equal(2, grid.transform.childCount);
+            EmailVO vo = mails.emailVOList.Single(m => m.subject == "任务奖励");
 
             _game.Click(item, "obj_bg");
             Assert.Equal(1, vo.status);
@@ -226,6 +243,12 @@ namespace XXGame.Tests
             _game.Click(screen, "obj_get");
             Assert.Equal(300, _gameModel.money);
             Assert.Equal(2, vo.status);
+
+            _game.Click(screen, "obj_sx");
+            _game.Click(refund, "obj_bg");
+            Assert.Equal("由于没有玩家参与竞猜，本次云竞猜流盘，保证金退还", screen.transform.Find("obj_msg_text").GetComponent<UILabel>().text);
+            _game.Click(screen, "obj_get");
+            Assert.Equal(180, _gameModel.rmb);
 
             _game.Click(screen, "obj_sx");
             _game.Click(screen, "obj_deleteAll");
