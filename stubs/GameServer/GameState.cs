@@ -709,14 +709,18 @@ namespace XXGame.Server
             }
         }
 
-        // the store's goods (items of the client's item table; cost 1 灵石, 2 仙玉): each kind's goods, each pit a draw among kinds
+        // the store's goods (items of the client's item table; cost 1 灵石, 2 仙玉, 3 功体积分): each kind's goods, each pit a draw among kinds;
+        // stores 1 灵石, 2 仙玉, 3 积分 (功体 books), 4 功法 (功法 books)
         private static AckGetStoreConfig StoreConfig()
         {
             var ack = new AckGetStoreConfig();
             ack.Kinds.Add(Kind(1, new[] { 101001, 1000, 1, 200 }, new[] { 102001, 500, 1, 300 }, new[] { 105001, 500, 1, 300 }));
             ack.Kinds.Add(Kind(2, new[] { 301001, 5, 1, 200 }, new[] { 302001, 5, 1, 300 }));
             ack.Kinds.Add(Kind(3, new[] { 305001, 1, 2, 50 }, new[] { 304001, 1, 2, 30 }, new[] { 103006, 1, 2, 20 }));
-            foreach (var pit in new[] { new[] { 1, 1, 1 }, new[] { 1, 2, 1 }, new[] { 1, 3, 2 }, new[] { 1, 4, 2 }, new[] { 2, 1, 3 }, new[] { 2, 2, 3 }, new[] { 2, 3, 3 } })
+            ack.Kinds.Add(Kind(4, new[] { 600025, 1, 3, 10 }, new[] { 600078, 1, 3, 10 }, new[] { 600080, 1, 3, 10 }));
+            ack.Kinds.Add(Kind(5, new[] { 700028, 1, 2, 30 }, new[] { 700004, 1, 2, 30 }, new[] { 700063, 1, 2, 60 }));
+            foreach (var pit in new[] { new[] { 1, 1, 1 }, new[] { 1, 2, 1 }, new[] { 1, 3, 2 }, new[] { 1, 4, 2 }, new[] { 2, 1, 3 }, new[] { 2, 2, 3 }, new[] { 2, 3, 3 },
+                new[] { 3, 1, 4 }, new[] { 3, 2, 4 }, new[] { 3, 3, 4 }, new[] { 4, 1, 5 }, new[] { 4, 2, 5 }, new[] { 4, 3, 5 } })
             {
                 var storePit = new StorePit { StoreId = pit[0], PitId = pit[1] };
                 storePit.Items.Add(new PitItem { KindId = pit[2], Chance = 1 });
