@@ -249,6 +249,7 @@ namespace XXGame.Tests
             Assert.Equal("由于没有玩家参与竞猜，本次云竞猜流盘，保证金退还", screen.transform.Find("obj_msg_text").GetComponent<UILabel>().text);
             _game.Click(screen, "obj_get");
             Assert.Equal(180, _gameModel.rmb);
+            Assert.Equal("×180", screen.transform.Find("obj_getfj_grid").GetComponentInChildren<FJItemUIView>().transform.Find("obj_num_text").GetComponent<UILabel>().text);
 
             _game.Click(screen, "obj_sx");
             _game.Click(screen, "obj_deleteAll");

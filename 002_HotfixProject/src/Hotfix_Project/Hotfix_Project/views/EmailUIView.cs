@@ -337,7 +337,7 @@ namespace HotFix_XXGame.views
                 {
                     int attachItemID = (int)attachData["id" + i];
                     int attachItemNum = (int)attachData["num" + i];
-                    ItemVO showVo = _newItemModel.InitItemVo(attachItemID, 1, false);
+                    ItemVO showVo = _newItemModel.InitItemVo(attachItemID, attachItemNum, false);
                     if (attachItemID == configModel.moneyItemID)
                     {
                         gameModel.money += attachItemNum;
