@@ -75,6 +75,8 @@ namespace XXGame.Server
         // a quiz is on ten cards (the host's ten draws) and takes bets for a minute
         private const int CdcCards = 10;
         private const int CdcSeconds = 60;
+        // the deposit a host pays for a quiz (仙玉, item 1: twice the client's ten-draw price of 功法, drawGfNeed2 90)
+        private const int CdcDeposit = 180;
 
         // Save command -> the Get command that returns what it saved
         private static readonly Dictionary<Command, Command> SavedBy = new Dictionary<Command, Command>
@@ -341,7 +343,7 @@ namespace XXGame.Server
                 }
                 case Command.CmdSaveMail:
                     foreach (var m in ReqSaveMail.Parser.ParseFrom(body).Mails)
-                        user.Mails[m.MailId] = m;
+                        Keep(user, m);
                     return null;
                 case Command.CmdGetStoreCfg:
                     return StoreConfig();
@@ -660,6 +662,10 @@ namespace XXGame.Server
                         ack.Winners.Add(_byUid.TryGetValue(bet.Key, out winner) ? new CdcWinner { Uid = winner.Uid, Menpai = winner.Info.Menpai } : new CdcWinner());
                     }
                     _cdc.Remove(act.Info.ActId);
+                    // nobody bet: the host's deposit goes back by mail
+                    if (act.Bets.Count == 0)
+                        Keep(_byUid[act.HostUid], new MailInfo { Subject = "云竞猜流盘", Content = "由于没有玩家参与竞猜，本次云竞猜流盘，保证金退还", SendTime = Now,
+                            ExpireTime = Now + 7 * 86400, Attach = "{\"num\":1,\"id0\":1,\"num0\":" + CdcDeposit + "}" });
                     LiveRoomData room;
                     if (_rooms.TryGetValue(act.HostUid, out room) && room.ActInfo.ActId == act.Info.ActId)
                         room.ActInfo = new LiveActivityInfo();
@@ -703,14 +709,18 @@ namespace XXGame.Server
             }
         }
 
-        // the store's goods (items of the client's item table; cost 1 灵石, 2 仙玉): each kind's goods, each pit a draw among kinds
+        // the store's goods (items of the client's item table; cost 1 灵石, 2 仙玉, 3 功体积分): each kind's goods, each pit a draw among kinds;
+        // stores 1 灵石, 2 仙玉, 3 积分 (功体 books), 4 功法 (功法 books)
         private static AckGetStoreConfig StoreConfig()
         {
             var ack = new AckGetStoreConfig();
             ack.Kinds.Add(Kind(1, new[] { 101001, 1000, 1, 200 }, new[] { 102001, 500, 1, 300 }, new[] { 105001, 500, 1, 300 }));
             ack.Kinds.Add(Kind(2, new[] { 301001, 5, 1, 200 }, new[] { 302001, 5, 1, 300 }));
             ack.Kinds.Add(Kind(3, new[] { 305001, 1, 2, 50 }, new[] { 304001, 1, 2, 30 }, new[] { 103006, 1, 2, 20 }));
-            foreach (var pit in new[] { new[] { 1, 1, 1 }, new[] { 1, 2, 1 }, new[] { 1, 3, 2 }, new[] { 1, 4, 2 }, new[] { 2, 1, 3 }, new[] { 2, 2, 3 }, new[] { 2, 3, 3 } })
+            ack.Kinds.Add(Kind(4, new[] { 600025, 1, 3, 10 }, new[] { 600078, 1, 3, 10 }, new[] { 600080, 1, 3, 10 }));
+            ack.Kinds.Add(Kind(5, new[] { 700028, 1, 2, 30 }, new[] { 700004, 1, 2, 30 }, new[] { 700063, 1, 2, 60 }));
+            foreach (var pit in new[] { new[] { 1, 1, 1 }, new[] { 1, 2, 1 }, new[] { 1, 3, 2 }, new[] { 1, 4, 2 }, new[] { 2, 1, 3 }, new[] { 2, 2, 3 }, new[] { 2, 3, 3 },
+                new[] { 3, 1, 4 }, new[] { 3, 2, 4 }, new[] { 3, 3, 4 }, new[] { 4, 1, 5 }, new[] { 4, 2, 5 }, new[] { 4, 3, 5 } })
             {
                 var storePit = new StorePit { StoreId = pit[0], PitId = pit[1] };
                 storePit.Items.Add(new PitItem { KindId = pit[2], Chance = 1 });
@@ -792,6 +802,14 @@ namespace XXGame.Server
             _users[key] = user;
             _byUid[user.Uid] = user;
             return user;
+        }
+
+        // a mail saved with id 0 is a new one: it takes the next free id
+        private static void Keep(User user, MailInfo m)
+        {
+            if (m.MailId == 0)
+                m.MailId = user.Mails.Keys.DefaultIfEmpty().Max() + 1;
+            user.Mails[m.MailId] = m;
         }
 
         private static string AccountKey(string account)
