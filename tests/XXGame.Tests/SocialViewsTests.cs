@@ -123,30 +123,35 @@ namespace XXGame.Tests
         public void StoryTaskDetailShowsItsRewardAndIsFollowed()
         {
             TaskModel tasks = Model<TaskModel>(TaskModel.NAME);
-            // a received main task, its row as the task table gives it
-            HotFix_XXGame.models.vo.Task row = new HotFix_XXGame.models.vo.Task
+            // the story's first task 探听消息 received (the old man's talk hands it out), not followed yet
+            TaskVo received = tasks.TaskVoDic[100000];
+            int state = received.TaskState;
+            bool follow = received.IsFollow;
+            received.TaskState = 0;
+            received.IsFollow = false;
+            try
             {
-                Key = 100001, type = 1, IsShow = true, name = "拜见掌门", msg1 = "前往大殿", msg2 = "去大殿拜见掌门",
-                childid = new int[0], itemids = new int[0], itemnum = new int[0], monids = new int[0], monnum = new int[0],
-                getzs = 100, getitemids = new int[0], getitemnum = new int[0]
-            };
-            TaskVo received = new TaskVo(row, 0, "", false, false, 0, 0, 0);
-            tasks.TaskVoDic[row.Key] = received;
+                GameObject screen = _game.Open("ui_4/taskNew/Task", TaskMainUIView.NAME, new MapToTask(0));
+                GameObject item = Item(screen.transform.Find("obj_jqgrid").gameObject, "obj_title", "探听消息");
+                Assert.False(item.transform.Find("obj_yzz").gameObject.activeSelf);
+                _game.Click(item, "obj_detail");
+                GameObject detail = GameRun.Started(GameRun.Canvas, "ui_4/taskNew/jq/JQTaskDetail");
+                // its reward: 3000 灵石 and the book of 御风术 (700002)
+                Transform rewards = detail.transform.Find("obj_rewardParent");
+                PlayerLoop.RunUntil(() => rewards.childCount == 2 && rewards.GetChild(1).GetComponent<MVCSView>()?.objDic != null, 120);
+                Assert.Equal("3000", rewards.GetChild(0).Find("obj_label_count").GetComponent<UILabel>().text);
+                Assert.Equal("御风术", rewards.GetChild(1).Find("obj_label_name").GetComponent<UILabel>().text);
 
-            GameObject screen = _game.Open("ui_4/taskNew/Task", TaskMainUIView.NAME, new MapToTask(0));
-            GameObject item = Item(screen.transform.Find("obj_jqgrid").gameObject, "obj_title", "拜见掌门");
-            Assert.False(item.transform.Find("obj_yzz").gameObject.activeSelf);
-            _game.Click(item, "obj_detail");
-            GameObject detail = GameRun.Started(GameRun.Canvas, "ui_4/taskNew/jq/JQTaskDetail");
-            Assert.Equal("去大殿拜见掌门", detail.transform.Find("obj_label").GetComponent<UILabel>().text);
-            GameObject reward = GameRun.Started(detail.transform.Find("obj_rewardParent"), "ui_4/taskNew/jq/TaskRewardItem");
-            Assert.Equal("100", reward.transform.Find("obj_label_count").GetComponent<UILabel>().text);
-
-            _game.Click(detail, "obj_yzzBg");
-            Assert.True(received.IsFollow);
-            Assert.True(detail.transform.Find("obj_sign_yzz").gameObject.activeSelf);
-            Assert.True(item.transform.Find("obj_yzz").gameObject.activeSelf);
-            tasks.TaskVoDic.Remove(row.Key);
+                _game.Click(detail, "obj_yzzBg");
+                Assert.True(received.IsFollow);
+                Assert.True(detail.transform.Find("obj_sign_yzz").gameObject.activeSelf);
+                Assert.True(item.transform.Find("obj_yzz").gameObject.activeSelf);
+            }
+            finally
+            {
+                received.TaskState = state;
+                received.IsFollow = follow;
+            }
         }
 
         [Fact]
