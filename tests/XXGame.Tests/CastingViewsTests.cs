@@ -297,8 +297,6 @@ namespace XXGame.Tests
         public void RechargeListsTheOffersAndAsksBeforeBuying()
         {
             GameModel gameModel = Model<GameModel>(GameModel.NAME);
-            ConfigModel config = Model<ConfigModel>(ConfigModel.NAME);
-            config.rechargeConfig[60] = 6f;
             int rmb = gameModel.rmb;
             GameObject screen = _game.Open("ui_4/recharge/RechargeUI", RechargeUIView.NAME);
             GameObject offer = Started(Node(screen, "obj_grid").transform, "ui_4/recharge/RechargeItem");

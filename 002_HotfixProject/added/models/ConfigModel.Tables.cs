@@ -173,6 +173,17 @@ namespace HotFix_XXGame.models
             if (type == typeof(int[][])) return value.XmlToIntArr2();
             if (type == typeof(List<int>)) return new List<int>(value.XmlToIntArr1(split));
             if (type == typeof(List<List<int>>)) return new List<List<int>>(Array.ConvertAll(value.XmlToIntArr2(), a => new List<int>(a)));
+            if (type == typeof(Dictionary<int, float>))
+            {
+                // 键_值,键_值 (如 rechargeConfig: 仙玉数_价格)
+                Dictionary<int, float> dic = new Dictionary<int, float>();
+                foreach (string pair in value.Split(','))
+                {
+                    string[] kv = pair.Split(split);
+                    dic[int.Parse(kv[0])] = float.Parse(kv[1], CultureInfo.InvariantCulture);
+                }
+                return dic;
+            }
             return null;
         }
     }
