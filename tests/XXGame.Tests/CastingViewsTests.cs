@@ -222,7 +222,7 @@ namespace XXGame.Tests
             Assert.True(Node(furnace, "obj_cailiao_pos0").transform.childCount + Node(furnace, "obj_cailiao_pos1").transform.childCount > 0);
 
             _game.Click(furnace, "obj_btn_immediate");
-            Assert.Contains("INSUFFICIENTRAWMATERIALS", Toasts);
+            Assert.Contains("原材料不足，无法炼制", Toasts);
 
             // with the herb and an alchemist at the furnace one pill starts; stopping it gives the herb back
             NewItemService items = Service<NewItemService>(NewItemService.NAME);
