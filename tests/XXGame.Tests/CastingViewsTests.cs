@@ -222,7 +222,7 @@ namespace XXGame.Tests
             Assert.True(Node(furnace, "obj_cailiao_pos0").transform.childCount + Node(furnace, "obj_cailiao_pos1").transform.childCount > 0);
 
             _game.Click(furnace, "obj_btn_immediate");
-            Assert.Contains("INSUFFICIENTRAWMATERIALS", Toasts);
+            Assert.Contains("原材料不足，无法炼制", Toasts);
 
             // with the herb and an alchemist at the furnace one pill starts; stopping it gives the herb back
             NewItemService items = Service<NewItemService>(NewItemService.NAME);
@@ -297,8 +297,6 @@ namespace XXGame.Tests
         public void RechargeListsTheOffersAndAsksBeforeBuying()
         {
             GameModel gameModel = Model<GameModel>(GameModel.NAME);
-            ConfigModel config = Model<ConfigModel>(ConfigModel.NAME);
-            config.rechargeConfig[60] = 6f;
             int rmb = gameModel.rmb;
             GameObject screen = _game.Open("ui_4/recharge/RechargeUI", RechargeUIView.NAME);
             GameObject offer = Started(Node(screen, "obj_grid").transform, "ui_4/recharge/RechargeItem");
