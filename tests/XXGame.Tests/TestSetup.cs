@@ -290,15 +290,15 @@ namespace XXGame.Tests
             Assert.Equal("", new PlayerHost().Press("mapMain(Clone)/obj_mapBg", centre));
         }
 
-        /// <summary>A team of one disciple taken into map 100 the way the map choice sends it (the loading screen, fromID 1).</summary>
-        protected GameObject EnterMap()
+        /// <summary>A team of one disciple taken into map 100 (or mapId) the way the map choice sends it (the loading screen, fromID 1).</summary>
+        protected GameObject EnterMap(int mapId = 100)
         {
             Member("m1");
             MapModel mapModel = Model<MapModel>(MapModel.NAME);
-            mapModel.curMapId = 100;
+            mapModel.curMapId = mapId;
             mapModel.CurPos = "";
             mapModel.SaveMapCloudFog("");
-            _game.Events.Dispatch(GlobalEvent.CREAT_GAME_OBJ, new CreatObjVO("ui_4/mapui/MapLoadingUI", GameRun.Canvas, MapLoadingUIView.NAME, new MapLoadData { mapID = 100, fromID = 1 }));
+            _game.Events.Dispatch(GlobalEvent.CREAT_GAME_OBJ, new CreatObjVO("ui_4/mapui/MapLoadingUI", GameRun.Canvas, MapLoadingUIView.NAME, new MapLoadData { mapID = mapId, fromID = 1 }));
             GameObject player = null;
             _game.RunUntil(() => (player = PlayerHost.Find("MapPlayer(Clone)")) != null && player.GetComponent<MapPlayer>().objDic != null
                 && PlayerHost.Find("MapLoadingUI(Clone)") == null);
