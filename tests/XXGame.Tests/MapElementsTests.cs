@@ -38,8 +38,7 @@ namespace XXGame.Tests
             Assert.Equal(map.getCenterPointByWordPoint(new Vector2(3, 0)), (Vector2)entrance.transform.localPosition);
             Assert.Equal(map.getCenterPointByWordPoint(new Vector2(12, 4)), (Vector2)items.Find("12_4").localPosition);
             Assert.Contains("狼", items.Find("14_8/obj_monName").GetComponent<UILabel>().text);
-            Assert.Equal("牛嫂", items.Find("8_2/obj_name").GetComponent<UILabel>().text);
-            Assert.Equal("ty_1", items.Find("8_2/obj_item/obj_sp_icon").GetComponent<SpriteRenderer>().sprite.name);
+            Assert.IsType<MapItemTransfer>(items.Find("60_37").GetComponent<MVCSView>());
             Assert.Equal("10001", items.Find("9_4/obj_item").GetComponent<SpriteRenderer>().sprite.name);
 
             // the player starts at the map's corner: the camera stops at the map's edge (its view 720x1280 wide)
