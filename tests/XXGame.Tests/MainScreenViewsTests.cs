@@ -118,7 +118,7 @@ namespace XXGame.Tests
             alchemy.lv = 1;
             alchemy.openAlchemy();
             AlchemysVO recipeRow = Model<ConfigModel>(ConfigModel.NAME).AlchemysVODic[1];
-            Service<NewItemService>(NewItemService.NAME).AddItem(recipeRow.itemIdArr[0], recipeRow.itemNumArr[0] * 3);
+            Service<NewItemService>(NewItemService.NAME).AddItem(recipeRow.itemIdArr[0], recipeRow.itemNumArr[0] * 5);
             Disciple("alchemist").workType = 3;
 
             GameObject furnace = _game.Open("ui_4/Refining/RefiningUI", "RefiningUIView");
@@ -137,12 +137,30 @@ namespace XXGame.Tests
             furnace = _game.Open("ui_4/Refining/RefiningUI", "RefiningUIView");
             Assert.Equal("3/3", Text(furnace, "obj_lianzhiNum"));
             Assert.True(Node(furnace, "obj_btn_refineCancle").activeSelf);
+            Assert.False(Node(furnace, "obj_num_lab").activeInHierarchy);
+            Assert.False(Node(furnace, "obj_allTime").activeInHierarchy);
             NewItemService items = Service<NewItemService>(NewItemService.NAME);
             int made = items.GetCountByItemId(recipeRow.item_id);
             PlayerLoop.RunFrames((int)(alchemy.nextAllTimeLess / PlayerLoop.DefaultDeltaTime) + 60);
             Assert.Equal(0, alchemy.lessNum);
             string pill = Model<ConfigModel>(ConfigModel.NAME).ItemVODic[recipeRow.item_id].name + "+1";
             Assert.Equal(items.GetCountByItemId(recipeRow.item_id) - made, Toasts.Count(t => t == pill));
+
+            // a batch started and ended with the screen open leaves it at the recipe choice, and the next batch runs to its end
+            for (int batch = 0; batch < 2; batch++)
+            {
+                Assert.Equal("选择丹方", Text(furnace, "obj_daoyaoName"));
+                _game.Click(furnace, "obj_btn_pick");
+                picker = GameRun.Started(GameRun.Canvas, "ui_4/Refining/SelectDanfangUI");
+                _game.Click(picker, "obj_nbtn_pj_0");
+                _game.Click(Node(picker, "obj_grid").transform.GetChild(0).gameObject, "obj_icon");
+                _game.Click(picker, "obj_btn_sure");
+                _game.Click(furnace, "obj_btn_immediate");
+                Assert.Equal(1, alchemy.lessNum);
+                PlayerLoop.RunFrames((int)(alchemy.nextAllTimeLess / PlayerLoop.DefaultDeltaTime) + 60);
+                Assert.Equal(0, alchemy.lessNum);
+            }
+            Assert.Equal("选择丹方", Text(furnace, "obj_daoyaoName"));
         }
 
         [Fact]

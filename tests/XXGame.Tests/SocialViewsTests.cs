@@ -235,7 +235,7 @@ namespace XXGame.Tests
             Assert.Equal(0, _gameModel.rmb);
 
             GameObject screen = _game.Open("ui/email/EmailUI", EmailUIView.NAME);
-            GameObject grid = screen.transform.Find("obj_grid").gameObject;
+            GameObject grid = Node(screen, "obj_grid");
             GameObject refund = Item(grid, "obj_tit_text", "云竞猜流盘");
             GameObject item = Item(grid, "obj_tit_text", "任务奖励");
             Assert.Equal(2, grid.transform.childCount);
@@ -243,7 +243,7 @@ namespace XXGame.Tests
 
             _game.Click(item, "obj_bg");
             Assert.Equal(1, vo.status);
-            Assert.Equal("任务奖励", screen.transform.Find("obj_tit_text").GetComponent<UILabel>().text);
+            Assert.Equal("任务奖励", Text(screen, "obj_tit_text"));
 
             _game.Click(screen, "obj_get");
             Assert.Equal(300, _gameModel.money);
@@ -251,16 +251,19 @@ namespace XXGame.Tests
 
             _game.Click(screen, "obj_sx");
             _game.Click(refund, "obj_bg");
-            Assert.Equal("由于没有玩家参与竞猜，本次云竞猜流盘，保证金退还", screen.transform.Find("obj_msg_text").GetComponent<UILabel>().text);
+            Assert.Equal("由于没有玩家参与竞猜，本次云竞猜流盘，保证金退还", Text(screen, "obj_msg_text"));
             _game.Click(screen, "obj_get");
             Assert.Equal(180, _gameModel.rmb);
-            Assert.Equal("×180", screen.transform.Find("obj_getfj_grid").GetComponentInChildren<FJItemUIView>().transform.Find("obj_num_text").GetComponent<UILabel>().text);
+            Assert.Equal("×180", Node(screen, "obj_getfj_grid").GetComponentInChildren<FJItemUIView>().transform.Find("obj_num_text").GetComponent<UILabel>().text);
+            // the claimed mail's button went with its panel: a second tap is not the player's to make, and pays nothing
+            Assert.StartsWith("invisible", new PlayerHost().Click("EmailUI(Clone)/obj_emailMsgPanel/obj_get"));
+            Assert.Equal(180, _gameModel.rmb);
 
             _game.Click(screen, "obj_sx");
             _game.Click(screen, "obj_deleteAll");
             _game.Click(GameRun.Started(GameRun.Canvas, "ui_4/compop/ConfirmPopup"), "obj_btn_sure");
             Assert.Empty(mails.emailVOList);
-            Assert.True(screen.transform.Find("obj_no_email").gameObject.activeSelf);
+            Assert.True(Node(screen, "obj_no_email").activeSelf);
 
             _game.Click(screen, "obj_getAll");
             Assert.Contains("没有未领取的奖励", Toasts);

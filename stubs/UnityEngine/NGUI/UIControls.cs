@@ -1,5 +1,5 @@
 // NGUI stand-in: the value controls UIInput, UIProgressBar, UISlider, UIScrollBar, UIToggle, UIPopupList:
-// each holds its value; a change of value fires its onChange list with the control as `current`.
+// each holds its value; a change of value fires its onChange list with the control as `current` (a progress bar or slider only while active).
 using System.Collections.Generic;
 using UnityEngine;
 
@@ -55,7 +55,8 @@ public partial class UIProgressBar : MonoBehaviour
             float v = Mathf.Clamp01(value);
             if (mValue == v) return;
             mValue = v;
-            if (current != null) return;
+            // NGUI notifies only for an active control: a hidden one is not the user's to change
+            if (current != null || !gameObject.activeInHierarchy) return;
             current = this;
             try { EventDelegate.Execute(onChange); }
             finally { current = null; }
