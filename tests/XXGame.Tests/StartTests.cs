@@ -57,7 +57,7 @@ namespace XXGame.Tests
                     string candidate = "Camera/GetRoleUI_1(Clone)/obj_parent_zmdz/zmdz_zhulouUI(Clone)/bubianPanel/obj_pos" + i + "/RoleItem(Clone)";
                     Assert.True(PlayerLoop.RunUntil(() => PlayerHost.Find(candidate)?.GetComponent<MVCSView>()?.objDic != null, 300, true));
                     Assert.Equal("", player.Execute("click " + candidate + "/Panel/obj_man_0"));
-                    string price = "Camera/getRoleDetailUI_4(Clone)/obj_lab_money";
+                    string price = "Camera/getRoleDetailUI_4(Clone)/roleInfoPanel/obj_zm0/obj_lab_money";
                     Assert.True(PlayerLoop.RunUntil(() => PlayerHost.Find(price) != null && PlayerHost.TextOf(PlayerHost.Find(price)) != "", 300, true));
                     jade -= int.Parse(PlayerHost.TextOf(PlayerHost.Find(price)));
                     Assert.Equal("", player.Execute("click Camera/getRoleDetailUI_4(Clone)/roleInfoPanel/obj_zm0"));
