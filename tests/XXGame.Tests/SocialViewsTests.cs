@@ -56,7 +56,8 @@ namespace XXGame.Tests
 
             // opened from the map's task button
             GameObject screen = _game.Open("ui_4/taskNew/Task", TaskMainUIView.NAME, new MapToTask(1));
-            GameObject grid = screen.transform.Find("obj_dailygrid").gameObject;
+            _game.Click(screen, "obj_nbtn_task_1");
+            GameObject grid = screen.transform.Find("obj_day/obj_dailygrid").gameObject;
             Assert.Equal(tasks.dailyTaskVos.Count, grid.transform.childCount);
 
             GameObject doneItem = Item(grid, "obj_msg", done.m_des.Replace("_", done.m_finashTaskNum.ToString()));
@@ -95,7 +96,8 @@ namespace XXGame.Tests
             int tickets = items.GetCountByItemId(800029);
 
             GameObject screen = _game.Open("ui_4/taskNew/Task", TaskMainUIView.NAME, new MapToTask(0));
-            _game.Click(Item(screen.transform.Find("obj_dailygrid").gameObject, "obj_msg", "招募2次弟子"), "obj_btnbg");
+            _game.Click(screen, "obj_nbtn_task_1");
+            _game.Click(Item(screen.transform.Find("obj_day/obj_dailygrid").gameObject, "obj_msg", "招募2次弟子"), "obj_btnbg");
             Assert.Equal(0, tasks.dayActivityVos[3].m_status);
             // the chest of 80 opens: its goods, the 八苦塔 ticket among them
             _game.Click(screen, "obj_daychest_3");
@@ -114,7 +116,8 @@ namespace XXGame.Tests
 
             // opened from the main screen's task button
             GameObject screen = _game.Open("ui_4/taskNew/Task", TaskMainUIView.NAME, new MapToTask(0));
-            GameObject item = Item(screen.transform.Find("obj_dailygrid").gameObject, "obj_msg", recruit.m_des.Replace("_", recruit.m_finashTaskNum.ToString()));
+            _game.Click(screen, "obj_nbtn_task_1");
+            GameObject item = Item(screen.transform.Find("obj_day/obj_dailygrid").gameObject, "obj_msg", recruit.m_des.Replace("_", recruit.m_finashTaskNum.ToString()));
             _game.Click(item, "obj_btnbg");
             Assert.NotNull(GameRun.Started(GameRun.Canvas, "ui_4/zmdz/GetRoleUI_1"));
         }
@@ -132,7 +135,7 @@ namespace XXGame.Tests
             try
             {
                 GameObject screen = _game.Open("ui_4/taskNew/Task", TaskMainUIView.NAME, new MapToTask(0));
-                GameObject item = Item(screen.transform.Find("obj_jqgrid").gameObject, "obj_title", "探听消息");
+                GameObject item = Item(screen.transform.Find("obj_jq/obj_jqgrid").gameObject, "obj_title", "探听消息");
                 Assert.False(item.transform.Find("obj_yzz").gameObject.activeSelf);
                 _game.Click(item, "obj_detail");
                 GameObject detail = GameRun.Started(GameRun.Canvas, "ui_4/taskNew/jq/JQTaskDetail");
@@ -167,7 +170,7 @@ namespace XXGame.Tests
 
             GameObject screen = _game.Open("ui_4/chengjiu/ChengJiuUI", ChengJiuUI.NAME);
             _game.Click(screen, "obj_nbtn_cj_1");
-            GameObject grid = screen.transform.Find("obj_cjgrid1").gameObject;
+            GameObject grid = screen.transform.Find("obj_cjgridSV_1/obj_cjgrid1").gameObject;
             GameObject item = Item(grid, "obj_title", reached.m_name);
             Assert.True(item.transform.Find("obj_btn_lingqu").gameObject.activeSelf);
 
