@@ -60,6 +60,8 @@ namespace XXGame.Tests
             // 牛二 offers the escort; the first level (凡品) taken sets it on the road
             GameObject ui = Meet(26, 15, -1, "我有一担山货要捎回家给婆娘，路上常有强盗出没，仙长可愿护送一程？");
             Dictionary<string, GameObject> nodes = ui.GetComponent<MVCSView>().objDic;
+            // he has no title: the title label goes with its hidden background (no earlier speaker's, as the chief's 强盗头子, stays)
+            Assert.False(nodes["obj_name1"].activeInHierarchy);
             _game.Click(ui, "obj_zsy_bl_click");
             _game.RunUntil(() => nodes["obj_btn_bg_4"].activeInHierarchy);
             Assert.Equal("凡品护送", nodes["obj_btn_bg_1"].GetComponentInChildren<UILabel>().text);
