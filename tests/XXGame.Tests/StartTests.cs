@@ -34,10 +34,10 @@ namespace XXGame.Tests
                 Assert.Equal("", player.Execute("click Camera/LoginUI(Clone)/obj_login"));
                 Assert.True(PlayerLoop.RunUntil(() => PlayerHost.Find("Camera/CreatMPUI(Clone)") != null, 1200, true));
                 player.Wait(10);
-                Assert.Equal("", player.Execute("click Camera/CreatMPUI(Clone)/obj_man"));
-                Assert.Equal("", player.Execute("click Camera/CreatMPUI(Clone)/obj_sexOKBtn"));
-                Assert.Equal("", player.Execute("type Camera/CreatMPUI(Clone)/obj_Input 青云门"));
-                Assert.Equal("", player.Execute("click Camera/CreatMPUI(Clone)/obj_ok"));
+                Assert.Equal("", player.Execute("click Camera/CreatMPUI(Clone)/obj_sex/obj_man"));
+                Assert.Equal("", player.Execute("click Camera/CreatMPUI(Clone)/obj_sex/obj_sexOKBtn"));
+                Assert.Equal("", player.Execute("type Camera/CreatMPUI(Clone)/obj_mpname/obj_Input 青云门"));
+                Assert.Equal("", player.Execute("click Camera/CreatMPUI(Clone)/obj_mpname/obj_ok"));
                 Assert.True(PlayerLoop.RunUntil(() => PlayerHost.Find("Camera/mainUI(Clone)") != null, 300, true));
                 player.Wait(10);
                 Assert.NotNull(PlayerHost.Find("Camera/mainUI(Clone)").GetComponent<MainUIView>());
