@@ -176,6 +176,8 @@ namespace XXGame.Tests
             ItemVO accessory = items.AddItem(261001)[0];
             ItemVO cloth = items.AddItem(231001)[0];
             GameObject detail = Detail(role);
+            // a new disciple's detail opens on the gongfa tab; the equipment slots are on the equipment tab
+            _game.Click(detail, "obj_nbtn_tit_0");
 
             role.workType = 100;
             _game.Click(detail, "obj_sp_wuqi");
