@@ -431,7 +431,7 @@ namespace XXGame.Tests
                 _game.RunUntil(() => grid.childCount == 10 && grid.Cast<Transform>().All(t => t.GetComponent<MVCSView>()?.objDic != null));
                 _game.Click(grid.GetChild(2).gameObject, "obj_inRoom");
                 _game.Click(GameRun.Started(GameRun.Canvas, "ui_4/compop/ConfirmPopup"), "obj_btn_sure");
-                Assert.Equal("已下注", grid.GetChild(2).Find("obj_btnLab").GetComponent<UILabel>().text);
+                Assert.Equal("已下注", grid.GetChild(2).Find("obj_inRoom/obj_btnLab").GetComponent<UILabel>().text);
                 Assert.False(grid.GetChild(0).Find("obj_inRoom").gameObject.activeSelf);
 
                 // the anchor's draw: the third card goes to this player
@@ -467,36 +467,36 @@ namespace XXGame.Tests
 
                 GameObject friends = _game.Open("ui/FriendSystem/FriendMainUI", "FriendMainUIView");
                 _game.Click(friends, "obj_btn_3");
-                _game.RunUntil(() => GameRun.Started(friends.transform.Find("obj_grid_3"), "ui/FriendSystem/FriendApplyItem") != null);
-                GameObject apply = GameRun.Started(friends.transform.Find("obj_grid_3"), "ui/FriendSystem/FriendApplyItem");
+                _game.RunUntil(() => GameRun.Started(friends.transform.Find("obj_panel_3/obj_grid_3"), "ui/FriendSystem/FriendApplyItem") != null);
+                GameObject apply = GameRun.Started(friends.transform.Find("obj_panel_3/obj_grid_3"), "ui/FriendSystem/FriendApplyItem");
                 Assert.Equal("太初门", apply.transform.Find("obj_name").GetComponent<UILabel>().text);
                 _game.Click(apply, "obj_yes");
-                _game.RunUntil(() => friends.transform.Find("obj_NoApplyContent").gameObject.activeSelf);
+                _game.RunUntil(() => friends.transform.Find("obj_panel_3/obj_NoApplyContent").gameObject.activeSelf);
 
                 // the new friend sends a friend point: it waits in the list and is received once
                 Send(suitor, new Packet { Command = Command.CmdSendFriendPoint, Body = new ReqSendFriendPoint { Uid = _gameModel.UID }.ToByteString() });
                 _game.Click(friends, "obj_btn_1");
-                _game.RunUntil(() => GameRun.Started(friends.transform.Find("obj_grid_1"), "ui/FriendSystem/FriendItem") != null);
-                GameObject friend = GameRun.Started(friends.transform.Find("obj_grid_1"), "ui/FriendSystem/FriendItem");
-                Assert.StartsWith("1/", friends.transform.Find("obj_friendCount").GetComponent<UILabel>().text);
+                _game.RunUntil(() => GameRun.Started(friends.transform.Find("obj_panel_1/obj_grid_1"), "ui/FriendSystem/FriendItem") != null);
+                GameObject friend = GameRun.Started(friends.transform.Find("obj_panel_1/obj_grid_1"), "ui/FriendSystem/FriendItem");
+                Assert.StartsWith("1/", friends.transform.Find("obj_panel_1/obj_friendCount").GetComponent<UILabel>().text);
                 int points = _gameModel.FriendPoint;
                 _game.Click(friend, "obj_receivePoint");
                 Assert.Equal(points + 1, _gameModel.FriendPoint);
                 _game.Click(friends, "obj_btn_1");
-                _game.RunUntil(() => GameRun.Started(friends.transform.Find("obj_grid_1"), "ui/FriendSystem/FriendItem") is GameObject again && again != friend
+                _game.RunUntil(() => GameRun.Started(friends.transform.Find("obj_panel_1/obj_grid_1"), "ui/FriendSystem/FriendItem") is GameObject again && again != friend
                     && again.transform.Find("obj_sendPoint").gameObject.activeSelf);
-                friend = GameRun.Started(friends.transform.Find("obj_grid_1"), "ui/FriendSystem/FriendItem");
+                friend = GameRun.Started(friends.transform.Find("obj_panel_1/obj_grid_1"), "ui/FriendSystem/FriendItem");
                 Assert.DoesNotContain("没有可领取的友情点", Toasts);
                 _game.Click(friend, "obj_tx");
                 GameObject detail = GameRun.Started(GameRun.Canvas, "ui/FriendSystem/FriendDetail");
                 _game.Click(detail, "obj_btn_6");
                 // the server's answer lists the friends again: none left
-                _game.RunUntil(() => friends.transform.Find("obj_friendCount").GetComponent<UILabel>().text.StartsWith("0/"));
+                _game.RunUntil(() => friends.transform.Find("obj_panel_1/obj_friendCount").GetComponent<UILabel>().text.StartsWith("0/"));
 
                 _game.Click(friends, "obj_btn_4");
-                _game.RunUntil(() => GameRun.Started(friends.transform.Find("obj_grid_4"), "ui/FriendSystem/BlackListItem") != null);
-                _game.Click(GameRun.Started(friends.transform.Find("obj_grid_4"), "ui/FriendSystem/BlackListItem"), "obj_yc");
-                _game.RunUntil(() => friends.transform.Find("obj_NoBlackListContent").gameObject.activeSelf);
+                _game.RunUntil(() => GameRun.Started(friends.transform.Find("obj_panel_4/obj_grid_4"), "ui/FriendSystem/BlackListItem") != null);
+                _game.Click(GameRun.Started(friends.transform.Find("obj_panel_4/obj_grid_4"), "ui/FriendSystem/BlackListItem"), "obj_yc");
+                _game.RunUntil(() => friends.transform.Find("obj_panel_4/obj_NoBlackListContent").gameObject.activeSelf);
             }
         }
 

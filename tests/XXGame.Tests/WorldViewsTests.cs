@@ -59,7 +59,7 @@ namespace XXGame.Tests
             Assert.True(friends.transform.Find("obj_panel_2").gameObject.activeSelf);
             Assert.False(friends.transform.Find("obj_panel_1").gameObject.activeSelf);
 
-            friends.transform.Find("obj_input").GetComponent<UIInput>().value = "道友";
+            friends.transform.Find("obj_panel_2/obj_input").GetComponent<UIInput>().value = "道友";
             _game.Click(friends, "obj_search");
             Assert.True(_game.Shown("请输入正确格式的id"));
         }
