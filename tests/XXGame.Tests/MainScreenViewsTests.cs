@@ -92,6 +92,13 @@ namespace XXGame.Tests
             GameObject first = GameRun.Started(Node(shop, "obj_grid").transform, "ui_4/newShop/ShopItem");
             GoodsItemVO goods = Model<ShopModel>(ShopModel.NAME).LinShiShopDic[0];
             int have = items.GetCountByItemId(goods.itemId), left = goods.remained;
+            // the goods' detail names it, with the count held; its mask closes it
+            _game.Click(first, "obj_itemBg");
+            GameObject detail = GameRun.Started(GameRun.Canvas, "ui_4/newShop/ShopBuyUI");
+            Assert.Equal(Model<ConfigModel>(ConfigModel.NAME).ItemVODic[goods.itemId].name, Text(detail, "obj_icon_name"));
+            Assert.Equal(have.ToString(), Text(detail, "obj_have_num"));
+            _game.Click(detail, "obj_zsy_bl_mask");
+            Assert.Null(GameRun.Find(GameRun.Canvas, "ui_4/newShop/ShopBuyUI"));
             gameModel.money = goods.price - 1;
             _game.Click(first, "obj_buy");
             Assert.Contains("灵石数量不足！", Toasts);

@@ -45,11 +45,21 @@ namespace XXGame.Tests
             // the team's disciple far stronger than the wolves (monster 1, the pack of roles 1010/1011)
             RoleVO role = Model<FightReadyModel>(FightReadyModel.NAME).GetFightRoleList()[0];
             role.baseRoleDataVO.tipo = 200; role.baseRoleDataVO.gengu = 200; role.mon_speed = 100;
+            role.skillArr[0] = Model<ConfigModel>(ConfigModel.NAME).creatNewSkill(18); // the gongfa a recruit comes with
             _game.Events.Dispatch(GlobalEvent.MAP_TRANSFER_TO_CUR_MAP_POS, new Map.GridData { WordPosX = 10, WordPosY = 3 });
             PlayerLoop.RunFrames(30);
 
             Tap(14, 8);
-            Assert.NotNull(GameRun.Started(GameRun.Canvas, "ui/fighting/fightingnew/FinghtingScene"));
+            GameObject scene = GameRun.Started(GameRun.Canvas, "ui/fighting/fightingnew/FinghtingScene");
+            Assert.NotNull(scene);
+            // the disciple's head in the bottom bar shows his details with his gongfa's icon; the background closes them
+            _game.Click(GameRun.Started(Node(scene, "obj_zsy_bottom_bottomGrid").transform, "ui_4/fighting/RoleHeadUI"), "obj_headBg");
+            Transform panel = scene.transform.Find("obj_zdxq");
+            GameObject details = GameRun.Started(panel, "ui_4/fighting/DzFightingDetails");
+            GameObject stats = GameRun.Started(Node(details, "obj_Grid").transform, "ui_4/fighting/shuxingItem");
+            Assert.Equal("skillIcon_18", Node(stats, "obj_skillIcon0").GetComponent<UISprite>().spriteName);
+            _game.Click(details, "obj_zsy_bl_bg");
+            Assert.Null(GameRun.Find(panel, "ui_4/fighting/DzFightingDetails"));
             Assert.Contains(1010, Service<FightingRunService>(FightingRunService.NAME).roleList.Where(r => r != null).Select(r => r.roleId));
             Assert.True(PlayerLoop.RunUntil(() => PlayerHost.Find("FightEndUI(Clone)") != null, 20000));
 
