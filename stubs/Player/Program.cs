@@ -1,8 +1,8 @@
 // Stands for the Unity player: `Player <MonoBehaviour class>` makes a scene of one GameObject with that script,
 // runs frames (60 a second), and takes typed commands on standard input, one a line:
 // tree | click <path> | type <path> <text> | press <path> [<x> <y> [<frames>]] | slide <path> <value> |
-// pinch <from> <to> [<frames>] | wait <frames> | quit. At the end of the input it runs 300 more frames
-// and exits. The scene and the commands are UnityEngine.PlayerHost (in the engine stand-in).
+// drag <path> <onto path> | pinch <from> <to> [<frames>] | wait <frames> | quit. At the end of the input it runs
+// 300 more frames and exits. The scene and the commands are UnityEngine.PlayerHost (in the engine stand-in).
 using System;
 using System.Collections.Concurrent;
 using System.Diagnostics;

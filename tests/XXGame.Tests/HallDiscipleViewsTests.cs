@@ -296,6 +296,30 @@ namespace XXGame.Tests
         }
 
         [Fact]
+        public void DraggingTheFirstSlottedGongfaOntoTheSecondSwapsThem()
+        {
+            // the two gongfa a recruit comes with, slotted
+            ConfigModel config = Model<ConfigModel>(ConfigModel.NAME);
+            RoleVO role = Disciple();
+            skill first = config.creatNewSkill(18), second = config.creatNewSkill(15);
+            role.learnSkillList.AddRange(new[] { first, second });
+            role.skillArr[0] = first;
+            role.skillArr[1] = second;
+            GameObject detail = Detail(role);
+            _game.Click(detail, "obj_gongfaPanel/obj_gongti/obj_btn_gf1");
+            _game.Click(GameRun.Started(GameRun.Canvas, "ui_4/dadian/gtgf/newgf/FajueDetailUI"), "obj_btn_change");
+            GameObject replace = GameRun.Started(GameRun.Canvas, "ui_4/dadian/gtgf/DDGtGfReplaceUI");
+            Assert.NotNull(GameRun.Started(Node(replace, "obj_gf_1").transform, "ui_4/dadian/gtgf/DDGtGfDragDropItem"));
+
+            Assert.Equal("", new PlayerHost().Execute("drag DDGtGfReplaceUI(Clone)/obj_gf_1/DDGtGfDragDropItem(Clone)/obj_gtgfDragDropBg DDGtGfReplaceUI(Clone)/obj_gf_2"));
+            PlayerLoop.RunFrames(3);
+            Assert.Same(second, role.skillArr[0]);
+            Assert.Same(first, role.skillArr[1]);
+            Assert.Equal(second.name, Text(replace, "obj_gfName_1"));
+            Assert.Equal(first.name, Text(replace, "obj_gfName_2"));
+        }
+
+        [Fact]
         public void TheDetailShowsTheDisciplesRealmStepAndExplainsAnAttributeOnTap()
         {
             RoleVO role = Disciple();

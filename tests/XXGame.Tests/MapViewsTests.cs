@@ -49,6 +49,21 @@ namespace XXGame.Tests
         }
 
         [Fact]
+        public void DraggingTheFirstDiscipleOntoTheThirdSlotSwapsTheirPlacesInTheTeam()
+        {
+            Member("t1"); Member("t2"); Member("t3");
+            GameObject setOut = _game.Open("ui_4/chufa/SetOutUI", SetOutUIView.NAME);
+            Assert.NotNull(GameRun.Started(Node(setOut, "obj_zhanwei_3").transform, "ui_4/chufa/TeamRoleItem"));
+
+            Assert.Equal("", new PlayerHost().Execute("drag SetOutUI(Clone)/obj_zhanwei_1/TeamRoleItem(Clone)/obj_role_prefab SetOutUI(Clone)/obj_zhanwei_3"));
+            Assert.Equal("弟子t3", Text(Node(setOut, "obj_zhanwei_1").transform.Find("TeamRoleItem(Clone)").gameObject, "obj_name_lab"));
+            Assert.Equal("弟子t1", Text(Node(setOut, "obj_zhanwei_3").transform.Find("TeamRoleItem(Clone)").gameObject, "obj_name_lab"));
+            List<TeamRoleData> team = Model<SetOutModel>(SetOutModel.NAME).CurrentTeamData.TeamRoleDatas;
+            Assert.Equal(new[] { "t3", "t2", "t1" }, team.Select(r => r.RoleId));
+            Assert.Equal(new[] { 0, 1, 2 }, team.Select(r => r.StandPosition));
+        }
+
+        [Fact]
         public void TheReturnButtonAsksThenTakesTheTeamHome()
         {
             GameObject player = EnterMap();

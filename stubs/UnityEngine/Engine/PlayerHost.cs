@@ -2,8 +2,8 @@
 // makes a scene of one GameObject with a MonoBehaviour found by class name (public GameObject/Transform
 // fields get blank GameObjects named after the field, children of that object), and runs the typed commands
 // `tree`, `click <path>`, `type <path> <text>`, `press <path> [<x> <y> [<frames>]]`, `slide <path> <value>`,
-// `pinch <from> <to> [<frames>]`, `wait <frames>`, `quit`. A path's name may say which of same-named siblings
-// it means, counted from 1: `item(Clone)[2]`; `tree` shows that number where names repeat.
+// `drag <path> <onto path>`, `pinch <from> <to> [<frames>]`, `wait <frames>`, `quit`. A path's name may say
+// which of same-named siblings it means, counted from 1: `item(Clone)[2]`; `tree` shows that number where names repeat.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -109,6 +109,12 @@ namespace UnityEngine
                         var a = rest.Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
                         if (a.Length != 2 || !float.TryParse(a[1], out float v)) return "slide: <path> <value 0..1>";
                         return Slide(a[0], v);
+                    }
+                case "drag":
+                    {
+                        var a = rest.Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
+                        if (a.Length != 2) return "drag: <path> <onto path>";
+                        return Drag(a[0], a[1]);
                     }
                 case "pinch":
                     {
@@ -336,6 +342,31 @@ namespace UnityEngine
             });
             Fingers(TouchPhase.Ended, at, () =>
             {
+                go.SendMessage("OnDragEnd", SendMessageOptions.DontRequireReceiver);
+                UICamera.Press(go, false, false);
+            });
+            return "";
+        }
+
+        /// <summary>A drag of the object onto another (NGUI's drag and drop): press, drag (OnDragStart, one OnDrag with the
+        /// move), release over the other (UICamera.hoveredObject; OnDragEnd, OnPress(false), no click).</summary>
+        public string Drag(string path, string onto)
+        {
+            var go = Find(path);
+            var missed = Unreached(go, path);
+            if (missed != null) return missed;
+            var target = Find(onto);
+            if (target == null) return "no object " + onto;
+            Vector2 from = ScreenPoint(go, Vector2.zero), to = ScreenPoint(target, Vector2.zero);
+            Fingers(TouchPhase.Began, new[] { from }, () => UICamera.Press(go, true));
+            Fingers(TouchPhase.Moved, new[] { to }, () =>
+            {
+                go.SendMessage("OnDragStart", SendMessageOptions.DontRequireReceiver);
+                go.SendMessage("OnDrag", to - from, SendMessageOptions.DontRequireReceiver);
+            });
+            Fingers(TouchPhase.Ended, new[] { to }, () =>
+            {
+                UICamera.hoveredObject = target;
                 go.SendMessage("OnDragEnd", SendMessageOptions.DontRequireReceiver);
                 UICamera.Press(go, false, false);
             });

@@ -1,5 +1,5 @@
 // NGUI stand-in: UICamera, the event source. No raycast: events come from UICamera.Click (the player's `click`)
-// and UICamera.Press (the player's `press`, `slide`), sent as NGUI sends them, by message to the object's scripts.
+// and UICamera.Press (the player's `press`, `slide`, `drag`), sent as NGUI sends them, by message to the object's scripts.
 using UnityEngine;
 
 [RequireComponent(typeof(Camera))]
