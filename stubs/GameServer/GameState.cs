@@ -343,7 +343,10 @@ namespace XXGame.Server
                 }
                 case Command.CmdSaveMail:
                     foreach (var m in ReqSaveMail.Parser.ParseFrom(body).Mails)
-                        Keep(user, m);
+                        if (m.Status == -1)
+                            user.Mails.Remove(m.MailId);    // deleted by the player: forgotten
+                        else
+                            Keep(user, m);
                     return null;
                 case Command.CmdGetStoreCfg:
                     return StoreConfig();

@@ -270,6 +270,13 @@ namespace XXGame.Tests
 
             _game.Click(screen, "obj_getAll");
             Assert.Contains("没有未领取的奖励", Toasts);
+
+            // closed and opened again, the list comes from the server anew: the deleted mails stay gone
+            _game.Click(screen, "obj_zsy_bl_bg");
+            screen = _game.Open("ui/email/EmailUI", EmailUIView.NAME);
+            _game.RunUntil(() => Node(screen, "obj_no_email").activeSelf || mails.emailVOList.Count > 0);
+            Assert.Empty(mails.emailVOList);
+            Assert.Equal(180, _gameModel.rmb);
         }
 
         [Fact]
