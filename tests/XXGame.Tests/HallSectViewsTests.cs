@@ -112,6 +112,12 @@ namespace XXGame.Tests
             Assert.Contains("该门派暂未解锁", Toasts);
             _game.Click(sects.First(v => v.objDic["obj_label_mpName"].GetComponent<UILabel>().text == "太初门").gameObject, "obj_sp_icon");
             GameObject detail = GameRun.Started(GameRun.Canvas, "ui_4/dadian/piandian/DDMenPaiDetailUI");
+            // 更多 lists all the sect's gongfa, and its mask closes it
+            _game.Click(detail, "obj_btn_more_gf");
+            GameObject more = GameRun.Started(GameRun.Canvas, "ui/dadian/DDResMoreUI");
+            Assert.Equal(Model<DaDianModel>(DaDianModel.NAME).MPVODic[2].gfArr.Length, Node(more, "obj_grid").GetComponentsInChildren<DDMPResItem>().Length);
+            _game.Click(more, "obj_zsy_bl_mask");
+            Assert.Null(GameRun.Canvas.Find("DDResMoreUI(Clone)"));
             _game.Click(detail, "obj_btn_songli");
             Assert.Contains("功能暂未开放", Toasts);
 
@@ -270,8 +276,16 @@ namespace XXGame.Tests
             Assert.False(Node(row, "obj_dontShow").activeSelf);
             Assert.All(rows().Where(r => r.gameObject != row), r => Assert.True(r.objDic["obj_dontShow"].activeSelf));
 
+            // a new gongti of kind 4 (red-dotted): its first look pays 5 仙玉 once and puts out the gate's fourth red point
+            Service<RedPointService>(RedPointService.NAME).AddRedPointFd(1, 1);
+            GameModel game = Model<GameModel>(GameModel.NAME);
+            int rmb = game.rmb;
             _game.Click(row, "obj_btn_icon");
             Assert.NotNull(GameRun.Started(GameRun.Canvas, "ui_4/dadian/gtgfShu/GongTiShuDetailUI"));
+            Assert.Equal(rmb + 5, game.rmb);
+            Assert.False(Node(select, "obj_redPoint_4").activeSelf);
+            _game.Click(row, "obj_btn_icon");
+            Assert.Equal(rmb + 5, game.rmb);
         }
 
         [Fact]

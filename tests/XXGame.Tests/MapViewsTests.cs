@@ -232,6 +232,16 @@ namespace XXGame.Tests
             Assert.Equal(money + 100, game.money);
             Assert.Contains("灵石  +100", Toasts);
             Assert.Equal(1, tower.Today_Likes);
+
+            // the day's third worship greys the three buttons and turns them off
+            _game.Click(rank, "obj_btn_1");
+            _game.Click(rank, "obj_btn_1");
+            Assert.Equal(3, tower.Today_Likes);
+            foreach (string button in new[] { "obj_btn_1", "obj_btn_2", "obj_btn_3" })
+            {
+                Assert.NotNull(nodes[button].GetComponent<UISprite>().material);
+                Assert.False(nodes[button].GetComponent<BoxCollider>().enabled);
+            }
         }
 
         [Fact]
