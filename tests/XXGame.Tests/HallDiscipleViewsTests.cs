@@ -23,7 +23,9 @@ namespace XXGame.Tests
         private RoleVO Disciple()
         {
             NewRoleService roles = Service<NewRoleService>(NewRoleService.NAME);
-            RoleVO role = roles.CreatNewRoleVo(1, 1, 1);
+            RoleVO role;
+            do role = roles.CreatNewRoleVo(1, 1, 1);    // the hall's item is found by the name: one no disciple has yet
+            while (Model<NewRoleModel>(NewRoleModel.NAME).DDRoles.Values.Any(r => r.name == role.name));
             role.lv = 1;
             roles.AddDiZi(new List<RoleVO> { role });
             return role;
