@@ -289,6 +289,32 @@ namespace XXGame.Tests
         }
 
         [Fact]
+        public void SideHallOpensWithRedPointsOnlyOnTheKindGradeAndRowOfANewGongti()
+        {
+            // the sect collects 伏羲本尊图 (kind 4, grade 1) for the first time: that alone is new in the codex
+            Service<DaDianService>(DaDianService.NAME).AddGetGTorGf(1, 85);
+            GameObject hallScreen = _game.Open("ui_4/dadian/DDMainUI", DDMainUIView.NAME);
+            _game.Click(hallScreen, "obj_nbtn_tit_1");
+            GameObject select = GameRun.Started(Node(hallScreen, "obj_sp_contentBg").transform, "ui_4/dadian/fudian/DDFuDianSelectUI");
+            Assert.Equal(new[] { false, false, false, true }, new[] { 1, 2, 3, 4 }.Select(i => Node(select, "obj_redPoint_" + i).activeSelf));
+            _game.Click(select, "obj_btn_ming");
+            GameObject codex = GameRun.Started(Node(select, "obj_contentBg").transform, "ui_4/dadian/fudian/DDFuDianUI");
+            Assert.Equal(new[] { true, false, true, false, false, false }, new[] { "01", "02", "11", "12", "13", "14" }.Select(k => Node(codex, "obj_redPoint_" + k).activeSelf));
+            _game.Click(codex, "obj_nbtn_lv_3");
+            int kind4 = Model<ConfigModel>(ConfigModel.NAME).gtDic.Values.Count(g => g.type == 4 && g.lv == 1);
+            Func<DDFuDianItem[]> rows = () => Node(codex, "obj_grid").GetComponentsInChildren<DDFuDianItem>().Where(r => r.objDic != null).ToArray();
+            _game.RunUntil(() => rows().Length == kind4);
+            Assert.Equal(new[] { "伏羲本尊图" }, rows().Where(r => r.objDic["obj_redPoint"].activeSelf).Select(r => r.objDic["obj_name_label"].GetComponent<UILabel>().text));
+            Assert.DoesNotContain(rows(), r => Enumerable.Range(1, 8).Any(i => r.objDic["obj_redPoint_" + i].activeSelf));
+
+            // its first look puts its marks out
+            GameObject row = rows().Single(r => r.objDic["obj_redPoint"].activeSelf).gameObject;
+            _game.Click(row, "obj_btn_icon");
+            Assert.False(Node(row, "obj_redPoint").activeSelf);
+            Assert.False(Node(select, "obj_redPoint_4").activeSelf);
+        }
+
+        [Fact]
         public void UndercoverResourceTheftGivesThePickedResourceItsOwnChanceAndAsksFirst()
         {
             Sects();
