@@ -384,12 +384,14 @@ namespace XXGame.Tests
             Assert.Null(owned.material);
             Assert.NotNull(lacked.material);
 
-            // the movement tab: its own list, the divine one hidden
+            // the movement tab: its own list (the gongti and gongfa of its kind, type 2), the divine one hidden
             _game.Click(screen, "obj_nbtn_tit_1");
             Transform movement = Node(screen, "obj_grid1").transform;
-            _game.RunUntil(() => movement.childCount == 1);
+            ConfigModel config = Model<ConfigModel>(ConfigModel.NAME);
+            int movementKind = config.gtDic.Values.Count(g => g.type == 2) + config.skillDic.Values.Count(s => s.gfType == 2);
+            _game.RunUntil(() => movement.childCount == movementKind);
             PlayerLoop.RunFrames(1);
-            Assert.Equal("御风术", movement.GetComponentsInChildren<UILabel>(true).First(l => l.name == "obj_label_name").text);
+            Assert.Contains("御风术", movement.GetComponentsInChildren<UILabel>(true).Where(l => l.name == "obj_label_name").Select(l => l.text));
             Assert.Equal(0f, Node(screen, "obj_zsy_scroll_panel0").GetComponent<UIPanel>().alpha);
             Assert.Equal(1f, Node(screen, "obj_zsy_scroll_panel1").GetComponent<UIPanel>().alpha);
         }

@@ -339,6 +339,35 @@ namespace XXGame.Tests
         }
 
         [Fact]
+        public void TheJadeTenDrawThatBringsTheGuaranteeGivesAHeavenGradeGongti()
+        {
+            ConfigModel config = Model<ConfigModel>(ConfigModel.NAME);
+            DrawCardModel draw = Model<DrawCardModel>(DrawCardModel.NAME);
+            NewItemService items = Service<NewItemService>(NewItemService.NAME);
+            // the login's whole sequence done (its end builds the card pools from the item table)
+            _game.RunUntil(() => Service<WebSocketService>(WebSocketService.NAME).firsetConnectComplete);
+            // the day's free jade ten-draw taken, the ten-draws before the guarantee drawn
+            draw.XYTenFreeCount = config.tenFreeCount;
+            draw.XYTenFreeTime = (int)_gameModel.serverTime;
+            draw.drawCountXY = config.drawGiveCount - 1;
+            _gameModel.rmb = config.drawGtNeed2[1];
+            int[] heavenGongti = config.ItemVODic.Values.Where(i => i.type == 1000 && i.lv == 4).Select(i => i.itemId).ToArray();
+            int before = heavenGongti.Sum(id => items.GetCountByItemId(id));
+            GameObject main = OpenMainScreen();
+
+            _game.Click(main, "obj_chouka");
+            GameObject screen = GameRun.Started(GameRun.Canvas, "ui_4/drawCard/DrawCardUI");
+            // the jade side, once its turn has played
+            _game.Click(screen, "obj_btn_right");
+            PlayerLoop.RunUntil(() => false, 90);
+            _game.Click(screen, "obj_btn_ten");
+
+            Assert.Equal(0, _gameModel.rmb);
+            Assert.NotNull(GameRun.Started(GameRun.Canvas, "ui_4/toolui/PublicGetUI"));
+            Assert.Equal(before + 1, heavenGongti.Sum(id => items.GetCountByItemId(id)));
+        }
+
+        [Fact]
         public void MainScreenChatShowsTheLastThreeWorldMessagesOfAnotherPlayer()
         {
             GameObject main = OpenMainScreen();
