@@ -214,5 +214,64 @@ namespace XXGame.Tests
             Assert.Equal(2, _overState);
             Assert.True(x.roleFightVO.nowHp <= 0 && a.roleFightVO.nowHp > 0);
         }
+
+        [Fact]
+        public void DiscipleWithFuXiBenZunTuFightsToHisWinWithNoException()
+        {
+            RoleVO a = Role(1, ((ConfigModel)MVCSBaseData.modelDic[ConfigModel.NAME]).creatNewGT(85));
+            HashSet<string> seen = FightOnTheScreen(a);
+            Assert.Contains("bd_1_1(Clone)", seen); // its first passive (bdjn 1) on him; its 神游 (debuff 36) floats its words
+        }
+
+        [Fact]
+        public void DiscipleWithYueHuaJianFaFightsToHisWinWithNoException()
+        {
+            RoleVO a = Role(1);
+            a.skillArr[0] = ((ConfigModel)MVCSBaseData.modelDic[ConfigModel.NAME]).creatNewSkill(28);
+            HashSet<string> seen = FightOnTheScreen(a);
+            Assert.Contains("gj_28(Clone)", seen);
+            Assert.Contains("so_at_28(Clone)", seen);
+        }
+
+        /// <summary>The disciple fights a weaker monster on the fight screen to his win, with no exception logged and no
+        /// turn forced on (战斗卡死强制重置); the names of the objects seen meanwhile.</summary>
+        private HashSet<string> FightOnTheScreen(RoleVO a)
+        {
+            RoleVO x = Role(1001);
+            a.baseRoleDataVO.tipo = 100; a.baseRoleDataVO.gengu = 60; a.baseRoleDataVO.shenshi = 100; a.mon_speed = 100; a.nowHp = a.hp;
+            x.baseRoleDataVO.tipo = 100; x.mon_at = 5; x.mon_mz = 100; x.mon_speed = 100; x.nowHp = x.hp;
+            SetOut(new[] { a }, new[] { x });
+            int resets = 0;
+            Action<GEvent> reset = e => resets++;
+            _events.On(GlobalEvent.FIGHT_STOP_REBACK, reset);
+            System.IO.TextWriter stderr = Console.Error;
+            System.IO.StringWriter log = new System.IO.StringWriter();
+            Console.SetError(log);
+
+            HashSet<string> seen = new HashSet<string>();
+            bool over;
+            try
+            {
+                _events.Dispatch(GlobalEvent.CREAT_GAME_OBJ, new CreatObjVO("ui/fighting/fightingnew/FinghtingScene", MVCSBaseData.UICanvas.transform, HotFix_XXGame.views.NewFightingUIView.NAME));
+                over = PlayerLoop.RunUntil(() =>
+                {
+                    seen.UnionWith(MVCSBaseData.UICanvas.GetComponentsInChildren<Transform>().Select(t => t.name));
+                    return _overState >= 0;
+                }, 20000);
+                GameObject.Destroy(MVCSBaseData.UICanvas.transform.Find("FinghtingScene(Clone)")?.gameObject);
+                PlayerLoop.RunFrames(2);
+            }
+            finally
+            {
+                Console.SetError(stderr);
+                _events.Off(GlobalEvent.FIGHT_STOP_REBACK, reset);
+            }
+
+            Assert.True(over);
+            Assert.Equal(2, _overState);
+            Assert.Equal(0, resets);
+            Assert.DoesNotContain("[Exception]", log.ToString());
+            return seen;
+        }
     }
 }
