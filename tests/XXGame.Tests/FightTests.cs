@@ -220,7 +220,7 @@ namespace XXGame.Tests
         {
             RoleVO a = Role(1, ((ConfigModel)MVCSBaseData.modelDic[ConfigModel.NAME]).creatNewGT(85));
             HashSet<string> seen = FightOnTheScreen(a);
-            Assert.Contains("bd_1_1(Clone)", seen); // its first passive (bdjn 1) on him; its 神游 (debuff 36) floats its words
+            Assert.Contains("bd_1_1(Clone)", seen); // its first passive (bdjn 1) on him
         }
 
         [Fact]
