@@ -322,6 +322,22 @@ namespace XXGame.Tests
         }
 
         [Fact]
+        public void GetOnARecruitsGongfaDetailShowsWhereItsBookComesFrom()
+        {
+            // 功法18, the first gongfa a recruit comes with, slotted
+            RoleVO role = Disciple();
+            skill gongfa = Model<ConfigModel>(ConfigModel.NAME).creatNewSkill(18);
+            role.learnSkillList.Add(gongfa);
+            role.skillArr[0] = gongfa;
+            GameObject detail = Detail(role);
+            _game.Click(detail, "obj_gongfaPanel/obj_gongti/obj_btn_gf1");
+
+            _game.Click(GameRun.Started(GameRun.Canvas, "ui_4/dadian/gtgf/newgf/FajueDetailUI"), "obj_btn_get");
+            GameObject popup = GameRun.Started(GameRun.Canvas, "ui/other/ItemFormPopup");
+            Assert.Equal("功法18", Text(popup, "obj_label_gainName"));
+        }
+
+        [Fact]
         public void TheDetailShowsTheDisciplesRealmStepAndExplainsAnAttributeOnTap()
         {
             RoleVO role = Disciple();

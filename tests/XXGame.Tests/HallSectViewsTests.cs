@@ -203,6 +203,27 @@ namespace XXGame.Tests
         }
 
         [Fact]
+        public void TravelEndedByATravelCharmBringsACharmingDisciplesBagWithItsFindIntoTheBackpack()
+        {
+            // charm 200 makes the extra find certain (chance 魅力/200); a 云游符 (the 60 activeness chest's) sets off and ends at once
+            RoleVO role = Disciple("r1");
+            role.baseRoleDataVO.meili = 200;
+            Model<GameModel>(GameModel.NAME).serverTime = DateTimeOffset.UtcNow.ToUnixTimeSeconds();
+            NewItemService items = Service<NewItemService>(NewItemService.NAME);
+            items.AddItem(800031, 1);
+            GameObject detail = _game.Open("ui_4/dadian/roleDetail/DDRoleDetailUI", DDRoleDetailUIView.NAME, new MapToRoleDetailUtil(role, 0));
+            _game.Click(detail, "obj_btn_yunyou");
+            _game.Click(GameRun.Started(GameRun.Canvas, "ui_4/dadian/roleDetail/DDYunYouUI"), "obj_btn_endEarly");
+
+            GameObject end = GameRun.Started(GameRun.Canvas, "ui/dadian/DDYunYouEndUI");
+            Assert.Equal("云游背囊", Text(end, "obj_label_gain2"));
+            NewItemModel bag = Model<NewItemModel>(NewItemModel.NAME);
+            ItemVO travelBag = bag.AllItemVos.Values.Single(i => i.itemId == 800017);
+            Assert.Equal(OwnerType.Bag, travelBag.Owner);
+            Assert.Contains(bag.AllItemVos.Values, i => i.Owner == travelBag.DBId && i.num > 0);
+        }
+
+        [Fact]
         public void ReviveRefusesAPillTheSectLacksAndWithOneCutsTheWaitByItsShare()
         {
             RoleVO dead = OfRealm("r1", "辛", 2);
