@@ -233,8 +233,8 @@ namespace XXGame.Tests
             Assert.Contains("so_at_28(Clone)", seen);
         }
 
-        /// <summary>The disciple fights a weaker monster on the fight screen to his win, with no exception logged and no
-        /// turn forced on (战斗卡死强制重置); the names of the objects seen meanwhile.</summary>
+        /// <summary>The disciple fights a weaker monster on the fight screen to his win and the screen goes, with no exception
+        /// logged and no turn forced on (战斗卡死强制重置); the names of the objects seen meanwhile.</summary>
         private HashSet<string> FightOnTheScreen(RoleVO a)
         {
             RoleVO x = Role(1001);
@@ -258,8 +258,8 @@ namespace XXGame.Tests
                     seen.UnionWith(MVCSBaseData.UICanvas.GetComponentsInChildren<Transform>().Select(t => t.name));
                     return _overState >= 0;
                 }, 20000);
-                GameObject.Destroy(MVCSBaseData.UICanvas.transform.Find("FinghtingScene(Clone)")?.gameObject);
-                PlayerLoop.RunFrames(2);
+                // the screen's own teardown half a second after the end returns each pooled child to its pool
+                PlayerLoop.RunUntil(() => MVCSBaseData.UICanvas.transform.Find("FinghtingScene(Clone)") == null, 120, true);
             }
             finally
             {

@@ -173,7 +173,7 @@ namespace HotFix_XXGame.views
                 if(bdlist[i] != null && bdlist[i].isRun && bdlist[i].showNum != 6)
                 {
                     Debug.Log("bd/obj/bd_" + bdlist[i].Key + "_" + bdlist[i].showNum);
-                    dispatchEvent(GlobalEvent.CREAT_GAME_OBJ, new CreatObjVO("bd/obj/bd_" + bdlist[i].Key + "_" + bdlist[i].showNum, transform, NewBDView.NAME, bdlist[i]));
+                    dispatchEvent(GlobalEvent.CREAT_GAME_OBJ, new CreatObjVO("bd/obj/bd_" + bdlist[i].Key + "_" + bdlist[i].showNum, transform, NewBDView.NAME, bdlist[i], true));
                 }
             }
         }
