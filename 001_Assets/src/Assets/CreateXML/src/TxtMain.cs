@@ -77,7 +77,7 @@ public class TxtMain : MonoBehaviour
 					xml.typeName = (string)jsonData["temp"+i]["typeName"];
 					xml.typeNum = (int)jsonData["temp"+i]["typeNum"];
 					if(xml.isCreatType==1){
-						string[] typedic = ((string)jsonData["temp"+i]["typeDic"]).Split(',');
+						string[] typedic = ((string)jsonData["temp"+i]["typeDic"]).Split(new char[]{','}, System.StringSplitOptions.RemoveEmptyEntries);
 						int typedicLen = typedic.Length;
 						for(int j=0;j<typedicLen;j++){
 							string[] kv = typedic[j].Split('=');
@@ -89,7 +89,7 @@ public class TxtMain : MonoBehaviour
 					xml.childTypeName = (string)jsonData["temp"+i]["childTypeName"];
 					xml.childTypeNum = (string)jsonData["temp"+i]["childTypeNum"];
 					if(xml.isCreatChildType==1){
-						string[] typedic2 = ((string)jsonData["temp"+i]["childTypeDic"]).Split(',');
+						string[] typedic2 = ((string)jsonData["temp"+i]["childTypeDic"]).Split(new char[]{','}, System.StringSplitOptions.RemoveEmptyEntries);
 						int typedic2Len = typedic2.Length;
 						for(int j=0;j<typedic2Len;j++){
 							string[] kv = typedic2[j].Split('=');
