@@ -37,6 +37,9 @@ public class GameWebSocket : MonoBehaviour
             {
                 byte[] result = new byte[10240];
                 WebSocketReceiveResult retMessage = await ws.ReceiveAsync(new ArraySegment<byte>(result), new CancellationToken());
+                if(retMessage.MessageType == WebSocketMessageType.Close){
+                	break;
+                }
                 netCutTime=10f;
                 int length=retMessage.Count;
                 if(!oversized && length <= bytes.Length-offset){
