@@ -544,6 +544,7 @@ public class SetXML : MonoBehaviour
 					}
 				}
 			}
+			chooseId = itemDicList.IndexOf(dictionary);
 			isNew = false;
 			creatXML();
 		}
@@ -657,6 +658,7 @@ public class SetXML : MonoBehaviour
 		{
 			mask.GetComponent<UIPanel>().alpha = 1f;
 			itemDicList.RemoveAt(chooseId);
+			chooseId = -1;
 			creatXML();
 		}
 	}
