@@ -72,6 +72,13 @@ namespace Map
             {
                 int childTag = i;
                 var child = toggleContent.GetChild(i);
+                bool hasTouch = i < Singleton<MapDataManager>.Instance.FixedTouchDescribe.Length;
+                child.gameObject.SetActive(hasTouch);
+                if (!hasTouch)
+                {
+                    continue;
+                }
+
                 Color color = Singleton<MapDataManager>.Instance.GetColorByFixedPoint(i);
                 UISprite[] sprites = child.GetComponentsInChildren<UISprite>();
                 UISprite border = sprites.Last();

@@ -22,6 +22,13 @@ namespace Map
             {
                 int childTag = i;
                 var child = toggleContent.GetChild(i);
+                bool hasLand = i < Singleton<MapDataManager>.Instance.LandDescribe.Length;
+                child.gameObject.SetActive(hasLand);
+                if (!hasLand)
+                {
+                    continue;
+                }
+
                 Color color = Singleton<MapDataManager>.Instance.GetColorByLand(i);
                 UISprite[] sprites = child.GetComponentsInChildren<UISprite>();
                 UISprite border = sprites.Last();
