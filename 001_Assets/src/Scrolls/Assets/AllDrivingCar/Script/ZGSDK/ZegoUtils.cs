@@ -39,6 +39,7 @@ namespace CoolFramework
         {
             ShowLog("销毁 即构引擎");
             ZegoExpressEngine.DestroyEngine(() => { Debug.Log("destroy Zego engine callback success"); });
+            engine = null;
         }
 
         /// <summary>
