@@ -27,6 +27,8 @@ public class JMMain : MonoBehaviour {
 	}
 
 	private void jmHandler(){
+		jmVOList.Clear();
+		index = 0;
 		try{
 			String configPath = (Application.dataPath + "/../config/");
 			jmVOList.Add(new JMVO(configPath + "UILanguage.xml", "UILanguage"));
