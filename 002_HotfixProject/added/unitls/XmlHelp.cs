@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 
 namespace HotFix_XXGame.unitls
 {
@@ -22,7 +23,7 @@ namespace HotFix_XXGame.unitls
             {
                 return new float[0];
             }
-            return Array.ConvertAll(str.Split(c), float.Parse);
+            return Array.ConvertAll(str.Split(c), s => float.Parse(s, CultureInfo.InvariantCulture));
         }
 
         public static string[] XmlToStringArr1(this string str, char c = '_')

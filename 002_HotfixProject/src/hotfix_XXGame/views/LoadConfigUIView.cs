@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Collections.Generic;
 using System.Security.Cryptography;
 using System.Text.RegularExpressions;
@@ -176,7 +177,7 @@ namespace HotFix_XXGame.views
                 }
                 else
                 {
-                    configModel.LotDrawVoDic[key].probability = Convert.ToSingle(xe1.GetAttribute("probability"));
+                    configModel.LotDrawVoDic[key].probability = Convert.ToSingle(xe1.GetAttribute("probability"), CultureInfo.InvariantCulture);
                 }
                 configModel.LotDrawVoDic[key].word = xe1.GetAttribute("word");
                 if (string.IsNullOrEmpty(xe1.GetAttribute("effecttype")))
@@ -193,7 +194,7 @@ namespace HotFix_XXGame.views
                 }
                 else
                 {
-                    configModel.LotDrawVoDic[key].value = Convert.ToSingle(xe1.GetAttribute("value"));
+                    configModel.LotDrawVoDic[key].value = Convert.ToSingle(xe1.GetAttribute("value"), CultureInfo.InvariantCulture);
                 }
                 configModel.LotDrawVoDic[key].description = xe1.GetAttribute("description");
 
@@ -331,7 +332,7 @@ namespace HotFix_XXGame.views
                 mapEventVo.ActTarget = xe1.GetAttribute("ActTarget");
                 mapEventVo.ActEventType = int.Parse(xe1.GetAttribute("ActEventType"));
                 mapEventVo.ActEventId = int.Parse(xe1.GetAttribute("ActEventId"));
-                mapEventVo.ActEventNum = float.Parse(xe1.GetAttribute("ActEventNum"));
+                mapEventVo.ActEventNum = float.Parse(xe1.GetAttribute("ActEventNum"), CultureInfo.InvariantCulture);
                 mapEventVo.ActExtraInfo = xe1.GetAttribute("ActExtraInfo");
                 mapEventVo.Content = xe1.GetAttribute("Content");
                 mapEventVo.Condition = xe1.GetAttribute("Condition");
@@ -1430,19 +1431,19 @@ namespace HotFix_XXGame.views
                                   configModel.WodiZhiweiVODic[key].jj =  (int.Parse(xe1.GetAttribute("jj")));    
                                   configModel.WodiZhiweiVODic[key].zhiwei =  (int.Parse(xe1.GetAttribute("zhiwei")));    
                                   configModel.WodiZhiweiVODic[key].zwName =  (xe1.GetAttribute("zwName"));    
-                                  configModel.WodiZhiweiVODic[key].N_2 =  (float.Parse(xe1.GetAttribute("N_2")));    
-                                  configModel.WodiZhiweiVODic[key].N_1 =  (float.Parse(xe1.GetAttribute("N_1")));    
-                                  configModel.WodiZhiweiVODic[key].R_3 =  (float.Parse(xe1.GetAttribute("R_3")));    
-                                  configModel.WodiZhiweiVODic[key].R_2 =  (float.Parse(xe1.GetAttribute("R_2")));    
-                                  configModel.WodiZhiweiVODic[key].R_1 =  (float.Parse(xe1.GetAttribute("R_1")));    
-                                  configModel.WodiZhiweiVODic[key].SR_3 =  (float.Parse(xe1.GetAttribute("SR_3")));    
-                                  configModel.WodiZhiweiVODic[key].SR_2 =  (float.Parse(xe1.GetAttribute("SR_2")));    
-                                  configModel.WodiZhiweiVODic[key].SR_1 =  (float.Parse(xe1.GetAttribute("SR_1")));    
-                                  configModel.WodiZhiweiVODic[key].SSR_3 =  (float.Parse(xe1.GetAttribute("SSR_3")));    
-                                  configModel.WodiZhiweiVODic[key].SSR_2 =  (float.Parse(xe1.GetAttribute("SSR_2")));    
-                                  configModel.WodiZhiweiVODic[key].SSR_1 =  (float.Parse(xe1.GetAttribute("SSR_1")));    
-                                  configModel.WodiZhiweiVODic[key].SP_3 =  (float.Parse(xe1.GetAttribute("SP_3")));    
-                                  configModel.WodiZhiweiVODic[key].SP_2 =  (float.Parse(xe1.GetAttribute("SP_2")));    
+                                  configModel.WodiZhiweiVODic[key].N_2 =  (float.Parse(xe1.GetAttribute("N_2"), CultureInfo.InvariantCulture));    
+                                  configModel.WodiZhiweiVODic[key].N_1 =  (float.Parse(xe1.GetAttribute("N_1"), CultureInfo.InvariantCulture));    
+                                  configModel.WodiZhiweiVODic[key].R_3 =  (float.Parse(xe1.GetAttribute("R_3"), CultureInfo.InvariantCulture));    
+                                  configModel.WodiZhiweiVODic[key].R_2 =  (float.Parse(xe1.GetAttribute("R_2"), CultureInfo.InvariantCulture));    
+                                  configModel.WodiZhiweiVODic[key].R_1 =  (float.Parse(xe1.GetAttribute("R_1"), CultureInfo.InvariantCulture));    
+                                  configModel.WodiZhiweiVODic[key].SR_3 =  (float.Parse(xe1.GetAttribute("SR_3"), CultureInfo.InvariantCulture));    
+                                  configModel.WodiZhiweiVODic[key].SR_2 =  (float.Parse(xe1.GetAttribute("SR_2"), CultureInfo.InvariantCulture));    
+                                  configModel.WodiZhiweiVODic[key].SR_1 =  (float.Parse(xe1.GetAttribute("SR_1"), CultureInfo.InvariantCulture));    
+                                  configModel.WodiZhiweiVODic[key].SSR_3 =  (float.Parse(xe1.GetAttribute("SSR_3"), CultureInfo.InvariantCulture));    
+                                  configModel.WodiZhiweiVODic[key].SSR_2 =  (float.Parse(xe1.GetAttribute("SSR_2"), CultureInfo.InvariantCulture));    
+                                  configModel.WodiZhiweiVODic[key].SSR_1 =  (float.Parse(xe1.GetAttribute("SSR_1"), CultureInfo.InvariantCulture));    
+                                  configModel.WodiZhiweiVODic[key].SP_3 =  (float.Parse(xe1.GetAttribute("SP_3"), CultureInfo.InvariantCulture));    
+                                  configModel.WodiZhiweiVODic[key].SP_2 =  (float.Parse(xe1.GetAttribute("SP_2"), CultureInfo.InvariantCulture));    
                                   
                               }
                           }
@@ -1581,7 +1582,7 @@ namespace HotFix_XXGame.views
                        }
                        configModel.skillDic[key].isYD = int.Parse(xe1.GetAttribute("isYD"));
                        configModel.skillDic[key].radixNum = int.Parse(xe1.GetAttribute("radixNum"));
-                       configModel.skillDic[key].num = float.Parse(xe1.GetAttribute("num"));
+                       configModel.skillDic[key].num = float.Parse(xe1.GetAttribute("num"), CultureInfo.InvariantCulture);
                        configModel.skillDic[key].zlMax = int.Parse(xe1.GetAttribute("zlMax"));
                        configModel.skillDic[key].mbsssmz = int.Parse(xe1.GetAttribute("mbsssmz"));
                        configModel.skillDic[key].zsdqsmz = int.Parse(xe1.GetAttribute("zsdqsmz"));
@@ -1593,11 +1594,11 @@ namespace HotFix_XXGame.views
                        configModel.skillDic[key].bj = int.Parse(xe1.GetAttribute("bj"));
                        configModel.skillDic[key].clipType = int.Parse(xe1.GetAttribute("clipType"));
                        configModel.skillDic[key].clipNum = int.Parse(xe1.GetAttribute("clipNum"));
-                       configModel.skillDic[key].mbgj = float.Parse(xe1.GetAttribute("mbgj"));
-                       configModel.skillDic[key].mbfy = float.Parse(xe1.GetAttribute("mbfy"));
-                       configModel.skillDic[key].zsgj = float.Parse(xe1.GetAttribute("zsgj"));
-                       configModel.skillDic[key].zsfy = float.Parse(xe1.GetAttribute("zsfy"));
-                       configModel.skillDic[key].mbgg = float.Parse(xe1.GetAttribute("mbgg"));
+                       configModel.skillDic[key].mbgj = float.Parse(xe1.GetAttribute("mbgj"), CultureInfo.InvariantCulture);
+                       configModel.skillDic[key].mbfy = float.Parse(xe1.GetAttribute("mbfy"), CultureInfo.InvariantCulture);
+                       configModel.skillDic[key].zsgj = float.Parse(xe1.GetAttribute("zsgj"), CultureInfo.InvariantCulture);
+                       configModel.skillDic[key].zsfy = float.Parse(xe1.GetAttribute("zsfy"), CultureInfo.InvariantCulture);
+                       configModel.skillDic[key].mbgg = float.Parse(xe1.GetAttribute("mbgg"), CultureInfo.InvariantCulture);
                        configModel.skillDic[key].fmsl = int.Parse(xe1.GetAttribute("fmsl"));
                        configModel.skillDic[key].xhsm = int.Parse(xe1.GetAttribute("xhsm"));
                        configModel.skillDic[key].qsNum = int.Parse(xe1.GetAttribute("qsNum"));
@@ -1808,10 +1809,10 @@ namespace HotFix_XXGame.views
                        configModel.debufDic[key].remove = int.Parse(xe1.GetAttribute("remove"));
                        configModel.debufDic[key].isAdd = int.Parse(xe1.GetAttribute("isAdd"));
                        configModel.debufDic[key].lv = int.Parse(xe1.GetAttribute("lv"));
-                       configModel.debufDic[key].time = float.Parse(xe1.GetAttribute("time"));
+                       configModel.debufDic[key].time = float.Parse(xe1.GetAttribute("time"), CultureInfo.InvariantCulture);
                        configModel.debufDic[key].time_all = int.Parse(xe1.GetAttribute("time_all"));
-                       configModel.debufDic[key].subMaxHp = float.Parse(xe1.GetAttribute("subMaxHp"));
-                       configModel.debufDic[key].subHp = float.Parse(xe1.GetAttribute("subHp"));
+                       configModel.debufDic[key].subMaxHp = float.Parse(xe1.GetAttribute("subMaxHp"), CultureInfo.InvariantCulture);
+                       configModel.debufDic[key].subHp = float.Parse(xe1.GetAttribute("subHp"), CultureInfo.InvariantCulture);
                        if (xe1.HasAttribute("subHpGd"))
                        {
                            configModel.debufDic[key].subHpGd = int.Parse(xe1.GetAttribute("subHpGd"));
@@ -1825,7 +1826,7 @@ namespace HotFix_XXGame.views
                        configModel.debufDic[key].subMf = int.Parse(xe1.GetAttribute("subMf"));
                        configModel.debufDic[key].subMz = int.Parse(xe1.GetAttribute("subMz"));
                        configModel.debufDic[key].subGj = int.Parse(xe1.GetAttribute("subGj"));
-                       configModel.debufDic[key].fs = float.Parse(xe1.GetAttribute("fs"));
+                       configModel.debufDic[key].fs = float.Parse(xe1.GetAttribute("fs"), CultureInfo.InvariantCulture);
                        configModel.debufDic[key].isStop  = int.Parse(xe1.GetAttribute("isStop"));
                        configModel.debufDic[key].isStopGf  = int.Parse(xe1.GetAttribute("isStopGf"));
                        configModel.debufDic[key].subZl = int.Parse(xe1.GetAttribute("subZl"));
@@ -1868,12 +1869,12 @@ namespace HotFix_XXGame.views
                        configModel.bufDic[key].isAdd = int.Parse(xe1.GetAttribute("isAdd"));
                        configModel.bufDic[key].addMax = int.Parse(xe1.GetAttribute("addMax"));
                        configModel.bufDic[key].remove = int.Parse(xe1.GetAttribute("remove"));
-                       configModel.bufDic[key].time = float.Parse(xe1.GetAttribute("time"));
+                       configModel.bufDic[key].time = float.Parse(xe1.GetAttribute("time"), CultureInfo.InvariantCulture);
                        configModel.bufDic[key].addgj = int.Parse(xe1.GetAttribute("addgj"));
                        configModel.bufDic[key].addwf = int.Parse(xe1.GetAttribute("addwf"));
                        configModel.bufDic[key].addmf = int.Parse(xe1.GetAttribute("addmf"));
                        configModel.bufDic[key].zl = int.Parse(xe1.GetAttribute("zl"));
-                       configModel.bufDic[key].hf = float.Parse(xe1.GetAttribute("hf"));
+                       configModel.bufDic[key].hf = float.Parse(xe1.GetAttribute("hf"), CultureInfo.InvariantCulture);
                        configModel.bufDic[key].chz = int.Parse(xe1.GetAttribute("chz"));
                        configModel.bufDic[key].addspeed = int.Parse(xe1.GetAttribute("addspeed"));
                        configModel.bufDic[key].addsb = int.Parse(xe1.GetAttribute("addsb"));

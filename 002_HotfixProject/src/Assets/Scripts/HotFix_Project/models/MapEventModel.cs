@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Collections.Generic;
 using System.Data;
 using System.Linq;
@@ -326,7 +327,7 @@ namespace HotFix_XXGame.models
                     break;
                 }
                 case "Probability":
-                    float tempprob = Convert.ToSingle(conditions[1]);
+                    float tempprob = Convert.ToSingle(conditions[1], CultureInfo.InvariantCulture);
                     conditionUtil.IsValid = GLRand.IsSelectProbability(tempprob);
                     break;
                 case "TaskConditionOK":

@@ -1,3 +1,4 @@
+using System.Globalization;
 using System.Collections.Generic;
 using System.Linq;
 using HotFix_XXGame.globals;
@@ -514,7 +515,7 @@ namespace HotFix_XXGame.views
 			switch (type)
 			{
 				case 71:
-					t = float.Parse(mapEventVo.ActExtraInfo);
+					t = float.Parse(mapEventVo.ActExtraInfo, CultureInfo.InvariantCulture);
 					objDic["obj_label_progress"].SetActive(true);
 					objDic["obj_label_progress"].GetComponent<UILabel>().pivot = UIWidget.Pivot.Center;
 					objDic["obj_label_progress"].transform.localPosition = new Vector3(0, -3, 0);
@@ -523,9 +524,9 @@ namespace HotFix_XXGame.views
 				case 72:
 					char[] c = new []{'_'};
 					string[] ts = mapEventVo.ActExtraInfo.Split(c);
-					t = float.Parse(ts[0]);
-					var min = float.Parse(ts[1]);
-					var max = float.Parse(ts[2]);
+					t = float.Parse(ts[0], CultureInfo.InvariantCulture);
+					var min = float.Parse(ts[1], CultureInfo.InvariantCulture);
+					var max = float.Parse(ts[2], CultureInfo.InvariantCulture);
 					_eventActLeftTime = t - (float) GLRand.GetRandomNumber(min, max);
 					objDic["obj_label_progress"].SetActive(true);
 					objDic["obj_label_progress"].GetComponent<UILabel>().pivot = UIWidget.Pivot.Right;

@@ -8,6 +8,7 @@ using HotFix_XXGame.views;
 using ILRuntimeMVCS;
 using Map;
 using System;
+using System.Globalization;
 using System.Collections.Generic;
 using System.Linq;
 
@@ -869,7 +870,7 @@ namespace HotFix_XXGame
                 //固定概率
                 if (eventVo.ProbType == 0)
                 {
-                    mapDic.Add(eventVo, float.Parse(eventVo.MutexProb));
+                    mapDic.Add(eventVo, float.Parse(eventVo.MutexProb, CultureInfo.InvariantCulture));
                 }
                 //脚本概率
                 else if (eventVo.ProbType == 1)
