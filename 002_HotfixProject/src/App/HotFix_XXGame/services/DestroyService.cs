@@ -36,9 +36,9 @@ namespace HotFix_XXGame.services
                 obj.SetActive(false);
                 objList.Add(obj);
             }
-            else
+            else if (obj != null)
             {
-                destroyObj(obj);
+                GameObject.Destroy(obj);
             }
         }
 
