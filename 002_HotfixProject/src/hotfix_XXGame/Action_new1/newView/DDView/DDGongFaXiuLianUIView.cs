@@ -244,7 +244,11 @@ namespace HotFix_XXGame.views
             objDic["obj_label_attack"].GetComponent<UILabel>().text = typeDic[_skillMsg.hurtType] + "：";
 
             Dictionary<int, string> bgDic = new Dictionary<int, string>() { { 1, "xian" }, { 2, "shen" }, { 3, "mo" }, { 4, "ming" } };
-            objDic["obj_itemBg_big"].GetComponent<UISprite>().spriteName = "fajue_"+bgDic[m_skill.gfType]+"_di";
+            string bgColor;
+            if (bgDic.TryGetValue(m_skill.gfType, out bgColor))
+            {
+                objDic["obj_itemBg_big"].GetComponent<UISprite>().spriteName = "fajue_"+bgColor+"_di";
+            }
 
             objDic["obj_gtzhonglei"].GetComponent<UISprite>().spriteName = "bia_use_" + _skillMsg.useType;
             objDic["obj_gf_lv"].GetComponent<UISprite>().spriteName = m_skill.lv.ToString();

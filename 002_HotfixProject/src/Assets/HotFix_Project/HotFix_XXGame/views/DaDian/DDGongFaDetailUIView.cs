@@ -367,7 +367,11 @@ namespace HotFix_XXGame.views
             bgColorDic.Add(4, "ming");
             bgColorDic.Add(5, "yao");
             //显示外框
-            objDic["obj_itemBg_big"].GetComponent<UISprite>().spriteName = "fajue_" + bgColorDic[m_skill.gfType] + "_di"; //fajue_xian_di
+            string bgColor;
+            if (bgColorDic.TryGetValue(m_skill.gfType, out bgColor))
+            {
+                objDic["obj_itemBg_big"].GetComponent<UISprite>().spriteName = "fajue_" + bgColor + "_di"; //fajue_xian_di
+            }
 
             objDic["obj_gtzhonglei"].GetComponent<UISprite>().spriteName = "usetype_" + m_skill.useType;
             objDic["obj_gfattack"].GetComponent<UISprite>().spriteName = "hurttype_" + m_skill.hurtType;
