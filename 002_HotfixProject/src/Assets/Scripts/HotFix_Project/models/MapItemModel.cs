@@ -33,7 +33,7 @@ namespace HotFix_XXGame.models
         {
             foreach (var item in repeatedField)
             {
-                DbMapActItems.Add(item.ActiveId, JsonToDbMapActItem(item.ExInfo));
+                DbMapActItems.Add(item.ActiveId, JsonToDbMapActItem(item.ExInfo) ?? new DbMapActItem(item.ActiveId, 0, 0, 0));
             }
         }
 
