@@ -258,7 +258,7 @@ public class CastingService : ILRuntimeMVCS.MVCSService
                 for (int i = 0; i < len; i++)
                 {
                     int needPorId = needVO.proIdArr[i];
-                    _newItemService.ReduceItemByItemId(gjgModel.proDic()[needPorId].itemId, gjgModel.proDic()[needPorId].num);
+                    _newItemService.ReduceItemByItemId(gjgModel.proDic()[needPorId].itemId, UnityEngine.Mathf.Min(gjgModel.proDic()[needPorId].num, needVO.proNumArr[i]));
                 }
                 break;
             default:
