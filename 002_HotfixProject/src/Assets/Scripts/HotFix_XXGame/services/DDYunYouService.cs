@@ -113,7 +113,7 @@ namespace HotFix_XXGame.services
             dispatchEvent(GlobalEvent.DD_ROLE_STATE_CHANGE, roleVo);
 
             //通知数据
-            startYunYouHandler(yyVo.time);
+            startYunYouHandler(time != 0 ? time : yyVo.time);
         }
         //结束云游
         public void yunYouEnd(RoleVO roleVo, bool IsShrinkTime = false)
