@@ -12,7 +12,8 @@ namespace HotFix_XXGame.services
             {
                 return;
             }
-            if (hurtVO.isBJ)
+            float nowHpPercent = (float)roleVO.roleFightVO.nowHp / (float)roleVO.roleFightVO.hp;
+            if (hurtVO.isBJ && nowHpPercent > 0.8f && UnityEngine.Random.Range(0, 100) < 20)
             {
                 debuf tdebufvo = fightingRunService.creatDebuf(28, defRoleDataVO.roleVO, roleVO);
                 if (tdebufvo != null)
