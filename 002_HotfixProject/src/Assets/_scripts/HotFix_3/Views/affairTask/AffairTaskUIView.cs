@@ -65,6 +65,11 @@ namespace HotFix_XXGame.views
 
         private void InitAward()
         {
+            UnityEngine.Transform grid = objDic["obj_grid"].transform;
+            for (int c = grid.childCount - 1; c >= 0; c--)
+            {
+                UnityEngine.GameObject.Destroy(grid.GetChild(c).gameObject);
+            }
             if (string.IsNullOrWhiteSpace(_affairTaskVo.Award))
             {
                 return;
