@@ -690,14 +690,14 @@ namespace HotFix_XXGame.models.vo
                     {
                         if (mybdjnList[i].hpDY > 0)
                         {
-                            if ((this.nowHp / (this.allHp * 1f) < mybdjnList[i].hpDY))
+                            if ((this.nowHp / (this.allHp * 1f) * 100 < mybdjnList[i].hpDY))
                             {
                                 number += (int)mybdjnList[i].addLJ * (int)mybdjnList[i].bei;
                             }
                         }
                         else if (mybdjnList[i].hpmorethan > 0)
                         {
-                            if ((this.nowHp / (this.allHp * 1f) > mybdjnList[i].hpmorethan))
+                            if ((this.nowHp / (this.allHp * 1f) * 100 > mybdjnList[i].hpmorethan))
                             {
                                 number += (int)mybdjnList[i].addLJ * (int)mybdjnList[i].bei;
                             }
@@ -804,7 +804,7 @@ namespace HotFix_XXGame.models.vo
                     {
                         if (mybdjnList[i].hpDY > 0)
                         {
-                            if (mybdjnList[i].hpDY > this.nowHp / (this.allHp * 1f))
+                            if (mybdjnList[i].hpDY > this.nowHp / (this.allHp * 1f) * 100)
                             {
                                 number += ((float)mybdjnList[i].addSpeed) / 100 * mybdjnList[i].bei;
                             }
