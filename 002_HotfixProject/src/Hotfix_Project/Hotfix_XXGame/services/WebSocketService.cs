@@ -260,7 +260,7 @@ namespace HotFix_XXGame.services
             {
                 if (!isInHT)
                 {//在前台
-                    Main.instance.gameWebSocket.netCutTime -= Time.deltaTime / Time.timeScale;
+                    Main.instance.gameWebSocket.netCutTime -= Time.unscaledDeltaTime;
                     if (Main.instance.gameWebSocket.netCutTime <= 0)
                     {
                         DebugTest.Error("延迟过久");

@@ -68,9 +68,9 @@ namespace HotFix_XXGame.services
                     return;
                 }
             }
-            gameModel.serverTime += Time.deltaTime / Time.timeScale;
-            gameModel.clientTime += Time.deltaTime / Time.timeScale;
-            hertTime += Time.deltaTime / Time.timeScale;
+            gameModel.serverTime += Time.unscaledDeltaTime;
+            gameModel.clientTime += Time.unscaledDeltaTime;
+            hertTime += Time.unscaledDeltaTime;
             if (hertTime >= 5f)
             {
                 hertTime = 0;
