@@ -147,7 +147,7 @@ namespace HotFix_XXGame.services
         /// <param name="type">建造方式 0  消耗材料  1 消耗充值灵石  2 材料补齐</param>
         public void buildLvup(int type)
         {
-            if (model.lv >= configModel.gjgMaxLv)
+            if (model.lv >= configModel.jlzMaxLv)
             {
                 UnityEngine.Debug.Log("超过等级上限");
                 return;
