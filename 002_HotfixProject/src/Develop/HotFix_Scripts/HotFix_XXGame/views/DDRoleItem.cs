@@ -416,6 +416,7 @@ namespace HotFix_XXGame.views
         private void initBtnUI()
         {
             //判断玩家身上是否有丹药
+            YaoNum = false;
             for (int i = 300031; i < 300036; i++)
             {
                 if (_newItemService.GetCountByItemId(i) != 0)
