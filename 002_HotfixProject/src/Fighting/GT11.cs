@@ -53,7 +53,7 @@ namespace HotFix_XXGame.services
                 if (attRoleDataVO.skillVO != null && attRoleDataVO.skillVO.gfType == 1)
                 {
                     int strcpyNum = addNum;
-                    addNum = (int)(addNum * 0.6f + 0.5f);
+                    addNum = (int)(addNum * 1.6f + 0.5f);
                     getAtbdjnList().Add(mybdjnList[1]);
                     sendSetMsg(atGetName(roleVO) + "发动" + setColorYellow("功体") + setColorBlue(mybdjnList[1].name) +
                                "，对" + defGetName(defRoleDataVO.roleVO) + "增加" + setColorGreen((addNum - strcpyNum) + "") + "生命回复");
