@@ -80,6 +80,7 @@ namespace HotFix_XXGame.services
                         sendSetMsg(defGetName(defRoleDataVO.roleVO) +"满三个" + setColorGreen("印记") + "，造成" + setColorRed(db.name) + setColorYellow("负面效果"));
                     }
                     getAtbdjnList().Add(mybdjnList[2]);
+                    defRoleDataVO.roleVO.roleFightVO.yjNum = 0;
                 }
             }
         }
