@@ -268,7 +268,7 @@ namespace HotFix_XXGame.services
             TaskVo taskVo = GetTaskVoById(taskId);
             if (taskVo.Task.MaxCompleteCount == 1)
             {
-                return taskVo.TaskState == 0;
+                return taskVo.TaskState == -1;
             }
 
             if (taskVo.Task.MaxCompleteCount > 1 && taskVo.CompleteCount < taskVo.Task.MaxCompleteCount ||
