@@ -305,9 +305,9 @@ namespace HotFix_XXGame.views
 
             objDic["obj_mpGx"].GetComponent<UISprite>().spriteName = rsGx;
             
-            objDic["obj_btn_more_res"].SetActive(m_curMP.resArr.Length > 4);
-            objDic["obj_btn_more_gt"].SetActive(m_curMP.gtArr.Length > 4);
-            objDic["obj_btn_more_gf"].SetActive(m_curMP.gfArr.Length > 4);
+            objDic["obj_btn_more_res"].SetActive(m_curMP.resArr.Length > 3);
+            objDic["obj_btn_more_gt"].SetActive(m_curMP.gtArr.Length > 3);
+            objDic["obj_btn_more_gf"].SetActive(m_curMP.gfArr.Length > 3);
             
             showMPGT();
             showMPGF();
