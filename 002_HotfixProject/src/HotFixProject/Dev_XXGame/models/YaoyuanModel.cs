@@ -448,7 +448,7 @@ namespace HotFix_XXGame.models
                                 
                             }
 
-                            for (int j = 0; j <= inRoleDic.Count; j++)
+                            for (int j = 0; j <= configModel.yaoyuanMaxRoleIn; j++)
                             {
                                 if (inRoleDic.ContainsKey(j) && inRoleDic[j] != null && inRoleDic[j].yaoyuanShengChanSldLv < 100)
                                 {
@@ -485,7 +485,7 @@ namespace HotFix_XXGame.models
                     else
                     {
                         float num2 = (int)num1 * hahaha * configModel.yaoyuanSLDzhi[i - 1];
-                        if (firstRole != null)
+                        if (firstRole != null && firstRole.yaoyuanShengChanSldLv < 100)
                         {
                             firstRole.yaoyuanSLD += num2;
                             if (firstRole.yaoyuanSLD >= configModel.shengchanSLDDic[firstRole.yaoyuanShengChanSldLv + 1].neeExp)
@@ -513,9 +513,9 @@ namespace HotFix_XXGame.models
                             
                         }
 
-                        for (int j = 0; j <= inRoleDic.Count; j++)
+                        for (int j = 0; j <= configModel.yaoyuanMaxRoleIn; j++)
                         {
-                            if (inRoleDic.ContainsKey(j) && inRoleDic[j] != null)
+                            if (inRoleDic.ContainsKey(j) && inRoleDic[j] != null && inRoleDic[j].yaoyuanShengChanSldLv < 100)
                             {
                                 inRoleDic[j].yaoyuanSLD = inRoleDic[j].yaoyuanSLD + num2;
                                 if (inRoleDic[j].yaoyuanSLD >= configModel.shengchanSLDDic[inRoleDic[j].yaoyuanShengChanSldLv + 1].neeExp)
