@@ -203,7 +203,7 @@ namespace HotFix_XXGame.models
                 //没有记录，  1. 就是第一次直接 RandomNum 
                 //           2. 是最后一个， 都领完了 RandomNum
                 index = UnityEngine.Random.Range(0, 6);
-                PlayerPrefs.SetInt("LevelAward",index);
+                PlayerPrefs.SetInt("LevelAward",index + 1);
             }
 
             this.item1 = item1Arr[index];
