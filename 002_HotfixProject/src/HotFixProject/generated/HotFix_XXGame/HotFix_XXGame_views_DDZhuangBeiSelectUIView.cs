@@ -225,7 +225,7 @@ namespace HotFix_XXGame.views {
                 {
                     objDic[string.Format("obj_jichu_num_{0}", num_)].GetComponent<UILabel>().text = itemOld.Value.ToString();
                     Color greenColor1 = Color.white;
-                    if (newItemjiChuShuXing[itemOld.Key] >= itemOld.Value)
+                    if (newItemjiChuShuXing.ContainsKey(itemOld.Key) && newItemjiChuShuXing[itemOld.Key] >= itemOld.Value)
                         ColorUtility.TryParseHtmlString("#22ec6e", out greenColor1);
                     else
                         ColorUtility.TryParseHtmlString("#ff5a39", out greenColor1);
@@ -280,6 +280,7 @@ namespace HotFix_XXGame.views {
                 ColorUtility.TryParseHtmlString("#22ec6e", out greenColor2);
 
                 int oldItemCount = 0;
+                List<int> matchedRows = new List<int>();
                 foreach (var itemOldGJ in oldGJCSX)
                 {
                     objDic[string.Format("obj_gj_name_{0}", num__)].GetComponent<UILabel>().text = itemOldGJ.Key;
@@ -299,6 +300,7 @@ namespace HotFix_XXGame.views {
                         objDic[string.Format("obj_gj_changeNum{0}", num__)].GetComponent<UILabel>().color = greenColor2;
                         objDic[string.Format("obj_gj_changeNum{0}", num__)].GetComponent<UILabel>().text = newGJCSX[itemOldGJ.Key].ToString();
                         oldItemCount++;
+                        matchedRows.Add(num__);
                         newGJCSX.Remove(itemOldGJ.Key);
                     }
                     num__++;
@@ -315,12 +317,16 @@ namespace HotFix_XXGame.views {
                 {
                     Color greenColor1 = Color.white;
                     ColorUtility.TryParseHtmlString("#fcf1dc", out greenColor1);
+                    int newRow = 1;
                     foreach(var itemNewGJ in newGJCSX)
                     {
-                        objDic[string.Format("obj_gj_jiantou_{0}", oldItemCount + 1)].SetActive(true);
-                        objDic[string.Format("obj_gj_changeName{0}", oldItemCount + 1)].GetComponent<UILabel>().text = itemNewGJ.Key;
-                        objDic[string.Format("obj_gj_changeNum{0}", oldItemCount + 1)].GetComponent<UILabel>().text = itemNewGJ.Value.ToString();
-                        objDic[string.Format("obj_gj_changeNum{0}", oldItemCount + 1)].GetComponent<UILabel>().color = greenColor1;
+                        while (matchedRows.Contains(newRow))
+                            newRow++;
+                        objDic[string.Format("obj_gj_jiantou_{0}", newRow)].SetActive(true);
+                        objDic[string.Format("obj_gj_changeName{0}", newRow)].GetComponent<UILabel>().text = itemNewGJ.Key;
+                        objDic[string.Format("obj_gj_changeNum{0}", newRow)].GetComponent<UILabel>().text = itemNewGJ.Value.ToString();
+                        objDic[string.Format("obj_gj_changeNum{0}", newRow)].GetComponent<UILabel>().color = greenColor1;
+                        newRow++;
                         oldItemCount++;
                     }
                 }
