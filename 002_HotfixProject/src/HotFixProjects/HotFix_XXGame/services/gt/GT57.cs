@@ -52,8 +52,9 @@ namespace HotFix_XXGame.services
             }
             if (nowGT.nowChong >= 5)
             {
-                int touIndex = UnityEngine.Random.Range(0, touList.Count);
-                debuf _debuf = fightingRunService.creatDebuf(58, touList[touIndex], roleVO);
+                List<int> liveIndexList = Enumerable.Range(0, touList.Count).Where(i => touList[i] != null && touList[i].roleFightVO.nowHp > 0).ToList();
+                int touIndex = liveIndexList.Count > 0 ? liveIndexList[UnityEngine.Random.Range(0, liveIndexList.Count)] : -1;
+                debuf _debuf = touIndex < 0 ? null : fightingRunService.creatDebuf(58, touList[touIndex], roleVO);
                 if (_debuf != null)
                 {
                     _debuf.sfRoleVO = roleVO;
