@@ -305,7 +305,7 @@ namespace HotFix_XXGame.models
             
             //二级数据
 
-            int tempCount = (int) json["sklen"];
+            int tempCount = json.Keys.Contains("sklen") ? (int) json["sklen"] : 0;
         
             var hp = roleVo.hp;
 
