@@ -313,7 +313,7 @@ namespace HotFix_XXGame.models{
 							}
 						}
 
-						for (int u = 0; u <= inRoleDic.Count; u++)
+						for (int u = 0; u <= configModel.gjgMaxRoleIn; u++)
 						{
 							if (inRoleDic.ContainsKey(u) && inRoleDic[u] != null && inRoleDic[u].gjgShengChanSldLv < 100)
 							{
@@ -345,7 +345,7 @@ namespace HotFix_XXGame.models{
 					}
 				}else {
 					float j = (dPro * temp) * configModel.gjgSLDzhi[i - 1];
-					if (firstRole != null)
+					if (firstRole != null && firstRole.gjgShengChanSldLv < 100)
 					{
 						firstRole.gjgSLD += j;
 						if (firstRole.gjgSLD >= configModel.shengchanSLDDic[firstRole.gjgShengChanSldLv + 1].neeExp)
@@ -370,9 +370,9 @@ namespace HotFix_XXGame.models{
 						}
 					}
 
-					for (int u = 0; u <= inRoleDic.Count; u++)
+					for (int u = 0; u <= configModel.gjgMaxRoleIn; u++)
 					{
-						if (inRoleDic.ContainsKey(u) && inRoleDic[u] != null)
+						if (inRoleDic.ContainsKey(u) && inRoleDic[u] != null && inRoleDic[u].gjgShengChanSldLv < 100)
 						{
 							inRoleDic[u].gjgSLD += j;
 							if (inRoleDic[u].gjgSLD >= configModel.shengchanSLDDic[inRoleDic[u].gjgShengChanSldLv + 1].neeExp)
