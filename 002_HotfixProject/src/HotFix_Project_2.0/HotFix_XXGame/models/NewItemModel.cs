@@ -894,6 +894,7 @@ namespace HotFix_XXGame.models
             {
                 //数据出错，检查配置表物品和dbid(同类配置表data库)
                 DebugTest.Error($"道具重复添加，dbId:{itemVo.DBId},itemId:{itemVo.itemId}");
+                return;
             }
             if (!AllItemVosByItemId.ContainsKey(itemVo.itemId))
             {
