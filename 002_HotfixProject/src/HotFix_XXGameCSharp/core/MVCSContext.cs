@@ -42,7 +42,7 @@ namespace ILRuntimeMVCS
             }
             else
             {
-                MVCSBaseData.screenWidth = MVCSBaseData.nguiHeight / nowDeviceRealScale;
+                MVCSBaseData.screenWidth = MVCSBaseData.nguiHeight * nowDeviceRealScale;
                 MVCSBaseData.screenHeight = MVCSBaseData.nguiHeight;
             }
 
