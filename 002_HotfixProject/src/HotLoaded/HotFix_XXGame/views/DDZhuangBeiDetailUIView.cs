@@ -25,6 +25,7 @@ namespace HotFix_XXGame.views
         private ItemVO m_itemVO;
         private int m_type;
         private ZhuangBeiData _zhuangBeiData;
+        private float? m_typeBaseX;
 
         public override void addComponent(GameObject obj)
         {
@@ -195,7 +196,11 @@ namespace HotFix_XXGame.views
                     break;
             }
             this.objDic["obj_pinjie"].GetComponent<UISprite>().spriteName = str;
-            this.objDic["obj_type"].transform.localPosition = new Vector3(label2.localSize.x + this.objDic["obj_type"].transform.localPosition.x, this.objDic["obj_type"].transform.localPosition.y, this.objDic["obj_type"].transform.localPosition.z);
+            if (!this.m_typeBaseX.HasValue)
+            {
+                this.m_typeBaseX = this.objDic["obj_type"].transform.localPosition.x;
+            }
+            this.objDic["obj_type"].transform.localPosition = new Vector3(label2.localSize.x + this.m_typeBaseX.Value, this.objDic["obj_type"].transform.localPosition.y, this.objDic["obj_type"].transform.localPosition.z);
         }
 
         private void ShowFumoKong()
@@ -229,7 +234,7 @@ namespace HotFix_XXGame.views
                 }
                 for (int j = 0; j < this.m_itemVO.tsKong; j++)
                 {
-                    this.objDic[$"obj_kong_{index + 1}"].SetActive(true);
+                    this.objDic["obj_kong_3"].SetActive(true);
                     if (this.m_itemVO.addFightDataArr[index] == null)
                     {
                         this.objDic["obj_kong_icon3"].SetActive(false);

@@ -381,7 +381,7 @@ namespace HotFix_XXGame.views.setout
             //新版特殊孔
             for (int i = 0; i < m_itemVO.tsKong; i++)
             {
-                objDic[String.Format("obj_kong_{0}", addItemIndex + 1)].SetActive(true);
+                objDic[String.Format("obj_kong_{0}", 3)].SetActive(true);
                 if (m_itemVO.addFightDataArr[addItemIndex] == null)
                 {
                     objDic[String.Format("obj_kong_icon{0}", 3)].SetActive(false);
