@@ -158,7 +158,7 @@ namespace HotFix_XXGame.services {
                     Dictionary<int, ActiveAward> activeDic = activityModel.activeData;
                     for (int i = 0; i < activeDic.Count; i++) {
                         KeyValuePair<int, ActiveAward> item = activeDic.ElementAt(i);
-                        if (jd.Keys.Contains(item.Value.activeNum.ToString())) {
+                        if (jd.Keys.Contains(item.Value.activeNum.ToString()) && jd[item.Value.activeNum.ToString()].ToString() == "1") {
                             if (activityModel.activeSum >= item.Value.activeNum) {
                                 item.Value.xs = XSDayGetState.had;
                             } else {
