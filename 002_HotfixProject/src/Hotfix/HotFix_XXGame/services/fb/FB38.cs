@@ -33,7 +33,7 @@ namespace HotFix_XXGame.services
                 hourHp = defRoleDataVO.roleVO.roleFightVO.hp;
             }
 
-            int subHp = hourHp - this.roleVO.roleFightVO.hpFor2Miao;
+            int subHp = hourHp - defRoleDataVO.roleVO.roleFightVO.hpFor2Miao;
 
             HotFix_XXGame.models.vo.DefRoleDataVO defRoleDataVO1 = new HotFix_XXGame.models.vo.DefRoleDataVO();
             defRoleDataVO1.roleVO = defRoleDataVO.roleVO;
