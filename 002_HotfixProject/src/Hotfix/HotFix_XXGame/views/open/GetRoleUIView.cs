@@ -16,7 +16,7 @@ namespace HotFix_XXGame.views
     public class GetRoleUIView : MVCSView, IGetRoleHandler, IRedPointWXGUI
     {
         public static string NAME = "GetRoleUIView";
- private int waitFrame = 1;
+ private int waitFrame = 0;
         private GetRoleService getRoleService;
         private ConfigModel configModel;
         private GetRoleModel getRoleModel;
