@@ -22,6 +22,10 @@ namespace HotFix_XXGame.views
 
         ItemVO itemVO;
 
+        int lastGaoJiCount;
+
+        int lastChuJiCount;
+
         public override void addComponent(GameObject view)
         {
             view.AddComponent<zhaungbeiYulanUI>();
@@ -176,11 +180,21 @@ namespace HotFix_XXGame.views
             {
                 objDic[string.Format("obj_gaoji_lab{0}",(i+1))].GetComponent<UILabel>().text = GaoJiList[i];
             }
+            for (int i = GaoJiList.Count; i < lastGaoJiCount; i++)
+            {
+                objDic[string.Format("obj_gaoji_lab{0}",(i+1))].GetComponent<UILabel>().text = string.Empty;
+            }
+            lastGaoJiCount = GaoJiList.Count;
             //初级属性
             for (int i = 0; i < ChuJiList.Count; i++)
             {
                 objDic[string.Format("obj_jjichu_lab{0}",(i+1))].GetComponent<UILabel>().text = ChuJiList[i];
             }
+            for (int i = ChuJiList.Count; i < lastChuJiCount; i++)
+            {
+                objDic[string.Format("obj_jjichu_lab{0}",(i+1))].GetComponent<UILabel>().text = string.Empty;
+            }
+            lastChuJiCount = ChuJiList.Count;
         }
     }
 }
