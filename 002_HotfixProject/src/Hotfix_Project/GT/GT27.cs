@@ -74,7 +74,7 @@ namespace HotFix_XXGame.services
                 if (subNum != num)
                 {
                     subNum = num;
-                    gl -= (num * 5);
+                    gl += (num * 5);
                     roleVO.roleFightVO.gtData.addSH = gl;
                     sendSetMsg(atGetName(roleVO) + "发动" + setColorYellow("功体") + setColorBlue(mybdjnList[1].name) + "，增加" + setColorGreen(roleVO.roleFightVO.gtData.addSH + "") + "伤害");
                 }
