@@ -67,11 +67,12 @@ namespace HotFix_XXGame.services
                 {
                     Debug.Log("该任务完成并领取过奖励：【"+dailyTask.m_des+"】");
                 }
+                ++dailyTask.m_dailyTaskTimeNum;
                 if (dailyTask.m_dailyTaskTimeNum >= dailyTask.m_finashTaskNum && dailyTask.m_status <= 0)
                 {
                     dailyTask.m_status = 0;
                 }
-                jsonData["dtn"] = ++dailyTask.m_dailyTaskTimeNum;
+                jsonData["dtn"] = dailyTask.m_dailyTaskTimeNum;
                 jsonData["sts"] = dailyTask.m_status;
                 jsonData["upt"] = dailyTask.m_TaskUpdateTime;
 
