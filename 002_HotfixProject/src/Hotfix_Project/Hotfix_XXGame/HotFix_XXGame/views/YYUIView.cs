@@ -587,6 +587,8 @@ namespace HotFix_XXGame.views
                     if (items[i].classify == items[j].classify)
                     {
                         items.RemoveAt(i);
+                        i--;
+                        break;
                     }
                 }
             }
