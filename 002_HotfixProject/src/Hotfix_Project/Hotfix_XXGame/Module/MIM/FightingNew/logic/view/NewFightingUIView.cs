@@ -739,7 +739,7 @@ namespace HotFix_XXGame.views
                 //暂停时
                 isStop = false;
                 //恢复战斗
-                Time.timeScale = PlayerPrefs.GetFloat("timeScale");
+                Time.timeScale = PlayerPrefs.GetFloat("timeScale", 1);
                 objDic["obj_stop_btn"].GetComponent<UISprite>().spriteName = "zanting";
             }
             else
