@@ -328,8 +328,11 @@ namespace HotFix_XXGame.views
                     bool isfree = m_drawCardService.IsFree(m_gtOrGf, m_costType);
                     setOnceBtnEnabled(gameModel.money >=penny||isfree);
                 }
-                if (YunShiCount >= 10)
+                if (YunShiCount >= 10 && drawCardModel.LSTenFreeCount >= configModel.tenFreeCount)
                 {
+                    objDic["obj_tenFree"].SetActive(false);
+                    objDic["obj_tenCostIcon"].SetActive(true);
+                    objDic["obj_tenCost"].SetActive(true);
                     objDic["obj_tenCostIcon"].GetComponent<UISprite>().spriteName = "icon_" + YunShiId;
                     objDic["obj_tenCostIcon"].GetComponent<UISprite>().MakePixelPerfect();
                     objDic["obj_tenCostIcon"].transform.localScale = new Vector3(0.7f, 0.7f, 0.7f);
@@ -383,8 +386,11 @@ namespace HotFix_XXGame.views
                     bool isfree = m_drawCardService.IsFree(m_gtOrGf, m_costType);
                     setOnceBtnEnabled(gameModel.rmb >= gold || isfree);
                 }
-                if(YunShiCount >= 10)
+                if(YunShiCount >= 10 && drawCardModel.XYTenFreeCount >= configModel.tenFreeCount)
                 {
+                    objDic["obj_tenFree"].SetActive(false);
+                    objDic["obj_tenCostIcon"].SetActive(true);
+                    objDic["obj_tenCost"].SetActive(true);
                     objDic["obj_tenCostIcon"].GetComponent<UISprite>().spriteName ="icon_"+ YunShiId;
                     objDic["obj_tenCostIcon"].GetComponent<UISprite>().MakePixelPerfect();
                     objDic["obj_tenCostIcon"].transform.localScale = new Vector3(0.7f, 0.7f, 0.7f);
