@@ -518,6 +518,7 @@ namespace HotFix_XXGame.models
                 isaddKB = _gt.isaddKB,
                 isaddZS = _gt.isaddZS,
                 issubHurt = _gt.issubHurt,
+                isaddZX = _gt.isaddZX,
                 tdwq = _gt.tdwq,
                 msg = _gt.msg
             };
