@@ -142,7 +142,7 @@ namespace HotFix_XXGame.models {
             LvupNeedVO vo = new LvupNeedVO();
             vo.proIdArr = gjgmodel.getProIdArr(cmodel.DaDianLvupVODic[lv + 1].proIdArr);
             vo.proNumArr = cmodel.DaDianLvupVODic[lv + 1].proNumArr;
-            vo.rmb = cmodel.HuShanLvupVODic[lv + 1].rmb;
+            vo.rmb = cmodel.DaDianLvupVODic[lv + 1].rmb;
             int proLen = vo.proIdArr.Length;
             vo.hasProNumArr = new int[proLen];
             int proNumArrCount = 0;
