@@ -211,7 +211,10 @@ namespace HotFix_XXGame.services
             dispatchEvent(GlobalEvent.CJ_SPECIZL_INFO_SEND, (20018, itemVO.name));
             if (itemVO.lv == 6)//物品拥有顶级
             {
-                dispatchEvent(GlobalEvent.CJ_INFO_SEND, 20095);
+                if (itemVO.type / 100 != 2)
+                {
+                    dispatchEvent(GlobalEvent.CJ_INFO_SEND, 20095);
+                }
                 CollectAchievement(itemVO);
             }
             switch (itemVO.type)
