@@ -66,7 +66,8 @@ namespace HotFix_XXGame.services
             float t0 = Time.realtimeSinceStartup;
 
             foreach (var vo in configVOList) {
-                DoStartCoroutine(loadWithStreamReader(vo));
+                var loader = loadWithStreamReader(vo);
+                while (loader.MoveNext()) { }
             }
             _configModel.OnInitData();
             float t1 = Time.realtimeSinceStartup;
