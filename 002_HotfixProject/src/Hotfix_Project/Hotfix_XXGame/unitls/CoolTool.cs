@@ -51,7 +51,7 @@ namespace HotFix_XXGame.unitls
         public static IEnumerator GetUrlFile(string url, Action<byte[], bool> action)
         {
             UnityWebRequest realRequest = UnityWebRequest.Get(url);
-            realRequest.timeout = 5000;
+            realRequest.timeout = 5;
             realRequest.SendWebRequest();
             while (!realRequest.isDone) 
             {
@@ -80,11 +80,13 @@ namespace HotFix_XXGame.unitls
             UnityWebRequest req = UnityWebRequest.Get(url);
             req.timeout = 0;
             req.SendWebRequest();
+            ulong lastBytes = 0;
             while (!req.isDone)
             {
                 LoadingUIView.CurProgress = req.downloadProgress;
                 float time = Time.realtimeSinceStartup;
-                LoadingUIView.DownloadedBytes += req.downloadedBytes;
+                LoadingUIView.DownloadedBytes += req.downloadedBytes - lastBytes;
+                lastBytes = req.downloadedBytes;
                 LoadingUIView.CurSpeed = (LoadingUIView.DownloadedBytes /
                     (time - LoadingUIView.DownloadStartTime)) / 1024f / 1024f; 
                 Debug.Log($"unity下载 {url} 进度：{req.downloadProgress},速度:{LoadingUIView.CurSpeed}MB/S");
@@ -97,6 +99,7 @@ namespace HotFix_XXGame.unitls
             }
             else
             {
+                bool writeFailed = false;
                 try
                 {
                     FileInfo file = new FileInfo(downloadFileName);
@@ -114,8 +117,9 @@ namespace HotFix_XXGame.unitls
                 catch (Exception e)
                 {
                     Debug.LogWarning(url + "文件下载成功，写入" + downloadFileName + "错误，信息" + e.Message);
+                    writeFailed = true;
                 }
-                endAction?.Invoke(false);
+                endAction?.Invoke(writeFailed);
             }
             req.Dispose();
         }
