@@ -259,11 +259,16 @@ namespace HotFix_XXGame.views
 
                 return;
             }
-            StartBiguan(kengwei);
+            startBiGuanJuge(kengwei);
         }
 
         public void MoneyBiguan(object obj)
         {
+            if (m_roleVO.workType == (int)RoleWork.kuangchang || m_roleVO.workType == (int)RoleWork.yaoyuan || m_roleVO.workType == (int)RoleWork.duanlu || m_roleVO.workType == (int)RoleWork.lianqi)
+            {
+                OutRole(m_roleVO.workType);
+                return;
+            }
             if (kengwei == 2)
             {
                 if (m_gameModel.money >= m_configModel.jlzKengfweiMoney[m_roleVO.jj])
@@ -327,6 +332,11 @@ namespace HotFix_XXGame.views
         private void OutBuilding(object obj)
         {
             _newRoleService.roleOutBiliding(m_roleVO);
+            if (kengwei != 1)
+            {
+                MoneyBiguan(null);
+                return;
+            }
             StartBiguan(kengwei);
         }
         private void startBiGuanJuge(int index)
