@@ -388,11 +388,11 @@ namespace HotFix_XXGame.views
         protected override void gameUpdate()
         {
 
-            if (this.transform.parent == null && !this.transform.parent.GetComponent<MeshRenderer>())
+             fly();
+            if (this.transform.parent == null || !this.transform.parent.GetComponent<MeshRenderer>())
             {
                 return;
             }
-             fly();
             if (sjshow == null)
             {
                 return;
