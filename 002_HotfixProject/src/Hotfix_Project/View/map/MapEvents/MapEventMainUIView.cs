@@ -125,6 +125,7 @@ namespace HotFix_XXGame.views
 
 		public override void OnRemove()
 		{
+			removeEventListener(GlobalEvent.MAP_EVENT_ONENABLE, MapEventOnEnable);
 			removeEventListener(GlobalEvent.EXIT_MAP_EVENT, ExitMapEvent);
 			removeEventListener(GlobalEvent.MAP_EVENT_NARRATE, ShowNarrate);
 			removeEventListener(GlobalEvent.MAP_EVENT_BTN_PROGRESS, ShowBtnAndProgress);
