@@ -75,7 +75,7 @@ namespace HotFix_XXGame.models
             {
                 Key = 9,
                 ItemIdArr = XmlHelp.XmlToIntArr1("102001", '_'),
-                itemNumArr = XmlHelp.XmlToIntArr1("0_819200_1024000_128000_1600000_2000000", '_'),
+                itemNumArr = XmlHelp.XmlToIntArr1("0_819200_1024000_1280000_1600000_2000000", '_'),
                 lingshiNumArr = XmlHelp.XmlToIntArr1("0_40960_51200_64000_80000_100000", '_'),
             });
             
