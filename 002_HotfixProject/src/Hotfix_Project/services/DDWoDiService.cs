@@ -792,7 +792,7 @@ namespace HotFix_XXGame.services
             }
 
             //遍历前3个门派弟子
-            for (int i = 0; i < 3; i++)
+            for (int i = 0; i < 3 && i < cfLIst.Count; i++)
             {
                 float gl = getCefanGL(roleVo, cfLIst[i], i);
                 glList.Add(1.0f - gl);
@@ -804,9 +804,12 @@ namespace HotFix_XXGame.services
             {
                 randomRoleList.Add(cfLIst[i]);
             }
-            var randomRole = randomRoleList[UnityEngine.Random.Range(0, randomRoleList.Count)];
-            float gl1 = getCefanGL(roleVo, randomRole, 3);
-            glList.Add(1.0f - gl1);
+            if (randomRoleList.Count > 0)
+            {
+                var randomRole = randomRoleList[UnityEngine.Random.Range(0, randomRoleList.Count)];
+                float gl1 = getCefanGL(roleVo, randomRole, 3);
+                glList.Add(1.0f - gl1);
+            }
 
             float finalGl = 1f;
             foreach (var item in glList)
@@ -827,7 +830,7 @@ namespace HotFix_XXGame.services
 
             RoleVO wddzVo = null;
             //遍 历门派
-            for (int i = 0; i < 3; i++)
+            for (int i = 0; i < 3 && i < cfLIst.Count; i++)
             {
                 wddzVo = cefanJudge(roleVo, cfLIst[i], i);
                 if (wddzVo != null)
@@ -843,9 +846,12 @@ namespace HotFix_XXGame.services
             {
                 randomRoleList.Add(cfLIst[i]);
             }
-            var randomRole = randomRoleList[UnityEngine.Random.Range(0, randomRoleList.Count)];
+            if (randomRoleList.Count > 0)
+            {
+                var randomRole = randomRoleList[UnityEngine.Random.Range(0, randomRoleList.Count)];
 
-            wddzVo = cefanJudge(roleVo, randomRole, 3);
+                wddzVo = cefanJudge(roleVo, randomRole, 3);
+            }
 
             if (wddzVo != null)
             {
