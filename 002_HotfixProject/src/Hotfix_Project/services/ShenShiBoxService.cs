@@ -29,6 +29,7 @@ namespace HotFix_XXGame.services
             _configModel = getModel(ConfigModel.NAME) as ConfigModel;
             _gameModel = getModel(GameModel.NAME) as GameModel;
             _castingModel = getModel(CastingModel.NAME) as CastingModel;
+            _fightReadyModel = getModel(FightReadyModel.NAME) as FightReadyModel;
             _newItemService = (NewItemService) getService(NewItemService.NAME);
         }
 
