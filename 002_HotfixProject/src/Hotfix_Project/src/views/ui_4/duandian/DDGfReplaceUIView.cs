@@ -256,7 +256,7 @@ namespace HotFix_XXGame.views
             var colorYellow = new Color(0.2509804f, 0.20784314f, 0.16078432f);
             var colorWhite = new Color(1, 0.92156863f, 0.7764706f);
             var tmpVo = int.Parse(go.name.LastOrDefault().ToString());
-            _roleVo.selectGTGFIndex = 0;
+            _roleVo.selectGTGFIndex = tmpVo - 1;
             for (int i = 1; i <= 3; i++)
             {
                 objDic[string.Format("obj_tab{0}", i)].GetComponent<UISprite>().spriteName = string.Format("{0}{1}", iconName, (i == tmpVo ? 1 : 0));
