@@ -1394,7 +1394,7 @@ namespace HotFix_XXGame.models.vo
 						}
 					}
 					tempNum1 = addequip(tempNum1, list[a].lv);
-					tempNum1 = tfBLadd(list[a].type, tempNum1);
+					tempNum1 = tfBLaddFloat(list[a].type, tempNum1);
 					tempNum += tempNum1;
 				}
 				num += tempNum;
@@ -1431,7 +1431,7 @@ namespace HotFix_XXGame.models.vo
 						}
 					}
 					tempNum1 = addequip(tempNum1, list[a].lv);
-					tempNum1 = tfBLadd(list[a].type, tempNum1);
+					tempNum1 = tfBLaddFloat(list[a].type, tempNum1);
 					tempNum += tempNum1;
 				}
 				num += tempNum;
@@ -1477,7 +1477,7 @@ namespace HotFix_XXGame.models.vo
 						}
 					}
 					tempNum1 = addequip(tempNum1, list[a].lv);
-					tempNum1 = tfBLadd(list[a].type, tempNum1);
+					tempNum1 = tfBLaddFloat(list[a].type, tempNum1);
 					tempNum += tempNum1;
 				}
 				num += tempNum;
@@ -1514,7 +1514,7 @@ namespace HotFix_XXGame.models.vo
 						}
 					}
 					tempNum1 = addequip(tempNum1, list[a].lv);
-					tempNum1 = tfBLadd(list[a].type, tempNum1);
+					tempNum1 = tfBLaddFloat(list[a].type, tempNum1);
 					tempNum += tempNum1;
 				}
 				num += tempNum;
@@ -1556,7 +1556,7 @@ namespace HotFix_XXGame.models.vo
 						}
 					}
 					tempNum1 = addequip(tempNum1, list[a].lv);
-					tempNum1 = tfBLadd(list[a].type, tempNum1);
+					tempNum1 = tfBLaddFloat(list[a].type, tempNum1);
 					tempNum += tempNum1;
 				}
 				num += tempNum;
@@ -1606,7 +1606,7 @@ namespace HotFix_XXGame.models.vo
 						}
 					}
 					tempNum1 = addequip(tempNum1, list[a].lv);
-					tempNum1 = tfBLadd(list[a].type, tempNum1);
+					tempNum1 = tfBLaddFloat(list[a].type, tempNum1);
 					tempNum += tempNum1;
 				}
 				num += tempNum;
@@ -1867,7 +1867,7 @@ namespace HotFix_XXGame.models.vo
                             }
                         }
                     }
-                    tempNum1 = tfBLadd(list[a].type, tempNum1);
+                    tempNum1 = tfBLaddFloat(list[a].type, tempNum1);
                     tempNum += tempNum1;
                 }
                 num += tempNum;
@@ -1898,7 +1898,7 @@ namespace HotFix_XXGame.models.vo
                             }
                         }
                     }
-                    tempNum1 = tfBLadd(list[a].type, tempNum1);
+                    tempNum1 = tfBLaddFloat(list[a].type, tempNum1);
                     tempNum += tempNum1;
                 }
                 num += tempNum;
@@ -3135,6 +3135,22 @@ namespace HotFix_XXGame.models.vo
             return (int)num;
 		}
 
+		/// <summary>
+		/// 天赋加成（百分比，保留小数）
+		/// </summary>
+		private float tfBLaddFloat(int type, float num)
+		{
+            if (type == 201)
+                num *= tfjxAdd;
+            if (type == 231)
+                num *= tfyfAdd;
+            if (type == 241)
+                num *= tfxzAdd;
+            if (type == 261)
+                num *= tfpsAdd;
+            return num;
+		}
+
 
 		/// <summary>
 		/// 天赋攻击加成
@@ -3581,7 +3597,7 @@ namespace HotFix_XXGame.models.vo
 		{
 			if ((int)oldValue == (int)newValue)
 			{
-				return oldValue;
+				return newValue;
 			}
 			if (!string.IsNullOrWhiteSpace(DBId))
 			{
