@@ -261,7 +261,7 @@ namespace HotFix_XXGame.views
 										}else{
 											roleVO.fightTempDataVO.wsjsstate = 0;
 										}
-									}else if(roleVO.tfsefs > 0 && roleVO.fightTempDataVO.tfisrelive){
+									}else if(roleVO.tfsefs > 0 && !roleVO.fightTempDataVO.tfisrelive){
 										Debug.Log(roleVO.fightTempDataVO.ID + "复活");
 										roleVO.fightTempDataVO.nowHp = (int)(roleVO.fightTempDataVO.allHp*roleVO.tfsefs/100.0f + 0.5f);
 										roleVO.fightTempDataVO.tfisrelive = true;

@@ -114,6 +114,7 @@ public class FightingService:MVCSService
 				myList [i].fightTempDataVO.qcdebufyjNumber = 0;
 				myList [i].fightTempDataVO.gjcshu = 0;
 				myList [i].fightTempDataVO.isrelive = false;
+				myList [i].fightTempDataVO.tfisrelive = false;
 				myList [i].fightTempDataVO.tempbjhurtadd = 0;
 				myList [i].fightTempDataVO.tempbjbl = 0;
 
