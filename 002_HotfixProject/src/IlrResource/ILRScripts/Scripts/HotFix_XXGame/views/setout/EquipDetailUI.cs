@@ -291,6 +291,12 @@ namespace HotFix_XXGame.views.setout
         }
         
         
+        private void DestroyBtn(string key)
+        {
+            if (objDic[key] != null)
+                DestroyImmediate(objDic[key].gameObject);
+        }
+
         private void updateUI()
         {
             
@@ -305,17 +311,17 @@ namespace HotFix_XXGame.views.setout
             switch (comeType.backpackItemType)
             {
                 case BackpackItemType.Backpack:
-                    DestroyImmediate(objDic["obj_btn_diuqi"].gameObject);
-                    DestroyImmediate(objDic["obj_btn_sure"].gameObject);
+                    DestroyBtn("obj_btn_diuqi");
+                    DestroyBtn("obj_btn_sure");
                     break;
                 case BackpackItemType.JieZiDai:
-                    DestroyImmediate(objDic["obj_btn_sell"].gameObject);
-                    DestroyImmediate(objDic["obj_btn_fenjie"].gameObject);
-                    DestroyImmediate(objDic["obj_btn_sure"].gameObject);
+                    DestroyBtn("obj_btn_sell");
+                    DestroyBtn("obj_btn_fenjie");
+                    DestroyBtn("obj_btn_sure");
                     break;
                 case BackpackItemType.RoleDetail:
-                    DestroyImmediate(objDic["obj_btn_sell"].gameObject);
-                    DestroyImmediate(objDic["obj_btn_fenjie"].gameObject);
+                    DestroyBtn("obj_btn_sell");
+                    DestroyBtn("obj_btn_fenjie");
                     objDic["obj_btn_diuqi"].GetComponent<UISprite>().spriteName = "btn_1_xx";
                     objDic["obj_btn_diuqi"].GetComponent<UIButton>().normalSprite= "btn_1_xx";
                     objDic["obj_btn_diuqi"].GetComponent<UIButton>().pressedSprite= "btn_1_xx_a";
@@ -334,10 +340,10 @@ namespace HotFix_XXGame.views.setout
 
                     break;
                 case BackpackItemType.BattleRes:
-                    DestroyImmediate(objDic["obj_btn_sell"].gameObject);
-                    DestroyImmediate(objDic["obj_btn_fenjie"].gameObject);
-                    DestroyImmediate(objDic["obj_btn_sure"].gameObject);
-                    DestroyImmediate(objDic["obj_btn_diuqi"].gameObject);
+                    DestroyBtn("obj_btn_sell");
+                    DestroyBtn("obj_btn_fenjie");
+                    DestroyBtn("obj_btn_sure");
+                    DestroyBtn("obj_btn_diuqi");
                     
                     break;
                 case BackpackItemType.See:
@@ -348,10 +354,10 @@ namespace HotFix_XXGame.views.setout
                     objDic["obj_icon_Mask"].GetComponent<UIPanel>().sortingOrder = 66;
 
 
-                    DestroyImmediate(objDic["obj_btn_sell"].gameObject);
-                    DestroyImmediate(objDic["obj_btn_fenjie"].gameObject);
-                    DestroyImmediate(objDic["obj_btn_sure"].gameObject);
-                    DestroyImmediate(objDic["obj_btn_diuqi"].gameObject);
+                    DestroyBtn("obj_btn_sell");
+                    DestroyBtn("obj_btn_fenjie");
+                    DestroyBtn("obj_btn_sure");
+                    DestroyBtn("obj_btn_diuqi");
                     
                     
                     break;
@@ -362,12 +368,12 @@ namespace HotFix_XXGame.views.setout
                 int[] fromId = configModel.ItemFromCfgDic[m_itemVO.itemId].fromIDs;
                 if (!comeType.isShowGetBtn || fromId==null ||(fromId.Length==1&&fromId[0]==0))
                 {
-                    DestroyImmediate(objDic["obj_btn_get"].gameObject);
+                    DestroyBtn("obj_btn_get");
                 }
             }
             else
             {
-                DestroyImmediate(objDic["obj_btn_get"].gameObject);
+                DestroyBtn("obj_btn_get");
             }
             
             
