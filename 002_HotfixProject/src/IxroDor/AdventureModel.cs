@@ -44,8 +44,11 @@ namespace HotFix_XXGame.models
                         int tempTime = variable.StartTime;
                         int currentTime =
                             TimeUtil.GetToadyStartTime(_gameModel.CurrentServerTime, TimeUtil.StartClass.FourOclock);
+                        if (tempTime >= currentTime)
+                        {
+                            temp++;
+                        }
                     }
-                    temp++;
                 }
 
                 return temp;
