@@ -152,7 +152,7 @@ namespace HotFix_XXGame.services
                     for (int i = 0; i < num; i++)
                     {
                         int proId = lvupNeedVO.proIdArr[i];
-                        _newItemService.ReduceItemByItemId(model.proDic()[proId].itemId, model.proDic()[proId].num);
+                        _newItemService.ReduceItemByItemId(model.proDic()[proId].itemId, Mathf.Min(model.proDic()[proId].num, lvupNeedVO.proNumArr[i]));
                     }
                     break;
                 default:
@@ -225,7 +225,7 @@ namespace HotFix_XXGame.services
                     for (int i = 0; i < num; i++)
                     {
                         int proId = lvupNeedVO.proIdArr[i];
-                        _newItemService.ReduceItemByItemId(model.proDic()[proId].itemId, model.proDic()[proId].num);
+                        _newItemService.ReduceItemByItemId(model.proDic()[proId].itemId, Mathf.Min(model.proDic()[proId].num, lvupNeedVO.proNumArr[i]));
                     }
                     break;
 

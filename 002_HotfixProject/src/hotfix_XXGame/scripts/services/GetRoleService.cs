@@ -168,7 +168,7 @@ namespace HotFix_XXGame.services
                     for (int i = 0; i < len; i++)
                     {
                         int proId = yaoyuanlvData.proIdArr[i];
-                        _newItemService.ReduceItemByItemId(gjgModel.proDic()[proId].itemId, gjgModel.proDic()[proId].num);
+                        _newItemService.ReduceItemByItemId(gjgModel.proDic()[proId].itemId, System.Math.Min(gjgModel.proDic()[proId].num, yaoyuanlvData.proNumArr[i]));
                     }
                     break;
 

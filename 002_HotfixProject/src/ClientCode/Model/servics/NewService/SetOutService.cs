@@ -129,7 +129,7 @@ namespace HotFix_XXGame.services
                     for (int j = 0; j < lvupNeedVO.proIdArr.Length; j++)
                     {
                         int id = lvupNeedVO.proIdArr[j];
-                        _newItemService.ReduceItemByItemId(gjgModel.proDic()[id].itemId, gjgModel.proDic()[id].num);
+                        _newItemService.ReduceItemByItemId(gjgModel.proDic()[id].itemId, Mathf.Min(gjgModel.proDic()[id].num, lvupNeedVO.proNumArr[j]));
                     }
                     break;
             }

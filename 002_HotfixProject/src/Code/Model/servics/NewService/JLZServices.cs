@@ -175,7 +175,7 @@ namespace HotFix_XXGame.services
                     {
                         int id = lvupNeedVO.proIdArr[j];
 
-                        _newItemService.ReduceItemByItemId(gjgModel.proDic()[id].itemId, gjgModel.proDic()[id].num);
+                        _newItemService.ReduceItemByItemId(gjgModel.proDic()[id].itemId, Math.Min(gjgModel.proDic()[id].num, lvupNeedVO.proNumArr[j]));
                     }
                     break;
             }

@@ -146,7 +146,7 @@ namespace HotFix_XXGame.services
                     for (int i = 0; i < idlen; i++)
                     {
                         var key = needVO.proIdArr[i];
-                        _newItemService.ReduceItemByItemId(gjgModel.proDic()[key].itemId, gjgModel.proDic()[key].num);
+                        _newItemService.ReduceItemByItemId(gjgModel.proDic()[key].itemId, Mathf.Min(gjgModel.proDic()[key].num, needVO.proNumArr[i]));
                     }
                     break;
             }

@@ -110,7 +110,7 @@ namespace HotFix_XXGame.services
                     for (int i = 0; i < len; i++)
                     {
                         int proId = lvupNeedVO.proIdArr[i];
-                        _newItemService.ReduceItemByItemId(gjgModel.proDic()[proId].itemId, gjgModel.proDic()[proId].num);
+                        _newItemService.ReduceItemByItemId(gjgModel.proDic()[proId].itemId, gjgModel.proDic()[proId].num < lvupNeedVO.proNumArr[i] ? gjgModel.proDic()[proId].num : lvupNeedVO.proNumArr[i]);
                     }
                     break;
             }

@@ -110,7 +110,7 @@ namespace HotFix_XXGame.services {
                     for (int i = 0; i < len; i++) {
                         int itemName = lvupNeedVO.proIdArr[i];
 
-                        _newItemService.ReduceItemByItemId(gjgModel.proDic()[itemName].itemId, gjgModel.proDic()[itemName].num);
+                        _newItemService.ReduceItemByItemId(gjgModel.proDic()[itemName].itemId, Mathf.Min(gjgModel.proDic()[itemName].num, lvupNeedVO.proNumArr[i]));
                     }
                     break;
             }
@@ -161,7 +161,7 @@ namespace HotFix_XXGame.services {
                     mdService.sendMDWealth(WealthType.WealthDiamond, 0 - lvupNeedVO.bq_rmb, ReasonId.ReasonBuildingUpgrade, 2);
                     for (int i = 0; i < len; i++) {
                         int itemName = lvupNeedVO.proIdArr[i];
-                        _newItemService.ReduceItemByItemId(gjgModel.proDic()[itemName].itemId, gjgModel.proDic()[itemName].num);
+                        _newItemService.ReduceItemByItemId(gjgModel.proDic()[itemName].itemId, Mathf.Min(gjgModel.proDic()[itemName].num, lvupNeedVO.proNumArr[i]));
                     }
                     break;
             }
