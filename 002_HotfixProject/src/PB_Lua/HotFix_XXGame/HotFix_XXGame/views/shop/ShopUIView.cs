@@ -80,13 +80,15 @@ namespace HotFix_XXGame.views
             if (m_CreateItemVOList != null && m_CreateItemVOList.Count > 0)
             {
                 var indexCount = 0;
+                var createdCount = 0;
                 foreach (var vo in m_CreateItemVOList)
                 {
+                    indexCount++;
                     if (_configModel.ItemVODic.ContainsKey(vo.goods.itemId))
                     {
-                        indexCount++;
+                        createdCount++;
                         creatItem(vo.parent, vo.goods, false);
-                        if (indexCount == 1)
+                        if (createdCount == 1)
                         {
                             break;
                         }
