@@ -137,6 +137,7 @@ namespace HotFix_XXGame.models
             _buf2.ggsf = _buf.ggsf;
             _buf2.sjDebuf = _buf.sjDebuf;
             _buf2.res = _buf.res;
+            _buf2.pic = _buf.pic;
             _buf2.index = FightModel.BUFORDEBUFINDEX;
             FightModel.BUFORDEBUFINDEX++;
             return _buf2;
