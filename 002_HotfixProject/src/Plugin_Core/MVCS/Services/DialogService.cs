@@ -556,7 +556,7 @@ namespace HotFix_XXGame.services
         {
             if (!_mapItemModel.DbMapActItems.ContainsKey(id))
             {
-                _mapItemModel.DbMapActItems.Add(id, new DbMapActItem(id, 0, isWin ? 1 : 0, isWin ? 0 : 1));
+                _mapItemModel.DbMapActItems.Add(id, new DbMapActItem(id, 0, 0, 0));
             }
             if (isWin)
             {

@@ -608,7 +608,7 @@ namespace HotFix_XXGame
             int count = (int)mapEventVo.ActEventNum;
             if (!_mapItemModel.DbMapActItems.ContainsKey(id))
             {
-                _mapItemModel.DbMapActItems.Add(id, new DbMapActItem(id, count, 0, 0));
+                _mapItemModel.DbMapActItems.Add(id, new DbMapActItem(id, 0, 0, 0));
             }
             _mapItemModel.DbMapActItems[id].GetMapItemActCount += count;
             _mapItemModel.SaveData(_mapItemModel.DbMapActItems[id]);
@@ -625,7 +625,7 @@ namespace HotFix_XXGame
             int count = (int)mapEventVo.ActEventNum;
             if (!_mapItemModel.DbMapActItems.ContainsKey(id))
             {
-                _mapItemModel.DbMapActItems.Add(id, new DbMapActItem(id, 0, count, 0));
+                _mapItemModel.DbMapActItems.Add(id, new DbMapActItem(id, 0, 0, 0));
             }
             _mapItemModel.DbMapActItems[id].BattleWin += count;
             _mapItemModel.SaveData(_mapItemModel.DbMapActItems[id]);

@@ -267,7 +267,7 @@ namespace HotFix_XXGame
             if (!_mapItemModel.DbMapActItems.ContainsKey(mapItemActId))
             {
                 _mapItemModel.DbMapActItems.Add(mapItemActId, new DbMapActItem(
-                    mapItemActId, 1, 0, 0
+                    mapItemActId, 0, 0, 0
                 ));
             }
 
