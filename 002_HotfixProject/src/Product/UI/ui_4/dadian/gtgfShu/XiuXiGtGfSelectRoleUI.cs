@@ -93,6 +93,7 @@ namespace HotFix_XXGame.views
             }
             else
             {
+                m_roleVO = null;
                 string str = "弟子" + _newRoleService.getRoleStatus(_tmpRoleVo) + ",无法修习";
                 dispatchEvent(GlobalEvent.SHOW_TOAST_MSG, str);
                 dispatchEvent(GlobalEvent.GTGF_STUDY_RETURN_ROLE);
