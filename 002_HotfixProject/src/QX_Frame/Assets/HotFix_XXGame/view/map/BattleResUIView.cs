@@ -211,6 +211,7 @@ namespace HotFix_XXGame.views
                 NGUITools.DestroyChildren(objDic["obj_gridPick"].transform);
                 _mapBagIndex = 0;
                 _battleResIndex = 0;
+                isMonkeyok = false;
                 GetMapBagItem();
                 GetBattleResItem();
                 SetCount();
