@@ -157,6 +157,7 @@ namespace HotFix_XXGame.views.FriendSystem
 
         private void SetItemList(int i, RepeatedField<FriendInfo> friendInfos = null)
         {
+            _createItemIndex = 0;
             for (int j = 0; j < _itemList.Length; j++)
             {
                 _itemList[j] = null;
