@@ -20,7 +20,7 @@ namespace HotFix_XXGame.models
             NPCDic.Add(2, new NPC() { Key = 2, name1 = "牛嫂", picType = 1, pic = "ty_1", fightType = 0, fhids = XmlHelp.XmlToStringArr1("10000201_10000202_10000203", '_') });
             NPCDic.Add(3, new NPC() { Key = 3, name1 = "牛三", picType = 1, pic = "ty_3", fightType = 0, fhids = XmlHelp.XmlToStringArr1("10000301", '_') });
             NPCDic.Add(4, new NPC() { Key = 4, name1 = "小黑", picType = 2, fightType = 0, fhids = XmlHelp.XmlToStringArr1("10000401", '_') });
-            NPCDic.Add(5, new NPC() { Key = 5, name1 = "牛廿三", picType = 1, pic = "ty_6", fightType = 0, fhids = XmlHelp.XmlToStringArr1("10005001", '_') });
+            NPCDic.Add(5, new NPC() { Key = 5, name1 = "牛廿三", picType = 1, pic = "ty_6", fightType = 0, fhids = XmlHelp.XmlToStringArr1("10000501", '_') });
             NPCDic.Add(6, new NPC() { Key = 6, name1 = "牛希希", picType = 1, pic = "ty_4", fightType = 0, fhids = XmlHelp.XmlToStringArr1("10000601", '_') });
             NPCDic.Add(7, new NPC() { Key = 7, name1 = "傻娇", picType = 1, pic = "ty_7", fightType = 0, fhids = XmlHelp.XmlToStringArr1("10000701", '_') });
             NPCDic.Add(8, new NPC() { Key = 8, name1 = "大聪明", name2 = "强盗头子", picType = 2, fightType = 1, fhids = XmlHelp.XmlToStringArr1("10000801", '_') });
