@@ -80,7 +80,7 @@ namespace HotFix_XXGame.services
 
         public void netDataHandler(Packet pkt)
         {
-            if (pkt.Result != 0)
+            if (pkt.Result != 0 && pkt.Command != Command.CmdSaveProp)
             {
                 Debug.LogError($"netDataHandler（NewItemService）--CMD:{pkt.Command}  ERROR:{pkt.Error}");
                 return;
@@ -122,7 +122,7 @@ namespace HotFix_XXGame.services
                     return;
                 }
 
-                _timerSystemService.AddTimeTask(TimerTaskKey.SaveRoleDetailData, UpdateProp, null, _saveNetErrorCount, 1,
+                _timerSystemService.AddTimeTask(TimerTaskKey.SaveItemData, UpdateProp, null, _saveNetErrorCount, 1,
                     PeTimerUnit.Second);
             }
         }
@@ -147,6 +147,7 @@ namespace HotFix_XXGame.services
 
             WaitSaveDbIdList.Clear();
 
+            ToSaveDbIdList.RemoveAll(id => !_newItemModel.AllItemVos.ContainsKey(id));
             var req = new ReqSaveProp();
             foreach (var id in ToSaveDbIdList)
             {
@@ -708,7 +709,8 @@ namespace HotFix_XXGame.services
                 return count;
             }
 
-            return Mathf.Min(needSlotCount * itemVoConfig.maxAdd - GetCountByItemId(itemId), count);
+            int ownCount = GetCountByItemId(itemId);
+            return Mathf.Max(0, Mathf.Min((GetSlotCountByItem(itemId, ownCount) + backSlotCount) * itemVoConfig.maxAdd - ownCount, count));
         }
 
         public void OpenChest(ItemVO itemVo)
