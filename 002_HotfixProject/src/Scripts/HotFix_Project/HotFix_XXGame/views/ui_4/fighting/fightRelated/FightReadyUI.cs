@@ -115,6 +115,7 @@ namespace HotFix_XXGame.views
                 {
                     this.objDic["obj_powerful"].SetActive(true);
                     this.objDic["obj_powerfulLab"].GetComponent<UILabel>().text = "首领";
+                    return;
                 }
             }
             if (mapMonsterById != null && (mapMonsterById.type == 2 || mapMonsterById.type == 4))
