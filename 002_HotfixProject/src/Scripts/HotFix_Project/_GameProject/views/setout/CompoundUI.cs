@@ -191,7 +191,7 @@ namespace HotFix_XXGame.views.setout
 
             if ((int)Mathf.Round((itemVO.num * v / oneNeedNum)) > 0)
             {
-                compoundNum = (int)Mathf.Round((itemVO.num * v / oneNeedNum));
+                compoundNum = Mathf.Min(getMaxNum(), (int)Mathf.Round((itemVO.num * v / oneNeedNum)));
             }
             else
             {
