@@ -59,6 +59,8 @@ namespace HotFix_XXGame.services
 
                     }
                     defRoleDataVO.debufList.Clear();
+                    defRoleDataVO.roleVO.roleFightVO.changeBufAndDebufData();
+                    attRoleDataVO.roleVO.roleFightVO.changeBufAndDebufData();
 
                     
 

@@ -70,6 +70,8 @@ namespace HotFix_XXGame.services
                 }
 
                 defRoleDataVO.debufList.Clear();
+                defRoleDataVO.roleVO.roleFightVO.changeBufAndDebufData();
+                attRoleDataVO.roleVO.roleFightVO.changeBufAndDebufData();
 
                 defRoleDataVO.fsNum = hurtVO.hurtNum;
                 defRoleDataVO.sjFSNum = fightingRunService.subHP(attRoleDataVO.roleVO, hurtVO.hurtNum, defRoleDataVO.roleVO);
