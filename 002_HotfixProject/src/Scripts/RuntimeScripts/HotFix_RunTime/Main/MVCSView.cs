@@ -271,10 +271,13 @@ namespace ILRuntimeMVCS
         #endregion
 
         #region 生成节点
-        // 根据预制体名字生成GameObject（资源都会重新加载）
+        // 根据预制体名字生成GameObject（资源由childResLoader加载，销毁时统一释放）
         public GameObject createGO(string url, Transform parent, Vector3 pos)
         {
-            childResLoader = new ResLoader();
+            if (childResLoader == null)
+            {
+                childResLoader = new ResLoader();
+            }
             GameObject obj = GameObject.Instantiate(childResLoader.Load<GameObject>(url), pos, Quaternion.identity);
 
             obj.transform.parent = parent;
