@@ -274,6 +274,11 @@ namespace HotFix_XXGame.views
         private void onYulan(GameObject btn)
         {
             UnityEngine.Debug.Log("装备预览");
+            if (castingModel.castingRole == null)
+            {
+                dispatchEvent(GlobalEvent.SHOW_TOAST_MSG, getLanguage("NULLROLE"));
+                return;
+            }
             dispatchEvent(GlobalEvent.CREAT_GAME_OBJ, new CreatObjVO("ui_4/cast/ZhuangbeiYulanUI", uiCanvas.transform, zhaungbeiYulanUI.NAME, GetYulanList(curSelectIndex)));
         }
         private void onClose(GameObject btn)
