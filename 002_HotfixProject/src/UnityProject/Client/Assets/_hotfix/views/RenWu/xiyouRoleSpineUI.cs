@@ -26,6 +26,7 @@ namespace HotFix_XXGame.views
             m_Role = data as RoleVO;
             speed = 1;
             anispeed = 0;
+            updateUI();
         }
 
         public override void OnRegister()
