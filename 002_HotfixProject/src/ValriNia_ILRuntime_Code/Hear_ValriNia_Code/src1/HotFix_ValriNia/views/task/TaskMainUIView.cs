@@ -282,9 +282,7 @@ namespace HotFix_XXGame.views.task
         {
             _dayTaskModel.dailyTaskVos.Sort((DailyTaskVo x, DailyTaskVo y) =>
             {
-                if (x.m_dailyTaskTimeNum < x.m_finashTaskNum)
-                    return 0;
-                else return 1;
+                return (x.m_dailyTaskTimeNum < x.m_finashTaskNum ? 0 : 1).CompareTo(y.m_dailyTaskTimeNum < y.m_finashTaskNum ? 0 : 1);
 
             });
             _dailyTaskService.checkIsUpdate(_dayTaskModel.dailyTaskVos);
@@ -305,7 +303,7 @@ namespace HotFix_XXGame.views.task
         /// </summary>
         private void GenerateWeekTask()
         {
-            _dailyTaskService.checkIsUpdate(_dayTaskModel.dailyTaskVos);
+            _dailyTaskService.checkIsUpdate(_dayTaskModel.weekTaskVos);
             foreach (DailyTaskVo dailyTaskVo in _dayTaskModel.weekTaskVos)
             {
                 if (dailyTaskVo.m_dailyTaskTimeNum >= dailyTaskVo.m_finashTaskNum && dailyTaskVo.m_status != 1)
