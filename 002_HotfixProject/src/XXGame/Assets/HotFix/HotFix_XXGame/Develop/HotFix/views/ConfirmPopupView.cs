@@ -146,8 +146,8 @@ namespace HotFix_XXGame.views
 
         public void SetBtnSprite(string Cancle, string Sure)
         {
-            string CancleSprite = "";
-            string SureSprite = "";
+            string CancleSprite = "btn_3_qx";
+            string SureSprite = "btn_1_qd";
             switch (Cancle)
             {
                 case "取消":
