@@ -373,12 +373,12 @@ namespace HotFix_XXGame.views
         {
             RoleFightDataVo roleFightDataVo = fightModel.getroleFightDataVoDicvalue(id);
             roleFightDataVo = new RoleFightDataVo();
-            if (fightModel.getroleFightDataVoDicvalue(id).roletype == 1)
+            if (fightModel.getroleFightDataVoDicvalue(id) != null && fightModel.getroleFightDataVoDicvalue(id).roletype == 1)
             {
                 roleFightDataVo.lv = int.Parse(objDic["obj_lvl"].GetComponent<UILabel>().text);
                 fightModel.roleFightDataVoDicAdd(id, roleFightDataVo, 2, 0);
             }
-            else
+            else if (fightModel.getroleFightDataVoDicvalue(id) != null)
             {
                 roleFightDataVo.hp = int.Parse(objDic["obj_monHP"].GetComponent<UILabel>().text);
                 fightModel.roleFightDataVoDicAdd(id, roleFightDataVo, -3, 0);
