@@ -379,6 +379,7 @@ namespace HotFix_XXGame.models
         public void AnalyzeRegionData()
         {
             Debug.Log("SingleMap--解析地图区域数据");
+            MPRoles.Clear();
             List<string> adventureGridList=InitAdventure();
 
             //Key---regionId Value-- regionGridList
@@ -474,7 +475,7 @@ namespace HotFix_XXGame.models
             }
 
             //如果存在门派则先初始化门派
-            if (curRegionData.RefreshCount.ContainsKey("4")&& curRegionData.RefreshCount["4"]>0)
+            if (curRegionData.RefreshCount.ContainsKey("4")&& curRegionData.RefreshCount["4"]>0 && MPRoles.Count == 0)
             {
                 //进行门派列表信息的初始化
                 InitMpRolesDic();
