@@ -187,7 +187,7 @@ namespace HotFix_XXGame.services
         {
             if (s != (int) SwitchMapValue.Empty)
                 itemData.status = s;
-            string status = itemData.status == 0 ? "" : "_" + s;
+            string status = itemData.status == 0 ? "" : "_" + itemData.status;
 
             if (itemData.type == (int) MapItemType.Monster)
             {
