@@ -275,7 +275,7 @@ namespace HotFix_XXGame.views
             bool validUpdate = true;
             if (vo != null)
             {
-                int[] proid = configModel.DaDianLvupVODic[getRoleModel.lv + 1].proIdArr;
+                int[] proid = configModel.GetRoleLvupVODic[getRoleModel.lv + 1].proIdArr;
                 int[] pronum = vo.proNumArr;
                 for (int i = 0; i < proid.Length; i++)
                 {

@@ -109,7 +109,7 @@ namespace HotFix_XXGame.views
             bool isVisibily = true;
             if (vo != null)
             {
-                int[] needs = configModel.DaDianLvupVODic[castingModel.lv + 1].proIdArr;//材料id
+                int[] needs = configModel.CastingLvupVODic[castingModel.lv + 1].proIdArr;//材料id
                 for (int i = 0; i < needs.Length; i++)
                 {
                     if (vo.proNumArr[i] > vo.hasProNumArr[i])
