@@ -292,7 +292,20 @@ namespace HotFix_XXGame.views
                     shuxing = "协同攻击";
                     break;
             }
-            objDic[string.Format("obj_kong{0}_num", kongIndex)].GetComponent<UILabel>().text = "0";
+            string num = "0";
+            if (fightDataVo != null)
+            {
+                foreach (var attr in fightDataVo.getAttrDic())
+                {
+                    if (attr.Value == null || attr.Value.GetType() != typeof(int) || (int)attr.Value == 0)
+                    {
+                        continue;
+                    }
+                    num = unitls.Utils.IsPercent(attr.Key.ToString()) ? ((int)attr.Value / 100f) + "%" : attr.Value.ToString();
+                    break;
+                }
+            }
+            objDic[string.Format("obj_kong{0}_num", kongIndex)].GetComponent<UILabel>().text = num;
             objDic[string.Format("obj_kong{0}_name", kongIndex)].GetComponent<UILabel>().text = shuxing;
             Color color = Color.white;
             if (GetFumoCount(m_itemVO, kongIndex) == 1)
