@@ -97,7 +97,8 @@ namespace HotFix_XXGame.views {
                 return;
             }
 
-            Debug.Log("gt.key/gt.lv/gt.isLvUp " + gtgfItemData.Gt.Key + "/" + gtgfItemData.Gt.lv + "/" + gtgfItemData.Gt.lvup); 
+            if (gtgfItemData.Gt != null)
+                Debug.Log("gt.key/gt.lv/gt.isLvUp " + gtgfItemData.Gt.Key + "/" + gtgfItemData.Gt.lv + "/" + gtgfItemData.Gt.lvup); 
 
             //创建确认
             CreatRoleData data = new CreatRoleData();
