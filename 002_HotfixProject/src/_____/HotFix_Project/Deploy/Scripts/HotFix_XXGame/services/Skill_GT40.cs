@@ -36,6 +36,7 @@ namespace HotFix_XXGame.services
             {
                 hurtVO.hurtNum = 0;
                 hurtVO.isBJ = false;
+                isMYHurt = false;
                 getDefbdjnList().Add(mybdjnList[0]);
                 sendSetMsg(atGetName(roleVO) + "发动" + "功体".setColorYellow() + mybdjnList[0].name.setColorBlue() + "，" + "免疫伤害".setColorYellow());
             }
