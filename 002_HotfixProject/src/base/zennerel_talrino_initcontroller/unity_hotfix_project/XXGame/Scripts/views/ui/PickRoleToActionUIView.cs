@@ -108,7 +108,7 @@ namespace HotFix_XXGame.views
                         string[] conditionArr =  ptConditions.Split('_');
                         if(conditionArr[0]=="DszPower")
                         {
-                            if(roleVO.Zhanli < 100000)
+                            if(roleVO.Zhanli < long.Parse(conditionArr[1]))
                             {
                                 string msg = "弟子战力未满足任务要求";
                                 this.dispatchEvent(GlobalEvent.SHOW_TOAST_MSG, msg);
