@@ -917,7 +917,7 @@ namespace HotFix_XXGame.models.vo
                     {
                         isGjFd = true;
                     }
-                    sjgj = debufList[i].sjgj;
+                    if (debufList[i].sjgj > 0) { sjgj = debufList[i].sjgj; }
                     if (debufList[i].wfsb > 0)
                     {
                         wfsb = true;
