@@ -607,8 +607,8 @@ namespace HotFix_XXGame.models
         /// <returns></returns>
         public long ConvertDayStartStamp(long time)//当日信号
         {
-            DateTime theTime = ConvertUnixDateTime(time);
-            DateTime daySt = new DateTime(theTime.Year, theTime.Month, theTime.Day, 0, 0, 0);
+            DateTime theTime = DateTime.SpecifyKind(ConvertUnixDateTime(time), DateTimeKind.Utc).ToLocalTime();
+            DateTime daySt = new DateTime(theTime.Year, theTime.Month, theTime.Day, 0, 0, 0, DateTimeKind.Local);
             long Sdf = ConvertUnixTimeStamp(daySt);
             return Sdf;
         }
