@@ -109,6 +109,8 @@ namespace HotFix_XXGame.models
         public void computeTime()
         {
             int hour = (int)(lixianTime / 60 / 60);
+            minRuqinCiShu = 0;
+            maxRuqinCiShu = 0;
             if (hour > 0.5f && hour < 6)
             {
                 minRuqinCiShu = 0;
