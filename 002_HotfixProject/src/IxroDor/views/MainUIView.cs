@@ -311,7 +311,10 @@ namespace HotFix_XXGame.views
                 if (item.Value.IsShow)
                 {
                     string[] strs = _redPointModel.GetAllParent(item.Key);
-                    keys.Add(strs[0]);
+                    if (strs != null)
+                    {
+                        keys.Add(strs[0]);
+                    }
                 }
             }
             foreach (string key in keys.Distinct())

@@ -61,7 +61,7 @@ namespace HotFix_XXGame.models {
             var items = new List<String>();
             foreach (var data in CurRedPointDatas)
             {
-                if (GetAllParent(data.Value).Contains(key))
+                if (GetAllParent(data.Value)?.Contains(key) == true)
                 {
                     items.Add(data.Key);
                 }
