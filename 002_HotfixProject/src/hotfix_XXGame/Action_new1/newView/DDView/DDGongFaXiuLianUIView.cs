@@ -189,12 +189,12 @@ namespace HotFix_XXGame.views
             }
                 else
             {
-                if (WrapContainer.childCount == 3 && hasExp >= needExp && m_skillLvUp.CL2[1] <= bookOneNum && m_skillLvUp.CL2[1] <= bookTwoNum)
+                if (WrapContainer.childCount == 3 && hasExp >= needExp && m_skillLvUp.CL1[1] <= bookOneNum && m_skillLvUp.CL2[1] <= bookTwoNum)
                 {
                     m_skill.skillLv++;
                     m_gongFaDetailData.roleVo.gfexp -= needExp;
-                    itemData.num -= m_configModel.ItemVODic[m_skillLvUp.CL1[0]].num;
-                    itemData1.num -= m_configModel.ItemVODic[m_skillLvUp.CL2[0]].num;
+                    itemData.num -= m_skillLvUp.CL1[1];
+                    itemData1.num -= m_skillLvUp.CL2[1];
                     if (m_skill.skillLv == GetSkillMaxLv())
                     {
                         achievementService.SkillUpAchievement(m_skill);
@@ -228,6 +228,7 @@ namespace HotFix_XXGame.views
         private void updateUI()
         {
            
+            _skillMsg = m_configModel.skillMsgDic[m_skill.Key];
             objDic["obj_cengshu_num"].GetComponent<UILabel>().text = m_skill.skillLv + "/" + GetSkillMaxLv();
             if (m_skill.skillLv >= GetSkillMaxLv())
             {
@@ -364,7 +365,6 @@ namespace HotFix_XXGame.views
 
             foreach (var item in m_configModel.newskillLvUpDic)
             {
-                m_skillLvUp = item.Value;
                 if (item.Key / 100 == m_skill.lv)
                 {
                     if ((item.Key / 10) % 10 == (m_skill.hurtType <= 2 ? 1 : 3) && m_skill.studyNum<item.Value.studysum)
@@ -373,6 +373,7 @@ namespace HotFix_XXGame.views
                         Debug.Log("================");
                         if (m_skill.skillLv == item.Value.ceng)
                         {
+                            m_skillLvUp = item.Value;
                             GFXiuXiItemData xx0 = new GFXiuXiItemData();
                             xx0.m_gongFaDetailData = m_gongFaDetailData;
                             xx0.itemId = item.Value.CL1[0];
