@@ -950,7 +950,7 @@ namespace HotFix_XXGame.views
                 foot += Time.deltaTime * 5;
                 if (foot >= 1 && moveLong != Vector3.zero)
                 {
-                    transform.localPosition = configModel.RolesPos[fightingService.attID] + moveLong;
+                    transform.localPosition = configModel.RolesPos[ID] + moveLong;
                 }
 
                 if (foot >= 1)
