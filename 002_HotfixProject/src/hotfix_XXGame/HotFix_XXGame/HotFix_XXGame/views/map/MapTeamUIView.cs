@@ -146,8 +146,19 @@ namespace HotFix_XXGame.views
         private void onSure(object obj = null)
         {
             dispatchEvent(GlobalEvent.SHOW_TOAST_MSG,"服用成功");
-            _eatElixirService.eatBackHP(_itemVo.itemId, 1);
+            int itemId = _itemVo.itemId;
+            _eatElixirService.eatBackHP(itemId, 1);
             dispatchEvent(GlobalEvent.MAP_ROLE_REFRESH_HP);
+            if (_newItemService.GetCountByItemId(itemId) > 0)
+            {
+                _itemVo = _newItemService.GetFirstItemVoByItemId(itemId, "-10000");
+                RefreshDanyaoUI(_itemVo);
+            }
+            else
+            {
+                _itemVo = null;
+                InitDanyao(false);
+            }
         }
 
         private void DanyaoEndHandler(GEvent evt)
