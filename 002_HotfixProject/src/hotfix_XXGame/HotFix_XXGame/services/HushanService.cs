@@ -85,7 +85,7 @@ namespace HotFix_XXGame.services
                     for (int i = 0; i < num; ++i)
                     {
                         int proid = needVO.proIdArr[i];
-                        _newItemService.ReduceItemByItemId(gjgModel.proDic()[proid].itemId, gjgModel.proDic()[proid].num);
+                        _newItemService.ReduceItemByItemId(gjgModel.proDic()[proid].itemId, Mathf.Min(gjgModel.proDic()[proid].num, needVO.proNumArr[i]));
                     }
                     break;
             }
