@@ -250,7 +250,7 @@ namespace HotFix_XXGame.services
 				AddExp(curRoleVo, expAdd);
 			} else {
 				//离线
-				var danyaoNeedTime = curRoleVo.expStartTime + curRoleVo.expAllTime - gameModel.lastTime;
+				var danyaoNeedTime = Math.Min(curRoleVo.expStartTime + curRoleVo.expAllTime, gameModel.serverTime) - gameModel.lastTime;
 				if(danyaoNeedTime > 0) {
 					expAdd = GetRoleExpAdd(curRoleVo, true);
 					expAdd *= configModel.OffLineExpPer;
