@@ -155,6 +155,10 @@ namespace HotFix_XXGame
                 {
                     prop.SetValue(data, GetBool($"{key}_{prop.Name}"), null);
                 }
+                else if (propType == typeof(Xiuxian.Zhangmen.Road.Sex))
+                {
+                    prop.SetValue(data, (Xiuxian.Zhangmen.Road.Sex)GetInt($"{key}_{prop.Name}", 0), null);
+                }
             }
             return data;
         }
