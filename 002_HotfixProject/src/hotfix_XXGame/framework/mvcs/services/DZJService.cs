@@ -88,12 +88,13 @@ namespace HotFix_XXGame.services
             {
                 for (var i = 0; i < 2; i += 1)
                 {
-                    while (charArr[index] != ']' && index < charArr.Length)
+                    while (index < charArr.Length && charArr[index] != ']')
                     {
                         str += charArr[index].ToString();
                         index += 1;
                     }
-                    str += charArr[index].ToString();
+                    if (index < charArr.Length)
+                        str += charArr[index].ToString();
                     index += 1;
                 }
             }
