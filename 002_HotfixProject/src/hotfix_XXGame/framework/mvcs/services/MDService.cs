@@ -72,7 +72,7 @@ namespace HotFix_XXGame.services
         public void sendMDGF(int GongfaId)
         {
             Packet _packet = new Packet();
-            _packet.Command = Command.CmdMdGongti;
+            _packet.Command = Command.CmdMdGongfa;
 
             Md_GongFa _data = new Md_GongFa();
             _data.GongfaId = GongfaId;
