@@ -82,6 +82,7 @@ public class ChatModel : MVCSModel
 
     public void AddSave(ChatVo data)
     {
+        RefreshMessageKeyString();
         RefreshPrivateMsgUserKeyString();
         UpdateMsgAttrs(data);
     }
@@ -120,11 +121,15 @@ public class ChatModel : MVCSModel
         {
             if (_storedLastGroupMsgID == 0 || isOlder(c.MsgID, _storedLastGroupMsgID))
                 _storedLastGroupMsgID = c.MsgID;
+            _storedMsgKeyString = String.IsNullOrEmpty(_storedMsgKeyString) ? c.MsgID.ToString() : _storedMsgKeyString + '_' + c.MsgID.ToString();
+            PlayerPrefsDataManager.SetString(PlayerPrefsKeyToType.ChatVoData + "_dicKeys", _storedMsgKeyString);
+            PlayerPrefsDataManager.SaveSingle(string.Format("{0}_{1}", PlayerPrefsKeyToType.ChatVoData, c.MsgID), c);
             return;
         }
         // 是私聊消息
         else if(c.Uid > 0)
         {
+            ChatMsgInfos[c.MsgID] = c;
             if (!StoredLastPrivateMsgID.ContainsKey(c.Uid))
                 StoredLastPrivateMsgID.Add(c.Uid, c.MsgID);
             else if (isOlder(c, ChatMsgInfos[StoredLastPrivateMsgID[c.Uid]]))
@@ -159,7 +164,8 @@ public class ChatModel : MVCSModel
         var dict =
             PlayerPrefsDataManager.LoadDic<ChatVo>(PlayerPrefsKeyToType.ChatVoData) ??
             new Dictionary<int, ChatVo>();
-        PrivateChatUserToMsgIDs.Clear();
+        GroupChatMsgInfos.Clear();
+        ChatMsgInfos.Clear();
         StoredLastPrivateMsgID.Clear();
         _storedLastGroupMsgID = 0;
         foreach (var pair in dict)
