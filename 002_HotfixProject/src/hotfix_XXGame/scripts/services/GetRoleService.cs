@@ -265,9 +265,10 @@ namespace HotFix_XXGame.services
             {
                 for (int i = 0, ci = configModel.maxGetRoleNum; i < ci; i++)
                 {
-                    if (roleDic[i].inZMDZPos != i)
+                    if (!roleDic.Values.Any(q => q != null && q.inZMDZPos == i))
                     {
                         roleVo.inZMDZPos = i;
+                        break;
                     }
                 }
             }
@@ -417,7 +418,7 @@ namespace HotFix_XXGame.services
                     for (var i = 0; i < tfaward.itemCount; i++)
                     {
                         int index = UnityEngine.Random.Range(0, gtArr.Count);
-                        var gtitem = m_configModel.GetGtGfItemById(1000, index);
+                        var gtitem = m_configModel.GetGtGfItemById(1000, gtArr[index]);
                         _newItemService.AddItem(gtitem.itemId, 1, false, itemvo.DBId);
 
                     }
@@ -435,7 +436,7 @@ namespace HotFix_XXGame.services
                     for (var i = 0; i < tfaward.itemCount; i++)
                     {
                         int index = UnityEngine.Random.Range(0, gfArr.Count);
-                        var gfitem = m_configModel.GetGtGfItemById(1100, index);
+                        var gfitem = m_configModel.GetGtGfItemById(1100, gfArr[index]);
                         _newItemService.AddItem(gfitem.itemId, 1, false, itemvo.DBId);
                     }
                 }
