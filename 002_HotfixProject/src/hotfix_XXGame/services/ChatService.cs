@@ -633,7 +633,8 @@ namespace HotFix_XXGame.services
             }
             else
             {
-                if (ChatMsgInfos[StoredLastPrivateMsgID[ChatMsgInfosTemp[id].Uid]].SendTime >
+                if (!ChatMsgInfos.ContainsKey(StoredLastPrivateMsgID[ChatMsgInfosTemp[id].Uid]) ||
+                    ChatMsgInfos[StoredLastPrivateMsgID[ChatMsgInfosTemp[id].Uid]].SendTime >
                     ChatMsgInfosTemp[id].SendTime)
                 {
                     StoredLastPrivateMsgID[ChatMsgInfosTemp[id].Uid] = id;
@@ -692,8 +693,11 @@ namespace HotFix_XXGame.services
             while (GroupChatMsgInfosTemp.Count > 0)
             {
                 ChatVo vo = GroupChatMsgInfosTemp.Peek();
-                _chatModel.AddSave(vo);
-                GroupChatMsgInfos.Add(vo.MsgID, vo);
+                if (!GroupChatMsgInfos.ContainsKey(vo.MsgID))
+                {
+                    GroupChatMsgInfos.Add(vo.MsgID, vo);
+                    _chatModel.AddSave(vo);
+                }
                 GroupChatMsgInfosTemp.Dequeue();
             }
             
@@ -716,8 +720,11 @@ namespace HotFix_XXGame.services
             while (GroupChatMsgInfosTemp.Count > 0)
             {
                 ChatVo vo = GroupChatMsgInfosTemp.Peek();
-                _chatModel.AddSave(vo);
-                GroupChatMsgInfos.Add(vo.MsgID, vo);
+                if (!GroupChatMsgInfos.ContainsKey(vo.MsgID))
+                {
+                    GroupChatMsgInfos.Add(vo.MsgID, vo);
+                    _chatModel.AddSave(vo);
+                }
                 GroupChatMsgInfosTemp.Dequeue();
             }
             if (!isGettingHistory)
