@@ -1145,6 +1145,7 @@ namespace HotFix_XXGame.services
         {
             //采集到高品质装备的概率按抽奖倍率调整
             float bl = _lotDrawModel.GetLotDrawDataDefaultOne(1, new int[] {20001});
+            zbGlArr = (int[]) zbGlArr.Clone();
 
             if (bl > 1 || bl < 1)
             {
