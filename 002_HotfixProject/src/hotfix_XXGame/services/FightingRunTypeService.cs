@@ -129,7 +129,7 @@ namespace HotFix_XXGame.services
                         if (isSJBD == true || defRoleVO.isMYDEBUF == false || debuf.rxyx > 0)
                         {
                             //判断免疫技能
-                            if (debuf.Key > 0 && debuf.Key < 6 && atRoleVO.isMYZD == true)
+                            if (debuf.Key > 0 && debuf.Key < 6 && defRoleVO.isMYZD == true)
                             {
                                 Debug.Log("中毒被免疫了");
                                 //替身技能
@@ -298,7 +298,7 @@ namespace HotFix_XXGame.services
                 if (defRoleVO != atRoleVO || defRoleVO.isMYDEBUF == false || debuf.rxyx > 0)
                 {
 
-                    if (debuf.Key > 0 && debuf.Key < 6 && atRoleVO.isMYZD == true)
+                    if (debuf.Key > 0 && debuf.Key < 6 && defRoleVO.isMYZD == true)
                     {
                         Debug.Log("中毒被免疫了");
                         //替身技能
@@ -434,7 +434,7 @@ namespace HotFix_XXGame.services
                     if (isSJBD || defRoleVO.isMYDEBUF == false || _debuf.rxyx > 0)
                     {
 
-                        if (_debuf.Key > 0 && _debuf.Key < 6 && atRoleVO.isMYZD == true)
+                        if (_debuf.Key > 0 && _debuf.Key < 6 && defRoleVO.isMYZD == true)
                         {
                             Debug.Log("中毒被免疫了");
                             //替身技能
@@ -1363,7 +1363,7 @@ namespace HotFix_XXGame.services
                             }
                             float num = jsum1 / (count1 * 1f);
                             int num1 = (int)((1 - num) / 0.15f);
-                            fightingService.roleList[ind].fightTempDataVO.tempSpeed = num1 * 0.08f;
+                            roleVO1.fightTempDataVO.tempSpeed = num1 * 0.08f;
                         }
                     }
                 }
@@ -1404,7 +1404,7 @@ namespace HotFix_XXGame.services
                         {
                             for (int tx = 0; tx < fightingService.roleList.Count; tx++)
                             {
-                                if (fightingService.roleList[i] != null)
+                                if (fightingService.roleList[tx] != null && fightingService.roleList[tx].fightTempDataVO.nowHp > 0)
                                 {
                                     num += (int)((fightingService.roleList[tx].fightTempDataVO.allHp - fightingService.roleList[tx].fightTempDataVO.nowHp) / fightingService.roleList[tx].fightTempDataVO.nowHp * (fightingService.roleList[i].fightTempDataVO.lsbdjnList[j].txrh / 100f) + 0.5f);
                                 }
@@ -1569,11 +1569,11 @@ namespace HotFix_XXGame.services
                 }
                 else
                 {
-                    for (int j = 0; j < fightingService.myList.Count; j++)
+                    for (int j = 0; j < fightingService.enemyList.Count; j++)
                     {
-                        if (fightingService.myList[j] != null && fightingService.myList[j].fightTempDataVO.isTCZD == false)
+                        if (fightingService.enemyList[j] != null && fightingService.enemyList[j].fightTempDataVO.isTCZD == false)
                         {
-                            roleVOs.Add(fightingService.myList[j]);
+                            roleVOs.Add(fightingService.enemyList[j]);
                         }
                     }
                 }
@@ -1626,7 +1626,7 @@ namespace HotFix_XXGame.services
                 defIDList.Add(defRoleVO.fightTempDataVO.ID);
                 fightingService.setHurtAndTypeDic(defRoleVO.fightTempDataVO.ID, fbhptxFang[0][0], (int)HurtType.Other, 0);
                 defIDList.Add(fbhptxFang[1][1]);
-                fightingService.setHurtAndTypeDic(defRoleVO.fightTempDataVO.ID, fbhptxFang[1][0], (int)HurtType.Other, 0);
+                fightingService.setHurtAndTypeDic(fbhptxFang[1][1], fbhptxFang[1][0], (int)HurtType.Other, 0);
             }
             //几经轮回·震脉
             if (defRoleVO.fightTempDataVO.fbkljZhen && hurt > (defRoleVO.fightTempDataVO.allHp * 0.15f))
@@ -2508,9 +2508,12 @@ namespace HotFix_XXGame.services
                         }
                     }
                 }
-                inder = UnityEngine.Random.Range(0, roleVOs.Count);
-                defIDList.Add(roleVOs[inder].fightTempDataVO.ID);
-                fightingService.setHurtAndTypeDic(roleVOs[inder].fightTempDataVO.ID, atRoleVO.fightTempDataVO.fbsjzl / 100 * num, (int)HurtType.Other, 0);
+                if (roleVOs.Count > 0)
+                {
+                    inder = UnityEngine.Random.Range(0, roleVOs.Count);
+                    defIDList.Add(roleVOs[inder].fightTempDataVO.ID);
+                    fightingService.setHurtAndTypeDic(roleVOs[inder].fightTempDataVO.ID, atRoleVO.fightTempDataVO.fbsjzl / 100 * num, (int)HurtType.Other, 0);
+                }
 
             }
             if (atRoleVO.fightTempDataVO.fbsish > 0)
@@ -2537,8 +2540,11 @@ namespace HotFix_XXGame.services
                         }
                     }
                 }
-                inder = UnityEngine.Random.Range(0, roleVOs.Count);
-                fightingService.setHurtAndTypeDic(roleVOs[inder].fightTempDataVO.ID, atRoleVO.fightTempDataVO.fbsish / 100 * num, 1, 0);
+                if (roleVOs.Count > 0)
+                {
+                    inder = UnityEngine.Random.Range(0, roleVOs.Count);
+                    fightingService.setHurtAndTypeDic(roleVOs[inder].fightTempDataVO.ID, atRoleVO.fightTempDataVO.fbsish / 100 * num, 1, 0);
+                }
 
             }
             List<ItemVO> itemVOs = atRoleVO.getEquipList();
@@ -2913,7 +2919,8 @@ namespace HotFix_XXGame.services
                         if (bdjnlist[i].addHP > 0)
                         {
                             int hp = (int)(atRoleVO.fightTempDataVO.allHp * bdjnlist[i].addHP / 100f + 0.5f);
-                            if (atRoleVO.fightTempDataVO.nowHp + hp > atRoleVO.fightTempDataVO.allHp)
+                            atRoleVO.fightTempDataVO.nowHp += hp;
+                            if (atRoleVO.fightTempDataVO.nowHp > atRoleVO.fightTempDataVO.allHp)
                             {
                                 atRoleVO.fightTempDataVO.nowHp = atRoleVO.fightTempDataVO.allHp;
                             }
@@ -3016,7 +3023,7 @@ namespace HotFix_XXGame.services
                                 else
                                 {
                                     atRoleVO.fightTempDataVO.wsjsstate = 3;
-                                    atRoleVO.fightTempDataVO.wanowhp = atRoleVO.fightTempDataVO.allHp;
+                                    atRoleVO.fightTempDataVO.wenowhp = atRoleVO.fightTempDataVO.nowHp;
 
                                     atRoleVO.fightTempDataVO.allHp = atRoleVO.fightTempDataVO.jsallhp;
                                     atRoleVO.fightTempDataVO.nowHp = atRoleVO.fightTempDataVO.jsnowhp;
@@ -3301,8 +3308,8 @@ namespace HotFix_XXGame.services
                         {
                             defRoleVO.fightTempDataVO.nowHp = defRoleVO.fightTempDataVO.allHp;
                         }
-                        fightingService.setHurtAndTypeDic(bdjnlist[i].roleVO.fightTempDataVO.ID, hp, 4, 0);
-                        fightingService.defIDList.Add(bdjnlist[i].roleVO.fightTempDataVO.ID);
+                        fightingService.setHurtAndTypeDic(defRoleVO.fightTempDataVO.ID, hp, 4, 0);
+                        fightingService.defIDList.Add(defRoleVO.fightTempDataVO.ID);
                         runTypeHFSM(atRoleVO, defRoleVO, hp);
                     }
                 }
