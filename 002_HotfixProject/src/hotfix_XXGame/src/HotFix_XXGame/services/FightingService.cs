@@ -1952,10 +1952,6 @@ public class FightingService:MVCSService
 							}
 						}
 					}
-					if (roleList [attID].sddenemyhurt > 0) 
-					{
-						tempHurt += (int)(roleList [testIndex [tlen]].at * roleList [attID].sddenemyhurt);
-					}
 					if (s != null && s.fmsl > 0)
 					{
 						num = (30 * s.skillLv + 3 * roleList [attID].lv) * roleList [testIndex [tlen]].fightTempDataVO.debufList.Count;
@@ -1964,6 +1960,10 @@ public class FightingService:MVCSService
 					float attGJTop = roleList [_attID].at * (1.2f + (roleList [_attID].addGJSX / 100.0f));
 					float gjgjs = UnityEngine.Random.Range(attGJ, attGJTop);
 					tempHurt = (int)((gjgjs + (attGJTop - gjgjs) * UnityEngine.Random.Range (0, 1.0f) * (roleList [_attID].jiyuan / 99.0f) + num) * (1 - gjtester) + 0.5f);
+					if (roleList [attID].sddenemyhurt > 0) 
+					{
+						tempHurt += (int)(roleList [testIndex [tlen]].at * roleList [attID].sddenemyhurt);
+					}
 					if(roleList [testIndex [tlen]].hurtJm > 0)//减免
 					{
 						tempHurt = (int)(tempHurt * (1.0f - roleList [testIndex [tlen]].hurtJm/100.0f) + 0.5f);
@@ -1990,7 +1990,7 @@ public class FightingService:MVCSService
 					{
 						///技能将对对方伤害的加成的作用放到伤害的判断里
 						int sknum = fightingRunTypeService.runTypeSFSkill(roleList[_attID], roleList [testIndex [tlen]], s, tempDefIDList, tempHurtDic, tempHurtTypeDic, gjType);
-						tempHurt = tempHurt * (1 + sknum/100);
+						tempHurt = (int)(tempHurt * (1 + sknum/100.0f) + 0.5f);
 						if (roleList [_attID].gftg > 0) 
 						{
 							tempHurt = (int)(tempHurt *  (1.0f + roleList [_attID].gftg / 100.0f) + 0.5f);
@@ -2006,7 +2006,7 @@ public class FightingService:MVCSService
 					}
 					if (roleList [_attID].subHp > 0) 
 					{
-						tempHurt = (int)(tempHurt + (roleList [testIndex [tlen]].fightTempDataVO.nowHp*(roleList [_attID].fs/100.0f)+0.5));
+						tempHurt = (int)(tempHurt + (roleList [testIndex [tlen]].fightTempDataVO.nowHp*(roleList [_attID].subHp/100.0f)+0.5));
 					}
 					if (roleList [_attID].maxHPHurt > 0) 
 					{
@@ -3453,7 +3453,7 @@ public class FightingService:MVCSService
 		}
 		for (int j=0;j<roleVO.fightTempDataVO.debufList.Count;j++)
 		{
-			if (roleVO.fightTempDataVO.debufList[j].remove ==0)
+			if (roleVO.fightTempDataVO.debufList[j].remove ==2)
 			{
 				if (roleVO.fightTempDataVO.debufList [j].bd != null) 
 				{
