@@ -65,6 +65,7 @@ namespace HotFix_XXGame.views
                 JLnum2 = getRoleModel.CollectStage+1;
 
                 label = "50%";
+                ChangeUI();
                 JiangLiThing();
             }
             else
