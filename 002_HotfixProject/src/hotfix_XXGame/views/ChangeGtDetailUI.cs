@@ -198,6 +198,7 @@ namespace HotFix_XXGame.views
 			int gtTotalNum = 0;
 			for (int i = 0; i < gtGtvo.hasShuxingNameList.Count; i++)
 			{
+				gtTotalNum = 0;
 				Debug.Log(string.Format("工体Id-{0}--工体属性加成数量{1}--{2}", m_gt.Key, gtGtvo.hasShuxingNameList.Count, gtGtvo.hasShuxingNameList[i]));
 				var propInfo = gtGtvo.GetType().GetField(gtGtvo.hasShuxingNameList[i]);
 				if (propInfo == null)
