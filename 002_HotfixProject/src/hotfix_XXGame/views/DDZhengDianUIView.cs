@@ -148,7 +148,7 @@ namespace HotFix_XXGame.views
             {
                 return;
             }
-            if (Equals(rolevo.DBId, curRoleVo.DBId))
+            if (curRoleVo != null && Equals(rolevo.DBId, curRoleVo.DBId))
             {
                 showExpProgressBar();
             }
@@ -161,7 +161,7 @@ namespace HotFix_XXGame.views
                 return;
             }
             RoleVO rolevo = gEvent.data as RoleVO;
-            if (rolevo.DBId == curRoleVo.DBId)
+            if (curRoleVo != null && rolevo.DBId == curRoleVo.DBId)
             {
             }
         }
@@ -311,6 +311,7 @@ namespace HotFix_XXGame.views
         private void GetRoleList()
         {
             curIndex = 0;
+            showIndex = 0;
             NGUITools.DestroyChildren(parent);
             m_ListCoroutine.Clear();
             foreach (RoleVO rolevo in _newRoleModel.DDRoles.Values)
@@ -366,7 +367,7 @@ namespace HotFix_XXGame.views
                     parent.GetComponent<UIGrid>().Reposition();
                 }
             }
-            if (showIndex - 1 == m_ListCoroutine.Count && objDic["obj_zhengdian_grid"].transform != null)
+            if (showIndex - 1 == 3 * ((m_ListCoroutine.Count + 2) / 3) && objDic["obj_zhengdian_grid"].transform != null)
             {
                 int dbId = GetQuickRoleDbId();
                 if (objDic["obj_zhengdian_grid"].transform.childCount > dbId)
