@@ -2988,7 +2988,7 @@ namespace HotFix_XXGame.views
                        }
                    }
 
-                   for (int i = p1; i <= p2 ; i++)
+                   for (int i = p1; i <= p2 && i < length; i++)
                    {
                        newStr += chars[i].ToString();
                    }
