@@ -99,9 +99,9 @@ namespace HotFix_XXGame.views
         private void PopItemFrom(GameObject go)
         {
             int idx = System.Convert.ToInt32(go.name.ToString().Last().ToString());
-            if (dataId != 0)
+            if (curDanfangId != 0)
             {
-                var dfVO = m_ConfigModel.AlchemysVODic[dataId];
+                var dfVO = m_ConfigModel.AlchemysVODic[curDanfangId];
                 var itemVO = m_ConfigModel.ItemVODic[dfVO.itemIdArr[idx - 1]];
                 ItemFromData _fromData = new ItemFromData();
                 _fromData.m_itemVO = itemVO;
