@@ -323,6 +323,7 @@ namespace HotFix_XXGame.views
             int tmpShuxingValue = 0;
             for (int i = 0; i < gtFightAtt.hasShuxingNameList.Count; i++)               //会获得的属性名字列表
             {
+                tmpShuxingValue = 0;
                 Debug.Log(string.Format("工体Id-{0}--工体属性加成数量{1}--{2}", m_gt.Key, gtFightAtt.hasShuxingNameList.Count, gtFightAtt.hasShuxingNameList[i]));
                 FieldInfo tmpField = gtFightAtt.GetType().GetField(gtFightAtt.hasShuxingNameList[i]);
                 if (tmpField == null)
