@@ -98,7 +98,7 @@ namespace HotFix_XXGame.views
 
         protected override void pressGroupHandler(string key, int index)
         {
-            if (_typeIndex == index)
+            if (_typeIndex == index + 1)
             {
                 return;
             }

@@ -38,7 +38,7 @@ namespace HotFix_XXGame.views {
             return 15;
         }
         protected override void pressGroupHandler(string key, int index) {
-            if (_typeIndex == index) return;
+            if (_typeIndex == index + 1) return;
             if (key == "tit") {
 
                 _typeIndex = index + 1;
