@@ -54,6 +54,7 @@ namespace HotFix_XXGame.commands
                     if (error)
                     {
                         DebugTest.Print("服务器的manifest下载失败");
+                        InitHotLoad();
                         return;
                     }
 
@@ -178,22 +179,32 @@ namespace HotFix_XXGame.commands
             for (int i = 0; i < names.Count; i++)
             {
 
-                DoStartCoroutine(CoolTool.DownLoadFile(urlPath + names[i], path + names[i], (error) =>
+                DownloadWithRetry(urlPath + names[i], path + names[i], () =>
                 {
-                    if (!error)
+                    if (++downloadedCount == names.Count)
                     {
-                        if (++downloadedCount == names.Count)
-                        {
-                            endAction?.Invoke();
-                        }
+                        endAction?.Invoke();
                     }
 
-                }));
+                });
 
             }
         }
 
 
+
+        private void DownloadWithRetry(string url, string localFile, System.Action doneAction)
+        {
+            DoStartCoroutine(CoolTool.DownLoadFile(url, localFile, (error) =>
+            {
+                if (error)
+                {
+                    DownloadWithRetry(url, localFile, doneAction);
+                    return;
+                }
+                doneAction?.Invoke();
+            }));
+        }
 
         private bool IsNeedDownloadABResources()
         {
