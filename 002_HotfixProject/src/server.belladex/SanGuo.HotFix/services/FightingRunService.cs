@@ -1771,7 +1771,7 @@ namespace HotFix_XXGame.services
             newRoleVO.roleFightVO.iFBFight.initType();
             newRoleVO.roleFightVO.POS = pos;
             newRoleVO.roleFightVO.CHZ = new int[] { 0, 0, 0, 0 };
-            newRoleVO.roleFightVO.CHZ[pos] = 1;
+            newRoleVO.roleFightVO.CHZ[pos < 4 ? pos : pos - 4] = 1;
 
             newRoleVO.roleFightVO.hpFor3Miao = newRoleVO.roleFightVO.hp;
             newRoleVO.roleFightVO.hpFor8Miao = newRoleVO.roleFightVO.hp;
@@ -1878,7 +1878,7 @@ namespace HotFix_XXGame.services
                         attRoleDataVO.isGjFd = isGjFd;
                         attRoleDataVO.roleVO = attRoleVO;
                         attRoleDataVO.skillVO = skillVO;
-                        attRoleDataVO.creatRoleVO = creatRoleFS(attRoleVO, index);
+                        attRoleDataVO.creatRoleVO = creatRoleFS(attRoleVO, attRoleVO.roleFightVO.POS < 4 ? index : index + 4);
                         attRoleDataVO.defRoleDataVOList = new List<DefRoleDataVO>();
                         fightTurnDataVO.attRoleDataVOs.Add(attRoleDataVO);
 
@@ -2061,7 +2061,7 @@ namespace HotFix_XXGame.services
                     int jumpNum = skillVO.jumpNum;
 
                     List<RoleVO> tragetList2;
-                    if (attRoleVO.roleFightVO.isGjFd)
+                    if (isGjFd)
                     {
                         if (attRoleVO.roleFightVO.POS < 4)
                         {
@@ -2277,7 +2277,7 @@ namespace HotFix_XXGame.services
                                                             }
                                                             int tragetIndex = UnityEngine.Random.Range(0, tragetNum2);
 
-                                                            float qfpc = 1;
+                                                            float qfpc = 0;
                                                             int len = fjList.Count;
                                                             for (int k = 0; k < len; k++)
                                                             {
@@ -2288,7 +2288,7 @@ namespace HotFix_XXGame.services
                                                                 }
                                                             }
 
-                                                            DefRoleDataVO defRoleDataVO2 = getDefRoleDataVO(attRoleVO, tragetListDT[tragetIndex], 1, skillVO, jumpIndex, qfpc);
+                                                            DefRoleDataVO defRoleDataVO2 = getDefRoleDataVO(attRoleDataVO.defRoleDataVOList[t].roleVO, tragetListDT[tragetIndex], 1, skillVO, jumpIndex, qfpc);
                                                             fjList.Add(defRoleDataVO2);
                                                         }
                                                     }
@@ -2299,7 +2299,7 @@ namespace HotFix_XXGame.services
                                         }
                                         if (!isXTGF)
                                         {
-                                            int num1 = getFJNum(tragetList[0], skillVO);
+                                            int num1 = getFJNum(attRoleDataVO.defRoleDataVOList[t].roleVO, skillVO);
                                             for (int fjIndex = 0; fjIndex < num1; fjIndex++)
                                             {
                                                 List<DefRoleDataVO> fjList = new List<DefRoleDataVO>();
@@ -2954,9 +2954,9 @@ namespace HotFix_XXGame.services
 
                         if (atRoleVO != null)
                         {
-                            roleVO.roleFightVO.iGTFight.killHandler(roleVO);
-                            roleVO.roleFightVO.iTFFight.killHandler(roleVO);
-                            roleVO.roleFightVO.iFBFight.killHandler(roleVO);
+                            atRoleVO.roleFightVO.iGTFight.killHandler(roleVO);
+                            atRoleVO.roleFightVO.iTFFight.killHandler(roleVO);
+                            atRoleVO.roleFightVO.iFBFight.killHandler(roleVO);
                         }
                     }
                 }
@@ -3691,7 +3691,7 @@ namespace HotFix_XXGame.services
             {
                 return 1 + roleVO.roleFightVO.gtfjNum;
             }
-            else if (rndNum < roleVO.roleFightVO.fj)
+            else if ((skillVO == null || skillVO.useType != 2) && rndNum < roleVO.roleFightVO.fj)
             {
                 return 1 + roleVO.roleFightVO.gtfjNum;
             }
