@@ -83,6 +83,36 @@ namespace XXGame.Tests
         }
 
         [Fact]
+        public void SetXML_DeleteAfterSavingANewRowTakesThatRow_AndASecondDeleteTakesNoOther()
+        {
+            Directory.CreateDirectory(EditorMain.WORKURL + "/xml");
+            File.WriteAllText(EditorMain.WORKURL + "/txtTemp.work", TEMPLATE);
+            File.WriteAllText(EditorMain.WORKURL + "/xml/items.xml", "<xml>\n<item id=\"1\" name=\"刀\"/>\n<item id=\"2\" name=\"剑\"/>\n</xml>\n");
+            Start("TxtMain");
+            Click("TxtMain/btnObj(Clone)");
+            string table = EditorMain.WORKURL + "/xml/items.xml";
+
+            Click("SetXML/itemScroll/itemTable/itemObj(Clone)[1]"); // 刀 chosen
+            Click("SetXML/addBtn");
+            host.Execute("type SetXML/msgScroll/msgTable/tit1Obj(Clone)[1]/v 3");
+            host.Execute("type SetXML/msgScroll/msgTable/tit1Obj(Clone)[2]/v 枪");
+            Click("SetXML/saveBtn");
+            host.Wait(70);
+            Click("SetXML/deleteItembtn"); // the row just saved
+            host.Wait(70);
+            Assert.Contains("name=\"刀\"", File.ReadAllText(table));
+            Assert.DoesNotContain("name=\"枪\"", File.ReadAllText(table));
+
+            Click("SetXML/itemScroll/itemTable/itemObj(Clone)[1]");
+            Click("SetXML/deleteItembtn");
+            host.Wait(70);
+            Click("SetXML/deleteItembtn"); // nothing chosen any more
+            host.Wait(70);
+            Assert.DoesNotContain("name=\"刀\"", File.ReadAllText(table));
+            Assert.Contains("name=\"剑\"", File.ReadAllText(table));
+        }
+
+        [Fact]
         public void CreatTemp_MakesATemplateWithItsTitlesAndTypes_ThatTxtMainListsAndSetXMLOpens()
         {
             Directory.CreateDirectory(EditorMain.WORKURL);
