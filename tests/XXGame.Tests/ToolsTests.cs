@@ -181,6 +181,28 @@ namespace XXGame.Tests
         }
 
         [Fact]
+        public void JMMain_PressedAgainPacksEachConfigFileOnce()
+        {
+            string config = Path.Combine(dir, "run", "config");
+            string models = Path.Combine(dir, "HotFix_XXGame", "HotFix_XXGame", "models");
+            Directory.CreateDirectory(config);
+            Directory.CreateDirectory(models);
+            Start("JMMain");
+            var list = (System.Collections.IList)typeof(JMMain).GetField("jmVOList", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(host.Script);
+            Assert.Equal("", host.Execute("click JMMain/jmBtn"));
+            foreach (JMVO vo in list)
+            {
+                File.WriteAllText(vo.url, "<xml><item id=\"1\" name=\"" + vo.name + "\"/></xml>");
+            }
+            Assert.True(PlayerLoop.RunUntil(() => PlayerHost.TextOf(PlayerLoop.FindByPath("JMMain/ok")) == "OK!", 600));
+
+            Assert.Equal("", host.Execute("click JMMain/jmBtn"));
+            Assert.True(PlayerLoop.RunUntil(() => PlayerHost.TextOf(PlayerLoop.FindByPath("JMMain/ok")) == "OK!", 600));
+            string code = File.ReadAllText(Path.Combine(models, "XMLDataModle.cs"));
+            Assert.Single(code.Split("{\"items\",\"").Skip(1));
+        }
+
+        [Fact]
         public void FontGradient_ColoursATextsVerticesByHeight_AndLeavesAnEmptyTextAlone()
         {
             Start("FontGradient"); // its scene: a two-line Text, red on top, blue below, and an empty Text
