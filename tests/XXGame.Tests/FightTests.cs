@@ -138,6 +138,29 @@ namespace XXGame.Tests
         }
 
         [Fact]
+        public void GongTi57FromFiveLayersPutsItsDebuffOnTheOnlyEnemyBesideEmptySlots()
+        {
+            // GT57 from five layers: each attack puts 涣神 (debuf 58) on a random living enemy; here one enemy and three empty slots
+            StandInForTheScreen();
+            RoleVO a = Role(1, new gt { Key = 57, lv = 1, bd1 = 1, bd5 = 2, nowChong = 5 });
+            RoleVO x = Role(1001);
+            SetOut(new[] { a }, new[] { x });
+            Stats(a, 100000, 1, 1000);
+            Stats(x, 100000, 1, 1);
+            int marked = 0;
+            Action<GEvent> debuffed = e => marked += e.data == x && x.roleFightVO.debufList.Any(d => d.Key == 58) ? 1 : 0;
+            _events.On(GlobalEvent.FIGHT_REMOVE_DEBUF, debuffed);
+
+            _fight.fightStart();
+            bool attacked = PlayerLoop.RunUntil(() => _attackers.Count(r => r == a) >= 6, 20000);
+            _events.Off(GlobalEvent.FIGHT_REMOVE_DEBUF, debuffed);
+
+            Assert.IsType<GT57>(a.roleFightVO.iGTFight);
+            Assert.True(attacked);
+            Assert.True(marked > 0);
+        }
+
+        [Fact]
         public void RecoveryBuffHealsItsShareOfHpEachSecond()
         {
             StandInForTheScreen();
