@@ -161,6 +161,26 @@ namespace XXGame.Tests
         }
 
         [Fact]
+        public void GongTi40ImmunityTakesOneHitEveryEightSeconds()
+        {
+            // GT40: after eight seconds the next hit does no harm; the hits after it harm again until eight more seconds pass
+            StandInForTheScreen();
+            RoleVO a = Role(1, new gt { Key = 40, lv = 1, bd1 = 1, bd5 = 2, nowChong = 0 });
+            RoleVO x = Role(1001);
+            SetOut(new[] { a }, new[] { x });
+            Stats(a, 100000, 1, 1);
+            Stats(x, 100000, 100, 1000);
+
+            _fight.fightStart();
+            PlayerLoop.RunFor(8.5f);
+            int hp = a.roleFightVO.nowHp;
+            PlayerLoop.RunFor(2f);
+
+            Assert.IsType<GT40>(a.roleFightVO.iGTFight);
+            Assert.True(a.roleFightVO.nowHp < hp);
+        }
+
+        [Fact]
         public void RecoveryBuffHealsItsShareOfHpEachSecond()
         {
             StandInForTheScreen();
