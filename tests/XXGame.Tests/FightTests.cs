@@ -202,6 +202,34 @@ namespace XXGame.Tests
         }
 
         [Fact]
+        public void MonstersSummonTakesAFreePlaceOnTheMonstersSide()
+        {
+            StandInForTheScreen();
+            RoleVO a = Role(1), b = Role(2), x = Role(1112);
+            x.roleDataId = 1112; // a monster's row of the roles table, as the game makes one (CreateMon)
+            x.mon_speed = 100; // the summoned copy takes its own fight data from these attributes
+            skill summon = ((ConfigModel)MVCSBaseData.modelDic[ConfigModel.NAME]).creatNewSkill(1);
+            summon.useType = 8;
+            x.skillArr[0] = summon;
+            SetOut(new[] { a, b }, new[] { x });
+            Stats(a, 100000, 1, 1);
+            Stats(b, 100000, 1, 1);
+            Stats(x, 100000, 1, 1000);
+
+            _fight.fightStart();
+            Assert.True(PlayerLoop.RunUntil(() => _attackers.Contains(x), 20000));
+
+            Assert.Same(a, _fight.myList[0]);
+            Assert.Same(b, _fight.myList[1]);
+            Assert.Same(b, _fight.roleList[1]);
+            RoleVO summoned = _fight.enemyList[1];
+            Assert.NotNull(summoned);
+            Assert.True(summoned.roleFightVO.isZH);
+            Assert.Same(summoned, _fight.roleList[5]);
+            Assert.Equal(5, summoned.roleFightVO.POS);
+        }
+
+        [Fact]
         public void PoisonDebuffTakesItsShareOfHpEachSecond()
         {
             StandInForTheScreen();
