@@ -230,6 +230,25 @@ namespace XXGame.Tests
         }
 
         [Fact]
+        public void KillerWithGongTi7GainsItsLastingDamageBonus()
+        {
+            // GT7 from ten layers: each kill adds to the killer's lasting gongfa damage (2 for a monster below jj 7)
+            StandInForTheScreen();
+            RoleVO a = Role(1, new gt { Key = 7, lv = 4, bd1 = 1, bd5 = 2, bd10 = 3, nowChong = 10 });
+            RoleVO x = Role(1001);
+            SetOut(new[] { a }, new[] { x });
+            Stats(a, 100000, 100000, 100);
+            Stats(x, 10, 1, 1);
+            int before = a.baseRoleDataVO.addGTHurt;
+
+            _fight.fightStart();
+            Assert.True(PlayerLoop.RunUntil(() => x.roleFightVO.nowHp <= 0, 20000));
+
+            Assert.IsType<GT7>(a.roleFightVO.iGTFight);
+            Assert.Equal(before + 2, a.baseRoleDataVO.addGTHurt);
+        }
+
+        [Fact]
         public void PoisonDebuffTakesItsShareOfHpEachSecond()
         {
             StandInForTheScreen();
