@@ -249,6 +249,20 @@ namespace XXGame.Tests
         }
 
         [Fact]
+        public void MadnessStaysWhenAnotherDebuffFollowsIt()
+        {
+            ConfigModel config = (ConfigModel)MVCSBaseData.modelDic[ConfigModel.NAME];
+            RoleVO a = Role(1);
+            SetOut(new[] { a }, new[] { Role(1001) });
+            a.roleFightVO.debufList.Add(config.creatNewDebuf(59)); // 疯魔: attacks at random
+            a.roleFightVO.debufList.Add(config.creatNewDebuf(1));  // 中毒
+            a.roleFightVO.changeBufAndDebufData();
+
+            Assert.Equal(config.creatNewDebuf(59).sjgj, a.roleFightVO.sjgj);
+            Assert.True(a.roleFightVO.sjgj > 0);
+        }
+
+        [Fact]
         public void PoisonDebuffTakesItsShareOfHpEachSecond()
         {
             StandInForTheScreen();
