@@ -85,5 +85,34 @@ namespace XXGame.Tests
             gjg.timeUpGetPro();
             Assert.Equal(gjg.proFullDic[1], gjg.proDic()[1].num); // a full store takes no more
         }
+
+        [Fact]
+        public void GjgProductionTrainsADiscipleInAHighPlaceAndPassesOverAChiefAtTheTopLevel()
+        {
+            GJGModel gjg = _game.Model<GJGModel>(GJGModel.NAME);
+            NewRoleModel roles = _game.Model<NewRoleModel>(NewRoleModel.NAME);
+            // the chief at the top proficiency level, the only other worker in the third place
+            RoleVO chief = new RoleVO { DBId = "gjg-chief", name = "首席", pic = "1", lv = 1, workType = 1, workChildType = 0, gjgShengChanSldLv = 100 };
+            RoleVO third = new RoleVO { DBId = "gjg-third", name = "弟子", pic = "1", lv = 1, workType = 1, workChildType = 3 };
+            roles.DDRoles[chief.DBId] = chief;
+            roles.DDRoles[third.DBId] = third;
+            try
+            {
+                gjg.initFirstData(new BuildingProductInfo { Lv = 1 });
+                gjg.proPowDic[1] = 2;
+                gjg.proPowDic[2] = 0;
+                gjg.proDic()[1].num = 0;
+
+                gjg.timeUpGetPro();
+                gjg.timeUpGetPro();
+                Assert.True(third.gjgSLD > 0); // a hundredth of what the line made, each time
+                Assert.Equal(100, chief.gjgShengChanSldLv);
+            }
+            finally
+            {
+                roles.DDRoles.Remove(chief.DBId);
+                roles.DDRoles.Remove(third.DBId);
+            }
+        }
     }
 }
