@@ -114,5 +114,36 @@ namespace XXGame.Tests
                 roles.DDRoles.Remove(third.DBId);
             }
         }
+
+        [Fact]
+        public void AdventuresOfDaysBeforeLeaveTodaysCountFree()
+        {
+            AdventureModel adventures = _game.Model<AdventureModel>(AdventureModel.NAME);
+            int now = _game.Model<GameModel>(GameModel.NAME).CurrentServerTime;
+            // fifty counted adventures, all started and ended days ago
+            Google.Protobuf.Collections.RepeatedField<AdventureInfo> done = new Google.Protobuf.Collections.RepeatedField<AdventureInfo>();
+            for (int i = 0; i < 50; i++)
+            {
+                done.Add(new AdventureInfo { AdventureId = "old" + i, EventId = 700001, Status = 3, StartTime = now - 3 * 24 * 3600, ExInfo = "0_0" });
+            }
+            adventures.LoadData(done);
+            // an adventure of the table that starts on entering map 100
+            adventures.AdventureVoDic[790002] = new AdventureVo
+            {
+                Key = 790002, Title = "林中异响", Contents = new[] { "@address传来异响" }, DurationTime = 3600, RefreshCycle = 60, Condition = "",
+                TriggerType = new[] { 1 }, TriggerTypeId = new[] { 0 }, TriggerTypeCondition = new string[0], IsShow = true, IsCounter = true,
+                Children = new int[0], Addresses = new[] { "100_20_10" }, MapEventId = ""
+            };
+            try
+            {
+                adventures.StartAdventureTrigger(100);
+                Assert.Contains(adventures.AdventureServerDataDic.Values, a => a.EventId == 790002 && a.Status == 1);
+            }
+            finally
+            {
+                adventures.LoadData(new Google.Protobuf.Collections.RepeatedField<AdventureInfo>());
+                adventures.AdventureVoDic.Remove(790002);
+            }
+        }
     }
 }
