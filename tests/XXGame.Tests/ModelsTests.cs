@@ -1,4 +1,5 @@
 using System;
+using HotFix_XXGame;
 using HotFix_XXGame.models;
 using HotFix_XXGame.models.vo;
 using HotFix_XXGame.services;
@@ -143,6 +144,31 @@ namespace XXGame.Tests
             {
                 adventures.LoadData(new Google.Protobuf.Collections.RepeatedField<AdventureInfo>());
                 adventures.AdventureVoDic.Remove(790002);
+            }
+        }
+
+        [Fact]
+        public void ASavedPrivateMessageIsReadBackAtEachLogin()
+        {
+            ChatModel chat = _game.Model<ChatModel>(ChatModel.NAME);
+            string keys = PlayerPrefsDataManager.GetString(PlayerPrefsKeyToType.ChatVoData + "_dicKeys", "");
+            // a private message moved from the temporary list into memory and saved, as ChatService does
+            ChatVo message = new ChatVo { GroupID = -1, MsgID = 9001, SendTime = 100, Content = "道友好", Uid = 30001, Menpai = "太初门", Avatar = "" };
+            try
+            {
+                chat.ChatMsgInfos.Add(message.MsgID, message);
+                chat.AddSave(message);
+
+                chat.InitTest(); // the login's read of what is saved
+                chat.InitTest(); // a second login in the same run
+                Assert.Equal("道友好", chat.ChatMsgInfos[9001].Content);
+                Assert.Contains(9001, chat.PrivateChatUserToMsgIDs[30001]);
+                Assert.Empty(chat.GroupChatMsgInfos);
+            }
+            finally
+            {
+                PlayerPrefsDataManager.SetString(PlayerPrefsKeyToType.ChatVoData + "_dicKeys", keys);
+                chat.ChatMsgInfos.Remove(message.MsgID);
             }
         }
     }
