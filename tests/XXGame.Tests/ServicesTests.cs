@@ -120,6 +120,28 @@ namespace XXGame.Tests
         }
 
         [Fact]
+        public void TheClockRunsOnWhileAFightIsPaused()
+        {
+            TimeService time = _game.Service<TimeService>(TimeService.NAME);
+            GameModel gameModel = _game.Model<GameModel>(GameModel.NAME);
+            _game.RunUntil(() => time.isRun);
+            double clientTime = gameModel.clientTime;
+
+            // the fight screen's pause button stops game time
+            Time.timeScale = 0;
+            try
+            {
+                PlayerLoop.RunFrames(40, 0.25f); // 10 s
+            }
+            finally
+            {
+                Time.timeScale = 1;
+            }
+            Assert.Equal(clientTime + 10, gameModel.clientTime, 3);
+            Assert.False(double.IsNaN(gameModel.serverTime));
+        }
+
+        [Fact]
         public void AFriendTheServerRefusesDoesNotCount()
         {
             FriendSystemService friends = _game.Service<FriendSystemService>(FriendSystemService.NAME);
