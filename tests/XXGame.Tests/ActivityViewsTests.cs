@@ -1,5 +1,7 @@
 using System.Linq;
+using HotFix_XXGame.globals;
 using HotFix_XXGame.models;
+using HotFix_XXGame.services;
 using HotFix_XXGame.views.ActivityUI;
 using ILRuntimeMVCS;
 using UnityEngine;
@@ -70,6 +72,40 @@ namespace XXGame.Tests
             items = StartedItems(screen, _config.ActiveAwardDic.Count);
             _game.RunUntil(() => first.xs == XSDayGetState.had);
             Assert.True(first.had.activeSelf);
+        }
+
+        [Fact]
+        public void AnActiveAwardClaimedLeavesTheOtherReachedOnesToClaim()
+        {
+            ActivityModel activity = Model<ActivityModel>(ActivityModel.NAME);
+            DailyTaskModel tasks = Model<DailyTaskModel>(DailyTaskModel.NAME);
+            ActivityService service = Service<ActivityService>(ActivityService.NAME);
+            _game.RunUntil(() => tasks.dailyTaskVos.Count > 0);
+            DailyTaskVo task = tasks.dailyTaskVos[0];
+            int status = task.m_status, liveness = task.m_livenessNum;
+            // a finished daily task worth 150 activeness: the awards of 100 and 150 reached
+            task.m_status = 1;
+            task.m_livenessNum = 150;
+            ActiveAward claimed = _config.ActiveAwardDic.Values.First(a => a.activeNum == 100);
+            ActiveAward next = _config.ActiveAwardDic.Values.First(a => a.activeNum == 150);
+            activity.activeSum = -1;
+            _game.Open("ui_4/Activity/ActivityUI", ActivityMainUI.NAME);
+            _game.RunUntil(() => activity.activeSum != -1);
+
+            // the award of 100 claimed, as its button sends it; then the list asked again
+            claimed.xs = XSDayGetState.canGet;
+            next.xs = XSDayGetState.canGet;
+            service.GetActiveAward(claimed.activeNum);
+            claimed.xs = XSDayGetState.locked;
+            service.GetActiveData();
+            _game.RunUntil(() => claimed.xs == XSDayGetState.had);
+            Assert.Equal(XSDayGetState.canGet, next.xs);
+
+            // the day's activeness as it was, saved as a task's change saves it
+            task.m_status = status;
+            task.m_livenessNum = liveness;
+            _game.Events.Dispatch(GlobalEvent.DAYTASK_CHANGE_VITALITY, tasks.GetDayActivityCount());
+            PlayerLoop.RunFrames(2);
         }
 
         [Fact]
