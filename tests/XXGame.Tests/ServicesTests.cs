@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Linq;
 using HotFix_XXGame;
 using HotFix_XXGame.models.vo;
 using HotFix_XXGame.models;
@@ -139,6 +140,23 @@ namespace XXGame.Tests
             }
             Assert.Equal(clientTime + 10, gameModel.clientTime, 3);
             Assert.False(double.IsNaN(gameModel.serverTime));
+        }
+
+        [Fact]
+        public void AZizhiDrawPutsTheNewCandidateAtTheFreePlaceOfTheRecruitingHall()
+        {
+            GetRoleService getRole = _game.Service<GetRoleService>(GetRoleService.NAME);
+            GetRoleModel model = _game.Model<GetRoleModel>(GetRoleModel.NAME);
+            NewRoleModel roles = _game.Model<NewRoleModel>(NewRoleModel.NAME);
+            getRole.refreshRole(1); // the timed refresh: a candidate at each of the three places
+            RoleVO recruited = model.getRoleDic()[1];
+            roles.WXGRoles.Remove(recruited.DBId);
+
+            getRole.RefreshOneRoleWithZizhi(1);
+
+            Dictionary<int, RoleVO> places = model.getRoleDic();
+            Assert.Equal(new[] { 0, 1, 2 }, places.Keys.OrderBy(k => k));
+            Assert.Equal(2, places[1].zizhi);
         }
 
         [Fact]
