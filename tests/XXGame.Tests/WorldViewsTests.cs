@@ -50,6 +50,28 @@ namespace XXGame.Tests
         }
 
         [Fact]
+        public void AWorldMessageThatCameWhileTheChatWasClosedShowsOnceWhenItOpensAgain()
+        {
+            ChatService chatService = Service<ChatService>(ChatService.NAME);
+            GameObject chat = _game.Open("ui/chat/ChatMainUI", "ChatMainUIView");
+            _game.RunUntil(() => chatService.CurrentOpenChatUserId == ChatService.WORLD_CHANNEL_GROUP_ID);
+            UnityEngine.Object.Destroy(chat);
+            PlayerLoop.RunFrames(2);
+
+            // while it is closed the server pushes a world message, and the history the chat asked for comes with it too
+            GroupChatMsg msg = new GroupChatMsg { MsgId = 9001, GroupId = 0, Content = "山下来了一队商人", SendTime = 200, Sender = new ChatUserInfo { Uid = 20002, Menpai = "青云宗", Avatar = "" } };
+            chatService.netDataHandler(new Packet { Command = Command.CmdPushGroupChat, Body = msg.ToByteString() });
+            AckGetGroupChat history = new AckGetGroupChat();
+            history.Messages.Add(msg);
+            chatService.netDataHandler(new Packet { Command = Command.CmdGetGroupChat, Body = history.ToByteString() });
+
+            chat = _game.Open("ui/chat/ChatMainUI", "ChatMainUIView");
+            _game.RunUntil(() => chatService.GroupChatMsgInfosTemp.Count == 0
+                && chat.transform.Find("obj_chatTable").GetComponentsInChildren<UILabel>(true).Any(l => l.text == "山下来了一队商人"));
+            Assert.Single(chat.transform.Find("obj_chatTable").GetComponentsInChildren<UILabel>(true), l => l.text == "山下来了一队商人");
+        }
+
+        [Fact]
         public void FriendTabsSwitchAndSearchRefusesAnIdThatIsNoNumber()
         {
             GameObject friends = _game.Open("ui/FriendSystem/FriendMainUI", "FriendMainUIView");
