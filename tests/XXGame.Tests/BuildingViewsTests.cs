@@ -73,6 +73,20 @@ namespace XXGame.Tests
         }
 
         [Fact]
+        public void CastingPreviewWithNoDiscipleSeatedAsksForOne()
+        {
+            CastingModel casting = Model<CastingModel>(CastingModel.NAME);
+            casting.lv = 1;
+            Assert.Null(casting.castingRole);
+            GameObject equip = _game.Open("ui_4/cast/CastingEquipUI", CastingEquipUIView.NAME, 1);
+
+            _game.Click(equip, "obj_btn_result");
+
+            Assert.Contains("请先入驻一名弟子", Toasts);
+            Assert.Null(GameRun.Find(GameRun.Canvas, "ui_4/cast/ZhuangbeiYulanUI"));
+        }
+
+        [Fact]
         public void PromptPopupShowsItsTextAndTheMaskClosesIt()
         {
             GameObject popup = _game.Open("ui/PromptMessage/PromptPopup", PromptPopup.NAME, "庚金谷为门派内生产材料的建筑。");
