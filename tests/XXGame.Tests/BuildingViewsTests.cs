@@ -1,3 +1,4 @@
+using System.Linq;
 using HotFix_XXGame.models;
 using HotFix_XXGame.views;
 using UnityEngine;
@@ -84,6 +85,32 @@ namespace XXGame.Tests
 
             Assert.Contains("请先入驻一名弟子", Toasts);
             Assert.Null(GameRun.Find(GameRun.Canvas, "ui_4/cast/ZhuangbeiYulanUI"));
+        }
+
+        [Fact]
+        public void AlchemyPickerTellsWhereTheMaterialsOfTheShownLevelComeFrom()
+        {
+            HotFix_XXGame.AlchemyModel alchemy = Model<HotFix_XXGame.AlchemyModel>(HotFix_XXGame.AlchemyModel.NAME);
+            alchemy.lv = 1;
+            alchemy.openAlchemy();
+            GameObject furnace = _game.Open("ui_4/Refining/RefiningUI", "RefiningUIView");
+            _game.Click(furnace, "obj_btn_pick");
+            GameObject picker = GameRun.Started(GameRun.Canvas, "ui_4/Refining/SelectDanfangUI");
+            // the second grade's 九转还魂丹 at its fourth level: 碧落草精粹四品 and 还魂草 (its first level takes 碧落草精粹一品 alone)
+            _game.Click(picker, "obj_nbtn_pj_1");
+            GameObject recipe = Node(picker, "obj_grid").transform.Cast<Transform>().Select(t => t.gameObject).First(r => Text(r, "obj_nameLab") == "九转还魂丹");
+            _game.Click(recipe, "obj_icon");
+            _game.Click(picker, "obj_nbtn_lv_3");
+
+            _game.Click(picker, "obj_cailiao_icon_1");
+            GameObject from = GameRun.Started(GameRun.Canvas, "ui/other/ItemFormPopup");
+            Assert.Equal(Model<ConfigModel>(ConfigModel.NAME).ItemVODic[106043].name, Text(from, "obj_label_gainName"));
+            GameObject.Destroy(from);
+            PlayerLoop.RunFrames(1);
+
+            // the second material has no source listed: nothing opens
+            _game.Click(picker, "obj_cailiao_icon_2");
+            Assert.Null(GameRun.Find(GameRun.Canvas, "ui/other/ItemFormPopup"));
         }
 
         [Fact]
