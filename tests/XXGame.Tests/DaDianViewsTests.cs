@@ -56,5 +56,50 @@ namespace XXGame.Tests
             Assert.Equal(5, free.workType);
             Assert.Contains("弟子已进入聚灵阵闭关调息中", Toasts);
         }
+
+        [Fact]
+        public void RetreatTakesAMinerOutOfTheMineFirstAndChargesAPaidSeatOnlyWhenHeGoes()
+        {
+            JLZModel jlz = Model<JLZModel>(JLZModel.NAME);
+            jlz.ClosedRoleDic.Clear();
+            jlz.initFirstData(new BuildingCommonInfo { Lv = 1 });
+            RoleVO miner = Disciple("biguan-miner", "丙");
+            miner.lv = 11;
+            miner.workType = 1;
+            miner.workChildType = 0;
+            Assert.Same(miner, Model<GJGModel>(GJGModel.NAME).firstRole);
+
+            // the first seat is free: he is asked out of the mine before he retreats
+            GameObject screen = _game.Open("ui_4/dadian/DDBiGuanUI", DDBiGuanUIView.NAME, miner);
+            _game.Click(screen, "obj_btn_tiaoxi");
+            GameObject ask = GameRun.Started(GameRun.Canvas, "ui_4/compop/ConfirmPopup");
+            Assert.Contains(ask.GetComponentsInChildren<UILabel>(true), l => l.text == "弟子采矿中，要将弟子调离庚金谷吗？");
+            Assert.Null(jlz.ClosedRoleDic[1]);
+            _game.Click(ask, "obj_btn_cancel");
+            GameObject.Destroy(screen);
+            PlayerLoop.RunFrames(1);
+
+            // the first seat taken, the second costs stones: no stones go while he stays at the mine
+            jlz.ClosedRoleDic[1] = new RoleVO { name = "丁", lv = 11, workType = 5 };
+            GameModel game = Model<GameModel>(GameModel.NAME);
+            int price = Model<ConfigModel>(ConfigModel.NAME).jlzKengfweiMoney[miner.jj];
+            game.money = price + 100;
+            screen = _game.Open("ui_4/dadian/DDBiGuanUI", DDBiGuanUIView.NAME, miner);
+            _game.Click(screen, "obj_btn_tiaoxi");
+            _game.Click(GameRun.Started(GameRun.Canvas, "ui_4/compop/ConfirmPopup"), "obj_btn_sure");
+            ask = GameRun.Started(GameRun.Canvas, "ui_4/compop/ConfirmPopup");
+            Assert.Contains(ask.GetComponentsInChildren<UILabel>(true), l => l.text == "弟子采矿中，要将弟子调离庚金谷吗？");
+            _game.Click(ask, "obj_btn_cancel");
+            Assert.Equal(price + 100, game.money);
+            Assert.Null(jlz.ClosedRoleDic[2]);
+
+            _game.Click(screen, "obj_btn_tiaoxi");
+            _game.Click(GameRun.Started(GameRun.Canvas, "ui_4/compop/ConfirmPopup"), "obj_btn_sure");
+            _game.Click(GameRun.Started(GameRun.Canvas, "ui_4/compop/ConfirmPopup"), "obj_btn_sure");
+            Assert.Equal(100, game.money);
+            Assert.Same(miner, jlz.ClosedRoleDic[2]);
+            Assert.Equal(5, miner.workType);
+            Assert.Null(Model<GJGModel>(GJGModel.NAME).firstRole);
+        }
     }
 }
