@@ -1,7 +1,9 @@
 using System.Linq;
 using HotFix_XXGame.globals;
 using HotFix_XXGame.models;
+using HotFix_XXGame.models.vo;
 using HotFix_XXGame.services;
+using HotFix_XXGame.views.setout;
 using UnityEngine;
 using Google.Protobuf;
 using Xiuxian.Zhangmen.Road;
@@ -96,6 +98,23 @@ namespace XXGame.Tests
             Assert.Equal(1, Model<TowerClimbingModel>(TowerClimbingModel.NAME).CurTowerType);
             Assert.NotNull(PlayerHost.Find("TowerClimbingMainUI(Clone)"));
             Assert.Null(PlayerHost.Find("TowerSelectUI(Clone)"));
+        }
+
+        [Fact]
+        public void CompoundingAtTheSlidersEndMakesNoMoreBooksThanTheFragmentsPayFor()
+        {
+            // 基础剑诀's fragments, one short of two books
+            int need = Model<ConfigModel>(ConfigModel.NAME).gfCompoundNeedNum[1];
+            NewItemService items = Service<NewItemService>(NewItemService.NAME);
+            ItemVO fragments = items.AddItem(1200101, 1)[0];
+            fragments.num = 2 * need - 1;
+            int books = items.GetCountByItemId(1100101);
+            GameObject compound = _game.Open("ui_4/backpack/CompoundUI", CompoundUI.NAME, fragments);
+
+            Assert.Equal("", new PlayerHost().Slide("CompoundUI(Clone)/obj_slider", 1f));
+            _game.Click(compound, "obj_btn_hecheng");
+            Assert.Equal(need - 1, fragments.num);
+            Assert.Equal(books + 1, items.GetCountByItemId(1100101));
         }
     }
 }
