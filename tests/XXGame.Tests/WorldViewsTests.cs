@@ -116,5 +116,35 @@ namespace XXGame.Tests
             Assert.Equal(need - 1, fragments.num);
             Assert.Equal(books + 1, items.GetCountByItemId(1100101));
         }
+
+        [Fact]
+        public void TheMapTeamsLastPillHealsOnceAndThenNoPillIsChosen()
+        {
+            // a wounded disciple in the team, and one healing pill in the bag
+            NewItemModel bag = Model<NewItemModel>(NewItemModel.NAME);
+            foreach (ItemVO pill in bag.AllItemVos.Values.Where(i => i.itemId >= 301001 && i.itemId <= 301010))
+            {
+                pill.num = 0;
+            }
+            Service<NewItemService>(NewItemService.NAME).AddItem(301001, 1);
+            RoleVO wounded = Disciple("map-team-wounded");
+            wounded.nowHp = 10;
+            Assert.True(wounded.hp > 10);
+            FightReadyModel ready = Model<FightReadyModel>(FightReadyModel.NAME);
+            ready.FightRoleDic.Clear();
+            ready.FightRoleDic[0] = wounded;
+            GameObject team = _game.Open("ui_4/mapui/MapTeamRoleUI", "MapTeamUIView");
+
+            _game.Click(team, "obj_btn_sure");
+            Assert.True(wounded.nowHp > 10);
+            Assert.Equal(0, Service<NewItemService>(NewItemService.NAME).GetCountByItemId(301001));
+            Assert.Equal("丹药选择", Text(team, "obj_danyao_name"));
+
+            wounded.nowHp = 10;
+            _game.Click(team, "obj_btn_sure");
+            Assert.Equal(10, wounded.nowHp);
+            Assert.Contains("未选丹药", Toasts);
+            ready.FightRoleDic.Clear();
+        }
     }
 }
