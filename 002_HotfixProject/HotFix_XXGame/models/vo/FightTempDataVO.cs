@@ -126,7 +126,7 @@ namespace HotFix_XXGame.models.vo
                     {
                         return 2;
                     }
-                    if (mybdjnList[i].dslh > 0 && mybdjnList[i].isRun == true && mybdjnList[i].bei > 0)
+                    if (mybdjnList[i].ssbl > 0 && mybdjnList[i].isRun == true && mybdjnList[i].bei > 0)
                     {
                         return 1;
                     }
