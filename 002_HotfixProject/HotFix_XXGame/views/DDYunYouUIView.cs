@@ -150,8 +150,8 @@ namespace HotFix_XXGame.views {
             if (selectItemId != 0)
             {
                 _daDianService.SendBuildMsg();
+                _newItemService.ReduceItemByItemId(selectItemId, 1);
                 if (m_roleVO.workType != 300) {
-                    _newItemService.ReduceItemByItemId(selectItemId, 1);
                     m_yunYouService.startYunYou(m_roleVO, selectFuzhouType);
                 }
 
