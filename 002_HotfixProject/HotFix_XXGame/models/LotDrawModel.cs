@@ -182,8 +182,8 @@ namespace HotFix_XXGame.models
             LastDrawTime = MyString.GetValueInt(data, "LastDrawTime");
             BulidingType = MyString.GetValueInt(data, "BulidingType");
             ResourceType = MyString.GetValueInt(data, "ResourceType");
-            GoodsDisCount = MyString.GetValueInt(data, "GoodsDisCount");
             CurrentLotDrawVoId = EffectLeftTime <= 0 ? 0 : MyString.GetValueInt(data, "CurrentLotDrawVoId");
+            GoodsDisCount = MyString.GetValueInt(data, "GoodsDisCount");
 
             LotDrawService service = MVCSBaseData.serviceDic[LotDrawService.NAME] as LotDrawService; 
             service?.StartTimer();
