@@ -40,11 +40,12 @@ namespace HotFix_XXGame.views
         public override void OnRegister()
         {
             UIEventListener.Get(objDic["obj_brn_jinglian"]).onClick = OnJinglian;
+            addEventListener(GlobalEvent.GJG_JINGLIAN_UPDATE_NUM, updateNum);
         }
         
         public override void OnRemove()
         {
-
+            removeEventListener(GlobalEvent.GJG_JINGLIAN_UPDATE_NUM, updateNum);
         }
 
         public override int depth()
