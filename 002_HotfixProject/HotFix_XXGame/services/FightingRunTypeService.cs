@@ -136,7 +136,7 @@ namespace HotFix_XXGame.services
                                 runTypeDKDebuf(atRoleVO, defRoleVO);
                                 return;
                             }
-                            else if (atRoleVO.isMYFZ == true && debuf.Key > 5 && debuf.Key < 11)
+                            else if (defRoleVO.isMYFZ == true && debuf.Key > 5 && debuf.Key < 11)
                             {
                                 Debug.Log("焚炽被免疫了");
                                 runTypeDKDebuf(atRoleVO, defRoleVO);
@@ -305,7 +305,7 @@ namespace HotFix_XXGame.services
                         runTypeDKDebuf(atRoleVO, defRoleVO);
                         return;
                     }
-                    else if (atRoleVO.isMYFZ == true && debuf.Key > 5 && debuf.Key < 11)
+                    else if (defRoleVO.isMYFZ == true && debuf.Key > 5 && debuf.Key < 11)
                     {
                         Debug.Log("焚炽被免疫了");
                         runTypeDKDebuf(atRoleVO, defRoleVO);
@@ -441,7 +441,7 @@ namespace HotFix_XXGame.services
                             runTypeDKDebuf(atRoleVO, defRoleVO);
                             return;
                         }
-                        else if (atRoleVO.isMYFZ == true && _debuf.Key > 5 && _debuf.Key < 11)
+                        else if (defRoleVO.isMYFZ == true && _debuf.Key > 5 && _debuf.Key < 11)
                         {
                             Debug.Log("焚炽被免疫了");
                             runTypeDKDebuf(atRoleVO, defRoleVO);

@@ -2497,7 +2497,7 @@ public class FightingService:MVCSService
 								}
 								else
 								{
-									if((atRoleVO.isMYFZ == true && (db1.Key>5 && db1.Key<11)))
+									if((defRoleVO.isMYFZ == true && (db1.Key>5 && db1.Key<11)))
 									{
 										//玩家被免疫掉了
 										Debug.Log ("焚炽被免疫了");
@@ -2620,7 +2620,7 @@ public class FightingService:MVCSService
 								}
 								else
 								{
-									if((atRoleVO.isMYFZ == true && (db1.Key>5 && db1.Key<11)))
+									if((defRoleVO.isMYFZ == true && (db1.Key>5 && db1.Key<11)))
 									{
 										//玩家被免疫掉了
 										Debug.Log ("焚炽被免疫了");
@@ -2743,7 +2743,7 @@ public class FightingService:MVCSService
 								}
 								else
 								{
-									if((atRoleVO.isMYFZ == true && (db1.Key>5 && db1.Key<11)))
+									if((defRoleVO.isMYFZ == true && (db1.Key>5 && db1.Key<11)))
 									{
 										//玩家被免疫掉了
 										Debug.Log ("焚炽被免疫了");
@@ -2867,7 +2867,7 @@ public class FightingService:MVCSService
 								}
 								else
 								{
-									if((atRoleVO.isMYFZ == true && (db1.Key>5 && db1.Key<11)))
+									if((defRoleVO.isMYFZ == true && (db1.Key>5 && db1.Key<11)))
 									{
 										//玩家被免疫掉了
 										Debug.Log ("焚炽被免疫了");
