@@ -1994,7 +1994,10 @@ namespace HotFix_XXGame.services
                                 {
                                     inder = fightingService.fightingToRandom(fightingService.enemyList, atRoleVO.fightTempDataVO.ID);
                                 }
-                                addBufforDebuff(fightingService.roleList[inder], atRoleVO, bdjnlist[i], true, false);
+                                if (inder > -1)
+                                {
+                                    addBufforDebuff(fightingService.roleList[inder], atRoleVO, bdjnlist[i], true, false);
+                                }
                             }
                             if (bdjnlist[i].qsha > 0)
                             {
@@ -2253,8 +2256,11 @@ namespace HotFix_XXGame.services
                                             inder = fightingService.fightingToRandom(fightingService.enemyList, defRoleVO.fightTempDataVO.ID);
                                         }
                                         int hut = itemVOs[j].fightData.at * bdjnlist[i].jazh;
-                                        defIDList.Add(fightingService.roleList[inder].fightTempDataVO.ID);
-                                        fightingService.setHurtAndTypeDic(fightingService.roleList[inder].fightTempDataVO.ID, hut, gjType, 0);
+                                        if (inder > -1)
+                                        {
+                                            defIDList.Add(fightingService.roleList[inder].fightTempDataVO.ID);
+                                            fightingService.setHurtAndTypeDic(fightingService.roleList[inder].fightTempDataVO.ID, hut, gjType, 0);
+                                        }
                                     }
                                 }
                             }
@@ -2911,7 +2917,10 @@ namespace HotFix_XXGame.services
                                 {
                                     inder = fightingService.fightingToRandom(fightingService.enemyList, atRoleVO.fightTempDataVO.ID);//敌人
                                 }
-                                addBufforDebuff(fightingService.roleList[inder], atRoleVO, bdjnlist[i], true, false);
+                                if (inder > -1)
+                                {
+                                    addBufforDebuff(fightingService.roleList[inder], atRoleVO, bdjnlist[i], true, false);
+                                }
                             }
                         }
 
