@@ -35,6 +35,10 @@ namespace HotFix_XXGame.services
 
         public bool IsCleared(string id)
         {
+            if (_loadedMapId != _mapModel.curMapId)
+            {
+                return _mapModel.GetMapFog().Split('|').Contains(id);
+            }
             return _clearedIds.Contains(id);
         }
 
