@@ -338,6 +338,7 @@ namespace XXGame.Tests
             Assert.Equal(1, items.GetCountByItemId(103006));
             Assert.Contains("天正彩云炉 +1", Toasts);
             Assert.Equal("1", Text(refine, "obj_haveNum_lab"));
+            Assert.Equal("1", Text(piece, "obj_chuliang_text"));
         }
 
         [Fact]

@@ -224,6 +224,26 @@ namespace XXGame.Tests
         }
 
         [Fact]
+        public void TravelEndedEarlyWithACharmWhileUnderwayUsesUpTheCharm()
+        {
+            RoleVO role = Disciple("r1");
+            Model<GameModel>(GameModel.NAME).serverTime = DateTimeOffset.UtcNow.ToUnixTimeSeconds();
+            NewItemService items = Service<NewItemService>(NewItemService.NAME);
+            GameObject detail = _game.Open("ui_4/dadian/roleDetail/DDRoleDetailUI", DDRoleDetailUIView.NAME, new MapToRoleDetailUtil(role, 0));
+            _game.Click(detail, "obj_btn_yunyou");
+            GameObject travel = GameRun.Started(GameRun.Canvas, "ui_4/dadian/roleDetail/DDYunYouUI");
+            _game.Click(travel, "obj_btn_yunyou");
+            _game.RunUntil(() => travel == null);
+            Assert.Equal(300, role.workType);
+
+            items.AddItem(800031, 1);
+            _game.Click(detail, "obj_btn_yunyou");
+            _game.Click(GameRun.Started(GameRun.Canvas, "ui_4/dadian/roleDetail/DDYunYouUI"), "obj_btn_endEarly");
+            Assert.NotNull(GameRun.Started(GameRun.Canvas, "ui/dadian/DDYunYouEndUI"));
+            Assert.Equal(0, items.GetCountByItemId(800031));
+        }
+
+        [Fact]
         public void ReviveRefusesAPillTheSectLacksAndWithOneCutsTheWaitByItsShare()
         {
             RoleVO dead = OfRealm("r1", "辛", 2);
