@@ -33,15 +33,6 @@ namespace HotFix_XXGame.services
             _mapModel = getModel(MapModel.NAME) as MapModel;
         }
 
-        public bool IsCleared(string id)
-        {
-            if (_loadedMapId != _mapModel.curMapId)
-            {
-                return _mapModel.GetMapFog().Split('|').Contains(id);
-            }
-            return _clearedIds.Contains(id);
-        }
-
         /// <summary>
         /// 散开迷雾
         /// </summary>
